@@ -1,0 +1,632 @@
+using System;
+using System.Collections;
+namespace DallaRa
+{
+	public partial class Panchang
+	{
+		public int CallYogaReport(DtType piday,out Hashtable pDayArr,out Hashtable pDay,out Hashtable pYoga,out Hashtable pYEnding)
+		{
+			GlobalFunction.ActiveSet.OptSunRise = false;
+			GlobalFunction.Lmt1 = 10964;
+			Astronomy cx = new Astronomy ();
+			int i;
+			TmType tod = new TmType ();
+			pDayArr = new Hashtable();
+			pDay = new Hashtable();
+			pYoga = new Hashtable();
+			pYEnding = new Hashtable();
+			tod.Hour = 12; tod.Minute = 0; tod.Second = 0;
+			bool oldFlag = GlobalFunction.OptCalculationMode;
+			GlobalFunction.OptCalculationMode = true;
+			GlobalFunction.ActiveSet.OptSunRise = false;
+			int DayCount=0,NextOffset=0;
+			try
+			{
+				cx.yw (piday.Year);
+				int p0 = cx.yp[piday.Month];
+				int MonthLen = p0 - piday.Day + 1;
+				for(i=0;i<MonthLen;++i)
+				{
+					double Days = cx.Days (piday,tod);
+					aii = cx.SunRise (Days);
+
+					double x = aii;
+					aij = cx.SunRise (aii+1.5);
+					double xs = cx.SunSet (aii);
+					double xst = cx.TimeNum (xs);
+					double xrt = cx.TimeNum (x);
+					SunDeg=cx.CalcDegreePanchang(1,aii);
+					MonDeg=cx.CalcDegreePanchang(2,aii);
+					int wd = (int)Math.Floor(Astronomy.yw(MonDeg+SunDeg,360)*3/40);
+					ais = ( short )( wd + 1 );
+					ajo = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
+					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+					//	Yoga
+					aiw = aii;
+					double xN = Astronomy.yw(wd+1,27);
+					double xtn = CalculateTransit (aiw,xN*360/27,4,1);
+					aiw = bby(ref xtn);
+					ais = ( short )xN;
+					if(ais == 0 ) ais = 27;
+					pYoga.Add(DayCount,ais - 1);
+					int NextSameDay = DayCount;
+					//	no transition before the next sunrise, so no ending
+					if(!(xtn < aij)) pYEnding.Add(DayCount,0);
+					while(xtn < aij)
+					{
+						aln(ref aiw);
+						pYEnding.Add(DayCount,aiw);
+						aii = xtn;
+						xN = Astronomy.yw(xN+1,27);
+						xtn = CalculateTransit (aii,xN*360/27,4,1);
+						aiw = bby(ref xtn);
+						if(xtn < aij)
+						{
+							NextOffset = DayCount + 1;
+							++DayCount;
+							if(!pDayArr.Contains(DayCount))
+							{
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+							}
+							ais = ( short )xN;
+							if(ais == 0 ) ais = 27;
+							pYoga.Add(DayCount,ais - 1);
+						}
+					}
+					DayCount= NextSameDay;
+					piday = cx.yw (piday,1);
+					if(NextOffset > DayCount)DayCount = NextOffset;
+					++DayCount;
+				}
+				GlobalFunction.OptCalculationMode = oldFlag;
+			}
+			catch (System.Exception)
+			{
+			}
+			return(DayCount);
+		}
+		public int CallKaranReport(DtType piday,out Hashtable pDayArr,out Hashtable pDay,out Hashtable pKaran,out Hashtable pKEnding,out Hashtable pKaranNo)
+		{
+			GlobalFunction.ActiveSet.OptSunRise = false;
+			GlobalFunction.Lmt1 = 10964;
+			Astronomy cx = new Astronomy ();
+			int i;
+			TmType tod = new TmType ();
+			pDayArr = new Hashtable();
+			pDay = new Hashtable();
+			pKaran = new Hashtable();
+			pKEnding = new Hashtable();
+			pKaranNo = new Hashtable();
+			tod.Hour = 12; tod.Minute = 0; tod.Second = 0;
+			bool oldFlag = GlobalFunction.OptCalculationMode;
+			GlobalFunction.OptCalculationMode = true;
+			GlobalFunction.ActiveSet.OptSunRise = false;
+			int DayCount=0,NextOffset=0;
+			try
+			{
+				cx.yw (piday.Year);
+				int p0 = cx.yp[piday.Month];
+				int MonthLen = p0 - piday.Day + 1;
+				for(i=0;i<MonthLen;++i)
+				{
+					double Days = cx.Days (piday,tod);
+					aii = cx.SunRise (Days);
+
+					double x = aii;
+					aij = cx.SunRise (aii+1.5);
+					double xs = cx.SunSet (aii);
+					double xst = cx.TimeNum (xs);
+					double xrt = cx.TimeNum (x);
+					SunDeg=cx.CalcDegreePanchang(1,aii);
+					MonDeg=cx.CalcDegreePanchang(2,aii);
+					short wd = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 6);
+					if(wd == 0)wd = 60;
+					pKaranNo.Add(DayCount,wd);
+					if(wd == 60)wd = 10;
+					else if(wd > 56)wd -= 50;
+					else wd = (short)((wd - 1) % 7);
+					ait = ( short )( wd + 1 );
+					wd = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 6);
+					ajo = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
+					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+					double xN = Astronomy.yw(wd+1,60);
+					double xtn = CalculateTransit (aii,xN*6,3,1);
+					aiy = bby(ref xtn);
+					pKaran.Add(DayCount,ait - 1);
+					int NextSameDay = DayCount;
+					//	no transition before the next sunrise, so no ending
+					if(!(xtn < aij)) pKEnding.Add(DayCount,0);
+					while(xtn < aij)
+					{
+						aln(ref aiy);
+						if(!pKEnding.Contains(DayCount))
+						{
+							pKEnding.Add(DayCount,aiy);
+						}
+						else pKEnding[DayCount] = aiy;
+						aii = xtn;
+						wd = (short)xN;
+						xN = Astronomy.yw(xN+1,60);
+						xtn = CalculateTransit (aii,xN*6,3,1);
+						aiy = bby(ref xtn);
+						if(xtn < aij)
+						{
+							NextOffset = DayCount + 1;
+							++DayCount;
+							if(!pDayArr.Contains(DayCount))
+							{
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+							}
+							if(wd == 0)wd = 60;
+							pKaranNo.Add(DayCount,wd);
+							if(wd == 60)wd = 10;
+							else if(wd > 56)wd -= 50;
+							else wd = (short)((wd - 1) % 7);
+							ait = ( short )( wd + 1 );
+							pKaran.Add(DayCount,ait - 1);
+						}
+					}
+					DayCount= NextSameDay;
+					piday = cx.yw (piday,1);
+					if(NextOffset > DayCount)DayCount = NextOffset;
+					++DayCount;
+				}
+				GlobalFunction.OptCalculationMode = oldFlag;
+			}
+			catch (System.Exception)
+			{
+			}
+			return(DayCount);
+		}
+		public int CallRasiReport(DtType piday,out Hashtable pDayArr,out Hashtable pDay,out Hashtable pRashi,out Hashtable pREnding)
+		{
+			GlobalFunction.ActiveSet.OptSunRise = false;
+			GlobalFunction.Lmt1 = 10964;
+			Astronomy cx = new Astronomy ();
+			int i;
+			TmType tod = new TmType ();
+			pDayArr = new Hashtable();
+			pDay = new Hashtable();
+			pRashi = new Hashtable();
+			pREnding = new Hashtable();
+			pRashi = new Hashtable();
+			tod.Hour = 12; tod.Minute = 0; tod.Second = 0;
+			bool oldFlag = GlobalFunction.OptCalculationMode;
+			GlobalFunction.OptCalculationMode = true;
+			GlobalFunction.ActiveSet.OptSunRise = false;
+			int DayCount=0,NextOffset=0;
+			try
+			{
+				cx.yw (piday.Year);
+				int p0 = cx.yp[piday.Month];
+				int MonthLen = p0 - piday.Day + 1;
+				for(i=0;i<MonthLen;++i)
+				{
+					double Days = cx.Days (piday,tod);
+					aii = cx.SunRise (Days);
+					double x = aii;
+					aij = cx.SunRise (aii+1.5);
+					double xs = cx.SunSet (aii);
+					double xst = cx.TimeNum (xs);
+					double xrt = cx.TimeNum (x);
+					SunDeg=cx.CalcDegreePanchang(1,aii);
+					MonDeg=cx.CalcDegreePanchang(2,aii);
+					aji = (int)Math.Floor(MonDeg /30)+1;
+					ajo = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
+					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+					double TB = 1e-5;
+					aiv = aii-TB;
+					double N = Astronomy.yw(aji,12);
+					double xtn = CalculateTransit (aiv,N*30,2,1);
+					aiv = bby(ref xtn);
+					int tAji;
+					if(xtn < aij) tAji = aji % 12;else tAji = aji-1;
+					pRashi.Add(DayCount,tAji);
+					int NextSameDay = DayCount;
+					//	no transition before the next sunrise, so no ending
+					if(!(xtn < aij)) pREnding.Add(DayCount,0);
+					while(xtn < aij)
+					{
+						aln(ref aiv);
+						pREnding.Add(DayCount,aiv);
+						aii = xtn;
+						aji = ( short )N;
+						N = Astronomy.yw(N+1,12);
+						xtn = CalculateTransit (aii,N*30,2,1);
+						aiv = bby(ref xtn);
+						if(xtn < aij)
+						{
+							NextOffset = DayCount + 1;
+							++DayCount;
+							if(!pDayArr.Contains(DayCount))
+							{
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+							}
+							if(xtn < aij)tAji = aji % 12;else tAji = aji-1;
+							pRashi.Add(DayCount,tAji);
+						}
+					}
+					DayCount= NextSameDay;
+					piday = cx.yw (piday,1);
+					if(NextOffset > DayCount)DayCount = NextOffset;
+					++DayCount;
+				}
+				GlobalFunction.OptCalculationMode = oldFlag;
+			}
+			catch (System.Exception)
+			{
+			}
+			return(DayCount);
+		}
+		public int CallPanchang3Report(DtType piday,out Hashtable pDayArr,out Hashtable pDay,out Hashtable pSunRise,out Hashtable pSunSet,out Hashtable pDayDuration,out Hashtable pPaksh,out Hashtable pTithi,out Hashtable pTithiEnding,out Hashtable pNakshatra,out Hashtable pNEnding,out Hashtable pYoga,out Hashtable pYEnding,out Hashtable pKaran,out Hashtable pKEnding,out Hashtable pRashi,out Hashtable pREnding,out Hashtable pChSamvat,out Hashtable pChSaka,out Hashtable pChMah,out Hashtable pMoonRise,out Hashtable pMoonSet,out Hashtable pPunjabiDate,out Hashtable pAdhik)
+		{
+			GlobalFunction.ActiveSet.OptSunRise = false;
+			GlobalFunction.Lmt1 = 10964;
+			string ss = string.Empty;
+			string sp = string.Empty;
+			Astronomy cx = new Astronomy ();
+			int i;
+			TmType tod = new TmType ();
+			pDayArr = new Hashtable();
+			pDay = new Hashtable();
+			pSunRise = new Hashtable();
+			pSunSet = new Hashtable();
+			pDayDuration = new Hashtable();
+			pPaksh = new Hashtable();
+			pTithi = new Hashtable();
+			pTithiEnding = new Hashtable();
+			pNakshatra = new Hashtable();
+			pNEnding = new Hashtable();
+			pYoga = new Hashtable();
+			pYEnding = new Hashtable();
+			pKaran = new Hashtable();
+			pKEnding = new Hashtable();
+			pRashi = new Hashtable();
+			pREnding = new Hashtable();
+			pChSamvat = new Hashtable();
+			pChSaka = new Hashtable();
+			pChMah = new Hashtable();
+			pPunjabiDate = new Hashtable();
+			pAdhik = new Hashtable();
+			pMoonRise = new Hashtable();
+			pMoonSet = new Hashtable();
+			tod.Hour = 12; tod.Minute = 0; tod.Second = 0;
+			double temp = 0;
+			double tTemp = 0;
+			int DayCount=0,NextOffset=0;
+			try
+			{
+				cx.yw (piday.Year);
+				int p0 = cx.yp[piday.Month];
+				int MonthLen = p0 - piday.Day + 1;
+				for(i=0;i<MonthLen;++i)
+				{
+					double Days = cx.Days (piday,tod);
+					aii = cx.SunRise (Days);
+
+					double x = aii;
+					aij = cx.SunRise (aii+1.5);
+					double xs = cx.SunSet (aii);
+					double DayDuration = cx.TimeNum(xs) - cx.TimeNum(x);
+					SunDeg=cx.CalcDegreePanchang(1,aii);
+					MonDeg=cx.CalcDegreePanchang(2,aii);
+					int tt = (int)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 12);
+					int nk = (int)Math.Floor(Astronomy.yw(MonDeg,360) *3/40);
+					int wd = (int)Math.Floor(Astronomy.yw(MonDeg + SunDeg,360) *3/40);
+					int wj = (int)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 6);
+					aiq = ( short )( tt % 15 + 1 );
+					air = ( short )Astronomy.yw(( nk + 1 ),27);
+					if(air == 0 ) air = 27;
+					ais = ( short )( wd + 1 );
+					aji = ( int )Math.Floor(MonDeg/30)+1;
+					if(wj == 0) wj = 10;
+					else if(wj > 56) wj -= 50;
+					else wj = ( short )( (wj - 1) % 7);
+					ait = ( short )( wj + 1 );
+					wj = (int)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 6);
+					wj = ( short )( ( wj + 1 ) % 60);
+					if(wj == 0) wj = 10;
+					else if(wj > 56) wj -= 50;
+					else wj = ( short )( (wj - 1) % 7);
+					aiu = ( short )( wj + 1 );
+					wj = (int)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 6);
+					ajl = CalcAdhikMas(ref temp,MonDeg,SunDeg,aii);
+					ajm = ( short )Math.Floor(tt/15.0);
+					ajn = ( short )( (temp + 1)%12 );
+					int chMonth = piday.Month;
+					ajg = piday.Year + 57;	// Samvat
+					if(chMonth < 6 && ajn > 6)ajg -= 1;
+					else if(ajn == 0 && ajm == 1)ajg -= 1;
+					if(ajn == 0 && ajm == 1)if(ajl >= 1)ajg+=1;
+					ajn = ( short )(ajn + 1 );ajm = ( short )(ajm + 1);
+					ajh = ajg - 135;	// Saka year
+					ajo = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
+					int PunjabiDate = CalcPunjabiDate(Days);
+					pPunjabiDate.Add(DayCount,PunjabiDate);
+
+					pChSamvat.Add(DayCount,ajg);pChSaka.Add(DayCount,ajh);pChMah.Add(DayCount,ajn-1);pAdhik.Add(DayCount,ajl);
+					pTithi.Add(DayCount,aiq);
+					pDayArr.Add(DayCount,piday.Day);pSunRise.Add(DayCount,aii);pSunSet.Add(DayCount,xs);pDay.Add(DayCount,ajo);
+					pDayDuration.Add(DayCount,DayDuration);
+					cx.yw(GlobalFunction.ActiveSet.Latitude,GlobalFunction.ActiveSet.Longitude,piday,ref ss,ref sp);
+					pMoonRise.Add(DayCount,ss);
+					pMoonSet.Add(DayCount,sp);
+
+					aja = aii;
+					aix = aii;
+					aiw = aii;
+					aiy = aii;
+					aiv = aii - 1e-5;
+
+					//	Tithi
+					double N = Astronomy.yw(tt+1,30);
+					double xtn = CalculateTransit(aja,N*12,3,1);
+					aja = bby(ref xtn);
+					pPaksh.Add(DayCount,ajm-1);
+					short AjmFirst = ajm;
+					short AjnFirst = (short)(ajn-1);
+					int NextSameDay = DayCount;
+					//	no transition before the next sunrise, so no ending
+					if(!(xtn < aij)) pTithiEnding.Add(DayCount,0);
+					while(xtn < aij)
+					{
+						aln(ref aja);
+						pTithiEnding.Add(DayCount,aja);
+						aii = xtn;
+						double PrevN = N;
+						N = Astronomy.yw(N+1,30);
+						xtn = CalculateTransit(aii,N*12,3,1);
+						aja = bby(ref xtn);
+						if(xtn < aij)
+						{
+							NextOffset = DayCount + 1;
+							++DayCount;
+							if(!pDayArr.Contains(DayCount))
+							{
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+							}
+							double tTithi = ( short )( PrevN % 15 + 1 );
+							ajm = ( short )Math.Floor(PrevN/15.0);
+							ajm = ( short )(ajm + 1);
+							pTithi.Add(DayCount,tTithi);
+							pPaksh.Add(DayCount,ajm-1);
+							if(AjmFirst == ajm)AjnFirst = (short)(ajn-1);
+							else
+							{
+								if(ajn==12)AjnFirst = 0;else AjnFirst = (short)(ajn-1);
+								double tSunDeg = cx.CalcDegreePanchang(1,xtn);
+								double tMonDeg = cx.CalcDegreePanchang(2,xtn);
+								ajl = CalcAdhikMas(ref tTemp,tMonDeg,tSunDeg,aij);
+							}
+							pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,ajl);
+							AjmFirst = ajm;
+
+						}
+					}
+					DayCount= NextSameDay;
+
+					//	Nakshatra
+					pNakshatra.Add(DayCount,air-1);
+					N = Astronomy.yw(nk+1,27);
+					xtn = CalculateTransit(aix,N*360/27,2,1);
+					aix = bby(ref xtn);
+					NextSameDay = DayCount;
+					//	no transition before the next sunrise, so no ending
+					if(!(xtn < aij)) pNEnding.Add(DayCount,0);
+					while(xtn < aij)
+					{
+						aln(ref aix);
+						pNEnding.Add(DayCount,aix);
+						aii = xtn;
+						N = Astronomy.yw(N+1,27);
+						air = ( short )N;
+						if(air == 0 ) air = 27;
+						xtn = CalculateTransit(aii,N*360/27,2,1);
+						aix = bby(ref xtn);
+						if(xtn < aij)
+						{
+							NextOffset = DayCount + 1;
+							++DayCount;
+							if(!pDayArr.Contains(DayCount))
+							{
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);pPaksh.Add(DayCount,ajm-1);
+								pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,ajl);
+							}
+							pNakshatra.Add(DayCount,air-1);
+						}
+					}
+					DayCount= NextSameDay;
+
+					//	Yoga
+					N = Astronomy.yw(ais,27);
+					xtn = CalculateTransit (aiw,N*360/27,4,1);
+					aiw = bby(ref xtn);
+					ais = ( short )N;
+					if(ais == 0 ) ais = 27;
+					pYoga.Add(DayCount,ais - 1);
+					NextSameDay = DayCount;
+					//	no transition before the next sunrise, so no ending
+					if(!(xtn < aij)) pYEnding.Add(DayCount,0);
+					while(xtn < aij)
+					{
+						aln(ref aiw);
+						pYEnding.Add(DayCount,aiw);
+						aii = xtn;
+						N = Astronomy.yw(N+1,27);
+						xtn = CalculateTransit (aii,N*360/27,4,1);
+						aiw = bby(ref xtn);
+						if(xtn < aij)
+						{
+							NextOffset = DayCount + 1;
+							++DayCount;
+							if(!pDayArr.Contains(DayCount))
+							{
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);pPaksh.Add(DayCount,ajm-1);
+								pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,ajl);
+							}
+							ais = ( short )N;
+							if(ais == 0 ) ais = 27;
+							pYoga.Add(DayCount,ais - 1);
+						}
+					}
+					DayCount= NextSameDay;
+
+					//	Karan
+					N = Astronomy.yw(wj+1,60);
+					xtn = CalculateTransit (aiy,N*6,3,1);
+					aiy = bby(ref xtn);
+					pKaran.Add(DayCount,ait - 1);
+					if(xtn < aij)
+					{
+						aln(ref aiy);
+						if(!pKEnding.Contains(DayCount))pKEnding.Add(DayCount,aiy);
+						else pKEnding[DayCount] = aiy;
+					}
+					else pKEnding.Add(DayCount,0);
+					DayCount= NextSameDay;
+
+
+					//	Rashi
+					N = Astronomy.yw(aji,12);
+					xtn = CalculateTransit(aiv,N*30,2,1);
+					aiv = bby(ref xtn);
+					if(xtn < aij)
+					{
+						pRashi.Add(DayCount,aji % 12);
+						aln(ref aiv);
+						pREnding.Add(DayCount,aiv);
+					}
+					else
+					{
+						pRashi.Add(DayCount,aji-1);
+						pREnding.Add(DayCount,0);
+					}
+					DayCount= NextSameDay;
+					piday = cx.yw (piday,1);
+					if(NextOffset > DayCount)DayCount = NextOffset;
+					++DayCount;
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+			return(DayCount);
+		}
+		private short CalcAdhikMas(ref double MonthNo,double MonDeg,double SunDeg,double RiseTime)
+		{
+			double Frac = 0;
+			MonthNo = Astronomy.yw(MonDeg - SunDeg,360);
+			if(MonthNo >= 180) MonthNo = MonthNo - 360;
+			double x = RiseTime;
+			aln(ref x,ref MonthNo);
+			Frac = Astronomy.yw(MonthNo,30);
+			MonthNo = Math.Floor(MonthNo /30);
+			ajl = 0;
+			if(Frac < 3)
+			{
+				double xx = -360;
+				double xr = x;
+				aln(ref x,ref xx);
+				double xxx = Astronomy.yw(xx,30);
+				if(xxx > 27)
+				{
+					ajl = 1;
+				}
+				x = xr;
+				xx = 360;
+				aln(ref x,ref xx);
+				xxx = Astronomy.yw(xx,30);
+				if(xxx > 27)
+				{
+					ajl = (short)(ajl + 3);
+				}
+			}
+			else if(Frac > 27)
+			{
+				double xx = 360;
+				aln(ref x,ref xx);
+				double xxx = Astronomy.yw(xx,30);
+				if(xxx < 3)
+				{
+					ajl = 2;
+				}
+			}
+			return(ajl);
+		}
+		private int CalcPunjabiDate(double d)
+		{
+			int i;
+			int aaz = 0;
+			double aax, aay, aaw;
+
+			try
+			{
+				Astronomy cx = new Astronomy ();
+				double di = d;
+				di = cx.SunRise(di + 1);
+				double diL1 = di;
+				SunDeg=cx.CalcDegreePanchang(1,diL1);
+				int dhk = (int)Math.Floor(SunDeg/30);
+				double aaf = SunDeg - dhk * 30;
+				for(i = 1;i <= 10;++i)
+				{
+					diL1 = diL1 - 365.25 * aaf /360;
+					SunDeg=cx.CalcDegreePanchang(1,diL1);
+					aaf = SunDeg - dhk * 30;
+					if(aaf > 180) aaf -= 360;else if(aaf < -180) aaf += 360;
+					if(Math.Abs(aaf) < 0.0001)i = 99;
+				}
+				aaw =cx.SunRise(diL1);
+				if(aaw > diL1) aax = aaw - 1;
+				else aax = aaw;
+				aay = di - aax;
+				aay += 0.5;
+				aaz = Convert.ToInt32(Math.Floor(aay));
+				if(aaz == 0) aaz = 1;
+			}
+			catch (System.Exception)
+			{
+			}
+			return(aaz);
+		}
+
+		public int CallPlanetRasiEntry(DtType piday, byte PlnNo, bool RetroFlag,byte RasiNakFlag,out Hashtable MyDaysArr, out Hashtable pSign,out Hashtable RetroArr,out Hashtable pNak )
+		{
+			Astronomy cx = new Astronomy ();
+			TmType tod = GlobalFunction.ActiveSet.TOB;
+			GlobalFunction.Lmt = 12964;
+			GlobalFunction.Lmt1 = GlobalFunction.Lmt - 2000;
+			double x0,x1;
+			x0 = cx.Days (piday,tod);
+			DateTime d = new DateTime(piday.Year,piday.Month,piday.Day);
+			DateTime dt = d.AddMonths(16);
+			dt = dt.AddDays(-1);
+			DtType nDt = new DtType();
+			nDt.StrToDtType(dt.ToString("dd/MM/yyyy HH:mm:ss"));
+			x1 =cx.Days (nDt,tod);
+			int aab = 12;
+			int Count;
+			MyDaysArr = new Hashtable(1);
+			RetroArr = new Hashtable(1);
+			pSign = new Hashtable(1);
+			pNak = new Hashtable(1);
+			Hashtable MyTransArr = new Hashtable(1);
+			aab = aln(PlnNo,x1,x0,out MyDaysArr,out MyTransArr,out RetroArr, RetroFlag,RasiNakFlag);
+			if(aab == 0)
+			{
+				pSign[0]= Convert.ToByte(Math.Floor(Convert.ToDouble(MyTransArr[0])/30));
+			}
+			for(Count= 0;Count<aab;++Count)
+			{
+				if((PlnNo < 8 && PlnNo > 9) && (Convert.ToInt32(RetroArr[Count])==0))
+				{
+					MyTransArr[Count] =(Convert.ToDouble(MyTransArr[Count]) - 0.0001);
+				}
+				pSign[Count]= Convert.ToByte(Math.Floor(Convert.ToDouble(MyTransArr[Count])/30));
+				pNak[Count]= Convert.ToByte(Math.Floor(Convert.ToDouble(MyTransArr[Count])*3/40));
+				MyTransArr[Count]=Astronomy.yw(Convert.ToDouble(MyTransArr[Count]),30);
+			}
+			return(aab);
+		}
+	}
+}
