@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using System.Web.Services;
 
 namespace DallaRa
 {

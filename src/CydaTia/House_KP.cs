@@ -1,6 +1,5 @@
 using System;
 using System.Resources;
-using PMGT;
 
 namespace DallaRa
 {
@@ -28,6 +27,32 @@ namespace DallaRa
 
         internal string[] cuspSignLordNames;
         internal string[] cuspStarLordNames;
+
+        internal double[] aer => bhavaMiddle;
+        internal double[] aes => bhavaStart;
+        internal byte[] aey => planetBhavaRasi;
+        internal void afi(double d, double e) { CalcBhavaDegrees(d, e); }
+        internal void afi() { CalcPlanetBhavas(); }
+        internal void afj(short KPNo) { SaveCusps(KPNo); }
+        internal void afl() { CalcCuspLords(); }
+
+        /// <summary>For each planet 1 to 9, the cusps whose sign lord and whose star lord it is</summary>
+        internal void afk()
+        {
+            CalcCuspLords();
+            for (int planet = 1; planet <= 9; planet++)
+            {
+                cuspSignLordNames[planet] = string.Empty;
+                cuspStarLordNames[planet] = string.Empty;
+                for (int cusp = 1; cusp <= 12; cusp++)
+                {
+                    if (cuspLord[cusp] == planet)
+                        cuspSignLordNames[planet] += (cuspSignLordNames[planet].Length > 0 ? "," : string.Empty) + cusp;
+                    if (cuspNakshatraLord[cusp] == planet)
+                        cuspStarLordNames[planet] += (cuspStarLordNames[planet].Length > 0 ? "," : string.Empty) + cusp;
+                }
+            }
+        }
 
         public House_KP()
         {

@@ -44,6 +44,12 @@ namespace DallaRa
         public static int gDemoMoon = 300;//Demos
         internal static PlanetDegreeCalc.PlanetDegreeCalc PlanetCalc = new PlanetDegreeCalc.PlanetDegreeCalc();
         internal static PlanetDegreeCalc.pdStructure PlanetData = new PlanetDegreeCalc.pdStructure();
+        internal static bool aaw => DemoFlag;
+        internal static bool aax => DemoCheckFlag;
+        internal static PlanetDegreeCalc.PlanetDegreeCalc aaz => PlanetCalc;
+        internal static ref PlanetDegreeCalc.pdStructure aba => ref PlanetData;
+        internal static string[] abb = { "Placidus" }; //house system name for the ephemeris
+        internal static string[] abc = { "UT" }; //time scale of the day numbers given to the ephemeris
 
         //For VarshPhal
         public static short LKVarshYear = 2000;
@@ -62,10 +68,27 @@ namespace DallaRa
         internal static string[] NoteCategories = { "Prediction Notes", "Story" };
 
         internal static DBModule DBObj;
+        internal static DBModule abh => DBObj;
+        internal static DBModule AstroCalc => DBObj;
+        internal static DBModule PredictionDB => DBObj;
+        internal static DBModule PredictionStore => DBObj;
+        internal static DBModule Messages => DBObj;
+        public static int ClientId;
+        internal static string CurrVersion;
               
         //For Lahiri East SR
         internal static double LahiriEpochDays = 2451544.5d;
         internal static short LahiriBaseYear = 1904;
+        internal static double abd => LahiriEpochDays;
+        internal static int abo = 0; //year offset of VarshPhal's date arithmetic
+
+        //Custom ayanamsa table: epoch Y, M, D triples, the value at the epoch and its rate a day
+        internal static short[] AyanamsaValue;
+        internal static double[] Yearhash;
+        internal static double[] Decimalhash;
+        internal static short[] abe => AyanamsaValue;
+        internal static double[] abf => Yearhash;
+        internal static double[] abg => Decimalhash;
 
         public static string gPredictionText;
 
@@ -78,15 +101,19 @@ namespace DallaRa
         internal static byte gLangCode;
 
         internal static ushort[] gUShortArray;
+        internal static ushort[] BioDefaultBytes { get { return gUShortArray; } set { gUShortArray = value; } }
 
         public static System.Data.DataTable dtMaster;
         internal static string gString1;
         internal static string gString2;
         internal static string DBPath;
         internal static byte[] gBytes;
+        internal static byte[] sqlBioMetricByte { get { return gBytes; } set { gBytes = value; } }
+        internal static string FldrPath => DBPath;
         internal static string gString3;
         internal static string gString4;
         internal static System.Data.SqlClient.SqlConnection gConnection1;
+        internal static System.Data.SqlClient.SqlConnection Adobe_Cs_Conn => gConnection1;
         internal static System.Data.SqlClient.SqlConnection gConnection2;
         public static System.Data.SqlClient.SqlConnection connForTemplate;
         internal static string gString5;
@@ -104,6 +131,8 @@ namespace DallaRa
         public static System.DateTime Dashadate = DateTime.Now;
         public static byte OptAyanamsaIndexForPrinting;
         public static char OptAyanamsaNameForPrinting; //Ver6p2p0J to resolve issue No 427
+        public static string OptLongDateFormat = "dd/MM/yyyy";
+        public static string OptLocation = "00:00:00"; //local time of day at which the festival search starts
 
 
         public static string SetDBPassword
@@ -330,6 +359,9 @@ namespace DallaRa
             }
         }
 
+     internal static void abx(byte pLangCode) { SetLanguage(pLangCode); }
+     internal static void SetAppStringCulture(byte pLangCode) { SetLanguage(pLangCode); }
+     internal static void SetPredictioLang(byte pLangCode) { SetLanguage(pLangCode); }
      internal static void SetLanguage(byte pLangCode)
      {
             try

@@ -372,7 +372,7 @@ namespace DallaRa
 
                     //▼帰線計算
                     Deki = (36000.768925) * dAyanamsaT;
-                    Deki = this.yw(Deki, 360.0);
+                    Deki = yw(Deki, 360.0);
                     //▲帰線計算
                     
                     r1 = (279.01334444444444 + (Deki)) + 0.0003025 * dAyanamsaT * dAyanamsaT;
@@ -381,7 +381,7 @@ namespace DallaRa
 
                     //▼帰線計算
                     Deki = (481267.88314166665) * dAyanamsaT;
-                    Deki = this.yw(Deki, 360.0);
+                    Deki = yw(Deki, 360.0);
                     //▲帰線計算
                     Khi = 270.0008305555556 + Deki - 4.08 * dAyanamsaT * dAyanamsaT / 3600.0 + 0.0068 * dAyanamsaT * dAyanamsaT * dAyanamsaT / 3600.0;
 

@@ -23,6 +23,10 @@ namespace DallaRa
 		{
 		}
 
+		internal void amr(ref byte[] placement, byte[] rasi) { CalcPlacement(ref placement, rasi); }
+		internal void CalculateRelations(ref byte[] placement, byte[] rasi) { CalcPlacement(ref placement, rasi); }
+		internal void UpRasiLord(ref byte[] placement, byte[] rasi) { CalcPlacement(ref placement, rasi); }
+
 		internal void CalcPlacement(ref byte[] placement, byte[] rasi)
 		{
 			byte[] placementTable = new byte[]

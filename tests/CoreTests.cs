@@ -1,0 +1,151 @@
+using System;
+using DallaRa;
+using Xunit;
+
+namespace DallaRa.Tests
+{
+    public class CoreTests
+    {
+        [Fact]
+        public void SetAstroDataFillsTheChart()
+        {
+            SetClass set = Host.Chart();
+            Assert.True(set.PlanetDegreeCalcFlag);
+            Assert.Equal(new Astronomy().Days(set.DOB, set.TOB), set.DayNum, 9);
+            Assert.Equal(4, set.Rasi[1]); //the Sun is in sidereal Cancer in mid-August
+            for (int i = 0; i < 13; i++)
+            {
+                Assert.Equal((int)(set.PlanetDegree[i] / 30) + 1, set.Rasi[i]);
+                Assert.Equal((int)(set.PlanetDegree[i] * 3 / 40) + 1, set.Nakshatra[i]);
+                Assert.Equal(Astronomy.nLord(set.Nakshatra[i]), set.NakshatraLord[i]);
+            }
+            Assert.Equal(180.0, Host.Distance(set.PlanetDegree[8], set.PlanetDegree[9]), 6);
+        }
+
+        [Fact]
+        public void KPCuspsFollowTheAscendant()
+        {
+            SetClass set = Host.Chart();
+            Assert.True(Host.Distance(set.Cusp[1], set.PlanetDegree[0]) < 0.1);
+            for (int house = 1; house <= 6; house++)
+                Assert.Equal(180.0, Host.Distance(set.Cusp[house], set.Cusp[house + 6]), 6);
+            for (int house = 1; house <= 12; house++)
+            {
+                Assert.InRange(Astronomy.yw(set.Cusp[house % 12 + 1] - set.Cusp[house], 360.0), 10.0, 60.0);
+                Assert.InRange(set.PlanetIncusp[house], 1, 12);
+            }
+        }
+
+        [Theory]
+        [InlineData(false, 386)]
+        [InlineData(true, 337)]
+        public void AshtakavargaTotalsWithAndWithoutTheLagna(bool withoutLagna, int expected)
+        {
+            SetClass set = Host.Chart();
+            set.OptAshtakVarga = withoutLagna;
+            Assert.True(new Astronomy().GetAshtakVargaTable());
+            int total = 0;
+            for (int sign = 1; sign <= 12; sign++) total += set.SarvAshtak[8][sign];
+            Assert.Equal(expected, total);
+        }
+
+        [Fact]
+        public void AyanamsaFormulaAgreesWithTheEphemeris()
+        {
+            SetClass set = Host.Chart();
+            Astronomy astronomy = new Astronomy();
+            double lahiri = astronomy.GetAyanamsa(set.DayNum) + astronomy.GetNutation(set.DayNum);
+            Assert.Equal(lahiri, set.Dayan, 9);
+            Assert.Equal(lahiri, astronomy.Ayanamsa(set.DayNum, 'L'), 1);
+            Assert.InRange(lahiri, 23.6, 23.7);
+        }
+
+        [Fact]
+        public void DatesTimesAndPlacesConvert()
+        {
+            Host.Birth();
+            DtType date = new DtType();
+            date.StrToDtType("05/03/2024");
+            Assert.Equal("05/03/2024", date.DateToStr());
+            TmType time = new TmType();
+            time.StrToTmType("18:45:30");
+            Assert.Equal(18.758333, time.StrToDec(), 5);
+            double dayNum = new Astronomy().Days(date, time);
+            TmType back = new TmType();
+            back.NumToTimeType(dayNum);
+            Assert.Equal("18:45:30", back.TimeToStrFull());
+            LatLongType place = new LatLongType();
+            place.StrToLatLongType("33:52:12S");
+            Assert.Equal(-33.87, place.StrDeg(), 6);
+            Assert.Equal("33°52'12\"S", place.LatLongToStrFull());
+        }
+
+        [Theory]
+        [InlineData("01/01/2000", "05:30:00", 0.0)]
+        [InlineData("01/03/1900", "05:30:00", -36465.0)]
+        [InlineData("29/02/2024", "17:30:00", 8825.5)]
+        [InlineData("15/10/1582", "05:30:00", -152384.0)]
+        public void DaysAndNumToDateTypeAreInverse(string text, string clock, double expected)
+        {
+            Host.Birth();
+            DtType date = new DtType();
+            date.StrToDtType(text);
+            TmType time = new TmType();
+            time.StrToTmType(clock);
+            double dayNum = new Astronomy().Days(date, time);
+            Assert.Equal(expected, dayNum, 6);
+            DtType back = new DtType();
+            back.NumToDateType(dayNum);
+            Assert.Equal(text, back.DateToStr());
+        }
+
+        [Fact]
+        public void SignAndNakshatraLords()
+        {
+            byte[] signLords = { 3, 6, 4, 2, 1, 4, 6, 3, 5, 7, 7, 5 };
+            for (int sign = 1; sign <= 12; sign++)
+                Assert.Equal(signLords[sign - 1], Astronomy.RLord(sign));
+            Assert.Equal(9, Astronomy.nLord(1));
+            Assert.Equal(9, Astronomy.nLord(10));
+            Assert.Equal(4, Astronomy.nLord(27));
+        }
+
+        [Theory]
+        [InlineData(0.0, 3, 9, 9, 9)]
+        [InlineData(13.3333334, 3, 6, 6, 6)]
+        [InlineData(29.9999, 3, 1, 8, 7)]
+        [InlineData(30.0, 6, 1, 8, 7)]
+        [InlineData(359.9999, 5, 4, 7, 5)]
+        public void KPLordsAtSignAndStarBoundaries(double degree, byte sign, byte star, byte sub, byte subSub)
+        {
+            byte rasiLord, nakshatraLord, subLord, subSubLord;
+            new Astronomy().yw(degree, out rasiLord, out nakshatraLord, out subLord, out subSubLord);
+            Assert.Equal(new[] { sign, star, sub, subSub }, new[] { rasiLord, nakshatraLord, subLord, subSubLord });
+        }
+
+        [Fact]
+        public void TransitGivesTheBirthDegreesAndWeekday()
+        {
+            SetClass set = Host.Chart();
+            Transit transit = new Transit();
+            double[] degrees;
+            transit.TransitGetBirthDegree(out degrees);
+            for (int planet = 1; planet <= 9; planet++)
+                Assert.True(Host.Distance(set.PlanetDegree[planet], degrees[planet]) < 0.01);
+            transit.cDOB = set.DOB;
+            transit.cTOB = set.TOB;
+            short weekday;
+            transit.TransitGetCurrentDegree(out degrees, out weekday);
+            Assert.Equal(4, weekday); //15 August 1985 was a Thursday
+            Assert.True(Host.Distance(set.PlanetDegree[2], degrees[2]) < 0.01);
+        }
+
+        [Fact]
+        public void DecompressEngStringDecodesCanonicalHuffman()
+        {
+            //"abca": a = 0, b = 10, c = 11 -> bits 0 10 11 0
+            byte[] data = { 4, 0, 0, 0, 3, (byte)'a', 1, (byte)'b', 2, (byte)'c', 2, 0x58 };
+            Assert.Equal("abca", GlobalFunction.DecompressEngString(data));
+        }
+    }
+}

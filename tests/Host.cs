@@ -1,0 +1,46 @@
+using System;
+using DallaRa;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DallaRa.Tests
+{
+    /// <summary>Sets the library up as a host program does, with a birth in New Delhi</summary>
+    internal static class Host
+    {
+        internal static SetClass Birth(string date = "15/08/1985", string time = "10:30:00", string latitude = "28:36:00N", string longitude = "77:12:00E", string zone = "82:30:00E")
+        {
+            GlobalFunction.SetDBPath = AppContext.BaseDirectory;
+            GlobalFunction.OptAyanamsaIndex = 0;
+            GlobalFunction.OptRahu = false;
+            GlobalFunction.gPackageType = 0;
+            GlobalFunction.ActiveSet = new SetClass();
+            GlobalFunction.MaleSet = GlobalFunction.ActiveSet;
+            GlobalFunction.FemaleSet = new SetClass();
+            GlobalFunction.VarshPhalSet = new SetClass();
+            SetClass set = GlobalFunction.ActiveSet;
+            set.DOB.StrToDtType(date);
+            set.TOB.StrToTmType(time);
+            set.Latitude.StrToLatLongType(latitude);
+            set.Longitude.StrToLatLongType(longitude);
+            set.Zone.StrToLatLongType(zone);
+            set.dZone = set.Zone.StrDeg();
+            set.dLongitude = set.Longitude.StrDeg();
+            set.dLatitude = set.Latitude.StrDeg();
+            return set;
+        }
+
+        internal static SetClass Chart(string date = "15/08/1985", string time = "10:30:00")
+        {
+            SetClass set = Birth(date, time);
+            new Astronomy().SetAstroData();
+            return set;
+        }
+
+        internal static double Distance(double a, double b)
+        {
+            return Math.Abs(Astronomy.yw(a - b + 180.0, 360.0) - 180.0);
+        }
+    }
+}
