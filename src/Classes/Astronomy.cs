@@ -643,6 +643,7 @@ namespace DallaRa
                 GlobalFunction.ActiveSet.Rlst = yw((GlobalFunction.ActiveSet.DayNum + 1) / 365.2422 * 24 - 17.401211 + siderealCorrection, 24.0);
                 for (i = 0; i < 13; i++)
                 {
+                    if (GlobalFunction.OptAyanamsaIndex > 0) GlobalFunction.ActiveSet.PlanetDegree[i] = yw(GlobalFunction.ActiveSet.PlanetDegree[i] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GlobalFunction.ActiveSet.Dayan, 360.0);
                     GlobalFunction.ActiveSet.Rasi[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] / 30) + 1);
                     GlobalFunction.ActiveSet.Nakshatra[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] * 3 / 40) + 1);
                     GlobalFunction.ActiveSet.NakshatraLord[i] = nLord(System.Convert.ToInt32(yw(GlobalFunction.ActiveSet.Nakshatra[i] - 1.0, 9.0) + 1));
