@@ -35,7 +35,7 @@ INSERT INTO Ayanamsa VALUES
 -- chart's sex wins). GetShlokas matches Key1 = shloka index, Key2 = sub index.
 -- GetUserPrediction's condition is SQL on these columns, e.g. 'Key1 = 2 AND Key2 = 1'.
 -- Names the library sends itself: VarshPhal 'Jupi' etc. and 'MonthlyPrediction'; Numerology's and
--- Matrimony's are lost strings (Gaps: data 1a). Their rows are to come.
+-- Matrimony's (lost strings, Gaps: data 1a) are the names src/c.cs gives them.
 CREATE TABLE Prediction (TableName TEXT NOT NULL,
   Key1 INTEGER DEFAULT 0, Key2 INTEGER DEFAULT 0, Key3 INTEGER DEFAULT 0, Key4 INTEGER DEFAULT 0,
   Key5 INTEGER DEFAULT 0, Key6 INTEGER DEFAULT 0, Key7 INTEGER DEFAULT 0, Key8 INTEGER DEFAULT 0,
@@ -45,6 +45,19 @@ INSERT INTO Prediction (TableName, Key1, Key2, Key3, Text) VALUES
  ('NakshatraPrediction', 1, 1, 1, 'Ashwini, first pada: quick to begin things, restless, drawn to travel and to healing work.'),
  ('NakshatraPrediction', 1, 2, 1, 'Ashwini, second pada: practical and steady with money, though quick to speak.'),
  ('NakshatraPrediction', 2, 1, 1, 'Bharani, first pada: strong will and appetite for life; gains through effort and family.');
+-- Numerology: NumRadicalLucky (radical, lucky), NumName (name total), NumRemedies (radical, subject);
+-- also NumBirthDay (day), NumLucky (lucky), NumNameRelation (name to radical, name to lucky: 1 same .. 4 enemy).
+INSERT INTO Prediction (TableName, Key1, Key2, Text) VALUES
+ ('NumRadicalLucky', 6, 1, 'Radical 6 with lucky 1: charm opens doors that effort alone would not.'),
+ ('NumName', 35, 0, 'A name totalling 35 (8): slow, steady rise; patience is rewarded.'),
+ ('NumRemedies', 6, 2, 'For radical 6: wear light blue and begin new work on a Friday.');
+-- Matrimony: MatchRasi (male Moon sign, female Moon sign); also MatchTaraMars, MatchNadi, MatchFifthHouse,
+-- MatchLord, MatchGeneral.
+INSERT INTO Prediction (TableName, Key1, Key2, Text) VALUES
+ ('MatchRasi', 4, 8, 'Cancer with Scorpio: deep loyalty; jealousy needs watching.');
+-- MatchNadi (male nadi, female nadi, male Mars in 1/4/7/8/12, female Mars so, 1 / 2 same star other pada / 3).
+INSERT INTO Prediction (TableName, Key1, Key2, Key3, Key4, Key5, Text) VALUES
+ ('MatchNadi', 2, 2, 0, 0, 2, 'Same nadi, but the same star in different padas: the fault is slight.');
 -- GlobalFunction.GetShlokas(TableName, index, sub index): Key1, Key2.
 INSERT INTO Prediction (TableName, Key1, Key2, Text) VALUES
  ('Shloka', 1, 1, 'A Moon strong in a kendra steadies the mind, as a lamp in a still room.'),
@@ -114,12 +127,89 @@ INSERT INTO GlobalParam VALUES ('English', 1);
 --        GetPlanetOnRasiPrediction, GetPlanetOnNakshatraPrediction, GetNakshatraData) =====
 -- GetCloudSnakeString(table, column, i) reads column of table WHERE ID = i; GetSamvatsarString(i, table,
 -- column, council) reads it WHERE ID = i AND CouncilNo = council. Those tables are named by the caller:
--- create them here (NirayanaCalculations and the Rohini table need the column name CL.LCoalition1038).
+-- create them here (NirayanaCalculations and the Rohini table need the column name CL.LCoalition1038,
+-- src/DallaRa/Mundane/CalcAreaLocalization.cs).
 CREATE TABLE CloudSnakePredictions (ID INTEGER PRIMARY KEY, STRDESHA TEXT, STRADHIPATI TEXT);
 CREATE TABLE Saptnadi (Grp INTEGER, Sub INTEGER, Text TEXT, PRIMARY KEY (Grp, Sub));
 CREATE TABLE PlanetOnRasi (Planet INTEGER, Rasi INTEGER, Text TEXT, PRIMARY KEY (Planet, Rasi));
 CREATE TABLE PlanetOnNakshatra (Planet INTEGER, Nakshatra INTEGER, Text TEXT, PRIMARY KEY (Planet, Nakshatra));
 CREATE TABLE NakshatraData (ID INTEGER PRIMARY KEY, Text TEXT);
+-- Mundane.CallSamvatsarCloudSnakePrediction: STRDESHA by (Shaka year * 8) mod 9 + 1 (IDs 1..9),
+-- STRADHIPATI by (Shaka year + 2) mod 12 + 1 (IDs 1..12).
+INSERT INTO CloudSnakePredictions VALUES
+ (1, 'The year''s cloud gives steady rain over the plains.', 'The year''s serpent brings calm to the coasts.'),
+ (2, 'The year''s cloud brings storms with little rain.', 'The year''s serpent stirs quarrels among rulers.'),
+ (3, 'The year''s cloud rains well in the east, poorly in the west.', 'The year''s serpent favours traders and ports.'),
+ (4, 'The year''s cloud gives heavy rain and floods by rivers.', 'The year''s serpent brings sickness to cattle.'),
+ (5, 'The year''s cloud is dry; wells run low before the monsoon.', 'The year''s serpent favours farmers of the hills.'),
+ (6, 'The year''s cloud gives timely rain and good grain.', 'The year''s serpent brings unrest in the cities.'),
+ (7, 'The year''s cloud gives rain late in the season.', 'The year''s serpent favours learning and temples.'),
+ (8, 'The year''s cloud gives scattered rain and mixed harvests.', 'The year''s serpent brings high prices for metals.'),
+ (9, 'The year''s cloud gives strong winds and short showers.', 'The year''s serpent favours the army and its leaders.'),
+ (10, NULL, 'The year''s serpent brings good trade in cloth.'),
+ (11, NULL, 'The year''s serpent brings fear of fire in summer.'),
+ (12, NULL, 'The year''s serpent gives peace after early trouble.');
+-- Mundane.CallRohiniChakra: CL.LCoalition1059 (table) and CL.LCoalition1038 (column); ID = Rohini's abode 1..4.
+CREATE TABLE RohiniPredictions (ID INTEGER PRIMARY KEY, Prediction TEXT);
+INSERT INTO RohiniPredictions VALUES
+ (1, 'Rohini dwells by the sea: abundant rain and full harvests.'),
+ (2, 'Rohini dwells on the shore: fair rain, crops in most places.'),
+ (3, 'Rohini dwells in the mountains: rain in the hills, dryness on the plains.'),
+ (4, 'Rohini dwells with the potter: little rain; store grain and water.');
+-- Mundane.CallTrinadiPrediction: column CL.LCoalition1038; ID = the state of the three nadis 1..8.
+CREATE TABLE NirayanaCalculations (ID INTEGER PRIMARY KEY, Prediction TEXT);
+INSERT INTO NirayanaCalculations VALUES
+ (1, 'All planets in the outer nadi: winds and drought.'),
+ (2, 'Sun, Mars, Saturn and the nodes in the first nadi, the rest in the third: heat followed by rain.'),
+ (3, 'Sun, Mars, Saturn and the nodes in the third nadi, the rest in the first: rain followed by heat.'),
+ (4, 'All planets in one nadi: the season''s rain comes at once.'),
+ (5, 'Sun and Jupiter in one nadi: good rain in the month that follows.'),
+ (6, 'All planets in the inner nadi: mild weather, moderate rain.'),
+ (7, 'All planets in the first nadi: clouds without rain.'),
+ (8, 'Sun, Mars, Saturn and the nodes in the first nadi and the rest in the second, or no such pattern: ordinary weather.');
+-- Mundane.CallSaptanadiPrediction: (group, sub group) of the first nadi holding two or more planets.
+INSERT INTO Saptnadi VALUES
+ (1, 1, 'Two or more of Sun, Mars, Saturn and the nodes in the Chanda nadi: fierce winds.'),
+ (1, 2, 'Two or more of Moon, Mercury, Jupiter and Venus in the Chanda nadi: dust and dry winds.'),
+ (2, 1, 'Two or more planets in the Vata nadi: wind with light showers.'),
+ (3, 1, 'Two or more planets in the Dahana nadi: heat and dry spells.'),
+ (4, 1, 'Two or more planets in the Saumya nadi: gentle, steady rain.'),
+ (5, 1, 'Two or more planets in the Nira nadi: good rain.'),
+ (6, 1, 'Two or more planets in the Jala nadi: heavy rain.'),
+ (7, 1, 'Two or more planets in the Amrita nadi: abundant rain and plenty.');
+-- Mundane.CallNakshatraChart: ID 1..25 from the star groups of the Sun and the Moon (row for the tests' chart).
+INSERT INTO NakshatraData VALUES
+ (19, 'Sun and Moon both in female stars of the second group: rain comes in good measure.');
+-- Mundane.CallResultOfTransit: planets 1..7 on their sign and star, Rahu on its sign (rows for the tests' chart,
+-- 15/08/1985 10:30 New Delhi).
+INSERT INTO PlanetOnRasi VALUES
+ (1, 4, 'Sun in Cancer: attention turns to home and water.'), (2, 4, 'Moon in Cancer: the public mood is gentle.'),
+ (3, 4, 'Mars in Cancer: quarrels at home, fires in houses.'), (4, 4, 'Mercury in Cancer: trade in food and liquids.'),
+ (5, 10, 'Jupiter in Capricorn: the learned are slighted.'), (6, 3, 'Venus in Gemini: arts and letters do well.'),
+ (7, 7, 'Saturn in Libra: justice is slow but firm.'), (8, 1, 'Rahu in Aries: sudden changes among leaders.');
+INSERT INTO PlanetOnNakshatra VALUES
+ (1, 9, 'Sun in Ashlesha: hidden dealings come to light.'), (2, 8, 'Moon in Pushya: a nourishing time.'),
+ (3, 9, 'Mars in Ashlesha: harsh words, sharp tempers.'), (4, 9, 'Mercury in Ashlesha: clever but crooked counsel.'),
+ (5, 22, 'Jupiter in Shravana: teachers are heard.'), (6, 7, 'Venus in Punarvasu: homes are renewed.'),
+ (7, 16, 'Saturn in Vishakha: goals reached through effort.');
+-- Mundane.CallStambhaPrediction(class, council, table, column): caller-named table; ID = the stambha's class
+-- 0..2 (CalcStambh), CouncilNo = its row (CalcStambh's Item column, 11..14).
+CREATE TABLE StambhaPrediction (ID INTEGER, CouncilNo INTEGER, Prediction TEXT, PRIMARY KEY (ID, CouncilNo));
+INSERT INTO StambhaPrediction VALUES
+ (0, 11, 'The Chaitra pillar is weak: little rain in the first month of the monsoon.'),
+ (1, 11, 'The Chaitra pillar is middling: some rain in the first month of the monsoon.'),
+ (2, 11, 'The Chaitra pillar is strong: good rain in the first month of the monsoon.');
+-- Mundane.CallArdraEntryPrediction(table, column, index): caller-named table; ID = the time slot of the Sun's
+-- entry into Ardra (CallArdraEntry's Index column of the time row, 1..7).
+CREATE TABLE ArdraTimeSlot (ID INTEGER PRIMARY KEY, Prediction TEXT);
+INSERT INTO ArdraTimeSlot VALUES
+ (1, 'Ardra entered in the early morning: rain is good for the grain.'),
+ (2, 'Ardra entered in the forenoon: rain in good measure.'),
+ (3, 'Ardra entered at midday: rain is uneven.'),
+ (4, 'Ardra entered in the afternoon: rain is light.'),
+ (5, 'Ardra entered in the evening: rain with strong winds.'),
+ (6, 'Ardra entered near midnight: heavy rain in places.'),
+ (7, 'Ardra entered before dawn: rain late in the season.');
 
 
 -- ===== Panchang festivals (database "PanchangDB"; PanchangCore/Panchang.cs) =====

@@ -188,6 +188,18 @@ namespace DallaRa
         }
 
 
+        /// <summary>For Matrimony: [0] the lagna sign, [1..12] the sign of the house cusp each planet stands in</summary>
+        internal short[] MatrimonyHouseCuspList = new short[13];
+
+        internal void PrepareHouseDetails()
+        {
+            CalcPlanetBhavas();
+            MatrimonyHouseCuspList[0] = GlobalFunction.ActiveSet.Rasi[0];
+            for (int I = 1; I <= 12; I++)
+                MatrimonyHouseCuspList[I] = this.planetCuspRasi[I];
+        }
+
+
 
         public void CallMidHeavenDegreesCalc(out double pBhavaMiddle, out byte pBhavaMiddleRasi, out byte pBhaveNakshatra, out byte pBhaveRasiLord, out byte pBhaveNakshatraLord, out byte pBhavaSubLord)
         {

@@ -607,10 +607,11 @@ namespace DallaRa
 				3
 			};
 			int ageNumber = 0;
+			int birthYearNumber = yearNumber;
 			for (var index = 1; index <= 100; ++index) 
 			{
 				ageNumber = (int)Astronomy.yw((index - 1), 9.0);
-				yearNumber = (int)Astronomy.yw((yearNumber + index - 1), 9.0);
+				yearNumber = (int)Astronomy.yw((birthYearNumber + index - 1), 9.0);
 				int dayAgePoints = pointTable[dayNumber * 9 + ageNumber];
 				int dayYearPoints = pointTable[dayNumber * 9 + yearNumber];
 				int totalAgePoints = pointTable[totalNumber * 9 + ageNumber];

@@ -455,6 +455,13 @@ namespace DallaRa
             CalcSunTime(gSun1Diff);
         }
 
+        #region Mundane charts (LeoChart.CgetMed_Box)
+        internal void MarketSoli() { CalcAshokLangar(); }        //the Sun's entry into Mesha
+        internal void Kharifchart() { CalcSunAtAri(); }          //the Sun's entry into Vrishabha
+        internal void Rabichart() { CalcSunAtLag(); }            //the Sun's entry into Vrishchika
+        internal void Inflationchart() { CalculateSunTime(); }   //the new moon before the Mesha entry
+        #endregion
+
         /// <summary>
         /// 
         /// </summary>
@@ -732,7 +739,7 @@ namespace DallaRa
                 KTimeStsRatna = 5;
             else if (GlobalFunction.ActiveSet.TOB.Hour >= 22 && GlobalFunction.ActiveSet.TOB.Hour < 25 || GlobalFunction.ActiveSet.TOB.Hour >= 0 && GlobalFunction.ActiveSet.TOB.Hour < 1)
                 KTimeStsRatna = 6;
-            else if (GlobalFunction.ActiveSet.TOB.Hour >= 1 && GlobalFunction.ActiveSet.TOB.Hour + 24 < 5)
+            else if (GlobalFunction.ActiveSet.TOB.Hour >= 1 && GlobalFunction.ActiveSet.TOB.Hour < 5)
                 KTimeStsRatna = 7; 
 
             CouncilDT.Rows.Clear();

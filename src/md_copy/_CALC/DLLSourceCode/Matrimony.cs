@@ -131,7 +131,7 @@ namespace DallaRa
                 {
                     MaleArr[i] = (short)(GlobalFunction.MaleSet.MaleArr[i] - 1);
                     FemaleArr[i] =(short)( GlobalFunction.MaleSet.FemaleArr[i]-1);
-                    Melapak[i] = GlobalFunction.MaleSet.Melapak[i].ToString("##");
+                    Melapak[i] = GlobalFunction.MaleSet.Melapak[i].ToString("0.#");
                     Dosha[i] = GlobalFunction.MaleSet.Dosha[i];
                     total += GlobalFunction.MaleSet.Melapak[i];
                 }
@@ -142,7 +142,7 @@ namespace DallaRa
             catch (System.Exception ex)
             {
             }
-            pTotalMarks = total.ToString("##");
+            pTotalMarks = total.ToString("0.#");
 
         }
 
@@ -448,7 +448,7 @@ namespace DallaRa
                     }
                     else
                     {
-                        NadiFirst = NadiStr.Substring(0, 1);
+                        NadiFirst = NadiStr.Substring(NadiIdx1, 1);
                         GlobalFunction.MaleSet.Melapak[6] = float.Parse(NadiFirst);
                     }
                 }
@@ -496,8 +496,8 @@ namespace DallaRa
                     ii++;
                 }
 
-                MPada = (short)(Math.Floor((MPlanetDeg - (M_Nakshatra - 1) * 40 / 3) * 3d / 10d) + 1d);
-                FPada = (short)(Math.Floor((FPlanetDeg - (F_Nakshatra - 1) * 40 / 3) * 3d / 10d) + 1d);
+                MPada = (short)(Math.Floor((MPlanetDeg - (M_Nakshatra - 1) * 40 / 3d) * 3d / 10d) + 1d);
+                FPada = (short)(Math.Floor((FPlanetDeg - (F_Nakshatra - 1) * 40 / 3d) * 3d / 10d) + 1d);
 
                 ii = 0;
                 while (ii < 9)
@@ -585,12 +585,12 @@ namespace DallaRa
                         GlobalFunction.MaleSet.Value[4] = 2;
                         GlobalFunction.MaleSet.Value[5] = 6;
                     }
-                    if (MNak == 4 || MNak == 5 || MNak == 6 || MNak == 8 || MNak == 22 || MNak == 27)
+                    if (M_Nakshatra == 4 || M_Nakshatra == 5 || M_Nakshatra == 6 || M_Nakshatra == 8 || M_Nakshatra == 22 || M_Nakshatra == 27)
                     {
                         GlobalFunction.MaleSet.Value[4] = 2;
                         GlobalFunction.MaleSet.Value[5] = 7;
                     }
-                    if (FNak == 4 || FNak == 5 || FNak == 6 || FNak == 8 || FNak == 22 || FNak == 27)
+                    if (F_Nakshatra == 4 || F_Nakshatra == 5 || F_Nakshatra == 6 || F_Nakshatra == 8 || F_Nakshatra == 22 || F_Nakshatra == 27)
                     {
                         GlobalFunction.MaleSet.Value[4] = 2;
                         GlobalFunction.MaleSet.Value[5] = 7;
@@ -843,7 +843,7 @@ namespace DallaRa
 
             int[] NadiArr = new int[] { 777, 111, 777, 777, 777, 100, 766, 677, 777, 776, 676, 677, 777, 111, 777, 777, 777, 10, 776, 677, 777, 776, 676, 677, 777, 11, 777, 777, 777, 110, 777, 777, 767, 776, 676, 677, 0, 777, 777, 777, 777, 777, 777, 777, 0, 776, 676, 677, 0, 677, 777, 777, 777, 777, 777, 777, 0, 777, 767, 766, 0, 677, 577, 777, 777, 777, 777, 777, 0, 777, 767, 766, 666, 675, 777, 111, 777, 777, 777, 111, 676, 677, 0, 766, 777, 766, 677, 111, 777, 777, 777, 111, 777, 776, 0, 777, 777, 766, 667, 14, 777, 777, 777, 111, 777, 777, 0, 777, 777, 766, 0, 777, 777, 777, 777, 111, 777, 776, 0, 0, 777, 766, 0, 777, 777, 777, 777, 111, 777, 766, 0, 0, 777, 766, 1, 777, 777, 777, 777, 111, 777, 777, 0, 0, 777, 766, 666, 676, 777, 777, 777, 777, 777, 111, 777, 777, 777, 766, 666, 676, 777, 777, 777, 777, 777, 111, 777, 777, 777, 766, 677, 777, 777, 577, 777, 777, 777, 111, 777, 777, 101, 766, 677, 777, 775, 777, 777, 777, 777, 111, 777, 777, 11, 766, 677, 777, 777, 777, 777, 777, 777, 111, 777, 777, 0, 677, 766, 666, 776, 667, 577, 777, 777, 111, 777, 777, 666, 677, 766, 666, 776, 665, 777, 100, 777, 777, 777, 111, 777, 766, 677, 777, 777, 776, 677, 111, 777, 777, 777, 144, 777, 777, 766, 666, 776, 667, 767, 11, 777, 777, 777, 111, 776, 677, 0, 0, 776, 667, 100, 777, 777, 777, 777, 777, 777, 777, 0, 0, 777, 776, 0, 677, 777, 777, 777, 777, 777, 777, 0, 0, 777, 776, 0, 677, 777, 777, 777, 777, 777, 111, 776, 676, 667, 776, 676, 666, 777, 111, 777, 777, 777, 111, 777, 767, 777, 776, 676, 677, 777, 141, 777, 777, 777, 111, 777, 777, 667, 777, 777, 777, 777, 11, 777, 777, 777, 777, 777, 777, 0, 0, 777, 777, 0, 777, 777, 777, 777, 777, 777, 777, 0, 0, 676, 677, 10, 777, 777, 777, 777, 777, 777, 777, 0, 0, 666, 666, 0, 767, 577, 777, 777, 777, 111, 111, 776, 666, 666, 666, 667, 765, 777, 411, 777, 777, 111, 111, 777, 766, 666, 677, 777, 776, 677, 141, 777, 777, 111, 111, 776, 666, 666, 666, 667, 767, 767, 11, 777, 777, 777, 111, 776, 666, 0, 666, 667, 767, 100, 777, 777, 777, 777, 141, 777, 776, 10, 677, 777, 776, 10, 677, 777, 777, 777, 111, 777, 776, 10, 677, 777, 776, 0, 677 };
 
-                    return NadiArr[vv * 12 + i].ToString();
+                    return NadiArr[vv * 12 + i].ToString("000");
 
         }
 
@@ -2137,11 +2137,11 @@ namespace DallaRa
             try
             {
                 ushort MNak = (ushort)(Math.Floor(GlobalFunction.MaleSet.PlanetDegree[2] * 3 / 40) + 1);
-                ushort MPada = (ushort)(Math.Floor((GlobalFunction.MaleSet.PlanetDegree[2] - (MNak - 1) * 40 / 3) * 3 / 10) + 1);
+                ushort MPada = (ushort)(Math.Floor((GlobalFunction.MaleSet.PlanetDegree[2] - (MNak - 1) * 40 / 3d) * 3 / 10) + 1);
                 ushort MLagna = (ushort)(Math.Floor(GlobalFunction.MaleSet.PlanetDegree[0] / 30) + 1);
                 ushort MMars = (ushort)(Math.Floor(GlobalFunction.MaleSet.PlanetDegree[3] / 30) + 1);
                 ushort FNak = (ushort)(Math.Floor(GlobalFunction.FemaleSet.PlanetDegree[2] * 3 / 40) + 1);
-                ushort FPada = (ushort)(Math.Floor((GlobalFunction.FemaleSet.PlanetDegree[2] - (FNak - 1) * 40 / 3) * 3 / 10) + 1);
+                ushort FPada = (ushort)(Math.Floor((GlobalFunction.FemaleSet.PlanetDegree[2] - (FNak - 1) * 40 / 3d) * 3 / 10) + 1);
                 ushort FLagna = (ushort)(Math.Floor(GlobalFunction.FemaleSet.PlanetDegree[0] / 30) + 1);
                 ushort FMars = (ushort)(Math.Floor(GlobalFunction.FemaleSet.PlanetDegree[3] / 30) + 1);
                 ushort MarsHouse = (ushort)(Astronomy.Modulo((double)(MMars - MLagna), 12) + 1);
