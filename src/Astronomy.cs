@@ -337,5 +337,54 @@ namespace DallaRa
             }
             GlobalFunction.ActiveSet.amq = true;
         }
+
+        /// <summary>Rasi, nakshatra and their lords (KP sub lords too) of ActiveSet's planets 0 to 12 from their degrees</summary>
+        internal void zb()
+        {
+            for (int i = 0; i < 13; i++)
+            {
+                GlobalFunction.ActiveSet.Rasi[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] / 30) + 1);
+                GlobalFunction.ActiveSet.Nakshatra[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] * 3 / 40) + 1);
+                GlobalFunction.ActiveSet.NakshatraLord[i] = nLord(System.Convert.ToInt32(yw(GlobalFunction.ActiveSet.Nakshatra[i] - 1.0, 9.0) + 1));
+                yw(GlobalFunction.ActiveSet.PlanetDegree[i], out GlobalFunction.ActiveSet.RasiLord[i], out GlobalFunction.ActiveSet.NakshatraLord[i], out GlobalFunction.ActiveSet.SubLord[i], out GlobalFunction.ActiveSet.SubSubLord[i]);
+            }
+        }
+
+        //Astrology (CallPlanetDegreeSayanCalc): the tropical (sayana) places of 0 to 12 at dayNum, geocentric, or heliocentric
+        //when geoFlag is 2, with rasi and nakshatra 1-based, nakshatra lord, retrograde and combust flags; -1 where there is
+        //no place (the ascendant and the nodes seen from the Sun)
+        internal double[] yw(double dayNum, int geoFlag, ref byte[] rasi, ref byte[] nakshatra, ref byte[] nakshatraLord, ref byte[] retro, ref byte[] combust)
+        {
+            double[] degrees = new double[13];
+            double[] values = new double[4];
+            double zenith = 0.0;
+            bool helio = geoFlag == 2;
+            degrees[0] = helio ? -1.0 : yw(CalcAscendant(dayNum) + GetAyanamsa(dayNum) + GetNutation(dayNum), 360.0);
+            for (byte planet = 1; planet < 13; planet++)
+            {
+                byte body = planet;
+                if (planet == 8 || planet == 9)
+                {
+                    if (helio)
+                    {
+                        degrees[planet] = -1.0;
+                        continue;
+                    }
+                    body = (byte)(GlobalFunction.OptRahu ? 8 : 9);
+                }
+                degrees[planet] = helio ? CalcBaseDegree(body, dayNum) : CalcDegreeWithSpeedFlagZero(body, dayNum, ref values);
+                if (planet == 9) degrees[planet] = yw(degrees[planet] + 180.0, 360.0);
+                retro[planet] = (byte)(values[3] < 0.0 ? 1 : 0);
+                combust[planet] = helio ? (byte)0 : GetCombustFlag(dayNum, planet, ref zenith);
+            }
+            for (int i = 0; i < 13; i++)
+            {
+                if (degrees[i] < 0.0) continue;
+                rasi[i] = (byte)(Math.Floor(degrees[i] / 30.0) + 1);
+                nakshatra[i] = (byte)(Math.Floor(degrees[i] * 3.0 / 40.0) + 1);
+                nakshatraLord[i] = nLord(nakshatra[i]);
+            }
+            return degrees;
+        }
     }
 }

@@ -10,6 +10,8 @@ namespace DallaRa
         {
             //Astronomy: moonrise and moonset text when there is none that day
             { 1246017293, "--:--" },
+            //Yogas: separator of the yoga numbers and of the planets of a yoga
+            { 1246008177, "," },
         };
 
         internal static string wg(int id)

@@ -641,13 +641,7 @@ namespace DallaRa
 
                 GlobalFunction.ActiveSet.PlanetSpeed[0] = yw(CalcAscendant(GlobalFunction.ActiveSet.DayNum + 0.001) - GlobalFunction.ActiveSet.PlanetDegree[0], 360.0) * 1000.0;
                 GlobalFunction.ActiveSet.Rlst = yw((GlobalFunction.ActiveSet.DayNum + 1) / 365.2422 * 24 - 17.401211 + siderealCorrection, 24.0);
-                for (i = 0; i < 13; i++)
-                {
-                    GlobalFunction.ActiveSet.Rasi[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] / 30) + 1);
-                    GlobalFunction.ActiveSet.Nakshatra[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] * 3 / 40) + 1);
-                    GlobalFunction.ActiveSet.NakshatraLord[i] = nLord(System.Convert.ToInt32(yw(GlobalFunction.ActiveSet.Nakshatra[i] - 1.0, 9.0) + 1));
-                    yw(GlobalFunction.ActiveSet.PlanetDegree[i], out GlobalFunction.ActiveSet.RasiLord[i], out GlobalFunction.ActiveSet.NakshatraLord[i], out GlobalFunction.ActiveSet.SubLord[i], out GlobalFunction.ActiveSet.SubSubLord[i]);
-                }
+                zb();
                 CalcRetrograde(GlobalFunction.ActiveSet.DayNum);
                 if (GlobalFunction.OptCombustionMode == 0)
                 {

@@ -649,8 +649,8 @@ namespace DallaRa
                 double lSunRiseTime = objAstro.TimeNum(objAstro.SunRise(GlobalFunction.VarshPhalSet.DayNum)) + GlobalFunction.VarshPhalSet.TotCor;
                 double lSuntSetTime = objAstro.TimeNum(objAstro.SunSet(GlobalFunction.VarshPhalSet.DayNum)) + GlobalFunction.VarshPhalSet.TotCor;
 
-                short lHour = GlobalFunction.VarshPhalSet.TOB.Hour;
-                short lMinute = GlobalFunction.VarshPhalSet.TOB.Minute;
+                short lHour = (short)GlobalFunction.VarshPhalSet.TOB.Hour;
+                short lMinute = (short)GlobalFunction.VarshPhalSet.TOB.Minute;
                 double lSecond = GlobalFunction.VarshPhalSet.TOB.Second;
                 for (i1 = 1; i1 <= 5; i1 += 2)
                 {
@@ -850,8 +850,8 @@ namespace DallaRa
                 GlobalFunction.VarshPhalSet.OptSunRise = false;
                 varshBirthSunRise = objAstro.TimeNum(objAstro.SunRise(GlobalFunction.VarshPhalSet.DayNum)) + GlobalFunction.VarshPhalSet.TotCor;
                 varshBirthSunSet = objAstro.TimeNum(objAstro.SunSet(GlobalFunction.VarshPhalSet.DayNum)) + GlobalFunction.VarshPhalSet.TotCor;
-                short gB1 = GlobalFunction.VarshPhalSet.TOB.Hour;
-                short gB2 = GlobalFunction.VarshPhalSet.TOB.Minute;
+                short gB1 = (short)GlobalFunction.VarshPhalSet.TOB.Hour;
+                short gB2 = (short)GlobalFunction.VarshPhalSet.TOB.Minute;
                 double gB3 = GlobalFunction.VarshPhalSet.TOB.Second;
                 if ((gB1 + gB2 / 60.0 + gB3 / 3600) >= varshBirthSunRise &&
                     (gB1 + gB2 / 60.0 + gB3 / 3600) < varshBirthSunSet)
@@ -2112,6 +2112,8 @@ namespace DallaRa
             }
             return lTxt;
         }
+
+        internal short[] GetPushkarPosition() { return CalcYearRasi(); }
 
         internal short[] CalcYearRasi()
         {
