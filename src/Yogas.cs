@@ -3556,11 +3556,11 @@ namespace DallaRa
 				this.listA[1] = this.jupiter;
 				this.listA[2] = this.venus;
 				this.listB[0] = this.jupiter;
-				if (this.AllInHousesFromMoon(this.listA, 1, this.kendras, 4))
+				if (this.AllInHousesFromMoon(this.listB, 1, this.kendras, 4))
 				{
 					this.listA[0] = this.moon;
 					this.listA[1] = this.jupiter;
-					this.AddYoga(0, 3000, this.listA, 1);
+					this.AddYoga(0, 3000, this.listA, 2);
 				}
 				else
 				{

@@ -100,6 +100,7 @@ namespace DallaRa
                         GlobalFunction.ActiveSet = null;
                         GlobalFunction.ActiveSet = GlobalFunction.VarshPhalSet;
                     }
+                    GlobalFunction.ActiveSet = GlobalFunction.VarshPhalSet;
 
                     GlobalFunction.ActiveSet.PlanetDegreeCalcFlag = false;
                     objAstro.SetAstroData();
@@ -139,7 +140,7 @@ namespace DallaRa
                         {
                             GlobalFunction.VarshPhalSet.Dayan = objAstro.yx(lRefDays) + objAstro.yy(lRefDays);
                         }
-                        lDegreeBalance = lVarshaDegree - objAstro.CalcDegree(1, lRefDays);
+                        lDegreeBalance = Astronomy.yw(lVarshaDegree - objAstro.CalcDegree(1, lRefDays) + 180, 360) - 180;
                         lNewdays = lRefDays + lDegreeBalance * lVarshaAvadhi / 360;
                         iCounter = 0;
                         while ((Math.Abs(lDegreeBalance) > 0.0001) && (iCounter < 50))
@@ -893,7 +894,7 @@ namespace DallaRa
                 setPoints();
                 pSAHAM[6] = SHI;
 
-                if (Astronomy.RLord(VarshRasi[0]) == 3)
+                if (Astronomy.RLord(VarshRasi[0] + 1) == 3)
                 {
                     SBH = GlobalFunction.VarshPhalSet.PlanetDegree[5];
                     SAR = GlobalFunction.VarshPhalSet.PlanetDegree[3];
@@ -1354,7 +1355,7 @@ namespace DallaRa
                 byte pj = 0;
                 CallVarshphalVarsheshwar(out N, out pVPanch, out N1, out pj);
 
-                lodh = (short)(Astronomy.yw(GlobalFunction.VarshPhalSet.Rasi[10] - GlobalFunction.VarshPhalSet.Rasi[0], 12) + 1);
+                lodh = (short)(Astronomy.yw(GlobalFunction.VarshPhalSet.Rasi[pj] - GlobalFunction.VarshPhalSet.Rasi[0], 12) + 1);
                 lhsh = (short)(Astronomy.yw(GlobalFunction.VarshPhalSet.Rasi[(short)Astronomy.RLord(GlobalFunction.VarshPhalSet.Rasi[0])] - GlobalFunction.VarshPhalSet.Rasi[0], 12) + 1);
 
                 if (i1 == 3)
@@ -2819,6 +2820,7 @@ namespace DallaRa
                     GlobalFunction.ActiveSet = null;
                     GlobalFunction.ActiveSet = GlobalFunction.VarshPhalSet;
                 }
+                GlobalFunction.ActiveSet = GlobalFunction.VarshPhalSet;
 
                 GlobalFunction.ActiveSet.PlanetDegreeCalcFlag = false;
                 objAstro.SetAstroData();
@@ -2857,7 +2859,7 @@ namespace DallaRa
                     {
                         GlobalFunction.VarshPhalSet.Dayan = objAstro.yx(lRefDays) + objAstro.yy(lRefDays);
                     }
-                    lDegreeBalance = lVarshaDegree - objAstro.CalcDegree(1, lRefDays);
+                    lDegreeBalance = Astronomy.yw(lVarshaDegree - objAstro.CalcDegree(1, lRefDays) + 180, 360) - 180;
                     lNewdays = lRefDays + lDegreeBalance * 365.25 / 360;
                     iCounter = 0;
                     while ((Math.Abs(lDegreeBalance) > 0.0001) && (iCounter < 50))
@@ -2901,7 +2903,7 @@ namespace DallaRa
                     {
                         GlobalFunction.VarshPhalSet.Dayan = objAstro.yx(lRefDays) + objAstro.yy(lRefDays);
                     }
-                    lDegreeBalance = lVarshaDegree - objAstro.CalcDegree(1, lRefDays);
+                    lDegreeBalance = Astronomy.yw(lVarshaDegree - objAstro.CalcDegree(1, lRefDays) + 180, 360) - 180;
                     lNewdays = lRefDays + lDegreeBalance * 365.25 / 360;
                     iCounter = 0;
                     while ((Math.Abs(lDegreeBalance) > 0.0001) && (iCounter < 50))

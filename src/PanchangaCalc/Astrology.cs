@@ -403,7 +403,7 @@ namespace DallaRa
             LrSign[0] = GlobalFunction.ActiveSet.Rasi[Astronomy.RLord(GlobalFunction.ActiveSet.Rasi[0])] - 1;
             RasiNature[0] = GetRasiNature((int)(GlobalFunction.ActiveSet.PlanetDegree[Astronomy.RLord(GlobalFunction.ActiveSet.Rasi[0])] / 30) + 1);
             tempret1 = RasiNature[0];
-            int tempret8 = (int)Astronomy.yw((GlobalFunction.ActiveSet.Rasi[0] + 8 - 1), 12);
+            int tempret8 = (int)Astronomy.yw((GlobalFunction.ActiveSet.Rasi[0] + 8 - 2), 12) + 1;
             LrSign[1] = GlobalFunction.ActiveSet.Rasi[Astronomy.RLord((byte)tempret8)] - 1;
             RasiNature[1] = GetRasiNature((int)(GlobalFunction.ActiveSet.PlanetDegree[Astronomy.RLord((byte)tempret8)] / 30) + 1);
             tempret2 = RasiNature[1];
@@ -672,12 +672,12 @@ namespace DallaRa
             objTmType = new TmType();
             Astronomy oAstronomy = new Astronomy();
             double d = oAstronomy.Days(GlobalFunction.ActiveSet.DOB, GlobalFunction.ActiveSet.TOB);
-            int astVarnaIndex = (int)Astronomy.yw(d - 1, 7);
+            int astVarnaIndex = (int)Astronomy.yw(d + GlobalFunction.ActiveSet.dZone / 360 - 1, 7);
             double sunRisetime = oAstronomy.SunRise(d);
             objTmType.TimeStrFull(sunRisetime);
             if (GlobalFunction.ActiveSet.TOB.Hour < objTmType.Hour || (GlobalFunction.ActiveSet.TOB.Hour == objTmType.Hour && GlobalFunction.ActiveSet.TOB.Minute < objTmType.Minute) || (GlobalFunction.ActiveSet.TOB.Hour == objTmType.Hour && GlobalFunction.ActiveSet.TOB.Minute == objTmType.Minute && GlobalFunction.ActiveSet.TOB.Second < objTmType.Second))
             {
-                astVarnaIndex = (int)Astronomy.yw(astVarnaIndex - 1 - 1, 7);
+                astVarnaIndex = (int)Astronomy.yw(astVarnaIndex - 1, 7);
             }
 
             pSummaryArray = new double[10];
@@ -719,7 +719,7 @@ namespace DallaRa
             for (count1 = 0; count1 < 4; count1++)
             {
 
-                netamsaVals[count1] = (int)Astronomy.yw((GlobalFunction.ActiveSet.Rasi[0] + netamsaArray[count1] - 1), 12);
+                netamsaVals[count1] = (int)Astronomy.yw((GlobalFunction.ActiveSet.Rasi[0] + netamsaArray[count1] - 2), 12) + 1;
                 pitruAyu = pitruAyu + netamsaVals[count1];
             }
 
@@ -847,7 +847,7 @@ namespace DallaRa
             TempStoreComma = String.Empty;
             for (k = 7; k <= 12; k++)
             {
-                JmunVa = (int)Astronomy.yw(k + GlobalFunction.ActiveSet.Rasi[0] - 1, 12);
+                JmunVa = (int)Astronomy.yw(k + GlobalFunction.ActiveSet.Rasi[0] - 2, 12) + 1;
                 for (CpFlag = ustart; CpFlag <= 7; CpFlag++)
                 {
                     if (GlobalFunction.ActiveSet.Rasi[CpFlag] == JmunVa)
@@ -916,7 +916,7 @@ namespace DallaRa
                         switch (k)
                         {
                             case 7:
-                                V[arrPlanetNo1[0] - ustart] = V[arrPlanetNo1[0] - ustart] - V[arrPlanetNo1[0] - ustart] / 15;
+                                V[arrPlanetNo1[0] - ustart] = V[arrPlanetNo1[0] - ustart] - V[arrPlanetNo1[0] - ustart] / 6;
                                 break;
                             case 8:
                                 V[arrPlanetNo1[0] - ustart] = V[arrPlanetNo1[0] - ustart] - V[arrPlanetNo1[0] - ustart] / 5;
@@ -1011,7 +1011,7 @@ namespace DallaRa
                     tempToAdd = tempToAdd + V[k];
                 }
 
-                JmunVa = (int)Astronomy.yw(1 + GlobalFunction.ActiveSet.Rasi[0] - 1, 12);
+                JmunVa = (int)Astronomy.yw(1 + GlobalFunction.ActiveSet.Rasi[0] - 2, 12) + 1;
                 for (CpFlag = ustart; CpFlag <= 7; CpFlag++)
                 {
                     if (GlobalFunction.ActiveSet.Rasi[CpFlag] == JmunVa)
@@ -1066,7 +1066,7 @@ namespace DallaRa
                             TempStoreComma = String.Empty;
                             for (; CpFlag < 3; CpFlag++)
                             {
-                                JmunVa = (int)(Astronomy.yw(Convert.ToInt32(LPlanetIndx[CpFlag]) + GlobalFunction.ActiveSet.Rasi[0] - 1, 12));
+                                JmunVa = (int)(Astronomy.yw(Convert.ToInt32(LPlanetIndx[CpFlag]) + GlobalFunction.ActiveSet.Rasi[0] - 2, 12) + 1);
                                 for (RasiIndex = ustart; RasiIndex <= 7; RasiIndex++)
                                 {
                                     if (GlobalFunction.ActiveSet.Rasi[RasiIndex] == JmunVa)
