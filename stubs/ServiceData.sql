@@ -55,6 +55,29 @@ INSERT INTO Prediction (TableName, Key1, Key2, Text) VALUES
  ('UserPrediction', 1, 1, 'The matter asked about will move forward after a short delay.'),
  ('UserPrediction', 1, 2, 'The answer is favourable if the work is begun on a waxing Moon.'),
  ('UserPrediction', 2, 1, 'Obstacles come from a senior person; patience brings the result.');
+-- VarshPhal.CallVPReading: 'Jupi' Key2 = house of the Muntha, Key9 = 1 in the 4th, 6th, 7th, 8th or 12th;
+-- 'YearL1' Key2 = the year lord, Key9 = 2 in the 7th, 8th or 12th house, 1 in the 2nd, 4th or 6th, else 0.
+-- CallMonthlyPredictionText: 'MonthlyPrediction' Key1 = month (1 = first), Key2 = house.
+-- CallVPYogaDetails(table, n): the host names the table; 'VarshYoga' Key1 = CallVPYoga's prediction number.
+INSERT INTO Prediction (TableName, Key2, Key9, Text) VALUES
+ ('Jupi', 1, 0, 'Muntha in the first house: health and standing improve this year.'),
+ ('Jupi', 2, 0, 'Muntha in the second house: savings grow and family life is pleasant.'),
+ ('Jupi', 3, 0, 'Muntha in the third house: courage, short journeys and help from siblings.'),
+ ('Jupi', 4, 1, 'Muntha in the fourth house: worries about home and property; guard your peace.'),
+ ('Jupi', 5, 0, 'Muntha in the fifth house: good for study, children and clever plans.'),
+ ('Jupi', 6, 1, 'Muntha in the sixth house: minor illness and disputes; keep to routine.'),
+ ('Jupi', 7, 1, 'Muntha in the seventh house: friction with partners; travel with care.'),
+ ('Jupi', 8, 1, 'Muntha in the eighth house: a year of obstacles; avoid risks.'),
+ ('Jupi', 9, 0, 'Muntha in the ninth house: fortune, faith and long journeys favour you.'),
+ ('Jupi', 10, 0, 'Muntha in the tenth house: rise in work and recognition.'),
+ ('Jupi', 11, 0, 'Muntha in the eleventh house: gains and wishes fulfilled.'),
+ ('Jupi', 12, 1, 'Muntha in the twelfth house: expenses and fatigue; rest and plan.'),
+ ('YearL1', 4, 0, 'Mercury rules the year from a good house: trade, writing and learning prosper.'),
+ ('YearL1', 4, 1, 'Mercury rules the year from a middling house: gains come with effort.'),
+ ('YearL1', 4, 2, 'Mercury rules the year from a weak house: delays in papers and dealings.');
+INSERT INTO Prediction (TableName, Key1, Key2, Text) VALUES
+ ('MonthlyPrediction', 2, 5, 'Second month, fifth house: a good month for study and for children.'),
+ ('VarshYoga', 31, 0, 'Ithasala of the lagna lord with the Sun: support from those in authority.');
 
 
 -- ===== Prediction keys posted with every chart (SavePredictionKeys) =====
@@ -71,13 +94,15 @@ CREATE TABLE Yoga (YogaNo INTEGER PRIMARY KEY, YogaName TEXT);
 CREATE TABLE YogaDetails (YogaType INTEGER, YogaNo INTEGER, Description TEXT, Result TEXT,
   PRIMARY KEY (YogaType, YogaNo));
 INSERT INTO Yoga VALUES
- (1, 'Ruchaka Yoga'), (2, 'Bhadra Yoga'), (3, 'Hamsa Yoga'), (4, 'Malavya Yoga'), (5, 'Sasa Yoga');
+ (1, 'Ruchaka Yoga'), (2, 'Bhadra Yoga'), (3, 'Hamsa Yoga'), (4, 'Malavya Yoga'), (5, 'Sasa Yoga'),
+ (3000, 'Gaja Kesari Yoga');
 INSERT INTO YogaDetails VALUES
  (1, 1, 'Mars in its own or exaltation sign in a kendra from the ascendant.', 'Courage, a strong body and success in command.'),
  (1, 2, 'Mercury in its own or exaltation sign in a kendra from the ascendant.', 'A sharp mind, skill with words and trade.'),
  (1, 3, 'Jupiter in its own or exaltation sign in a kendra from the ascendant.', 'Good counsel, learning and respect.'),
  (1, 4, 'Venus in its own or exaltation sign in a kendra from the ascendant.', 'Comfort, taste for the arts and a happy home.'),
- (1, 5, 'Saturn in its own or exaltation sign in a kendra from the ascendant.', 'Endurance, authority over many, late but lasting gains.');
+ (1, 5, 'Saturn in its own or exaltation sign in a kendra from the ascendant.', 'Endurance, authority over many, late but lasting gains.'),
+ (1, 3000, 'Jupiter in a kendra from the Moon.', 'A good name, wealth and the favour of the learned.');
 
 
 -- ===== Horary (GetCategoryFromHMaster, GetQuestionsFromHMaster, SaveDataToHoraryMaster) =====

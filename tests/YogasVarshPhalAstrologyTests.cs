@@ -1,0 +1,538 @@
+using System;
+using System.Linq;
+using DallaRa;
+using Xunit;
+
+namespace DallaRa.Tests
+{
+    public class YogasVarshPhalAstrologyTests
+    {
+        //Puts a planet at a sidereal degree of the chart, with its sign and nakshatra
+        private static void Place(SetClass set, int planet, double degree)
+        {
+            set.PlanetDegree[planet] = degree;
+            set.Rasi[planet] = (byte)(degree / 30 + 1);
+            set.Nakshatra[planet] = (byte)(degree * 3 / 40 + 1);
+        }
+
+        private static int House(SetClass set, int planet)
+        {
+            return (int)Astronomy.yw(set.Rasi[planet] - set.Rasi[0], 12.0) + 1;
+        }
+
+        // ----- Yogas -----
+
+        //Moon in Cancer, Mercury and Venus in Virgo (not with or opposite the Moon), Jupiter in the sign given
+        private static Yogas YogasWithJupiterIn(int jupiterSign, out string[] names)
+        {
+            SetClass set = Host.Chart();
+            Place(set, 2, 100.0);
+            Place(set, 4, 160.0);
+            Place(set, 6, 170.0);
+            Place(set, 5, (jupiterSign - 1) * 30 + 15.0);
+            Yogas yogas = new Yogas();
+            yogas.CallYogaCalc(out names, 1, 0);
+            return yogas;
+        }
+
+        [Theory]
+        [InlineData(1, true)]  //Aries, the 10th from the Moon
+        [InlineData(6, false)] //Virgo, the 3rd
+        public void GajakesariNeedsJupiterInAKendraFromTheMoon(int jupiterSign, bool formed)
+        {
+            string[] names;
+            Yogas yogas = YogasWithJupiterIn(jupiterSign, out names);
+            Assert.Equal(formed, yogas.aqs.Contains(3000));
+            Assert.Equal(formed, names.Contains("Gaja Kesari Yoga"));
+            if (formed) Assert.Equal("2,5", yogas.YogaPlanetArr[yogas.aqs.IndexOf(3000)]);
+        }
+
+        [Fact]
+        public void YogaPredictionGivesTheDetailsOfTheYogaAtASerialNumber()
+        {
+            string[] names;
+            Yogas yogas = YogasWithJupiterIn(1, out names);
+            string probability;
+            yogas.CallYogaPrediction((short)yogas.aqs.IndexOf(3000), 1, out probability);
+            Assert.Equal("Jupiter in a kendra from the Moon.", GlobalFunction.gPredictionText);
+            Assert.Equal("A good name, wealth and the favour of the learned.", probability);
+        }
+
+        // ----- VarshPhal -----
+
+        //The annual chart of a year for a birth in New Delhi, cast in New Delhi
+        private static SetClass Varsh(int year, byte method, out VarshPhal varsh, string date = "15/08/1985", string time = "10:30:00")
+        {
+            SetClass natal = Host.Chart(date, time);
+            SetClass set = GlobalFunction.VarshPhalSet;
+            set.Latitude = natal.Latitude;
+            set.Longitude = natal.Longitude;
+            set.Zone = natal.Zone;
+            set.OptPredictionYear = year;
+            set.OptVarshphalMethod = method;
+            GlobalFunction.CurrentVarshYear = (short)year;
+            GlobalFunction.PrevVarshYear = 0;
+            varsh = new VarshPhal();
+            varsh.SetVarshphalDateTime();
+            return set;
+        }
+
+        [Theory]
+        [InlineData(0, 365.25875)]  //the year of the Surya Siddhanta
+        [InlineData(1, 365.242193)] //tropical year
+        [InlineData(2, 365.256363)] //sidereal year
+        public void AnnualChartIsTheBirthPlusWholeYearsOfTheMethod(byte method, double yearLength)
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, method, out varsh);
+            Assert.Same(set, GlobalFunction.ActiveSet);
+            Assert.Equal("Varsha Phala for year 2020", set.Name);
+            Assert.InRange(set.DayNum - GlobalFunction.MaleSet.DayNum - 35 * yearLength, -2e-5, 2e-5);
+        }
+
+        [Theory]
+        [InlineData("15/08/1985", "10:30:00")]
+        [InlineData("13/04/1985", "23:00:00")] //the Sun just past 0 Aries
+        public void SolarReturnPutsTheSunBackOnItsNatalDegree(string date, string time)
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, 3, out varsh, date, time);
+            Assert.True(Host.Distance(set.PlanetDegree[1], GlobalFunction.MaleSet.PlanetDegree[1]) < 1.0 / 60);
+            Assert.InRange(set.DayNum - GlobalFunction.MaleSet.DayNum, 35 * 365.2564 - 1, 35 * 365.2564 + 1);
+        }
+
+        [Fact]
+        public void MunthaAdvancesOneSignAYearFromTheNatalLagna()
+        {
+            for (int year = 2020; year <= 2021; year++)
+            {
+                VarshPhal varsh;
+                SetClass set = Varsh(year, 3, out varsh);
+                double[] degrees;
+                byte[] rasi, nakshatra, placement;
+                int[] pada;
+                int ayanamsaIndex;
+                double ayanamsa;
+                varsh.CallVarshPlanetDegreeCalc(out degrees, out rasi, out nakshatra, out placement, out pada, out ayanamsaIndex, out ayanamsa);
+                SetClass natal = GlobalFunction.MaleSet;
+                Assert.Equal((natal.Rasi[0] - 1 + year - 1985) % 12, rasi[10]);
+                Assert.Equal(natal.PlanetDegree[0] % 30, degrees[10], 9);
+                Assert.Equal(Astronomy.nLord(set.Nakshatra[10]), set.NakshatraLord[10]);
+                Assert.Equal(set.Rasi[1] - 1, rasi[1]);
+            }
+        }
+
+        [Theory]
+        [InlineData(1)]
+        [InlineData(9)] //the Sun's place in that month is past 0 Aries
+        public void MonthlyChartStartsWhenTheSunHasGoneOnASignAMonthAndMunthaTwoAndAHalfDegrees(byte month)
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, 3, out varsh);
+            double muntha = set.PlanetDegree[10], solarReturn = set.DayNum;
+            GlobalFunction.ActiveSet = GlobalFunction.MaleSet; //the host shows the birth chart in between
+            DtType endDate;
+            TmType endTime;
+            varsh.CallMonthlyPrediction(month, out endDate, out endTime);
+            double natalSun = GlobalFunction.MaleSet.PlanetDegree[1];
+            Assert.True(Host.Distance(set.PlanetDegree[1], natalSun + 30 * month) < 1.0 / 60);
+            Assert.InRange(set.DayNum - solarReturn, 27 * month, 33 * month);
+            Assert.Equal(Astronomy.yw(muntha + 2.5 * month, 360.0), set.PlanetDegree[10], 9);
+            Astronomy astronomy = new Astronomy();
+            Assert.True(Host.Distance(astronomy.CalcDegree(1, astronomy.Days(endDate, endTime)), natalSun + 30 * (month + 1)) < 1.0 / 60);
+        }
+
+        [Fact]
+        public void TajikFriendshipFollowsTheDistanceBetweenTheSigns()
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, 3, out varsh);
+            byte[][] friendship;
+            varsh.CallVarshPhalFriendship(out friendship);
+            int[] friends = { 3, 5, 9, 11 }, enemies = { 1, 4, 7, 10 }; //houses apart; the others neutral
+            for (int a = 1; a <= 7; a++)
+            {
+                for (int b = 1; b <= 7; b++)
+                {
+                    int apart = (int)Astronomy.yw(set.Rasi[b] - set.Rasi[a], 12.0) + 1;
+                    int expected = a == b ? 4 : friends.Contains(apart) ? 1 : enemies.Contains(apart) ? 3 : 2;
+                    Assert.Equal(expected, friendship[a - 1][b - 1]);
+                }
+            }
+        }
+
+        [Fact]
+        public void PanchvargeeyaBalaOfTheSignLordAndOfExaltation()
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, 3, out varsh);
+            float[][] bala;
+            byte[][] friendship;
+            varsh.CallVarshPhalPanchvargeeyaBala(out bala);
+            varsh.CallVarshPhalFriendship(out friendship);
+            double[] exaltation = { 0, 10, 33, 298, 165, 95, 357, 200 };
+            for (int planet = 1; planet <= 7; planet++)
+            {
+                int lord = Astronomy.RLord(set.Rasi[planet]);
+                Assert.Equal(lord == planet ? 30 : (4 - friendship[planet - 1][lord - 1]) * 7.5, bala[0][planet], 4);
+                Assert.Equal(Host.Distance(set.PlanetDegree[planet], exaltation[planet] + 180) / 9, bala[1][planet], 4);
+            }
+        }
+
+        [Fact]
+        public void DwadasvargaSignsAndTheirGoodNeutralAndEvilCounts()
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, 3, out varsh);
+            byte[][] vargas, relation;
+            byte[] good, neutral, evil, net;
+            varsh.CallVarshPhalDwadasvarga(out vargas);
+            for (int point = 0; point <= 10; point++)
+            {
+                double degree = set.PlanetDegree[point];
+                Assert.Equal((int)(degree / 30), vargas[0][point]);
+                Assert.Equal((int)(degree * 9 / 30) % 12, vargas[8][point]);
+                Assert.Equal(((int)(degree / 30) + (int)(degree % 30 / 2.5)) % 12, vargas[11][point]);
+            }
+            varsh.CallDwadasvargeeya(out relation);
+            varsh.CallShowVPAmsa(out good, out neutral, out evil, out net);
+            for (int planet = 1; planet <= 7; planet++)
+            {
+                Assert.Equal(relation.Count(r => r[planet - 1] <= 1), good[planet]);
+                Assert.Equal(relation.Count(r => r[planet - 1] == 2), neutral[planet]);
+                Assert.Equal(12, good[planet] + neutral[planet] + evil[planet]);
+                Assert.Equal(good[planet] > evil[planet] ? 0 : good[planet] < evil[planet] ? 1 : 2, net[planet]);
+            }
+        }
+
+        [Fact]
+        public void HarshaBalaOfTheHarshaHouseOwnOrExaltationSignAndDayBirth()
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, 3, out varsh);
+            short[][] harsha;
+            varsh.CallVarshPhalHarshaBala(out harsha);
+            int[] harshaHouse = { 0, 9, 3, 6, 1, 11, 5, 12 };
+            int[] exaltation = { 0, 1, 2, 10, 6, 4, 12, 7 };
+            for (int planet = 1; planet <= 7; planet++)
+            {
+                Assert.Equal(House(set, planet) == harshaHouse[planet] ? 5 : 0, harsha[0][planet]);
+                Assert.Equal(Astronomy.RLord(set.Rasi[planet]) == planet || set.Rasi[planet] == exaltation[planet] ? 5 : 0, harsha[1][planet]);
+            }
+            Assert.Equal(new short[] { 0, 5, 0, 5, 0, 5, 0, 0 }, harsha[3]); //cast at 09:44: the male planets
+        }
+
+        [Fact]
+        public void YearLordIsAnOfficeBearerAspectingTheLagna()
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, 3, out varsh);
+            byte[] lords, aspects;
+            float[] strength;
+            byte yearLord;
+            varsh.CallVarshphalVarsheshwar(out lords, out strength, out aspects, out yearLord);
+            byte[] dayTriRasiLords = { 0, 1, 6, 7, 6, 5, 2, 4, 3, 7, 3, 5, 2 };
+            Assert.Equal(Astronomy.RLord(GlobalFunction.MaleSet.Rasi[0]), lords[0]);
+            Assert.Equal(Astronomy.RLord(set.Rasi[0]), lords[1]);
+            Assert.Equal(Astronomy.RLord(set.Rasi[10]), lords[2]);
+            Assert.Equal(Astronomy.RLord(set.Rasi[1]), lords[3]);
+            Assert.Equal(dayTriRasiLords[set.Rasi[0]], lords[4]);
+            Assert.Contains(yearLord, lords);
+            Assert.NotEqual(4, aspects[Array.IndexOf(lords, yearLord)]);
+        }
+
+        //saham = added - subtracted + lagna, and 30 more when the lagna is not on the way from the subtracted to the added
+        private static double Saham(double added, double subtracted, double lagna)
+        {
+            bool between = Astronomy.yw(lagna - subtracted, 360.0) <= Astronomy.yw(added - subtracted, 360.0);
+            return Astronomy.yw(added - subtracted + lagna + (between ? 0 : 30), 360.0);
+        }
+
+        [Theory]
+        [InlineData(2020, true)]  //cast at 09:44
+        [InlineData(2022, false)] //cast at 22:02
+        public void PunyaSahamIsMoonLessSunByDayAndSunLessMoonByNight(int year, bool day)
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(year, 3, out varsh);
+            short[] rasi;
+            double[] saham, time;
+            double days;
+            varsh.CallVarshSahams(out rasi, out saham, out time, out days);
+            double sun = set.PlanetDegree[1], moon = set.PlanetDegree[2];
+            double expected = day ? Saham(moon, sun, set.PlanetDegree[0]) : Saham(sun, moon, set.PlanetDegree[0]);
+            Assert.Equal(expected, saham[0], 9);
+            Assert.Equal((short)(expected / 30), rasi[0]);
+        }
+
+        [Fact]
+        public void WithAMarsRuledLagnaTheEighthSahamIsJupiterLessMarsByDayOrNight()
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2022, 3, out varsh);
+            Assert.Equal(1, set.Rasi[0]);
+            short[] rasi;
+            double[] saham, time;
+            double days;
+            varsh.CallVarshSahams(out rasi, out saham, out time, out days);
+            Assert.Equal(Saham(set.PlanetDegree[5], set.PlanetDegree[3], set.PlanetDegree[0]), saham[7], 9);
+        }
+
+        [Theory]
+        [InlineData(2020, true)]
+        [InlineData(2021, false)] //Mars in the 9th
+        public void IkkavalaFormsWhenNoPlanetIsInTheThirdSixthNinthOrTwelfth(int year, bool ikkavala)
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(year, 3, out varsh);
+            int[] houses = Enumerable.Range(1, 7).Select(p => House(set, p)).ToArray();
+            Assert.Equal(ikkavala, houses.All(h => h % 3 != 0));
+            short[][] matrix;
+            varsh.FillVarshYoga(out matrix);
+            Assert.Equal(ikkavala ? 1 : 0, matrix[1][1]);
+            Assert.Equal(houses.All(h => h % 3 == 0) ? 1 : 0, matrix[2][1]);
+            short[] formed, predictions;
+            short[][] planets, positions, signs;
+            double[][] degrees;
+            varsh.CallVPYoga(out formed, out planets, out positions, out signs, out predictions, out degrees);
+            Assert.Equal(matrix[1][1], formed[0]);
+            Assert.Equal(matrix[2][1], formed[1]);
+        }
+
+        [Fact]
+        public void ReadingsComeFromTheTablesByTheHousesOfMunthaAndYearLord()
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, 3, out varsh);
+            Assert.Equal(12, House(set, 10)); //Muntha in Leo, the year's lagna Virgo
+            Assert.Equal(11, House(set, 4)); //Mercury, the year lord, in Cancer
+            varsh.CallVPReading(0, 1);
+            Assert.Equal("Muntha in the twelfth house: expenses and fatigue; rest and plan.", GlobalFunction.gPredictionText);
+            varsh.CallVPReading(2, 1);
+            Assert.Equal("Mercury rules the year from a good house: trade, writing and learning prosper.", GlobalFunction.gPredictionText);
+            varsh.CallMonthlyPredictionText(1, 5, 1);
+            Assert.Equal("Second month, fifth house: a good month for study and for children.", GlobalFunction.gPredictionText);
+            Assert.Equal("Ithasala of the lagna lord with the Sun: support from those in authority.", varsh.CallVPYogaDetails("VarshYoga", 31, true, 1));
+        }
+
+        // ----- Astrology -----
+
+        [Fact]
+        public void SayanaPositionsGeocentricAndHeliocentric()
+        {
+            SetClass set = Host.Chart();
+            Astrology astrology = new Astrology();
+            double[] degree, helioDegree;
+            byte[] placement, rasi, nakshatra, lord, retro, combust, helioRasi;
+            int[] pada;
+            int ayanamsaIndex;
+            double ayanamsa;
+            astrology.CallPlanetDegreeSayanCalc(1, out degree, out placement, out pada, out ayanamsaIndex, out ayanamsa, out rasi, out nakshatra, out lord, out retro, out combust);
+            Assert.Equal(set.Dayan, ayanamsa, 9);
+            for (int planet = 0; planet <= 12; planet++)
+            {
+                double sayana = set.PlanetDegree[planet] + set.Dayan;
+                Assert.True(Host.Distance(rasi[planet] * 30 + degree[planet], sayana) < 1e-6);
+                Assert.Equal((int)(Astronomy.yw(sayana, 360.0) * 3 / 40), nakshatra[planet]);
+            }
+            Assert.Equal(set.Retro.Skip(1).Take(7), retro.Skip(1).Take(7));
+            astrology.CallPlanetDegreeSayanCalc(2, out helioDegree, out placement, out pada, out ayanamsaIndex, out ayanamsa, out helioRasi, out nakshatra, out lord, out retro, out combust);
+            Assert.True(Host.Distance(helioRasi[1] * 30 + helioDegree[1], rasi[1] * 30 + degree[1] + 180) < 0.01); //the Earth
+            Assert.All(retro, r => Assert.Equal(0, r));
+        }
+
+        [Fact]
+        public void LatitudeDistanceAndSpeedGeocentricAndHeliocentric()
+        {
+            SetClass set = Host.Chart();
+            Astrology astrology = new Astrology();
+            double[] latitude, distance, speed;
+            astrology.CallLatDistSpeedCalc(1, out latitude, out distance, out speed);
+            for (int planet = 1; planet <= 7; planet++)
+            {
+                Assert.Equal(set.PlanetLat[planet], latitude[planet], 6);
+                Assert.Equal(set.PlanetSpeed[planet], speed[planet], 6);
+            }
+            Assert.InRange(distance[1], 1.012, 1.014); //the Sun in mid-August
+            astrology.CallLatDistSpeedCalc(2, out latitude, out distance, out speed);
+            for (int planet = 3; planet <= 7; planet++) Assert.True(speed[planet] > 0);
+            Assert.InRange(distance[4], 0.307, 0.467); //Mercury, between perihelion and aphelion
+            Assert.Equal(0.0, distance[8]);
+        }
+
+        [Fact]
+        public void TripapaVarnaAndYoniRunInCyclesFromTheMoonsNakshatra()
+        {
+            SetClass set = Host.Chart();
+            int[] values;
+            new Astrology().CallTripapa(out values);
+            int[] varna = { 0, 1, 2, 3, 4, 7, 5, 8, 9, 6 }, yoni = { 0, 1, 3, 9, 2, 4, 5, 6, 7, 8 };
+            int moon = set.Nakshatra[2];
+            for (int generation = 0; generation < 3; generation++)
+            {
+                for (int month = 0; month < 12; month++)
+                {
+                    int step = 12 * generation + month;
+                    Assert.Equal(varna[(int)Astronomy.yw(moon - 3 + step, 9.0) + 1], values[100 + 36 * generation + month]);
+                    Assert.Equal(yoni[(int)Astronomy.yw(moon - 8 + step, 9.0) + 1], values[124 + 36 * generation + month]);
+                }
+            }
+            Assert.All(values.Take(100), v => Assert.Equal(0, v));
+        }
+
+        [Fact]
+        public void ShannadiChakraCountsTheStarsFromTheMoon()
+        {
+            SetClass set = Host.Chart();
+            int[] stars;
+            new Astrology().CallShannadiChakra(out stars);
+            int[] counts = { 1, 10, 16, 25, 23, 18 };
+            for (int i = 0; i < 6; i++) Assert.Equal((set.Nakshatra[2] - 1 + counts[i] - 1) % 27, stars[i]);
+        }
+
+        //The sidereal ascendant at a part of the day of the chart (born on a Thursday by day)
+        private static double AscendantAtPartOfTheDay(double part)
+        {
+            Astronomy astronomy = new Astronomy();
+            double sunrise = astronomy.SunRise(GlobalFunction.ActiveSet.DayNum);
+            return astronomy.CalcAscendant(sunrise + (astronomy.SunSet(GlobalFunction.ActiveSet.DayNum) - sunrise) * part);
+        }
+
+        [Fact]
+        public void MandiRisesAtTheTenthGhatiOfAThursday()
+        {
+            Host.Chart();
+            double degree;
+            byte rasi;
+            new Astrology().CallMandi(out degree, out rasi);
+            Assert.True(Host.Distance((rasi - 1) * 30 + degree, AscendantAtPartOfTheDay(10.0 / 30)) < 0.05);
+        }
+
+        [Fact]
+        public void GulikaRisesAtTheEndOfSaturnsEighthOfAThursday()
+        {
+            Host.Chart();
+            double degree;
+            byte rasi;
+            new Astrology().CallGulika(out degree, out rasi);
+            Assert.True(Host.Distance(rasi * 30 + degree, AscendantAtPartOfTheDay(3.0 / 8)) < 0.05);
+        }
+
+        [Theory]
+        [InlineData(1, 3, 100.0, 3, 100.0, 280.0, 0)] //Aries; Mars (lord of the 1st and 8th) in Cancer; Moon in Capricorn: long
+        [InlineData(5, 1, 15.0, 5, 255.0, 45.0, 1)]   //Leo; Sun in Aries, Jupiter (lord of the 8th, Pisces) in Sagittarius; Moon in Taurus: short
+        [InlineData(1, 3, 45.0, 3, 45.0, 195.0, 0)]   //Aries; Mars in Taurus; Moon in the 7th: the lagna and Moon pair decides
+        public void JaiminiLongevityFromThePairsOfSigns(int lagna, int lagnaLord, double lagnaLordDegree, int eighthLord, double eighthLordDegree, double moonDegree, int expected)
+        {
+            SetClass set = Host.Chart();
+            Place(set, 0, (lagna - 1) * 30 + 15.0);
+            Place(set, lagnaLord, lagnaLordDegree);
+            Place(set, eighthLord, eighthLordDegree);
+            Place(set, 2, moonDegree);
+            int[] nature, signs;
+            int longevity;
+            new Astrology().CalcJaimini(out nature, out signs, out longevity);
+            Assert.Equal((int)(eighthLordDegree / 30), signs[1]);
+            Assert.Equal(expected, longevity);
+        }
+
+        [Theory]
+        [InlineData(1, 10.0, 3, 19.0)]  //the Sun at its deep exaltation, 10 Aries: all its 19 years
+        [InlineData(1, 190.0, 3, 9.5)]  //at its debilitation: half
+        [InlineData(7, 200.0, 5, 50.0)] //Nisargayu: Saturn exalted at 20 Libra, its 50 years
+        public void PindayuOfAPlanetFollowsItsDistanceFromExaltation(int planet, double degree, int set, double years)
+        {
+            Place(Host.Chart(), planet, degree);
+            double total, afterLoss, lagna;
+            double[] share;
+            new Astrology().CalcPindayu(out total, out afterLoss, out lagna, set, out share);
+            Assert.Equal(years, share[planet - 1], 9);
+        }
+
+        [Theory]
+        [InlineData(11, 5)] //the Sun in Leo, the 7th from Aquarius
+        [InlineData(6, 12)] //the Sun in Pisces, the 7th from Virgo
+        public void AMaleficInTheSeventhLosesASixthOfItsPindayu(int lagna, int sunSign)
+        {
+            SetClass set = Host.Chart();
+            Place(set, 0, (lagna - 1) * 30 + 15.0);
+            Place(set, 1, (sunSign - 1) * 30 + 15.0);
+            for (int planet = 2; planet <= 7; planet++) //in the houses 2 to 6, retrograde and not combust: no loss
+            {
+                Place(set, planet, (lagna + planet % 5) % 12 * 30 + 15.0);
+                set.Retro[planet] = 1;
+                set.Combust[planet] = 0;
+            }
+            double total, afterLoss, lagnaYears;
+            double[] share;
+            new Astrology().CalcPindayu(out total, out afterLoss, out lagnaYears, 3, out share);
+            Assert.Equal(share[0] / 6, total - afterLoss, 9);
+        }
+
+        [Theory]
+        [InlineData(11, 0)] //Saturn in the Aquarius lagna
+        [InlineData(12, 0)] //in the Pisces lagna
+        [InlineData(4, 12)] //in the Cancer lagna, with Jupiter in Pisces, the 9th: half the loss
+        public void AMaleficInTheLagnaTakesTheRisenPartOfTheSignFromThePindayu(int lagna, int jupiterSign)
+        {
+            SetClass set = Host.Chart();
+            Place(set, 0, (lagna - 1) * 30 + 15.0);
+            for (int planet = 1; planet <= 7; planet++) //Saturn in the lagna, the others in the houses 2 to 6
+            {
+                Place(set, planet, (lagna - 1 + (planet == 7 ? 0 : planet % 5 + 1)) % 12 * 30 + 15.0);
+                set.Retro[planet] = 1;
+                set.Combust[planet] = 0;
+            }
+            if (jupiterSign > 0) Place(set, 5, (jupiterSign - 1) * 30 + 15.0);
+            double total, afterLoss, lagnaYears;
+            double[] share;
+            new Astrology().CalcPindayu(out total, out afterLoss, out lagnaYears, 3, out share);
+            double beforeLagna = jupiterSign > 0 ? total - share[4] / 8 : total; //a benefic in the 9th loses an eighth
+            Assert.Equal(beforeLagna - beforeLagna * 15 / 360 / (jupiterSign > 0 ? 2 : 1), afterLoss, 9);
+        }
+
+        [Fact]
+        public void AnshayuGivesAYearForEachNavamsaPassed()
+        {
+            Place(Host.Chart(), 1, 100.0); //10 Cancer: 30 navamsas from 0 Aries, 6 after taking out 24
+            double total, afterLoss, afterGain;
+            double[] years;
+            new Astrology().CalcAnshayu(out total, out afterLoss, out afterGain, out years);
+            Assert.Equal(6.0, years[1], 9);
+            Assert.Equal(years.Sum(), total, 9);
+        }
+
+        [Fact]
+        public void GandmoolGivesTheMoonsNakshatraAndPada()
+        {
+            Place(Host.Chart(), 2, 358.0); //28 Pisces: Revati, its fourth pada
+            byte pada, nakshatra;
+            new Astrology().CalcGandmool(out pada, out nakshatra);
+            Assert.Equal(4, pada);
+            Assert.Equal(26, nakshatra);
+        }
+
+        [Theory]
+        [InlineData("10:30:00", 4)] //Thursday
+        [InlineData("04:30:00", 3)] //before sunrise: still Wednesday
+        public void LongevitySummary(string time, int weekday)
+        {
+            SetClass set = Host.Chart("15/08/1985", time);
+            Astrology astrology = new Astrology();
+            double[] summary;
+            astrology.CalcLongivitySummary(out summary);
+            Assert.Equal(weekday, summary[0]);
+            Assert.Equal(set.Rasi[2] - 1, summary[1]);
+            int kendraSigns = new[] { 1, 4, 7, 10 }.Sum(h => (set.Rasi[0] + h - 2) % 12 + 1);
+            Assert.Equal(3 * kendraSigns - (set.Rasi[7] == set.Rasi[0] ? set.Rasi[0] : 0), summary[3]);
+            int[] nature, signs;
+            int longevity;
+            astrology.CalcJaimini(out nature, out signs, out longevity);
+            Assert.Equal(longevity, summary[6]);
+            double total, afterLoss, lagna;
+            double[] share;
+            astrology.CalcPindayu(out total, out afterLoss, out lagna, 3, out share);
+            Assert.Equal(afterLoss + lagna, summary[7], 9);
+        }
+    }
+}
