@@ -19,7 +19,7 @@ namespace DallaRa
             { 1246004728, "U" }, { 1246004720, "V" }, { 1246007708, "W" }, { 1246004616, "X" }, { 1246004608, "Y" },
             { 1246004632, "Z" }, { 1246009561, "1" }, { 1246009553, "2" }, { 1246004624, "3" }, { 1246009589, "4" },
             { 1246009577, "5" }, { 1246009485, "6" }, { 1246009569, "7" }, { 1246004648, "8" }, { 1246004640, "9" },
-            //Numerology: separators
+            //Numerology: separators (Yogas separates yoga numbers and planets with the same ",")
             { 1246008073, " " }, { 1246008177, "," }, { 1246008065, ", " }, { 1246007907, "/" }, { 1246007931, ":" }, { 1246008185, "(" },
             //Numerology: prediction tables (service's Prediction.TableName)
             { 1246004664, "NumBirthDay" }, { 1246004302, "NumName" }, { 1246004319, "NumLucky" },
