@@ -1150,7 +1150,7 @@ namespace DallaRa
                                     if (step < 0)
                                         signs[(int)i] = backwardSigns[pos];
                                     else
-                                        signs[(int)i] = forwardSigns[pos];
+                                        signs[(int)i] = backwardSigns[pos];
                                     pos += step;
                                     i++;
                                 }
@@ -1175,7 +1175,7 @@ namespace DallaRa
                                 while (i <= 8L)
                                 {
                                     if (step < 0)
-                                        signs[(int)i] = backwardSigns[pos];
+                                        signs[(int)i] = forwardSigns[pos];
                                     else
                                         signs[(int)i] = forwardSigns[pos];
                                     pos += step;
@@ -1776,6 +1776,7 @@ namespace DallaRa
             pTotN = periodCount;
         }
         #endregion
+#if PANCHANG //Panchang (src/DallaRa.cs) is not in the build yet
         public double[] GetBhayatBhabhogBalanceDasha(DtType piday, double year)
         {
             Panchang panchang = new Panchang();
@@ -1803,6 +1804,7 @@ namespace DallaRa
             result[2] = (int)((months - result[1]) * 30d + 0.5);
             return result;
         }
+#endif
         public double[] GetKPBalanceDasha()
         {
             int[] lords = new int[13];

@@ -56,6 +56,36 @@ INSERT INTO Prediction (TableName, Key1, Key2, Text) VALUES
  ('UserPrediction', 1, 2, 'The answer is favourable if the work is begun on a waxing Moon.'),
  ('UserPrediction', 2, 1, 'Obstacles come from a senior person; patience brings the result.');
 
+-- Horary.CallHorarySummary/CallHoraryDetailed: table 'HoraryPrediction' (StringDecoder id 0x496824b8),
+-- Key1 = 1..16: four bands of the chance it happens (75 % or more, 60-75, 45-60, under 45),
+-- each split in four by the chance of the timing (75 % or more, 60-75, 45-60, under 45).
+INSERT INTO Prediction (TableName, Key1, Text) VALUES
+ ('HoraryPrediction', 1, 'Very likely to happen, and soon.'),
+ ('HoraryPrediction', 2, 'Very likely to happen, within a few months.'),
+ ('HoraryPrediction', 3, 'Very likely to happen, after some delay.'),
+ ('HoraryPrediction', 4, 'Very likely to happen, but only after a long delay.'),
+ ('HoraryPrediction', 5, 'Likely to happen, and soon.'),
+ ('HoraryPrediction', 6, 'Likely to happen, within a few months.'),
+ ('HoraryPrediction', 7, 'Likely to happen, after some delay.'),
+ ('HoraryPrediction', 8, 'Likely to happen, but only after a long delay.'),
+ ('HoraryPrediction', 9, 'Uncertain; if it happens, it will be soon.'),
+ ('HoraryPrediction', 10, 'Uncertain; if it happens, it will be within a few months.'),
+ ('HoraryPrediction', 11, 'Uncertain; if it happens, it will be after some delay.'),
+ ('HoraryPrediction', 12, 'Uncertain; if it happens, it will be after a long delay.'),
+ ('HoraryPrediction', 13, 'Unlikely; what does come will come soon.'),
+ ('HoraryPrediction', 14, 'Unlikely; what does come will come within a few months.'),
+ ('HoraryPrediction', 15, 'Unlikely; what does come will come after some delay.'),
+ ('HoraryPrediction', 16, 'Unlikely; what does come will come only after a long delay.');
+-- LalKitab readings (Constants.PlanetPredictionNames): 'LKPlanetInHouse' (0, house, planet) natal planet in
+-- its house; 'LKVarshDebtPlanet' (0, house, planet) the most afflicted planet of the year; 'LKVarshPlanet'
+-- (1 if afflicted else 0, house, planet) a planet of the year; 'LKVarshSpecial' (0, 0 or house or 1, item);
+-- 'LKRina' (debt number, case).
+INSERT INTO Prediction (TableName, Key1, Key2, Key3, Text) VALUES
+ ('LKPlanetInHouse', 0, 5, 5, 'Jupiter in the fifth house: learning and children bring honour; keep promises made to teachers.'),
+ ('LKVarshPlanet', 0, 5, 5, 'Jupiter in the fifth house this year: a good year for study and for the children.'),
+ ('LKVarshSpecial', 0, 0, 3, 'Keep the house clean on the north-east side this year.'),
+ ('LKRina', 6, 1, 0, 'The sixth debt, the Sun in the tenth or eleventh: help the father''s family and share food on Sundays.');
+
 
 -- ===== Prediction keys posted with every chart (SavePredictionKeys) =====
 -- Astronomy.SetAstroData -> DBModule.SavePredictionKeys(navamsa number of the lagna, lagna rasi, 1) + Sex.

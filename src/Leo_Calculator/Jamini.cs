@@ -254,11 +254,11 @@ namespace DallaRa
 						toEnd = Astronomy.yw(house.aer[(int)((byte)((int)index + 1))] - GlobalFunction.ActiveSet.PlanetDegree[(int)planet], 360d);
 						if (fromStart <= 30.0 && toEnd <= 30.0)
 						{
-							bhavaPercent[(int)planet] = (double) Math.Floor(toEnd * 100.0 / Astronomy.yw(house.aer[(int)((byte)((int)index + 1))] - house.aes[(int)((byte)((int)index + 1))], 360d));
+							bhavaPercent[(int)planet] = (double) Math.Floor(fromStart * 100.0 / Astronomy.yw(house.aer[(int)((byte)((int)index + 1))] - house.aes[(int)((byte)((int)index + 1))], 360d));
 							break;
 						}
 						fromStart = Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[(int)planet] - house.aer[(int)((byte)((int)index + 1))], 360d);
-						nextHouse = (byte) (Astronomy.yw((double)index, 12d) + 1.0);
+						nextHouse = (byte) Astronomy.yw((double)index + 1.0, 12d);
 						if (nextHouse < (byte) 12)
 						{
 							toEnd = Astronomy.yw(house.aes[(int)((byte)((int)nextHouse + 1))] - GlobalFunction.ActiveSet.PlanetDegree[(int)planet], 360d);
@@ -400,7 +400,7 @@ namespace DallaRa
 				sunrise = (double) astronomy.TimeNum(astronomy.SunRise(GlobalFunction.ActiveSet.DayNum));
 				sunset = (double) astronomy.TimeNum(astronomy.SunSet(GlobalFunction.ActiveSet.DayNum));
 				julian = (double) astronomy.yw(GlobalFunction.ActiveSet.DOB) + 7306.0;
-				julian += ((double) GlobalFunction.ActiveSet.TOB.Hour + ((double) GlobalFunction.ActiveSet.TOB.Minute + (double) GlobalFunction.ActiveSet.TOB.Second / 60.0) / 60.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + GlobalFunction.ActiveSet.dTCor) / 24.0;
+				julian += ((double) GlobalFunction.ActiveSet.TOB.Hour + ((double) GlobalFunction.ActiveSet.TOB.Minute + (double) GlobalFunction.ActiveSet.TOB.Second / 60.0) / 60.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + GlobalFunction.ActiveSet.TCor) / 24.0;
 				index = (short) 0;
 				for (; index <= 12; index++)
 				{
@@ -470,6 +470,7 @@ namespace DallaRa
 				lordOrder[3] = 2;
 				lordOrder[4] = 4;
 				lordOrder[5] = 3;
+				lordOrder[6] = 6;
 				index = (short) 1;
 				for (; index <= 5; index++)
 				{
@@ -593,7 +594,7 @@ namespace DallaRa
 				sunrise = (double) astronomy.TimeNum(astronomy.SunRise(GlobalFunction.ActiveSet.DayNum));
 				sunset = (double) astronomy.TimeNum(astronomy.SunSet(GlobalFunction.ActiveSet.DayNum));
 				julian = (double) astronomy.yw(GlobalFunction.ActiveSet.DOB) + 7306.0;
-				julian += ((double) GlobalFunction.ActiveSet.TOB.Hour + ((double) GlobalFunction.ActiveSet.TOB.Minute + (double) GlobalFunction.ActiveSet.TOB.Second / 60.0) / 60.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + GlobalFunction.ActiveSet.dTCor) / 24.0;
+				julian += ((double) GlobalFunction.ActiveSet.TOB.Hour + ((double) GlobalFunction.ActiveSet.TOB.Minute + (double) GlobalFunction.ActiveSet.TOB.Second / 60.0) / 60.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + GlobalFunction.ActiveSet.TCor) / 24.0;
 				index = (short) 0;
 				for (; index <= 12; index++)
 				{
@@ -663,6 +664,7 @@ namespace DallaRa
 				lordOrder[3] = 2;
 				lordOrder[4] = 4;
 				lordOrder[5] = 3;
+				lordOrder[6] = 6;
 				index = (short) 1;
 				for (; index <= 5; index++)
 				{

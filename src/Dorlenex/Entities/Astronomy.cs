@@ -219,11 +219,14 @@ namespace DallaRa
                         double share = temp / diameterGap;
                         if (GlobalFunction.ActiveSet.PlanetDegree[j] < GlobalFunction.ActiveSet.PlanetDegree[i])
                         {
-                            GlobalFunction.ActiveSet.SHAD[14][i] = GlobalFunction.ActiveSet.SHAD[14][j] - share;
+                            GlobalFunction.ActiveSet.SHAD[14][i] -= share;
                             GlobalFunction.ActiveSet.SHAD[14][j] += share;
                         }
-                        GlobalFunction.ActiveSet.SHAD[14][i] += share;
-                        GlobalFunction.ActiveSet.SHAD[14][j] -= share;
+                        else
+                        {
+                            GlobalFunction.ActiveSet.SHAD[14][i] += share;
+                            GlobalFunction.ActiveSet.SHAD[14][j] -= share;
+                        }
                     }
                 }
             temp = dayCount + 29218d;

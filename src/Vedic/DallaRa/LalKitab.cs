@@ -118,6 +118,7 @@ namespace DallaRa
             pLkPlacement = lkplacement;
             pLkRasi = lkrasi;
         }
+        internal void GetAscendent(byte[] PlanetArr, short _Year) { LalKitabGrid(PlanetArr, _Year); }
         internal void LalKitabGrid(byte[] PlanetArr, short _Year)
         {
             try
@@ -479,7 +480,7 @@ namespace DallaRa
                     pHpnStg[2] += 1;
                 }
 
-                if (pLkRasi[2] == 10 || pLkRasi[1] == 11 || pLkRasi[2] == 12)
+                if (pLkRasi[2] == 10 || pLkRasi[2] == 11 || pLkRasi[2] == 12)
                 {
                     pfnt2R6Mng[2] = 0;
                     pHpnStg[2] += 1;

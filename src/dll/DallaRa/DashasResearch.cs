@@ -42,10 +42,10 @@ namespace DallaRa
                 StartTime = eTime * 3 / 40 * DaysInPln[StartPoint] * t;
                 aan[0] = (byte) DaysInPln2[StartPoint];
 
-                if (SearchDays < EventDays)
-                    SearchDays = EventDays;
-                if (SearchDays > EventDays + PlnPrd)
-                    SearchDays = EventDays + PlnPrd;
+                if (SearchDays < DobDays)
+                    SearchDays = DobDays;
+                if (SearchDays > DobDays + PlnPrd)
+                    SearchDays = DobDays + PlnPrd;
 
                 // For Dasa starts
                 DasaPeriod[0] = DobDays - DaysInPln[StartPoint]*t + StartTime;

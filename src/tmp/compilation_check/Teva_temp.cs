@@ -70,35 +70,35 @@ namespace DallaRa
 						placement[planet] = row[rasi[planet] - 1];
 					}
 				}
-				if (rasi[1] == 5 && Astronomy.yw(GlobalFunction.FemaleSet.PlanetDegree[1], 30.0) < 20.0)
+				if (rasi[1] == 5 && Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[1], 30.0) < 20.0)
 				{
 					placement[1] = 2;
 				}
-				if (rasi[2] == 2 && Astronomy.yw(GlobalFunction.FemaleSet.PlanetDegree[2], 30.0) >= 3.0)
+				if (rasi[2] == 2 && Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[2], 30.0) >= 3.0)
 				{
 					placement[2] = 2;
 				}
-				if (rasi[3] == 1 && Astronomy.yw(GlobalFunction.FemaleSet.PlanetDegree[3], 30.0) < 12.0)
+				if (rasi[3] == 1 && Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[3], 30.0) < 12.0)
 				{
 					placement[3] = 2;
 				}
-				if (rasi[4] == 6 && Astronomy.yw(GlobalFunction.FemaleSet.PlanetDegree[4], 30.0) >= 15.0)
+				if (rasi[4] == 6 && Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[4], 30.0) >= 15.0)
 				{
 					placement[4] = 2;
 				}
-				if (rasi[4] == 6 && Astronomy.yw(GlobalFunction.FemaleSet.PlanetDegree[4], 30.0) >= 20.0)
+				if (rasi[4] == 6 && Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[4], 30.0) >= 20.0)
 				{
 					placement[4] = 3;
 				}
-				if (rasi[5] == 9 && Astronomy.yw(GlobalFunction.FemaleSet.PlanetDegree[5], 30.0) < 5.0)
+				if (rasi[5] == 9 && Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[5], 30.0) < 5.0)
 				{
 					placement[5] = 2;
 				}
-				if (rasi[6] == 7 && Astronomy.yw(GlobalFunction.FemaleSet.PlanetDegree[6], 30.0) < 20.0)
+				if (rasi[6] == 7 && Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[6], 30.0) < 20.0)
 				{
 					placement[6] = 2;
 				}
-				if (rasi[7] == 11 && Astronomy.yw(GlobalFunction.FemaleSet.PlanetDegree[7], 30.0) < 20.0)
+				if (rasi[7] == 11 && Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[7], 30.0) < 20.0)
 				{
 					placement[7] = 2;
 				}
@@ -870,7 +870,7 @@ namespace DallaRa
 					for (short point = 1; point <= 12; point++)
 					{
 						short aspect = 0;
-						if (planet != point)
+						if (!(AType == 1 && planet == point))
 						{
 							double angle = Astronomy.yw(pDegVal[point] - GlobalFunction.ActiveSet.PlanetDegree[planet], 360.0);
 							double centre;
