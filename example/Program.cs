@@ -33,3 +33,10 @@ for (int i = 0; i < 13; i++)
 Console.WriteLine("House  KP cusp");
 for (int i = 1; i <= 12; i++)
     Console.WriteLine("{0,5} {1,9:F4}", i, birth.Cusp[i]);
+
+double[] dasha;
+int periods;
+string[] dates;
+short[] lords;
+new Dashas().CallDashaPredictionCalc(3, 0, out dasha, out periods, out dates, out lords, 0);
+Console.WriteLine("Vimshottari dasha now: {0} mahadasha, {1} bhukti from {2}", names[(int)dasha[15]], names[(int)dasha[16]], dates[0]);
