@@ -36,6 +36,12 @@ namespace DallaRa
             //Matrimony: the label of a kuta that scores nothing, and its prediction tables
             { 1246009159, "Dosha" }, { 1246009183, "MatchRasi" }, { 1246009199, "MatchTaraMars" }, { 1246009215, "MatchNadi" },
             { 1246009103, "MatchFifthHouse" }, { 1246009119, "MatchLord" }, { 1246009135, "MatchGeneral" },
+            //Dashas: date (BC charts, others) and time of a period that starts outside the life span
+            { 1246006073, "--/--/---- BC" },
+            { 1246006216, "--/--/----" },
+            { 1246006239, "--:--" },
+            //Horary (StringDecoder): the table of its predictions
+            { 1231561912, "HoraryPrediction" },
         };
 
         internal static string wg(int id)

@@ -924,16 +924,16 @@ namespace DallaRa
                 MMarsRetro = 0;
                 MMarsCombust = 0;
 
-                oTeva.UpRasiLord(ref MRasiArr, MRasi);
-                MMarsDignity = MRasiArr[3];
-                MJupDignity = MRasiArr[5];
-                MVenDignity = MRasiArr[6];
-
                 rgHouse = new House_KP();
                 rOldSet = GlobalFunction.ActiveSet;
 
                 GlobalFunction.ActiveSet = null;
                 GlobalFunction.ActiveSet = GlobalFunction.MaleSet;
+
+                oTeva.UpRasiLord(ref MRasiArr, MRasi);
+                MMarsDignity = MRasiArr[3];
+                MJupDignity = MRasiArr[5];
+                MVenDignity = MRasiArr[6];
 
                 rgHouse.PrepareHouseDetails();
 
@@ -951,13 +951,13 @@ namespace DallaRa
                 FMarsRetro = 0;
                 FMarsCombust = 0;
 
+                GlobalFunction.ActiveSet = null;
+                GlobalFunction.ActiveSet = GlobalFunction.FemaleSet;
+
                 oTeva.UpRasiLord(ref MRasiArr, FRasi);
                 FMarsDignity = MRasiArr[3];
                 FJupDignity = MRasiArr[5];
                 FVenDignity = MRasiArr[6];
-
-                GlobalFunction.ActiveSet = null;
-                GlobalFunction.ActiveSet = GlobalFunction.FemaleSet;
 
                 rgHouse.PrepareHouseDetails();
 
