@@ -141,6 +141,14 @@ namespace DallaRa.Tests
         }
 
         [Fact]
+        public void EncodeStringShiftsEachCharacterByItsPlace()
+        {
+            Host.Birth();
+            //the n-th character of each group of 8 goes down by n, in the Windows code page: 233 é - 1 = 232 è, 233 - 2 = 231 ç
+            Assert.Equal("\u00e8\u00e7`", DBModule.EncodeString("\u00e9\u00e9c"));
+        }
+
+        [Fact]
         public void DecompressEngStringDecodesCanonicalHuffman()
         {
             //"abca": a = 0, b = 10, c = 11 -> bits 0 10 11 0

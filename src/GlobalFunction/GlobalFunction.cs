@@ -135,6 +135,12 @@ namespace DallaRa
         public static string OptLocation = "00:00:00"; //local time of day at which the festival search starts
 
 
+        static GlobalFunction()
+        {
+            //Strings.Asc and Chr (DBModule) need the Windows code pages for the characters above 127
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+        }
+
         public static string SetDBPassword
         {
             set
