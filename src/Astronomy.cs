@@ -337,5 +337,40 @@ namespace DallaRa
             }
             GlobalFunction.ActiveSet.amq = true;
         }
+
+        //Panchang: the forms its files call
+
+        /// <summary>Local time of the moonrise on the date (00:00 when there is none)</summary>
+        internal TmType MoonRise(DtType date)
+        {
+            string rise = string.Empty, set = string.Empty;
+            TmType time = new TmType();
+            yw(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, date, ref rise, ref set);
+            time.StrToTmType(rise);
+            return time;
+        }
+
+        /// <summary>Day number at which the lagna leaves the sign rasi (1 to 12), first after the start of the local date</summary>
+        internal double yw(DtType date, ushort rasi)
+        {
+            return new Panchang().CalculateAscTime(Days(date, new TmType()), yw(rasi * 30.0, 360.0), 1);
+        }
+
+        internal DayRecType GetMonthRecord(int year, int month)
+        {
+            yw(year);
+            return new DayRecType { Year = year, Month = month, Days = yp[month] };
+        }
+
+        internal double moon1(double dayNum) { return CalcDegree(2, dayNum); }
+        internal double earth(double dayNum) { return CalcDegree(1, dayNum); }
+    }
+
+    /// <summary>A month of the calendar: its year, month and number of days</summary>
+    internal struct DayRecType
+    {
+        internal int Year;
+        internal int Month;
+        internal int Days;
     }
 }

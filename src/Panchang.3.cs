@@ -120,7 +120,7 @@ namespace DallaRa
                 Date3.Year = MaxDate.Year;
                 //Find solar and lunar phases
                 FillBinaryData(Date2, Date3);
-                iResult = PanchangData(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref Date2, MinDate, MaxDate, StartDate, PanchangDate);
+                iResult = aln(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref Date2, MinDate, MaxDate, StartDate, PanchangDate);
             }
             catch (Exception)
             {
@@ -135,6 +135,8 @@ namespace DallaRa
         /// <param name="e">End date of the search</param>
         /// <param name="n">Phase number</param>
         /// <returns></returns>
+        private double aln(DateTime d, DateTime e, int n) { return NextPhaseDate(d, e, n); }
+
         private double NextPhaseDate(DateTime d, DateTime e, int n)
         {
 

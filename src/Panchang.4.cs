@@ -654,6 +654,10 @@ namespace DallaRa
         /// <summary>
         /// Restores the saved latitude, longitude and zone
         /// </summary>
+        private void aln(string d, string e, string n) { CapSetMaps(d, e, n); }
+
+        private void aln() { CapResetMaps(); }
+
         private void CapResetMaps()
         {
            

@@ -512,6 +512,8 @@ namespace DallaRa
 			}
 			return(DayCount);
 		}
+		private short aln(ref double MonthNo, double MonDeg, double SunDeg, double RiseTime) { return CalcAdhikMas(ref MonthNo, MonDeg, SunDeg, RiseTime); }
+
 		private short CalcAdhikMas(ref double MonthNo,double MonDeg,double SunDeg,double RiseTime)
 		{
 			double Frac = 0;

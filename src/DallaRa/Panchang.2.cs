@@ -527,7 +527,7 @@ namespace DallaRa
 			try 
 			{ 
 				double aa, bb, cc; 
-				double Hours = Time2Dec(ref Days); 
+				double Hours = DaysToLocalHours(ref Days); 
 				aa = System.Math.Floor(Hours); 
 				bb = Hours - aa; 
 				bb *= 60; 
@@ -688,7 +688,7 @@ namespace DallaRa
 				 
 				FillBinaryData(day, day1); 
 				 
-				result = FindEvents(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref day, fromdt, todt, wrkfrmdt, wrktodt); 
+				result = aln(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref day, fromdt, todt, wrkfrmdt, wrktodt); 
 			} 
 			catch (Exception) 
 			{ 

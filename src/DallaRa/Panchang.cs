@@ -6,6 +6,8 @@ namespace DallaRa
 {
     public partial class Panchang
     {
+		void aln(byte planetNo, short count, double dayNum, ref double[] days, ref double[] degrees, ref byte[] flags, bool withStations, byte mode) { CalcPlanetTransits(planetNo, count, dayNum, ref days, ref degrees, ref flags, withStations, mode); }
+
 		void CalcPlanetTransits (byte planetNo, short count, double dayNum, ref double[] days, ref double[] degrees, ref byte[] flags, bool withStations, byte mode)
 		{
 			Astronomy aaza = new Astronomy();

@@ -277,7 +277,7 @@ namespace DallaRa
             nextDegree = Astronomy.yw(degree - 0.1, 360.0);
             while (dayNum < endDay)
             {
-                nextDegree = this.aln(nextDegree, division);
+                nextDegree = this.NextBoundary(nextDegree, division);
                 pDegree.Add(count, nextDegree);
                 engine.yx(dayNum, degree, stationDay, stationDegree, ref transitDay, nextDegree, planet);
                 pDayNum.Add(count, transitDay);
@@ -307,7 +307,7 @@ namespace DallaRa
             nextDegree = Astronomy.yw(degree + 0.1, 360.0);
             while (dayNum < endDay)
             {
-                nextDegree = this.alo(nextDegree, division);
+                nextDegree = this.PreviousBoundary(nextDegree, division);
                 pDegree.Add(count, nextDegree);
                 engine.yx(dayNum, degree, stationDay, stationDegree, ref transitDay, nextDegree, planet);
                 pDayNum.Add(count, transitDay);
@@ -483,7 +483,7 @@ namespace DallaRa
                                 }
                             }
                         }
-                        hourOffset = this.bby(ref sunRise);
+                        hourOffset = bby(ref sunRise);
                         if (yogaStart > 0.0)
                         {
                             pDayArr.Add(count, piday);
@@ -637,7 +637,7 @@ namespace DallaRa
                                 }
                             }
                         }
-                        hourOffset = this.bby(ref sunRise);
+                        hourOffset = bby(ref sunRise);
                         if (yogaStart > 0.0)
                         {
                             pDayArr.Add(count, piday);
@@ -701,7 +701,7 @@ namespace DallaRa
                     aix = this.aii;
                     double nextNak = Astronomy.yw((double)(nakshatra + 1), 27.0);
                     double transit = this.CalculateTransit(aix, nextNak * 40.0 / 3.0, 2, 1);
-                    aix = this.bby(ref transit);
+                    aix = bby(ref transit);
                     while (transit < this.aij)
                     {
                         this.aln(ref aix);
@@ -725,7 +725,7 @@ namespace DallaRa
                             this.air = 0x1b;
                         }
                         transit = this.CalculateTransit(aix, nextNak * 40.0 / 3.0, 2, 1);
-                        aix = this.bby(ref transit);
+                        aix = bby(ref transit);
                     }
                     piday = planetEngine.yw(piday, 1);
                     this.aii = this.aij;
@@ -770,7 +770,7 @@ namespace DallaRa
                     aiv = this.aii - 1E-05;
                     double nextSign = Astronomy.yw((double)this.aji, 12.0);
                     double transit = this.CalculateTransit(aiv, nextSign * 30.0, 2, 1);
-                    aiv = this.bby(ref transit);
+                    aiv = bby(ref transit);
                     this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aij);
                     double endSign = (short)(Math.Floor((double)(this.MonDeg / 30.0)) + 1.0);
                     if ((this.aji == 10) && (endSign == 11.0))
@@ -847,7 +847,7 @@ namespace DallaRa
                     karana = (short)Math.Floor((double)(Astronomy.yw((this.MonDeg - this.SunDeg), 360.0) / 6.0));
                     double nextKarana = Astronomy.yw((double)(karana + 1), 60.0);
                     double transit = this.CalculateTransit(this.aii, nextKarana * 6.0, 3, 1);
-                    aiy = this.bby(ref transit);
+                    aiy = bby(ref transit);
                     while (transit < this.aij)
                     {
                         this.aln(ref aiy);
@@ -867,7 +867,7 @@ namespace DallaRa
                         karana = (short)nextKarana;
                         nextKarana = Astronomy.yw(nextKarana + 1.0, 60.0);
                         transit = this.CalculateTransit(this.aii, nextKarana * 6.0, 3, 1);
-                        aiy = this.bby(ref transit);
+                        aiy = bby(ref transit);
                         if (transit >= this.aij)
                         {
                             break;

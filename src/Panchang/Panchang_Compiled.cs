@@ -237,7 +237,11 @@ namespace DallaRa
                 d = d + 24;
         }
 
-        private double DaysToLocalHours(ref double d)
+        private void aln(ref double d) { AdjustEndHour(ref d); }
+
+        internal static double bby(ref double d) { return DaysToLocalHours(ref d); }
+
+        private static double DaysToLocalHours(ref double d)
         {
          
             double e = (d + GlobalFunction.ActiveSet.dZone / 360 - Math.Floor(d + GlobalFunction.ActiveSet.dZone / 360)) * 24;

@@ -408,7 +408,7 @@ namespace DallaRa
                 this.ajm++;
                 this.ajh = this.ajg - 0x87;
                 this.ajo = (short)(Astronomy.nMod((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
-                this.ajt = this.aln(piday1);
+                this.ajt = this.CalcPunjabiDate(piday1);
 
                 Maharr.Add(ilk1, this.ajn - 1);
                 pAdhik.Add(ilk1, this.ajl);
@@ -419,7 +419,7 @@ namespace DallaRa
                 d2 = (int)Astronomy.nMod((int)(d3 + 1), 30.0);
                 mon1 = this.CalculateTransit(aja, d2 * 12, 3, 1);
 
-                aja = this.bby(ref mon1);
+                aja = bby(ref mon1);
 
                 Paksharr.Add(ilk1, this.ajm - 1);
                 PlRetroTemp = this.ajm;
@@ -434,7 +434,7 @@ namespace DallaRa
 
                     mon1 = this.CalculateTransit(this.aii, d2 * 12, 3, 1);
 
-                    aja = this.bby(ref mon1);
+                    aja = bby(ref mon1);
 
 
                     if (mon1 >= this.aij)
@@ -506,6 +506,21 @@ namespace DallaRa
             tim.Minute = 0;
             tim.Second = 0;
 
+            this.alo(piday, tim);
+
+            pCalendarPaksh = this.ajy;
+            pCalendarTithi = this.ajt;
+            pCalendarSamvat = this.ajv;
+            pCalendarSaka = this.aju;
+            pCalendarMah = this.ajs;
+            pCalendarAdhik = this.ajx;
+        }
+
+        /// <summary>
+        /// Fills the calendar state (ajs..ajy) of the date in the regional calendar of OptCalanderMode
+        /// </summary>
+        private void alo(DtType piday, TmType tim)
+        {
             if (GlobalFunction.OptCalanderMode == 0)
             {
                 //Old Orissa Calender
@@ -525,13 +540,6 @@ namespace DallaRa
                 //Panjab NeVikrami
                 this.CalcPaunjabiNew(piday, tim);
             }
-
-            pCalendarPaksh = this.ajy;
-            pCalendarTithi = this.ajt;
-            pCalendarSamvat = this.ajv;
-            pCalendarSaka = this.aju;
-            pCalendarMah = this.ajs;
-            pCalendarAdhik = this.ajx;
         }
 
 
@@ -1036,6 +1044,8 @@ namespace DallaRa
         }
 
 
+        private void aln(ref double d, ref double e) { FindNewMoon(ref d, ref e); }
+
         private void FindNewMoon(ref double d, ref double e)
         {
             Astronomy astro = new Astronomy();
@@ -1206,6 +1216,8 @@ namespace DallaRa
             }
             return this.alb;
         }
+
+        private byte FindWeek(byte karana) { return nDivYoga_Group_Ni(karana); }
 
         private Byte nDivYoga_Group_Ni(byte yoga)
         {
