@@ -33,3 +33,25 @@ for (int i = 0; i < 13; i++)
 Console.WriteLine("House  KP cusp");
 for (int i = 1; i <= 12; i++)
     Console.WriteLine("{0,5} {1,9:F4}", i, birth.Cusp[i]);
+
+//The day's panchang at sunrise, as a host reads it from Panchang
+string[] tithis = { "Pratipada", "Dwitiya", "Tritiya", "Chaturthi", "Panchami", "Shashthi", "Saptami", "Ashtami", "Navami", "Dashami", "Ekadashi", "Dwadashi", "Trayodashi", "Chaturdashi", "Purnima" };
+string[] nakshatras = { "Ashwini", "Bharani", "Krittika", "Rohini", "Mrigashira", "Ardra", "Punarvasu", "Pushya", "Ashlesha", "Magha", "Purva Phalguni", "Uttara Phalguni", "Hasta", "Chitra", "Swati", "Vishakha", "Anuradha", "Jyeshtha", "Mula", "Purva Ashadha", "Uttara Ashadha", "Shravana", "Dhanishta", "Shatabhisha", "Purva Bhadrapada", "Uttara Bhadrapada", "Revati" };
+string[] yogas = { "Vishkambha", "Priti", "Ayushman", "Saubhagya", "Shobhana", "Atiganda", "Sukarma", "Dhriti", "Shula", "Ganda", "Vriddhi", "Dhruva", "Vyaghata", "Harshana", "Vajra", "Siddhi", "Vyatipata", "Variyan", "Parigha", "Shiva", "Siddha", "Sadhya", "Shubha", "Shukla", "Brahma", "Indra", "Vaidhriti" };
+string[] karanas = { "Bava", "Balava", "Kaulava", "Taitila", "Garaja", "Vanija", "Vishti", "Shakuni", "Chatushpada", "Naga", "Kimstughna" };
+short[] day;
+double[] endings;
+string moonrise, moonset;
+new Panchang().CallPanchang1(birth.DOB, out day, out endings, out moonrise, out moonset);
+TmType sunrise = new TmType();
+Console.WriteLine("Sunrise {0}", sunrise.TimeStr(endings[1]));
+Console.WriteLine("Tithi {0} {1} to {2}, nakshatra {3} to {4}", day[3] == 0 ? "Shukla" : "Krishna", day[4] == 15 && day[3] == 1 ? "Amavasya" : tithis[day[4] - 1], Clock(endings[0]), nakshatras[day[6]], Clock(endings[4]));
+Console.WriteLine("Yoga {0} to {1}, karana {2} to {3}", yogas[day[7]], Clock(endings[5]), karanas[day[8]], Clock(endings[6]));
+
+//Local hours as hh:mm (24 and more: after midnight); 0 when it does not end before the next sunrise
+static string Clock(double hours)
+{
+    TmType time = new TmType();
+    time.NumToTmType(hours);
+    return time.TimeToStr();
+}

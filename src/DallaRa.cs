@@ -558,7 +558,7 @@ namespace DallaRa {
 			int Chkflag = 0;
 			double JulDays = 0d;
 			objAstronomy.yw(piday.Year);
-			int YDay = DateTime.IsLeapYear(piday.Year)?365:364;
+			int YDay = DateTime.IsLeapYear(piday.Year)?366:365;
 			int r = YDay;
 			pDay = new string[YDay];
 			pDayArr = new string[YDay];
@@ -628,7 +628,7 @@ namespace DallaRa {
 						MonDeg = objAstronomy.CalcDegreePanchang(2, nextsunrise);
 						AllDivValue = MonDeg - SunDeg;
 						if (AllDivValue > 180d)
-							AllDivValue = 360d - AllDivValue;
+							AllDivValue = AllDivValue - 360d;
 						else if (AllDivValue < -180d)
 							AllDivValue = AllDivValue + 360d;
 						if (Math.Abs(AllDivValue) < 0.0001d)
@@ -756,7 +756,7 @@ namespace DallaRa {
 					if (tmpSBhap < aij) {
 						aln(ref aja);
 						if (ajm == 1 && aiq == 15) {
-							piday.NumToDateType(objAstronomy.SunRise(tmpSBhap));
+							piday.NumToDateType(tmpSBhap - aja / 24d + 0.5d);
 							if (piday.Year > YearVal)
 								break;
 							pFullMoon.Add(Hctr, aja);
@@ -764,7 +764,7 @@ namespace DallaRa {
 							Hctr++;
 						}
 						else if (ajm == 2 && aiq == 15) {
-							piday.NumToDateType(objAstronomy.SunRise(tmpSBhap));
+							piday.NumToDateType(tmpSBhap - aja / 24d + 0.5d);
 							if (piday.Year > YearVal)
 								break;
 							pNewMoon.Add(Hctr, aja);
@@ -884,7 +884,7 @@ namespace DallaRa {
 			for (int i = 0; i < rCount; i++) {
 
 				if ((PlnNo < 8 || PlnNo > 9) && Convert.ToInt32(RetroArr[i]) == 0)
-					stPlntDeg[i] = Convert.ToDouble(stPlntDeg[i]) - 0.0001;
+					stPlntDeg[i] = Astronomy.yw(Convert.ToDouble(stPlntDeg[i]) - 0.0001, 360d);
 
 				pSign[i] = Convert.ToByte(Math.Floor(Convert.ToDouble(stPlntDeg[i]) / 30d));
 				pNak[i] = Convert.ToByte(Math.Floor(Convert.ToDouble(stPlntDeg[i]) * 3d / 40d));

@@ -163,7 +163,7 @@ namespace DallaRa
             SizEphem = aln(timeflag, RHS, LHS, out hsHashDate, out hsHashNak, out hsHashPadas, false, 0);
             for (int iTemp = 0; iTemp < SizEphem; iTemp++)
             {
-                if (timeflag < 8 && timeflag > 9)
+                if (timeflag < 8 || timeflag > 9)
                 {
                     if (Convert.ToInt32(hsHashPadas[iTemp]) == 0)
                     {

@@ -88,7 +88,7 @@ namespace DallaRa
                     d = d - dMoonToSunSubtraction * 365.2564 / 360;
                     SunDeg = amat.CalcDegree(1, d);
                     dMoonToSunSubtraction = SunDeg - ajz;
-                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = 360 - dMoonToSunSubtraction;
+                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                     else if (dMoonToSunSubtraction < -180) dMoonToSunSubtraction = 360 + dMoonToSunSubtraction;
                     if (Math.Abs(dMoonToSunSubtraction) < 0.0001) i = 99;
                 
@@ -108,7 +108,7 @@ namespace DallaRa
                         d = d - dMoonToSunSubtraction * 365.2564 / 360.0;
                         SunDeg =  amat.CalcDegree(1, d);
                         dMoonToSunSubtraction = SunDeg - ajz;
-                        if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = 360 - dMoonToSunSubtraction;
+                        if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                         else if (dMoonToSunSubtraction < -180) dMoonToSunSubtraction = 360 + dMoonToSunSubtraction;
                          if (Math.Abs(dMoonToSunSubtraction) < 0.0001) i = 99;
                     }
@@ -136,7 +136,7 @@ namespace DallaRa
                     SunDeg =  amat.CalcDegree(1, d);
                     MonDeg = amat.CalcDegree(2, d);
                     dMoonToSunSubtraction = -Astronomy.yw(SunDeg - MonDeg, 360) - ajz;
-                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = 360 - dMoonToSunSubtraction;
+                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                     else if (dMoonToSunSubtraction < -180) dMoonToSunSubtraction = 360 + dMoonToSunSubtraction;
                     if (Math.Abs(dMoonToSunSubtraction) < 0.0001) i = 99;
 
@@ -200,7 +200,7 @@ namespace DallaRa
                     d = d - dMoonToSunSubtraction * 365.2564 / 360;
                     SunDeg = amat.CalcDegree(1, d);
                     dMoonToSunSubtraction = SunDeg - ajz;
-                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = 360 - dMoonToSunSubtraction;
+                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                     else if (dMoonToSunSubtraction < -180) dMoonToSunSubtraction = 360 + dMoonToSunSubtraction;
                     if (Math.Abs(dMoonToSunSubtraction) < 0.0001) i = 99;
 
@@ -220,7 +220,7 @@ namespace DallaRa
                         d = d - dMoonToSunSubtraction * 365.2564 / 360.0;
                         SunDeg = amat.CalcDegree(1, d);
                         dMoonToSunSubtraction = SunDeg - ajz;
-                        if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = 360 - dMoonToSunSubtraction;
+                        if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                         else if (dMoonToSunSubtraction < -180) dMoonToSunSubtraction = 360 + dMoonToSunSubtraction;
                         if (Math.Abs(dMoonToSunSubtraction) < 0.0001) i = 99;
                     }
@@ -246,7 +246,7 @@ namespace DallaRa
                     SunDeg = amat.CalcDegree(1, d);
                     MonDeg = amat.CalcDegree(2, d);
                     dMoonToSunSubtraction = -Astronomy.yw(SunDeg - MonDeg, 360) - ajz;
-                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = 360 - dMoonToSunSubtraction;
+                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                     else if (dMoonToSunSubtraction < -180) dMoonToSunSubtraction = 360 + dMoonToSunSubtraction;
                     if (Math.Abs(dMoonToSunSubtraction) < 0.0001) i = 99;
 
@@ -305,7 +305,7 @@ namespace DallaRa
                     d = d - dMoonToSunSubtraction * 365.2564 / 360;
                     SunDeg = amat.CalcDegree(1, d);
                     dMoonToSunSubtraction = SunDeg - ajz;
-                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = 360 - dMoonToSunSubtraction;
+                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                     else if (dMoonToSunSubtraction < -180) dMoonToSunSubtraction = 360 + dMoonToSunSubtraction;
                     if (Math.Abs(dMoonToSunSubtraction) < 0.0001) i = 99;
 
@@ -326,7 +326,7 @@ namespace DallaRa
                         d = d - dMoonToSunSubtraction * 365.2564 / 360.0;
                         SunDeg = amat.CalcDegree(1, d);
                         dMoonToSunSubtraction = SunDeg - ajz;
-                        if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = 360 - dMoonToSunSubtraction;
+                        if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                         else if (dMoonToSunSubtraction < -180) dMoonToSunSubtraction = 360 + dMoonToSunSubtraction;
                         if (Math.Abs(dMoonToSunSubtraction) < 0.0001) i = 99;
                     }
@@ -351,7 +351,7 @@ namespace DallaRa
                     SunDeg = amat.CalcDegree(1, d);
                     MonDeg = amat.CalcDegree(2, d);
                     dMoonToSunSubtraction = -Astronomy.yw(SunDeg - MonDeg, 360) - ajz;
-                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = 360 - dMoonToSunSubtraction;
+                    if (dMoonToSunSubtraction > 180) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                     else if (dMoonToSunSubtraction < -180) dMoonToSunSubtraction = 360 + dMoonToSunSubtraction;
                     if (Math.Abs(dMoonToSunSubtraction) < 0.0001) i = 99;
 
@@ -706,7 +706,7 @@ namespace DallaRa
 
             for (int i = 0; i < numberOfSunrise; i++)
             {
-                if (obsType < 8 && obsType > 9)
+                if (obsType < 8 || obsType > 9)
                 {
                     if (System.Convert.ToInt32(p5[i]) == 0)
                         p2[i] = Convert.ToDouble(p2[i]) - 0.0001;

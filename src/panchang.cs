@@ -604,7 +604,7 @@ namespace DallaRa
 			DateTime dt = d.AddMonths(16);
 			dt = dt.AddDays(-1);
 			DtType nDt = new DtType();
-			nDt.StrToDtType(dt.ToString("dd/MM/yyyy HH:mm:ss"));
+			nDt.StrToDtType(dt.ToString("dd/MM/yyyy"));
 			x1 =cx.Days (nDt,tod);
 			int aab = 12;
 			int Count;
@@ -620,9 +620,9 @@ namespace DallaRa
 			}
 			for(Count= 0;Count<aab;++Count)
 			{
-				if((PlnNo < 8 && PlnNo > 9) && (Convert.ToInt32(RetroArr[Count])==0))
+				if((PlnNo < 8 || PlnNo > 9) && (Convert.ToInt32(RetroArr[Count])==0))
 				{
-					MyTransArr[Count] =(Convert.ToDouble(MyTransArr[Count]) - 0.0001);
+					MyTransArr[Count] = Astronomy.yw(Convert.ToDouble(MyTransArr[Count]) - 0.0001, 360);
 				}
 				pSign[Count]= Convert.ToByte(Math.Floor(Convert.ToDouble(MyTransArr[Count])/30));
 				pNak[Count]= Convert.ToByte(Math.Floor(Convert.ToDouble(MyTransArr[Count])*3/40));

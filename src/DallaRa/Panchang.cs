@@ -410,7 +410,7 @@ namespace DallaRa
 					SunDeg = aaza.CalcDegreePanchang (1, piYear);
 					p = SunDeg - x1;
 					if (p > 180) {
-						p = 360 - p;
+						p = p - 360;
 					} else if (p < -180) {
 						p += 360;
 					}
@@ -428,7 +428,7 @@ namespace DallaRa
 						SunDeg = aaza.CalcDegreePanchang (1, piYear);
 						p = SunDeg - x1;
 						if (p > 180) {
-							p = 360 - p;
+							p = p - 360;
 						} else if (p < -180) {
 							p = p + 360;
 						}
@@ -454,7 +454,7 @@ namespace DallaRa
 					p = Astronomy.yw (SunDeg - MonDeg, 360d);
 					p = -p - x1;
 					if (p > 180) {
-						p = 360 - p;
+						p = p - 360;
 					} else if (p < -180) {
 						p = p + 360;
 					}
@@ -677,7 +677,7 @@ namespace DallaRa
 							MonDeg = aaza.CalcDegreePanchang (2, newMoonTime);
 							t300 = MonDeg - SunDeg;
 							if (t300 > 180) {
-								t300 = 360 - t300;
+								t300 = t300 - 360;
 							} else if (t300 < -180) {
 								t300 = t300 + 360;
 							}

@@ -125,7 +125,7 @@ namespace DallaRa
 
                         if (Degree > 180)
                         {
-                            Degree = 360 - Degree;
+                            Degree = Degree - 360;
                         }
                         else if (Degree < -180)
                         {
@@ -951,9 +951,9 @@ namespace DallaRa
 
             for (int Len = 0; Len < (I-2); Len++)
             {
-                if ((((PlnNo < 8) && (PlnNo > 9)) && (RetroArr[Len] == 0)))
+                if ((((PlnNo < 8) || (PlnNo > 9)) && (RetroArr[Len] == 0)))
                 {
-                    DegArr[Len] = DegArr[Len] - 0.0001;
+                    DegArr[Len] = Astronomy.modulo(DegArr[Len] - 0.0001, 360);
                 }
                 pSign[Len] = Convert.ToByte(Math.Floor((DegArr[Len] / 30)));
                 pNak[Len] = Convert.ToByte(Math.Floor((DegArr[Len] * 3) / 40));

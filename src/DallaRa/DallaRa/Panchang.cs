@@ -233,7 +233,7 @@ namespace DallaRa
 							delta = this.MonDeg - this.SunDeg;
 							if (delta > 180.0)
 							{
-								delta = 360.0 - delta;
+								delta = delta - 360.0;
 							}
 							else if (delta < -180.0)
 							{
@@ -310,7 +310,7 @@ namespace DallaRa
 							delta = this.MonDeg - this.SunDeg;
 							if (delta > 180.0)
 							{
-								delta = 360.0 - delta;
+								delta = delta - 360.0;
 							}
 							else if (delta < -180.0)
 							{
@@ -564,7 +564,7 @@ namespace DallaRa
 							delta = this.MonDeg - this.SunDeg;
 							if (delta > 180.0)
 							{
-								delta = 360.0 - delta;
+								delta = delta - 360.0;
 							}
 							else if (delta < -180.0)
 							{
@@ -641,7 +641,7 @@ namespace DallaRa
 							delta = this.MonDeg - this.SunDeg;
 							if (delta > 180.0)
 							{
-								delta = 360.0 - delta;
+								delta = delta - 360.0;
 							}
 							else if (delta < -180.0)
 							{

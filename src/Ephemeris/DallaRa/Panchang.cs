@@ -317,7 +317,7 @@ namespace DallaRa
                         nextElongation = this.MonDeg - this.SunDeg;
                         if (nextElongation > 180.0)
                         {
-                            nextElongation = 360.0 - nextElongation;
+                            nextElongation = nextElongation - 360.0;
                         }
                         else if (nextElongation < -180.0)
                         {
@@ -376,7 +376,7 @@ namespace DallaRa
                 transit = this.CalculateTransit(Panchang.aiy, target * 6.0, 3, 1);
                 Panchang.aiy = Panchang.bby(ref transit);
                 Panchang.aje = (transit - this.aii) * 60.0;
-                target = Astronomy.yw(this.aji - 1, 12.0);
+                target = Astronomy.yw(this.aji, 12.0);
                 transit = this.CalculateTransit(Panchang.aiv, target * 30.0, 2, 1);
                 Panchang.aiv = Panchang.bby(ref transit);
             }
@@ -849,7 +849,7 @@ namespace DallaRa
                         nextElongation = this.MonDeg - this.SunDeg;
                         if (nextElongation > 180.0)
                         {
-                            nextElongation = 360.0 - nextElongation;
+                            nextElongation = nextElongation - 360.0;
                         }
                         else if (nextElongation < -180.0)
                         {

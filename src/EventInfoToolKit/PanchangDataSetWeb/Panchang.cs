@@ -312,6 +312,7 @@ namespace DallaRa
                     piday.Month = 1;
                     piday.Year = piday.Year + 1;
                 }
+                piday.Day = Math.Min(date.Day, DateTime.DaysInMonth(piday.Year, piday.Month));
 
             }
 
@@ -665,7 +666,7 @@ namespace DallaRa
 
                     if (mon1 > 180.0)
                     {
-                        mon1 = 360.0 - mon1;
+                        mon1 = mon1 - 360.0;
                     }
                     else
                     {
@@ -784,7 +785,7 @@ namespace DallaRa
                     mon1 = this.SunDeg - (this.ajz * 30.0);
                     if (mon1 > 180.0)
                     {
-                        mon1 = 360.0 - mon1;
+                        mon1 = mon1 - 360.0;
                     }
                     else if (mon1 < (180.0 * -1))
                         mon1 += 360.0;

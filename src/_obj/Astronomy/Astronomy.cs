@@ -831,7 +831,7 @@ namespace DallaRa
                     }
                     else
                     {
-                        @in = (p - e + 360.0) / (n - d);
+                        @in = (yw(p - e + 180.0, 360.0) - 180.0) / (n - d);
                     }
                     if ((@as == 3 & n - d > 90.0))
                     {
