@@ -128,6 +128,8 @@ namespace DallaRa
             return iResult;
         }
 
+        private double aln(DateTime d, DateTime e, int n) { return NextPhaseDate(d, e, n); }
+
         /// <summary>
         /// Get next date for the given phase
         /// </summary>
@@ -135,8 +137,6 @@ namespace DallaRa
         /// <param name="e">End date of the search</param>
         /// <param name="n">Phase number</param>
         /// <returns></returns>
-        private double aln(DateTime d, DateTime e, int n) { return NextPhaseDate(d, e, n); }
-
         private double NextPhaseDate(DateTime d, DateTime e, int n)
         {
 

@@ -651,13 +651,13 @@ namespace DallaRa
             GlobalFunction.ActiveSet.dLatitude = GlobalFunction.ActiveSet.Latitude.StrDeg();
         }
 
-        /// <summary>
-        /// Restores the saved latitude, longitude and zone
-        /// </summary>
         private void aln(string d, string e, string n) { CapSetMaps(d, e, n); }
 
         private void aln() { CapResetMaps(); }
 
+        /// <summary>
+        /// Restores the saved latitude, longitude and zone
+        /// </summary>
         private void CapResetMaps()
         {
            
