@@ -1776,7 +1776,6 @@ namespace DallaRa
             pTotN = periodCount;
         }
         #endregion
-#if PANCHANG //Panchang (src/DallaRa.cs) is not in the build yet
         public double[] GetBhayatBhabhogBalanceDasha(DtType piday, double year)
         {
             Panchang panchang = new Panchang();
@@ -1804,7 +1803,6 @@ namespace DallaRa
             result[2] = (int)((months - result[1]) * 30d + 0.5);
             return result;
         }
-#endif
         public double[] GetKPBalanceDasha()
         {
             int[] lords = new int[13];

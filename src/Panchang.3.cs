@@ -120,13 +120,15 @@ namespace DallaRa
                 Date3.Year = MaxDate.Year;
                 //Find solar and lunar phases
                 FillBinaryData(Date2, Date3);
-                iResult = PanchangData(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref Date2, MinDate, MaxDate, StartDate, PanchangDate);
+                iResult = aln(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref Date2, MinDate, MaxDate, StartDate, PanchangDate);
             }
             catch (Exception)
             {
             }
             return iResult;
         }
+
+        private double aln(DateTime d, DateTime e, int n) { return NextPhaseDate(d, e, n); }
 
         /// <summary>
         /// Get next date for the given phase
@@ -161,7 +163,7 @@ namespace DallaRa
             SizEphem = aln(timeflag, RHS, LHS, out hsHashDate, out hsHashNak, out hsHashPadas, false, 0);
             for (int iTemp = 0; iTemp < SizEphem; iTemp++)
             {
-                if (timeflag < 8 && timeflag > 9)
+                if (timeflag < 8 || timeflag > 9)
                 {
                     if (Convert.ToInt32(hsHashPadas[iTemp]) == 0)
                     {

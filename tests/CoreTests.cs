@@ -140,6 +140,35 @@ namespace DallaRa.Tests
             Assert.True(Host.Distance(set.PlanetDegree[2], degrees[2]) < 0.01);
         }
 
+        [Theory]
+        [InlineData("20/01/2024", "40:43:00N", "74:00:00W", "75:00:00W", 12 + 25 / 60.0)] //New York: moonrise 12:25 EST (Astronomy Engine)
+        [InlineData("15/03/2024", "51:30:00N", "00:07:00W", "00:00:00E", 8 + 8 / 60.0)] //London: moonrise 08:08 GMT (Astronomy Engine)
+        public void MoonriseIsInTheTimeOfThePlace(string date, string latitude, string longitude, string zone, double hours)
+        {
+            Host.Birth(date, "12:00:00", latitude, longitude, zone);
+            short[][] days;
+            string[][] moon;
+            DtType day = new DtType();
+            day.StrToDtType(date);
+            new Panchang().CallMoonRise(day, 0, out days, out moon);
+            TmType moonrise = new TmType();
+            moonrise.StrToTmType(moon[0][0]);
+            Assert.InRange((moonrise.StrToDec() - hours) * 60.0, -5.0, 5.0);
+        }
+
+        [Fact]
+        public void PanchangDegreesFollowTheCustomAyanamsa()
+        {
+            //Krishnamurti (row 2 of the ayanamsa table): 23.760240 on 01/01/2000, 50.29" a year
+            Host.Birth();
+            GlobalFunction.OptAyanamsaIndex = 2;
+            Astronomy astronomy = new Astronomy();
+            double dayNum = 8766.0;
+            double krishnamurti = 23.760240 + dayNum * 50.29 / 3600.0 / 365.25;
+            double tropical = astronomy.CalcDegree(1, dayNum) + astronomy.GetAyanamsa(dayNum) + astronomy.GetNutation(dayNum);
+            Assert.True(Host.Distance(tropical - krishnamurti, astronomy.CalcDegreePanchang(1, dayNum)) < 1e-6);
+        }
+
         [Fact]
         public void EncodeStringShiftsEachCharacterByItsPlace()
         {

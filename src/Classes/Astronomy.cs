@@ -73,7 +73,7 @@ namespace DallaRa
                 degree = GlobalFunction.aaz.swisseph(tjd_ut + GlobalFunction.abd, Plno, 3, ref GlobalFunction.aba);
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                 {
-                    degree = degree + GetAyanamsa(GlobalFunction.abd) + GetNutation(GlobalFunction.abd) - GetCustomAyanamsa(GlobalFunction.abd, GlobalFunction.OptAyanamsaIndex);
+                    degree = degree + GetAyanamsa(tjd_ut) + GetNutation(tjd_ut) - GetCustomAyanamsa(tjd_ut, GlobalFunction.OptAyanamsaIndex);
                 }
             }
             catch (Exception ex)

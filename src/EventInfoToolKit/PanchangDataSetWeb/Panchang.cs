@@ -312,6 +312,7 @@ namespace DallaRa
                     piday.Month = 1;
                     piday.Year = piday.Year + 1;
                 }
+                piday.Day = Math.Min(date.Day, DateTime.DaysInMonth(piday.Year, piday.Month));
 
             }
 
@@ -408,7 +409,7 @@ namespace DallaRa
                 this.ajm++;
                 this.ajh = this.ajg - 0x87;
                 this.ajo = (short)(Astronomy.nMod((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
-                this.ajt = this.aln(piday1);
+                this.ajt = this.CalcPunjabiDate(piday1);
 
                 Maharr.Add(ilk1, this.ajn - 1);
                 pAdhik.Add(ilk1, this.ajl);
@@ -419,7 +420,7 @@ namespace DallaRa
                 d2 = (int)Astronomy.nMod((int)(d3 + 1), 30.0);
                 mon1 = this.CalculateTransit(aja, d2 * 12, 3, 1);
 
-                aja = this.bby(ref mon1);
+                aja = bby(ref mon1);
 
                 Paksharr.Add(ilk1, this.ajm - 1);
                 PlRetroTemp = this.ajm;
@@ -434,7 +435,7 @@ namespace DallaRa
 
                     mon1 = this.CalculateTransit(this.aii, d2 * 12, 3, 1);
 
-                    aja = this.bby(ref mon1);
+                    aja = bby(ref mon1);
 
 
                     if (mon1 >= this.aij)
@@ -506,6 +507,21 @@ namespace DallaRa
             tim.Minute = 0;
             tim.Second = 0;
 
+            this.alo(piday, tim);
+
+            pCalendarPaksh = this.ajy;
+            pCalendarTithi = this.ajt;
+            pCalendarSamvat = this.ajv;
+            pCalendarSaka = this.aju;
+            pCalendarMah = this.ajs;
+            pCalendarAdhik = this.ajx;
+        }
+
+        /// <summary>
+        /// Fills the calendar state (ajs..ajy) of the date in the regional calendar of OptCalanderMode
+        /// </summary>
+        private void alo(DtType piday, TmType tim)
+        {
             if (GlobalFunction.OptCalanderMode == 0)
             {
                 //Old Orissa Calender
@@ -525,13 +541,6 @@ namespace DallaRa
                 //Panjab NeVikrami
                 this.CalcPaunjabiNew(piday, tim);
             }
-
-            pCalendarPaksh = this.ajy;
-            pCalendarTithi = this.ajt;
-            pCalendarSamvat = this.ajv;
-            pCalendarSaka = this.aju;
-            pCalendarMah = this.ajs;
-            pCalendarAdhik = this.ajx;
         }
 
 
@@ -657,7 +666,7 @@ namespace DallaRa
 
                     if (mon1 > 180.0)
                     {
-                        mon1 = 360.0 - mon1;
+                        mon1 = mon1 - 360.0;
                     }
                     else
                     {
@@ -776,7 +785,7 @@ namespace DallaRa
                     mon1 = this.SunDeg - (this.ajz * 30.0);
                     if (mon1 > 180.0)
                     {
-                        mon1 = 360.0 - mon1;
+                        mon1 = mon1 - 360.0;
                     }
                     else if (mon1 < (180.0 * -1))
                         mon1 += 360.0;
@@ -1036,6 +1045,8 @@ namespace DallaRa
         }
 
 
+        private void aln(ref double d, ref double e) { FindNewMoon(ref d, ref e); }
+
         private void FindNewMoon(ref double d, ref double e)
         {
             Astronomy astro = new Astronomy();
@@ -1206,6 +1217,8 @@ namespace DallaRa
             }
             return this.alb;
         }
+
+        private byte FindWeek(byte karana) { return nDivYoga_Group_Ni(karana); }
 
         private Byte nDivYoga_Group_Ni(byte yoga)
         {

@@ -85,10 +85,10 @@ namespace DallaRa
                 @do = 0.017453292519943295;
                 dt = 15.0 * @do * 1.0027379;
                 @if = d.Min;
-                @if = d.Deg + @if / 100.0;
+                @if = d.StrDeg();
                 @in = e.Min;
-                @in = e.Deg + @in / 100.0;
-                @is = -5.5;
+                @in = e.StrDeg();
+                @is = -GlobalFunction.ActiveSet.dZone / 15.0;
                 @in = @in / 360.0;
                 on = @is / 24.0;
                 @or = (double)n.Year;
@@ -831,7 +831,7 @@ namespace DallaRa
                     }
                     else
                     {
-                        @in = (p - e + 360.0) / (n - d);
+                        @in = (yw(p - e + 180.0, 360.0) - 180.0) / (n - d);
                     }
                     if ((@as == 3 & n - d > 90.0))
                     {
