@@ -35,6 +35,10 @@ namespace DallaRa
         internal void afi() { CalcPlanetBhavas(); }
         internal void afj(short KPNo) { SaveCusps(KPNo); }
         internal void afl() { CalcCuspLords(); }
+        internal byte[] arrPlanetBhavaRasi => planetBhavaRasi;
+        internal byte[] arrCUSPRADHIPA => cuspRasi;
+        internal void GetKPHouseDetails() { CalcPlanetBhavas(); }
+        internal void GetCuspBhavaRasi() { CalcCuspLords(); }
 
         /// <summary>For each planet 1 to 9, the cusps whose sign lord and whose star lord it is</summary>
         internal void afk()

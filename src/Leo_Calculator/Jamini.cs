@@ -544,7 +544,7 @@ namespace DallaRa
 			}
 		}
 
-		internal void afm(out byte[] d)
+		internal void GetSudarshanChartArray(out byte[] d)
 		{
 			double[] UPDEGREE;
 			byte[] UPPlnrashi;

@@ -65,7 +65,7 @@ namespace DallaRa
                             aKPhouse.GetCuspBhavaRasi();
                             for (i = 0; i < 13; i++)
                             {
-                                ChartArray[i] = (byte)Astronomy.wmod(GlobalFunction.ActiveSet.PlanetIncusp[i] + Math.Floor(GlobalFunction.ActiveSet.Cusp[1] / 30), 12);
+                                ChartArray[i] = (byte)Astronomy.wmod((i == 0 ? 1 : GlobalFunction.ActiveSet.PlanetIncusp[i]) + Math.Floor(GlobalFunction.ActiveSet.Cusp[1] / 30), 12);
                                 if (ChartArray[i] == 0)
                                     ChartArray[i] = 12;
                             }
@@ -203,7 +203,7 @@ namespace DallaRa
                                 ChartArray[i] = 0;
                             break;
                         case 32:
-                            x = (int)Astronomy.wmod((Rasi[0] - Rasi[2]), 12);
+                            x = (int)Astronomy.wmod((1 - Rasi[2]), 12);
                             ChartArray[0] = 1;
                             for (i = 1; i <= 9; i++)
                             {
@@ -376,7 +376,7 @@ namespace DallaRa
                             aKPhouse.GetCuspBhavaRasi();
                             for (i = 0; i < 13; i++)
                             {
-                                ChartArray[i] = (byte)Astronomy.wmod(GlobalFunction.ActiveSet.PlanetIncusp[i] + Math.Floor(GlobalFunction.ActiveSet.Cusp[1] / 30), 12);
+                                ChartArray[i] = (byte)Astronomy.wmod((i == 0 ? 1 : GlobalFunction.ActiveSet.PlanetIncusp[i]) + Math.Floor(GlobalFunction.ActiveSet.Cusp[1] / 30), 12);
                                 if (ChartArray[i] == 0)
                                     ChartArray[i] = 12;
                             }
@@ -514,7 +514,7 @@ namespace DallaRa
                                 ChartArray[i] = 0;
                             break;
                         case 32:
-                            x = (int)Astronomy.wmod((Rasi[0] - Rasi[2]), 12);
+                            x = (int)Astronomy.wmod((1 - Rasi[2]), 12);
                             ChartArray[0] = 1;
                             for (i = 1; i <= 9; i++)
                             {
