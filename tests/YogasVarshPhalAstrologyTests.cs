@@ -61,7 +61,7 @@ namespace DallaRa.Tests
         // ----- VarshPhal -----
 
         //The annual chart of a year for a birth in New Delhi, cast in New Delhi
-        private static SetClass Varsh(int year, byte method, out VarshPhal varsh, string date = "15/08/1985", string time = "10:30:00")
+        internal static SetClass Varsh(int year, byte method, out VarshPhal varsh, string date = "15/08/1985", string time = "10:30:00")
         {
             SetClass natal = Host.Chart(date, time);
             SetClass set = GlobalFunction.VarshPhalSet;
