@@ -35,6 +35,10 @@ namespace DallaRa
         internal void afi() { CalcPlanetBhavas(); }
         internal void afj(short KPNo) { SaveCusps(KPNo); }
         internal void afl() { CalcCuspLords(); }
+        internal byte[] arrPlanetBhavaRasi => planetBhavaRasi;
+        internal byte[] arrCUSPRADHIPA => cuspRasi;
+        internal void GetKPHouseDetails() { CalcPlanetBhavas(); }
+        internal void GetCuspBhavaRasi() { CalcCuspLords(); }
 
         /// <summary>For each planet 1 to 9, the cusps whose sign lord and whose star lord it is</summary>
         internal void afk()
@@ -441,6 +445,7 @@ namespace DallaRa
                     ///Convert house cusp into whole sign based orignal house, for sanity for future uses of Planet's House cusp Number
                     GlobalFunction.ActiveSet.PlanetIncusp[i] = (byte)(Astronomy.yw(GlobalFunction.ActiveSet.PlanetIncusp[i] - GlobalFunction.ActiveSet.Rasi[0], 12.0) + 1.0);
                 }
+                GlobalFunction.ActiveSet.PlanetIncusp[0] = 1; //the ascendant stands on cusp 1
                 SavePlanetInCusp(KPNo);
             }
             catch (Exception err)

@@ -203,7 +203,7 @@ namespace DallaRa
                                 ChartArray[i] = 0;
                             break;
                         case 32:
-                            x = (int)Astronomy.wmod((Rasi[0] - Rasi[2]), 12);
+                            x = (int)Astronomy.wmod((1 - Rasi[2]), 12);
                             ChartArray[0] = 1;
                             for (i = 1; i <= 9; i++)
                             {
@@ -514,7 +514,7 @@ namespace DallaRa
                                 ChartArray[i] = 0;
                             break;
                         case 32:
-                            x = (int)Astronomy.wmod((Rasi[0] - Rasi[2]), 12);
+                            x = (int)Astronomy.wmod((1 - Rasi[2]), 12);
                             ChartArray[0] = 1;
                             for (i = 1; i <= 9; i++)
                             {
