@@ -59,16 +59,16 @@ namespace DallaRa
                 t = new Astronomy();
                 SRise = t.SunRise(t.Days(piday, tTime));
 
-                strtmp = "select * from Locations";
-                SRNextDay = Convert.ToDouble(DBModule.GetExecuteScalar(strtmp, "DallaRaModule.AlLstCalendar()", true));
+                strtmp = c.wg(1246010182);
+                SRNextDay = Convert.ToDouble(DBModule.GetExecuteScalar(strtmp, c.wg(1246011275), true));
                 SRNextDay = t.SunRise(SRNextDay);
                 if (SRise < SRNextDay)
                 {
                     return iResult;
                 }
 
-                strtmp = "select * from Locations";
-                SAPNextDay = Convert.ToDouble(DBModule.GetExecuteScalar(strtmp, "DallaRaModule.AlLstCalendar()", true));
+                strtmp = c.wg(1246010236);
+                SAPNextDay = Convert.ToDouble(DBModule.GetExecuteScalar(strtmp, c.wg(1246011275), true));
                 SAPNextDay = t.SunRise(SAPNextDay);
                 if (SRise > SAPNextDay)
                 {
@@ -77,6 +77,7 @@ namespace DallaRa
 
 
                 FillSubEvents(PanchangFestivals, langcode);
+                aky = groupID.ToString();
                 DtType Date1 = new DtType(), Date2 = new DtType(), Date3 = new DtType();
                 DateTime PanchangDate = new DateTime();
                 DateTime MinDate = new DateTime();
@@ -148,11 +149,11 @@ namespace DallaRa
             GlobalFunction.Lmt1 = GlobalFunction.Lmt - 2000;
             DtType dt1;
             dt1 = new DtType();
-            dt1.StrToDtType(d.ToString("M/d/yyyy"));
+            dt1.StrToDtType(d.ToString("d/M/yyyy"));
             double LHS = t.Days(dt1, ltime);
             DtType dt2;
             dt2 = new DtType();
-            dt2.StrToDtType(e.ToString("M/d/yyyy"));
+            dt2.StrToDtType(e.ToString("d/M/yyyy"));
             double RHS = t.Days(dt2, ltime);
             int SizEphem = 12;
             Hashtable hsHashDate = new Hashtable();

@@ -22,7 +22,7 @@ namespace DallaRa
         internal const string am1 = "NYEAR";
         internal const string an = "SEVENTDATE";
         internal const string ao = "SDAY";
-        internal const string by1 = "NYEAR = ";
+        internal const string by1 = "NYEAR >= ";
         internal const string bx1 = "NYEAR, NMONTH, NDAYINMONTH";
 
         //Filters and order on the transitions table DTBinaryFile: month NMAS, tithi NPAKSHI, sequence rDay, end rValue

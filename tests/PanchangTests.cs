@@ -8,7 +8,7 @@ namespace DallaRa.Tests
     /// <summary>Panchang for New Delhi (IST). Each expected value names its source: a published table or the rule itself.</summary>
     public class PanchangTests
     {
-        private static DtType Date(string text)
+        internal static DtType Date(string text)
         {
             DtType date = new DtType();
             date.StrToDtType(text);

@@ -102,6 +102,8 @@ namespace DallaRa
 			DTBinaryFile = new System.Data.DataTable(); 
 			System.Data.DataColumnCollection columns = DTBinaryFile.Columns; 
 			columns.AddRange(new System.Data.DataColumn[] {new System.Data.DataColumn("FDATE", typeof(double)), new System.Data.DataColumn("NMAS", typeof(int)), new System.Data.DataColumn("NPAKSHI", typeof(int)), new System.Data.DataColumn("NTITHI", typeof(int)), new System.Data.DataColumn("NSUNRASI", typeof(int)), new System.Data.DataColumn("NMOONRASI", typeof(int)), new System.Data.DataColumn("NYOGA", typeof(int)), new System.Data.DataColumn("NPAKSHI2", typeof(int)), new System.Data.DataColumn("NKAREN", typeof(int)), new System.Data.DataColumn("ID", typeof(long))}); 
+			//The names the festival engines read: sequence and end of a record (aln, PanchangFestivalWise), month and tithi (PanchangFestivalWise) 
+			columns.AddRange(new System.Data.DataColumn[] {new System.Data.DataColumn("rDay", typeof(long), "ID"), new System.Data.DataColumn("rValue", typeof(double), "FDATE"), new System.Data.DataColumn("sereal", typeof(long), "ID"), new System.Data.DataColumn("solarday", typeof(double), "FDATE"), new System.Data.DataColumn("sthiti", typeof(int), "NMAS"), new System.Data.DataColumn("thithi", typeof(int), "NPAKSHI"), new System.Data.DataColumn("lunarday", typeof(int), "NPAKSHI")}); 
 			 
 			Astronomy SunRise = new Astronomy(); 
 			 
@@ -173,7 +175,7 @@ namespace DallaRa
 				akf = Convert.ToByte(values[5]); 
 				akc = nMas; 
 				DataRow dr = DTBinaryFile.NewRow(); 
-				dr["ID"] = i; 
+				dr["ID"] = DTBinaryFile.Rows.Count; 
 				dr["FDATE"] = FToDate; 
 				dr["NMAS"] = akc; 
 				dr["NPAKSHI"] = akb; 

@@ -126,11 +126,11 @@ namespace DallaRa
 
                         if (Convert.ToInt32(dt2.Rows[0]["category"]) == 1)
                         {
-                            poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + dayVal + "", "solaraday ASC");
+                            poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + dayVal + "", "solarday ASC");
                         }
                         else
                         {
-                            poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + dayVal + "", "solaraday ASC");
+                            poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + dayVal + "", "solarday ASC");
                         }
                         if (poDT.Length > 0)
                         {
@@ -309,11 +309,11 @@ namespace DallaRa
                                     {
                                         if (Convert.ToInt32(dt2.Rows[0]["category"]) == 1)
                                         {
-                                            poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + (dayVal + 1) + "", "solaraday ASC");
+                                            poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + (dayVal + 1) + "", "solarday ASC");
                                         }
                                         else
                                         {
-                                            poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + (dayVal + 1) + "", "solaraday ASC");
+                                            poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + (dayVal + 1) + "", "solarday ASC");
                                         }
                                         if (poDT.Length > 0)
                                         {
@@ -366,11 +366,11 @@ namespace DallaRa
                                     {
                                         if (Convert.ToInt32(dt2.Rows[0]["category"]) == 1)
                                         {
-                                            poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + (dayVal + 1) + "", "solaraday ASC");
+                                            poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + (dayVal + 1) + "", "solarday ASC");
                                         }
                                         else
                                         {
-                                            poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + (dayVal + 1) + "", "solaraday ASC");
+                                            poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + (dayVal + 1) + "", "solarday ASC");
                                         }
                                         if (poDT.Length > 0)
                                         {
@@ -544,11 +544,11 @@ namespace DallaRa
                                     {
                                         if (Convert.ToInt32(dt2.Rows[0]["category"]) == 1)
                                         {
-                                            poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + (dayVal + 1) + "", "solaraday ASC");
+                                            poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + (dayVal + 1) + "", "solarday ASC");
                                         }
                                         else
                                         {
-                                            poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + (dayVal + 1) + "", "solaraday ASC");
+                                            poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + (dayVal + 1) + "", "solarday ASC");
                                         }
                                         if (poDT.Length > 0)
                                         {
@@ -632,11 +632,11 @@ namespace DallaRa
                                 {
                                     if (Convert.ToInt32(dt2.Rows[0]["category"]) == 1)
                                     {
-                                        poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + (dayVal + 1) + "", "solaraday ASC");
+                                        poDT = DTBinaryFile.Select("sthiti >= " + (monthVal - 1) + " AND sthiti < " + (monthVal + 12 - 1) + " AND thithi =" + (dayVal + 1) + "", "solarday ASC");
                                     }
                                     else
                                     {
-                                        poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + (dayVal + 1) + "", "solaraday ASC");
+                                        poDT = DTBinaryFile.Select("sthiti =" + (monthVal - 1) + " AND thithi =" + (dayVal + 1) + "", "solarday ASC");
                                     }
                                     if (poDT.Length > 0)
                                     {
@@ -703,7 +703,7 @@ namespace DallaRa
                             flgs = tempStr.Split(',');
                         }
 
-                        poDT = DTBinaryFile.Select("lunarday=" + (dayVal) + "", "solaraday ASC");
+                        poDT = DTBinaryFile.Select("lunarday=" + (dayVal) + "", "solarday ASC");
                         if (poDT.Length > 0)
                         {
                             numDt = Convert.ToInt32(poDT[0]["sereal"]) - 1;
@@ -1046,10 +1046,10 @@ namespace DallaRa
                             dt.Year = piday.Year + 1;
                         }
                         ala = ast.SunRise(ast.Days(dt, loc));
-                        poDT = DTBinaryFile.Select("lunarDay < " + ala, "solaraday ASC");
+                        poDT = DTBinaryFile.Select("lunarDay < " + ala, "solarday ASC");
                         if (poDT.Length > 0)
                         {
-                            poDT = DTBinaryFile.Select("lunarday=" + (dayVal) + " AND thithi <= " + (ala), "solaraday ASC");
+                            poDT = DTBinaryFile.Select("lunarday=" + (dayVal) + " AND thithi <= " + (ala), "solarday ASC");
                             if (poDT.Length > 0)
                             {
                                 numDt = Convert.ToInt32(poDT[0]["sereal"]) - 1;

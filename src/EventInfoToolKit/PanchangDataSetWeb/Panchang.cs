@@ -1120,6 +1120,14 @@ namespace DallaRa
                 dtColCollection.Add(new DataColumn("YOGA_COLOR", typeof(string)));
                 dtColCollection.Add(new DataColumn("KARANA_ID", typeof(int)));
                 dtColCollection.Add(new DataColumn("KARANA_NAME", typeof(string)));
+                //The names the festival engine (aln) reads
+                dtColCollection.Add(new DataColumn("r_id", typeof(int), "CL_DAY_ID"));
+                dtColCollection.Add(new DataColumn("rvalue_e", typeof(string), "TITHI_NAME"));
+                dtColCollection.Add(new DataColumn("rvalue_p", typeof(string), "NAKSHATRA_NAME"));
+                dtColCollection.Add(new DataColumn("xCalculateOn", typeof(string), "YOGA_NAME"));
+                dtColCollection.Add(new DataColumn("xReplaceableData", typeof(string), "YOGA_COLOR"));
+                dtColCollection.Add(new DataColumn("xCalendar", typeof(int), "KARANA_ID"));
+                dtColCollection.Add(new DataColumn("rItemType", typeof(string), "KARANA_NAME"));
 
                 string classId;
                 if (!TryGetSqlNumber(StrPanchang, out classId))
