@@ -386,6 +386,7 @@ namespace DallaRa
             }
             return degrees;
         }
+
         //Panchang: the forms its files call
 
         /// <summary>Local time of the moonrise on the date (00:00 when there is none)</summary>
