@@ -3,6 +3,7 @@ using DallaRa;
 
 //Does what a host program does: opens the databases, creates the sets, fills a birth and asks for the chart.
 GlobalFunction.SetDBPath = AppContext.BaseDirectory;
+GlobalFunction.OptAyanamsaName = 'L';
 GlobalFunction.ActiveSet = new SetClass();
 GlobalFunction.MaleSet = GlobalFunction.ActiveSet;
 GlobalFunction.FemaleSet = new SetClass();

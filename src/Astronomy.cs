@@ -338,9 +338,13 @@ namespace DallaRa
             GlobalFunction.ActiveSet.amq = true;
         }
 
-        /// <summary>Rasi, nakshatra and their lords (KP sub lords too) of ActiveSet's planets 0 to 12 from their degrees</summary>
+        /// <summary>
+        /// Rasi, nakshatra and their lords (KP sub lords too) of ActiveSet's planets 0 to 12 from their degrees;
+        /// the shadbala, vargas and friendships of the old degrees are to be made again
+        /// </summary>
         internal void zb()
         {
+            GlobalFunction.ActiveSet.amo = GlobalFunction.ActiveSet.amp = GlobalFunction.ActiveSet.amq = false;
             for (int i = 0; i < 13; i++)
             {
                 GlobalFunction.ActiveSet.Rasi[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] / 30) + 1);
@@ -352,14 +356,14 @@ namespace DallaRa
 
         //Astrology (CallPlanetDegreeSayanCalc): the tropical (sayana) places of 0 to 12 at dayNum, geocentric, or heliocentric
         //when geoFlag is 2, with rasi and nakshatra 1-based, nakshatra lord, retrograde and combust flags; -1 where there is
-        //no place (the ascendant and the nodes seen from the Sun)
+        //no place (the ascendant and the nodes seen from the Sun). The ascendant is the chart's own: its caller asks for the chart's day
         internal double[] yw(double dayNum, int geoFlag, ref byte[] rasi, ref byte[] nakshatra, ref byte[] nakshatraLord, ref byte[] retro, ref byte[] combust)
         {
             double[] degrees = new double[13];
             double[] values = new double[4];
             double zenith = 0.0;
             bool helio = geoFlag == 2;
-            degrees[0] = helio ? -1.0 : yw(CalcAscendant(dayNum) + GetAyanamsa(dayNum) + GetNutation(dayNum), 360.0);
+            degrees[0] = helio ? -1.0 : yw(GlobalFunction.ActiveSet.PlanetDegree[0] + GlobalFunction.ActiveSet.Dayan, 360.0);
             for (byte planet = 1; planet < 13; planet++)
             {
                 byte body = planet;

@@ -14,14 +14,17 @@ namespace DallaRa
         {
             int length = BitConverter.ToInt32(data, 0);
             int count = data[4] == 0 ? 256 : data[4];
+            //the symbols in canonical order: by code length, then by symbol
+            int[] order = new int[count];
+            for (int i = 0; i < count; i++) order[i] = data[6 + 2 * i] * 256 + data[5 + 2 * i];
+            Array.Sort(order);
             byte[] symbols = new byte[count];
             byte[] lengths = new byte[count];
             for (int i = 0; i < count; i++)
             {
-                symbols[i] = data[5 + 2 * i];
-                lengths[i] = data[6 + 2 * i];
+                lengths[i] = (byte)(order[i] / 256);
+                symbols[i] = (byte)(order[i] % 256);
             }
-            Array.Sort(lengths, symbols);
             //canonical codes: the shortest first, each next code one more, shifted left as the length grows
             int[] codes = new int[count];
             int code = 0;

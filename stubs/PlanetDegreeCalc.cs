@@ -121,20 +121,21 @@ namespace PlanetDegreeCalc
         }
 
         /// <summary>x[3][13]: x[0][p] sidereal longitude, x[1][p] latitude, x[2][p] speed in longitude (degrees a day,
-        /// negative when retrograde) for every body p (Astronomy.CalcRetrograde, Panchang.CalcRetro).</summary>
+        /// negative when retrograde) for every slot p of the chart (Astronomy.CalcRetrograde, Panchang.CalcRetro):
+        /// 8 and 9 are the chart's Rahu and Ketu, of the mean node that the chart's degrees (the service) have.</summary>
         public void swisseph_CalcSpeed(double tjd_ut, ref double[][] x)
         {
             if (x == null || x.Length < 3) x = new double[3][];
             for (int r = 0; r < 3; r++) if (x[r] == null || x[r].Length < 13) x[r] = new double[13];
             for (byte p = 0; p < 13; p++)
             {
-                double[] v = WithSpeed(tjd_ut, p, Frame.Sidereal, p == 8);
+                double[] v = ChartSlot(tjd_ut, p, Frame.Sidereal);
                 x[0][p] = v[0]; x[1][p] = v[1]; x[2][p] = v[3];
             }
         }
 
-        /// <summary>x[13][3]: x[p] = {latitude, distance in AU, speed in longitude}; flag 2 heliocentric, else
-        /// geocentric (Astrology.CallLatDistSpeedCalc passes its geoFlag).</summary>
+        /// <summary>x[13][3]: x[p] = {latitude, distance in AU, speed in longitude} of the chart's slots, as above;
+        /// flag 2 heliocentric, else geocentric (Astrology.CallLatDistSpeedCalc passes its geoFlag).</summary>
         public void swisseph_CalcSpeed(double tjd_ut, ref double[][] x, int flag, ref pdStructure pd)
         {
             if (x == null || x.Length < 13) x = new double[13][];
@@ -142,9 +143,21 @@ namespace PlanetDegreeCalc
             for (byte p = 0; p < 13; p++)
             {
                 if (x[p] == null || x[p].Length < 3) x[p] = new double[3];
-                double[] v = WithSpeed(tjd_ut, p, frame, p == 8);
+                double[] v = ChartSlot(tjd_ut, p, frame);
                 x[p][0] = v[1]; x[p][1] = v[2]; x[p][2] = v[3];
             }
+        }
+
+        //A slot of the chart: the bodies, with 8 Rahu and 9 Ketu (Rahu + 180) of the mean node
+        private double[] ChartSlot(double tjd_ut, byte slot, Frame frame)
+        {
+            double[] v = WithSpeed(tjd_ut, slot == 9 ? (byte)8 : slot, frame, false);
+            if (slot == 9)
+            {
+                v[0] = Norm(v[0] + 180.0);
+                v[1] = -v[1];
+            }
+            return v;
         }
 
         /// <summary>Sidereal (Lahiri) geocentric apparent longitude, with speed set to the speed in longitude.

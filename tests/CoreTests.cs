@@ -180,9 +180,40 @@ namespace DallaRa.Tests
         [Fact]
         public void DecompressEngStringDecodesCanonicalHuffman()
         {
-            //"abca": a = 0, b = 10, c = 11 -> bits 0 10 11 0
-            byte[] data = { 4, 0, 0, 0, 3, (byte)'a', 1, (byte)'b', 2, (byte)'c', 2, 0x58 };
-            Assert.Equal("abca", GlobalFunction.DecompressEngString(data));
+            //The pangram Huffman-coded: 43 characters, 27 symbols (space 3 bits, e and o 4, the rest 5), codes in canonical order
+            byte[] data = { 43, 0, 0, 0, 27, 32, 3, 97, 5, 98, 5, 99, 5, 100, 5, 101, 4, 102, 5, 103, 5, 104, 5, 105, 5, 106, 5, 107, 5,
+                108, 5, 109, 5, 110, 5, 111, 4, 112, 5, 113, 5, 114, 5, 115, 5, 116, 5, 117, 5, 118, 5, 119, 5, 120, 5, 121, 5, 122, 5,
+                203, 136, 91, 79, 84, 66, 110, 124, 160, 97, 244, 67, 83, 174, 1, 236, 174, 50, 226, 18, 71, 252, 22, 109 };
+            Assert.Equal("the quick brown fox jumps over the lazy dog", GlobalFunction.DecompressEngString(data));
+        }
+
+        [Fact]
+        public void ARecomputedChartHasItsOwnFriendships()
+        {
+            SetClass fresh = Host.Chart("10/01/1990");
+            byte[][] expected;
+            new Teva().CallFriendShipCalc('T', out expected);
+            SetClass set = Host.Chart();
+            byte[][] before;
+            new Teva().CallFriendShipCalc('T', out before);
+            set.DOB = fresh.DOB;
+            set.PlanetDegreeCalcFlag = false;
+            new Astronomy().SetAstroData();
+            byte[][] after;
+            new Teva().CallFriendShipCalc('T', out after);
+            Assert.NotEqual(before[1], expected[1]);
+            for (int planet = 1; planet <= 9; planet++)
+                Assert.Equal(expected[planet], after[planet]);
+        }
+
+        [Fact]
+        public void RahuAndKetuOfTheMeanNodeAreAlwaysRetrograde()
+        {
+            for (int month = 1; month <= 12; month++)
+            {
+                SetClass set = Host.Chart(string.Format("01/{0:00}/2024", month), "12:00:00");
+                Assert.Equal(new byte[] { 1, 1 }, new[] { set.Retro[8], set.Retro[9] });
+            }
         }
     }
 }

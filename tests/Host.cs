@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Runtime.CompilerServices;
 using DallaRa;
 using Xunit;
 
@@ -6,6 +8,18 @@ using Xunit;
 
 namespace DallaRa.Tests
 {
+    internal static class Culture
+    {
+        //The library reads and writes numbers in the current culture, as it always did, and the service's answers
+        //use the point: the tests run in the invariant culture, whatever the machine's
+        [ModuleInitializer]
+        internal static void Invariant()
+        {
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+    }
+
     /// <summary>Sets the library up as a host program does, with a birth in New Delhi</summary>
     internal static class Host
     {
@@ -13,6 +27,8 @@ namespace DallaRa.Tests
         {
             GlobalFunction.SetDBPath = AppContext.BaseDirectory;
             GlobalFunction.OptAyanamsaIndex = 0;
+            GlobalFunction.OptAyanamsaName = 'L';
+            GlobalFunction.OptCalanderMode = 0;
             GlobalFunction.OptRahu = false;
             GlobalFunction.gPackageType = 0;
             GlobalFunction.ActiveSet = new SetClass();

@@ -65,6 +65,16 @@ namespace DallaRa.Tests
         }
 
         [Fact]
+        public void BirthChartHandsOutTheCuspSigns()
+        {
+            SetClass set = Host.Chart();
+            byte[] chart, bhava, cusp;
+            new LeoChart().ShowChart(65, out chart, out bhava, out cusp);
+            for (int house = 1; house <= 12; house++)
+                Assert.Equal(Sign(set.Cusp[house]), cusp[house]);
+        }
+
+        [Fact]
         public void KPChartCountsTheCuspsFromTheFirstCuspsSign()
         {
             SetClass set = Host.Chart();

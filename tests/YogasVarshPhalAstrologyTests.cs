@@ -342,6 +342,23 @@ namespace DallaRa.Tests
         }
 
         [Fact]
+        public void SayanaPositionsLeaveTheKPCuspsAlone()
+        {
+            Host.Birth();
+            GlobalFunction.gPackageType = 6;
+            GlobalFunction.ActiveSet.KPNo = 100;
+            new Astronomy().SetAstroData();
+            double[] cusps = (double[])GlobalFunction.ActiveSet.Cusp.Clone();
+            double[] degree;
+            byte[] placement, rasi, nakshatra, lord, retro, combust;
+            int[] pada;
+            int ayanamsaIndex;
+            double ayanamsa;
+            new Astrology().CallPlanetDegreeSayanCalc(1, out degree, out placement, out pada, out ayanamsaIndex, out ayanamsa, out rasi, out nakshatra, out lord, out retro, out combust);
+            Assert.Equal(cusps, GlobalFunction.ActiveSet.Cusp);
+        }
+
+        [Fact]
         public void LatitudeDistanceAndSpeedGeocentricAndHeliocentric()
         {
             SetClass set = Host.Chart();

@@ -37,7 +37,7 @@ namespace DallaRa
         internal void afl() { CalcCuspLords(); }
         internal byte[] arrPlanetBhavaRasi => planetBhavaRasi;
         internal byte[] arrCUSPRADHIPA => cuspRasi;
-        internal void GetKPHouseDetails() { CalcPlanetBhavas(); }
+        internal void GetKPHouseDetails() { CalcPlanetBhavas(); CalcCuspLords(); }
         internal void GetCuspBhavaRasi() { CalcCuspLords(); }
 
         /// <summary>For each planet 1 to 9, the cusps whose sign lord and whose star lord it is</summary>

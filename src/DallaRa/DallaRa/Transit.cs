@@ -19,7 +19,7 @@ namespace DallaRa
 				double pYana;
 				if (GlobalFunction.OptAyanamsaIndex > 0)
 				{
-					pYana = this.amt.GetCustomAyanamsa(cJD, GlobalFunction.OptAyanamsaIndex);
+					pYana = this.amt.Ayanamsa(cJD, GlobalFunction.OptAyanamsaName);
 				}
 				else
 				{
@@ -41,7 +41,7 @@ namespace DallaRa
 			try
 			{
 				double cJD = this.amt.Days(this.cDOB, this.cTOB);
-				double pYana = GlobalFunction.OptAyanamsaIndex > 0 ? this.amt.GetCustomAyanamsa(cJD, GlobalFunction.OptAyanamsaIndex) : this.amt.MeanAyanamsa(cJD) + this.amt.AyanamsaNutation(cJD);
+				double pYana = this.amt.Ayanamsa(cJD, GlobalFunction.OptAyanamsaName);
 				this.amt.GetPlanetDegrees(this.cTOB, cJD, pYana);
 				pDayOfWeek = (short)Astronomy.Modulo(cJD + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
 			}

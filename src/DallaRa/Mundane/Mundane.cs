@@ -87,7 +87,7 @@ namespace DallaRa
                     p1 = astronomy.CalcDegree(2, sh);
                     sdif1 = p1 - p0;
                     if (sdif1 > 180)
-                        sdif1 = 360 - sdif1;
+                        sdif1 = sdif1 - 360;
                     else if (sdif1 < -180)
                         sdif1 = sdif1 + 360;
                     if (Math.Abs(sdif1) < 0.0001)
@@ -388,7 +388,7 @@ namespace DallaRa
                 sByTmpSun = astronomy.CalcDegree(2, ptTSun);
                 p25 = sByTmpSun - diffSun_Moon;
                 if (p25 > 180)
-                    p25 = 360 - p25;
+                    p25 = p25 - 360;
                 else if (p25 < -180)
                     p25 = p25 + 360;
                 if (Math.Abs(p25) < 0.0001)
