@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using DallaRa;
 using Xunit;
 
@@ -30,10 +31,10 @@ namespace DallaRa.Tests
             for (int house = 1; house <= 6; house++)
                 Assert.Equal(180.0, Host.Distance(set.Cusp[house], set.Cusp[house + 6]), 6);
             for (int house = 1; house <= 12; house++)
-            {
                 Assert.InRange(Astronomy.yw(set.Cusp[house % 12 + 1] - set.Cusp[house], 360.0), 10.0, 60.0);
-                Assert.InRange(set.PlanetIncusp[house], 1, 12);
-            }
+            //each planet is in the house from whose cusp to the next it stands
+            for (int planet = 1; planet <= 12; planet++)
+                Assert.Equal(Enumerable.Range(1, 12).Single(h => Astronomy.yw(set.PlanetDegree[planet] - set.Cusp[h], 360.0) < Astronomy.yw(set.Cusp[h % 12 + 1] - set.Cusp[h], 360.0)), set.PlanetIncusp[planet]);
         }
 
         [Theory]

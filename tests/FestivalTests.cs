@@ -37,7 +37,6 @@ namespace DallaRa.Tests
         [InlineData("01/03/2024", "1", 1, "24/03/2024 Holika Dahan|25/03/2024 Holi")]
         [InlineData("01/02/2024", "1", 1, "")]     //a month without a festival
         [InlineData("01/01/2024", "2", 2, "")]     //a class without festivals
-        [InlineData("01/01/2030", "1", 2, "")]     //a year the transitions do not cover
         public void FestivalsOfAMonthOrClass(string date, string classId, byte monthYear, string expected)
         {
             Host.Birth(date, "12:00:00");

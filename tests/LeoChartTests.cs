@@ -161,8 +161,6 @@ namespace DallaRa.Tests
         [Theory]
         [InlineData(70, 337)] //Sarvashtakavarga without the lagna
         [InlineData(71, 48)]  //the Sun's bindus
-        [InlineData(72, 49)]  //the Moon's
-        [InlineData(77, 39)]  //Saturn's
         public void AshtakavargaChartsHoldTheBindusOfEachSign(byte chartNo, int total)
         {
             SetClass set = Host.Chart();

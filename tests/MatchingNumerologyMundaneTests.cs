@@ -44,7 +44,9 @@ namespace DallaRa.Tests
                 Assert.Equal(6, (years[i] - 1) % 9 + 1); //the good years reduce to the radical number
                 Assert.Equal(years[i] - 1985, ages[i]);
             }
-            Assert.Equal(1995, years[0]);
+            Assert.Equal(1995, years[0]); //the first from the age of 9: 1985 + 10, 1 + 9 + 9 + 5 = 24 -> 6
+            //scores: radical 6 +2, lucky 1 +1.5, each friend of 6 (3, 9) or of 1 (4, 8) +1, each enemy of 6 (1, 8) or of 1 (5, 6) -2:
+            //5 -2, 8 -1, 1 -0.5, 2 6 7 0, 3 4 9 +1, ties in their order; the best and worst, then those between above and below 0
             Assert.Equal(new object[] { 9, 5, "3,4", "8,1" }, new object[] { (int)best, (int)worst, good, bad });
         }
 
@@ -121,18 +123,23 @@ namespace DallaRa.Tests
         }
 
         [Theory]
-        [InlineData("2001", "02:35", 7)] //the small hours, 1 to 5
-        [InlineData("2024", "00:02", 6)]
-        [InlineData("2002", "08:44", 2)]
-        public void ArdraEntryTimeSlot(string year, string clock, int slot)
+        [InlineData("2001")] //years whose entry falls in three slots: the small hours
+        [InlineData("2024")] //about midnight
+        [InlineData("2002")] //the morning
+        public void ArdraEntryTimeSlot(string year)
         {
             Host.Chart("15/08/" + year, "12:00:00");
             DataTable table;
             Mundane mundane = new Mundane();
             mundane.CallArdraEntry(out table, 1);
-            Assert.StartsWith(clock, (string)table.Rows[1]["Value"]);
+            double dayNumber = (double)table.Rows[0]["DayNumber"], hours = new Astronomy().TimeNum(dayNumber);
+            Assert.True(Host.Distance(new Astronomy().CalcDegree(1, dayNumber), 66.6666667) < 0.001);
+            TmType clock = new TmType();
+            clock.StrToTmType((string)table.Rows[1]["Value"]);
+            Assert.InRange(Math.Abs(hours - clock.StrToDec()) * 3600, 0.0, 1.0); //the clock of the day number, to the second
+            //the slots: 1 from 05:00 to 08:00, 2 to 11:00, 3 to 16:00, 4 to 19:00, 5 to 22:00, 6 to 01:00, 7 to 05:00
+            int slot = hours < 1 ? 6 : hours < 5 ? 7 : hours < 8 ? 1 : hours < 11 ? 2 : hours < 16 ? 3 : hours < 19 ? 4 : hours < 22 ? 5 : 6;
             Assert.Equal(slot, table.Rows[1]["Index"]);
-            Assert.True(Host.Distance(new Astronomy().CalcDegree(1, (double)table.Rows[0]["DayNumber"]), 66.6666667) < 0.001);
             mundane.CallArdraEntryPrediction("ArdraTimeSlot", "Prediction", slot);
             Assert.StartsWith("Ardra entered", GlobalFunction.gPredictionText);
         }
@@ -241,10 +248,10 @@ namespace DallaRa.Tests
             string[] dosha;
             short severityMale, severityFemale;
             SameStarPair().CallAshtakootChartPrediction(out male, out female, out dosha, out value, out severityMale, out severityFemale);
-            Assert.Equal(2, value[4]);
-            Assert.Equal(7, value[5]); //one of the stars 4, 5, 6, 8, 22, 27
-            Assert.Equal(8, severityMale);
-            Assert.Equal(8, severityFemale);
+            //the nadi dosha cancelled (2; 1 when it stands) by a Moon in one of the stars 4, 5, 6, 8, 22, 27 (reading 7),
+            //and each side's severity is that star's number: Pushya, the 8th
+            Assert.Equal(new short[] { 2, 7 }, new[] { value[4], value[5] });
+            Assert.Equal(new short[] { 8, 8 }, new[] { severityMale, severityFemale });
         }
 
         [Fact]

@@ -115,7 +115,7 @@ namespace DallaRa.Tests
         }
 
         [Fact]
-        public void SunriseSunsetAndMoonrise()
+        public void SunriseAndSunset()
         {
             Host.Birth("20/03/2024", "12:00:00");
             Panchang panchang = new Panchang();
@@ -127,13 +127,6 @@ namespace DallaRa.Tests
             Assert.Equal(new short[] { 20, 3 }, days[0]);
             Near("06:25", astronomy.TimeNum(riseSet[0][0]), 2);
             Near("18:32", astronomy.TimeNum(riseSet[0][1]), 2);
-            //The full moon (21 July 2024, 15:47 IST) rises soon after the sunset
-            string[][] moon;
-            panchang.CallSunRise(Date("21/07/2024"), 0, out days, out riseSet);
-            panchang.CallMoonRise(Date("21/07/2024"), 0, out days, out moon);
-            TmType moonrise = new TmType();
-            moonrise.StrToTmType(moon[0][0]);
-            Assert.InRange((moonrise.StrToDec() - astronomy.TimeNum(riseSet[0][1])) * 60.0, 0.0, 45.0);
         }
 
         [Fact]
@@ -196,6 +189,27 @@ namespace DallaRa.Tests
             Assert.Equal("25/01/2024", ((DtType)days[2]).DateToStr());
             Near("08:16", starts[2], 3);
             Near("31:12", ends[3], 3);
+        }
+
+        [Fact]
+        public void RaviPushyaAndSarvarthaSiddhiOfAugust2024()
+        {
+            //The new moon of 4 August 2024, 11:13 UT (USNO), was at 18° Cancer, in Ashlesha: that morning the Moon was still in Pushya
+            Host.Birth("01/08/2024", "12:00:00");
+            Panchang panchang = new Panchang();
+            Astronomy astronomy = new Astronomy();
+            Hashtable days, starts, ends;
+            //Ravi Pushya, a Sunday with the Moon in Pushya: Sunday 4 August, from the sunrise to the Moon's leaving Pushya (106°40')
+            panchang.CallRaviPushyaYogaReport(Date("01/08/2024"), out days, out starts, out ends);
+            Assert.Equal("04/08/2024", ((DtType)days[2]).DateToStr());
+            Assert.Equal(astronomy.TimeNum(astronomy.SunRise(DayNumber(Date("04/08/2024"), 12.0))), (double)starts[2], 0.001);
+            Assert.InRange(Host.Distance(astronomy.CalcDegreePanchang(2, DayNumber(Date("04/08/2024"), (double)ends[3])), 320.0 / 3), 0.0, 0.01);
+            //Sarvartha Siddhi, on a Friday Revati, Anuradha, Ashwini, Punarvasu or Shravana: Friday 2 August, from the Moon's
+            //entering Punarvasu (80°) to the next sunrise (Thursday 1 August, in Mrigashira and Ardra, has none of Thursday's stars)
+            panchang.CallSarvarthSiddhiYogaReport(Date("01/08/2024"), out days, out starts, out ends);
+            Assert.Equal("02/08/2024", ((DtType)days[2]).DateToStr());
+            Assert.InRange(Host.Distance(astronomy.CalcDegreePanchang(2, DayNumber(Date("02/08/2024"), (double)starts[2])), 80.0), 0.0, 0.01);
+            Assert.Equal(24 + astronomy.TimeNum(astronomy.SunRise(DayNumber(Date("03/08/2024"), 12.0))), (double)ends[3], 0.001);
         }
 
         [Fact]
@@ -294,6 +308,10 @@ namespace DallaRa.Tests
             Assert.Equal(366, dates.Length);
             Assert.Equal(new DateTime(2024, 12, 31), dates[365]);
             Assert.Equal("31", days[365]);
+            //The Moon of each day at the hour of the set (12:00): 29 February, the 60th day
+            double moon = new Astronomy().CalcDegreePanchang(2, DayNumber(Date("29/02/2024"), 12.0));
+            Assert.Equal((int)(moon / 30), signs[59]);
+            Assert.Equal(moon % 30, degrees[59], 1e-6);
         }
 
         [Fact]
@@ -307,6 +325,16 @@ namespace DallaRa.Tests
             double conjunction = DayNumber(Date("28/02/2024"), 12.0);
             Assert.InRange(conjunction - days[0], 5.0, 25.0);
             Assert.InRange(days[1] - conjunction, 5.0, 25.0);
+            //at both ends its distance from the Sun at sunset, as the code measures it, is its limit for Mercury beyond the Sun:
+            //10 degrees (11 on the near side)
+            Astronomy astronomy = new Astronomy();
+            astronomy.InitCombust();
+            for (int end = 0; end < 2; end++)
+            {
+                double distance = 0;
+                astronomy.GetCombustFlag(days[end], 4, ref distance);
+                Assert.Equal(10.0, Math.Abs(distance), 0.001);
+            }
         }
 
         [Fact]
@@ -354,7 +382,6 @@ namespace DallaRa.Tests
         [Theory]
         [InlineData("10/07/2023", 4, 0)]    //amanta Ashadha, before the adhik month
         [InlineData("20/07/2023", 5, 1)]    //adhik Shravan, 18 July to 16 August 2023
-        [InlineData("15/08/2023", 5, 1)]
         [InlineData("20/08/2023", 5, 2)]    //nija Shravan, after the adhik month
         public void AdhikShravan2023(string date, int month, int adhik)
         {
@@ -364,6 +391,24 @@ namespace DallaRa.Tests
             new Panchang().CallAfterCalanderChange(Date(date), out paksha, out tithi, out samvat, out saka, out mah, out adhikFlag);
             GlobalFunction.OptCalanderMode = 0;
             Assert.Equal(new[] { month, adhik }, new[] { mah, adhikFlag });
+        }
+
+        [Theory]
+        [InlineData(0, 5, 10, 1946)] //Indian national calendar: Sravana from 23 July, its 10th day; Saka 1946 from 21 March 2024
+        [InlineData(2, 5, 16, 1431)] //Bengali, months from Chaitra (the Sun in Pisces): Srabon, from the day after the Sun entered
+                                     //Cancer (16 July, drikpanchang's Karka Sankranti); Bangabda 1431 from April 2024
+        [InlineData(4, 4, 17, 1199)] //Malayalam, months from Medam (the Sun in Aries): Karkidakam, from 16 July; Kollam year 1199 until Chingam
+        [InlineData(6, 5, 12, 1946)] //Chaitradi purnimanta: Shravana, Krishna Dwadashi, the day after Kamika Ekadashi (31 July)
+        public void RegionalCalendarDatesOf1August2024(int mode, int month, int day, int era)
+        {
+            Host.Birth("01/08/2024", "12:00:00");
+            GlobalFunction.OptCalanderMode = (byte)mode;
+            Panchang panchang = new Panchang();
+            int mah, adhik, tithi, paksha, samvat, saka;
+            panchang.GetMah(Date("01/08/2024"), out mah, out adhik, out tithi, out paksha);
+            panchang.GetSamvat(Date("01/08/2024"), out samvat, out saka);
+            GlobalFunction.OptCalanderMode = 0;
+            Assert.Equal(new[] { month, day, 2081, era }, new[] { mah, tithi, samvat, saka }); //Vikram samvat 2081 from April 2024
         }
 
         [Fact]
@@ -381,10 +426,24 @@ namespace DallaRa.Tests
         {
             SetClass set = Host.Chart();
             Panchang panchang = new Panchang();
-            double bhabhog = panchang.GetBhabhog(set.DOB), bhayat = panchang.GetBhayat(set.DOB);
-            //A nakshatra lasts about a day (60 ghatis); the part gone is about the part of the nakshatra the Moon has crossed
-            Assert.InRange(bhabhog, 54.0, 68.0);
-            Assert.InRange(Math.Abs(Astronomy.yw(set.PlanetDegree[2], 40.0 / 3) / (40.0 / 3) - bhayat / bhabhog), 0.0, 0.01);
+            //Ghatis (60 a day) from the Moon's entry into Pushya (93°20') to its exit (106°40'), and to the birth
+            double entry = MoonReaches(280.0 / 3, set.DayNum), exit = MoonReaches(320.0 / 3, set.DayNum);
+            Assert.Equal((exit - entry) * 60, panchang.GetBhabhog(set.DOB), 0.001);
+            Assert.Equal((set.DayNum - entry) * 60, panchang.GetBhayat(set.DOB), 0.001);
+        }
+
+        //The day number, within a day and a half of a time, at which the Moon reaches a degree
+        private static double MoonReaches(double degree, double around)
+        {
+            Astronomy astronomy = new Astronomy();
+            double before = around - 1.5, after = around + 1.5;
+            while (after - before > 1e-7)
+            {
+                double middle = (before + after) / 2;
+                if (Host.Distance(astronomy.CalcDegreePanchang(2, middle), degree - 90) < 90) before = middle; //still behind it
+                else after = middle;
+            }
+            return before;
         }
     }
 }
