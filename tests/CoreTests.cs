@@ -10,7 +10,7 @@ namespace DallaRa.Tests
         [Fact]
         public void SetAstroDataFillsTheChart()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Assert.True(set.PlanetDegreeCalcFlag);
             Assert.Equal(new Astronomy().Days(set.DOB, set.TOB), set.DayNum, 9);
             Assert.Equal(4, set.Rasi[1]); //the Sun is in sidereal Cancer in mid-August
@@ -26,7 +26,7 @@ namespace DallaRa.Tests
         [Fact]
         public void KPCuspsFollowTheAscendant()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Assert.True(Host.Distance(set.Cusp[1], set.PlanetDegree[0]) < 0.1);
             for (int house = 1; house <= 6; house++)
                 Assert.Equal(180.0, Host.Distance(set.Cusp[house], set.Cusp[house + 6]), 6);
@@ -42,7 +42,7 @@ namespace DallaRa.Tests
         [InlineData(true, 337)]
         public void AshtakavargaTotalsWithAndWithoutTheLagna(bool withoutLagna, int expected)
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             set.OptAshtakVarga = withoutLagna;
             Assert.True(new Astronomy().GetAshtakVargaTable());
             int total = 0;
@@ -53,7 +53,7 @@ namespace DallaRa.Tests
         [Fact]
         public void AyanamsaFormulaAgreesWithTheEphemeris()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Astronomy astronomy = new Astronomy();
             double lahiri = astronomy.GetAyanamsa(set.DayNum) + astronomy.GetNutation(set.DayNum);
             Assert.Equal(lahiri, set.Dayan, 9);
@@ -127,7 +127,7 @@ namespace DallaRa.Tests
         [Fact]
         public void TransitGivesTheBirthDegreesAndWeekday()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Transit transit = new Transit();
             double[] degrees;
             transit.TransitGetBirthDegree(out degrees);
@@ -191,10 +191,10 @@ namespace DallaRa.Tests
         [Fact]
         public void ARecomputedChartHasItsOwnFriendships()
         {
-            SetClass fresh = Host.Chart("10/01/1990");
+            SetClass fresh = Host.Birth("10/01/1990");
             byte[][] expected;
             new Teva().CallFriendShipCalc('T', out expected);
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             byte[][] before;
             new Teva().CallFriendShipCalc('T', out before);
             set.DOB = fresh.DOB;
@@ -212,7 +212,7 @@ namespace DallaRa.Tests
         {
             for (int month = 1; month <= 12; month++)
             {
-                SetClass set = Host.Chart(string.Format("01/{0:00}/2024", month), "12:00:00");
+                SetClass set = Host.Birth(string.Format("01/{0:00}/2024", month), "12:00:00");
                 Assert.Equal(new byte[] { 1, 1 }, new[] { set.Retro[8], set.Retro[9] });
             }
         }

@@ -61,7 +61,7 @@ namespace DallaRa.Tests
         [Fact]
         public void InitialiseFillsTheChartAsSetAstroDataDoes()
         {
-            SetClass chart = Host.Chart();
+            SetClass chart = Host.Birth();
             SetClass set = Host.Birth();
             new Astronomy().Initialise(set.DOB, set.TOB, set.Latitude, set.Longitude, set.Zone, 0.0, 'L', false);
             Assert.Equal(chart.Dayan, set.Dayan, 9);

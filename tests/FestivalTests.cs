@@ -123,7 +123,7 @@ namespace DallaRa.Tests
         {
             //Guru Purnima, 21 July 2024: the row in which Purnima's second karana (29) ends is where Panchang ends the tithi
             //(the full moon, 10:17 UT by USNO), in Ashadha (3)
-            SetClass set = Host.Chart("21/07/2024", "10:00:00");
+            SetClass set = Host.Birth("21/07/2024", "10:00:00");
             double[] panchang;
             new Panchang().CallPanchangCalc(set.DOB, out panchang);
             double day = new Astronomy().Days(set.DOB, new TmType());

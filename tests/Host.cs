@@ -20,7 +20,7 @@ namespace DallaRa.Tests
         }
     }
 
-    /// <summary>Sets the library up as a host program does, with a birth in New Delhi</summary>
+    /// <summary>Sets the library up as a host program does, with a birth in New Delhi, and casts its chart</summary>
     internal static class Host
     {
         internal static SetClass Birth(string date = "15/08/1985", string time = "10:30:00", string latitude = "28:36:00N", string longitude = "77:12:00E", string zone = "82:30:00E")
@@ -41,15 +41,6 @@ namespace DallaRa.Tests
             set.Latitude.StrToLatLongType(latitude);
             set.Longitude.StrToLatLongType(longitude);
             set.Zone.StrToLatLongType(zone);
-            set.dZone = set.Zone.StrDeg();
-            set.dLongitude = set.Longitude.StrDeg();
-            set.dLatitude = set.Latitude.StrDeg();
-            return set;
-        }
-
-        internal static SetClass Chart(string date = "15/08/1985", string time = "10:30:00")
-        {
-            SetClass set = Birth(date, time);
             new Astronomy().SetAstroData();
             return set;
         }

@@ -27,7 +27,7 @@ namespace DallaRa.Tests
         [InlineData(64, 2)] //Moon lagna
         public void BirthChartWithTheLagnaOfAPoint(byte chartNo, int point)
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             byte[] chart = Show(chartNo);
             Assert.Equal(set.Rasi[point], chart[0]);
             Assert.Equal(set.Rasi.Skip(1), chart.Skip(1));
@@ -48,7 +48,7 @@ namespace DallaRa.Tests
         [Fact]
         public void ChalitPutsEachPlanetInTheBhavaThatHoldsIt()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             byte[] chart, bhava, cusp;
             new LeoChart().ShowChart(61, out chart, out bhava, out cusp);
             double[] middle, start;
@@ -67,7 +67,7 @@ namespace DallaRa.Tests
         [Fact]
         public void BirthChartHandsOutTheCuspSigns()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             byte[] chart, bhava, cusp;
             new LeoChart().ShowChart(65, out chart, out bhava, out cusp);
             for (int house = 1; house <= 12; house++)
@@ -77,7 +77,7 @@ namespace DallaRa.Tests
         [Fact]
         public void KPChartCountsTheCuspsFromTheFirstCuspsSign()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             byte[] chart, bhava, cusp;
             VarshPhal varsh = null;
             new LeoChart().ShowChart(62, out chart, out bhava, out cusp, ref varsh);
@@ -115,7 +115,7 @@ namespace DallaRa.Tests
         [Fact]
         public void LalKitabChartsCountHousesFromTheLagnaAndTheMoon()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             GlobalFunction.LKVarshYear = 1985; //the first year: house h goes to the h-th entry of the table's first row
             byte[] firstYear = { 0, 1, 9, 10, 3, 5, 2, 11, 7, 6, 12, 4, 8 };
             byte[] natal = Show(31), fromMoon = Show(32), varsh = Show(33), varshFromMoon = Show(34);
@@ -132,7 +132,7 @@ namespace DallaRa.Tests
         [Fact]
         public void BhriguBinduChartCountsFromEachHousesLordAsFarAsTheLordIsFromTheHouse()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             byte[] lords = { 0, 3, 6, 4, 2, 1, 4, 6, 3, 5, 7, 7, 5 };
             byte[] chart = Show(81);
             Assert.Equal(set.Rasi[0], chart[0]);
@@ -146,7 +146,7 @@ namespace DallaRa.Tests
         [Fact]
         public void SudarshanChartHoldsTheSunBasedUpagrahas()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             byte[] chart = Show(82);
             double sun = set.PlanetDegree[1], dhuma = sun + 133 + 1 / 3.0;
             Assert.Equal(set.Rasi[0], chart[0]);
@@ -163,7 +163,7 @@ namespace DallaRa.Tests
         [InlineData(71, 48)]  //the Sun's bindus
         public void AshtakavargaChartsHoldTheBindusOfEachSign(byte chartNo, int total)
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             set.OptAshtakVarga = true;
             byte[] chart = Show(chartNo);
             Assert.Equal(set.Rasi[0], chart[0]);
@@ -189,7 +189,7 @@ namespace DallaRa.Tests
         [Fact]
         public void MediniEditionShowsTheMundaneCharts()
         {
-            SetClass set = Host.Chart("15/08/2024", "12:00:00");
+            SetClass set = Host.Birth("15/08/2024", "12:00:00");
             GlobalFunction.gPackageType = clsdb.PackageType.Medini;
             byte[] chart = Show(4); //the new moon before Mesha sankranti: the solar eclipse of 8 April 2024
             Assert.Equal("08/04/2024", set.DOB.DateToStr());
@@ -200,7 +200,7 @@ namespace DallaRa.Tests
         [Fact]
         public void ChartNumberNotShownGivesNoChart()
         {
-            Host.Chart();
+            Host.Birth();
             byte[] chart, bhava, cusp;
             VarshPhal varsh = null;
             new LeoChart().ShowChart(50, out chart, out bhava, out cusp);

@@ -19,8 +19,8 @@ namespace DallaRa.Tests
         //Male chart as GlobalFunction.MaleSet (= ActiveSet), female as FemaleSet, both in New Delhi
         private static Matrimony Pair(string maleDate, string maleTime, string femaleDate, string femaleTime)
         {
-            SetClass female = Host.Chart(femaleDate, femaleTime);
-            Host.Chart(maleDate, maleTime);
+            SetClass female = Host.Birth(femaleDate, femaleTime);
+            Host.Birth(maleDate, maleTime);
             GlobalFunction.FemaleSet = female;
             return new Matrimony();
         }
@@ -79,7 +79,7 @@ namespace DallaRa.Tests
         [Fact]
         public void SunEntriesOfSamvat2081()
         {
-            Host.Chart("15/08/2024", "12:00:00");
+            Host.Birth("15/08/2024", "12:00:00");
             DataTable table;
             new Mundane().CallGetSunDeg(out table, 1);
             Assert.Equal("2081", table.Rows[0]["Value"]); //Vikram Samvat 2081 began in April 2024
@@ -98,7 +98,7 @@ namespace DallaRa.Tests
         [Fact]
         public void StambhaIsTheShareOfPratipadaInTheStar()
         {
-            Host.Chart("15/08/2024", "12:00:00");
+            Host.Birth("15/08/2024", "12:00:00");
             Mundane mundane = new Mundane();
             DataTable stambha, entries;
             mundane.CalcStambh(out stambha, 1);
@@ -128,7 +128,7 @@ namespace DallaRa.Tests
         [InlineData("2002")] //the morning
         public void ArdraEntryTimeSlot(string year)
         {
-            Host.Chart("15/08/" + year, "12:00:00");
+            Host.Birth("15/08/" + year, "12:00:00");
             DataTable table;
             Mundane mundane = new Mundane();
             mundane.CallArdraEntry(out table, 1);
@@ -147,7 +147,7 @@ namespace DallaRa.Tests
         [Fact]
         public void RohiniAbodeAtMeshaSankranti()
         {
-            Host.Chart("15/08/2024", "12:00:00");
+            Host.Birth("15/08/2024", "12:00:00");
             Mundane mundane = new Mundane();
             int nakshatra;
             mundane.CallRohiniwaas(out nakshatra);
@@ -165,7 +165,7 @@ namespace DallaRa.Tests
         [Fact]
         public void SamvatsarCloudAndSerpent()
         {
-            Host.Chart("15/08/2024", "12:00:00");
+            Host.Birth("15/08/2024", "12:00:00");
             int samvat;
             new Mundane().CallSamvatsarCloudSnakePrediction(0, out samvat, 1);
             Assert.Equal(2081, samvat);
@@ -178,7 +178,7 @@ namespace DallaRa.Tests
         public void NadiAndStarPredictionsOfTheChart()
         {
             //stars (0-based) Sun 8, Moon 7, Mars 8, Mercury 8, Jupiter 21, Venus 6, Saturn 15, Rahu 1, Ketu 14
-            Host.Chart();
+            Host.Birth();
             Mundane mundane = new Mundane();
             mundane.CallTrinadiPrediction(1); //Sun and Jupiter both in the third nadi: state 5
             Assert.StartsWith("Sun and Jupiter in one nadi", GlobalFunction.gPredictionText);
@@ -193,7 +193,7 @@ namespace DallaRa.Tests
         [Fact]
         public void TransitResultJoinsEachPlanetsTexts()
         {
-            Host.Chart();
+            Host.Birth();
             new Mundane().CallResultOfTransit(1);
             string[] parts = GlobalFunction.gPredictionText.Split(Environment.NewLine);
             Assert.Equal(15, parts.Length);
@@ -209,7 +209,7 @@ namespace DallaRa.Tests
         [InlineData(4, "08/04/2024", -1.0)]  //the new moon before Mesha sankranti
         public void MundaneChartsAreCastForTheirEvent(int chart, string date, double sun)
         {
-            SetClass set = Host.Chart("15/08/2024", "12:00:00");
+            SetClass set = Host.Birth("15/08/2024", "12:00:00");
             Mundane mundane = new Mundane();
             if (chart == 1) mundane.MarketSoli();
             else if (chart == 2) mundane.Kharifchart();

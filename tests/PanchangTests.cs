@@ -31,7 +31,7 @@ namespace DallaRa.Tests
         [Fact]
         public void BirthPanchangOnGuruPurnima2024()
         {
-            SetClass set = Host.Chart("21/07/2024", "10:00:00");
+            SetClass set = Host.Birth("21/07/2024", "10:00:00");
             double[] panchang, ghatis;
             new Panchang().CallPanchangCalc(set.DOB, out panchang, out ghatis);
             //Vikram samvat 2081, Saka 1946, Ashadha (3), Shukla (0), Purnima (15), Sunday (0)
@@ -340,7 +340,7 @@ namespace DallaRa.Tests
         [Fact]
         public void EphemerisTablesOfAChart()
         {
-            SetClass set = Host.Chart("20/03/2024", "00:00:00");
+            SetClass set = Host.Birth("20/03/2024", "00:00:00");
             Panchang panchang = new Panchang();
             double[] degrees;
             byte[] nakshatras, subLords, combust, retro, signs;
@@ -424,7 +424,7 @@ namespace DallaRa.Tests
         [Fact]
         public void BhayatAndBhabhogOfTheBirthNakshatra()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Panchang panchang = new Panchang();
             //Ghatis (60 a day) from the Moon's entry into Pushya (93°20') to its exit (106°40'), and to the birth
             double entry = MoonReaches(280.0 / 3, set.DayNum), exit = MoonReaches(320.0 / 3, set.DayNum);

@@ -12,7 +12,7 @@ namespace DallaRa.Tests
         [Fact]
         public void SetAstroDataTakesTheServiceDegrees()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Astronomy astronomy = new Astronomy();
             for (byte planet = 1; planet <= 7; planet++)
                 Assert.True(Host.Distance(astronomy.CalcDegree(planet, set.DayNum), set.PlanetDegree[planet]) < 1e-6);
@@ -22,10 +22,11 @@ namespace DallaRa.Tests
         public void CustomAyanamsaComesFromTheTable()
         {
             //Krishnamurti (row 2): 23.760240 on 01/01/2000
-            SetClass lahiri = Host.Chart("01/01/2000", "05:30:00");
+            SetClass lahiri = Host.Birth("01/01/2000", "05:30:00");
             double sun = lahiri.PlanetDegree[1] + lahiri.Dayan;
             SetClass set = Host.Birth("01/01/2000", "05:30:00");
             GlobalFunction.OptAyanamsaIndex = 2;
+            set.PlanetDegreeCalcFlag = false;
             new Astronomy().SetAstroData();
             Assert.Equal(23.760240, set.Dayan, 6);
             Assert.True(Host.Distance(sun, set.PlanetDegree[1] + set.Dayan) < 1e-6);

@@ -25,7 +25,7 @@ namespace DallaRa.Tests
         //Moon in Cancer, Mercury and Venus in Virgo (not with or opposite the Moon), Jupiter in the sign given
         private static Yogas YogasWithJupiterIn(int jupiterSign, out string[] names)
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Place(set, 2, 100.0);
             Place(set, 4, 160.0);
             Place(set, 6, 170.0);
@@ -63,7 +63,7 @@ namespace DallaRa.Tests
         //The annual chart of a year for a birth in New Delhi, cast in New Delhi
         internal static SetClass Varsh(int year, byte method, out VarshPhal varsh, string date = "15/08/1985", string time = "10:30:00")
         {
-            SetClass natal = Host.Chart(date, time);
+            SetClass natal = Host.Birth(date, time);
             SetClass set = GlobalFunction.VarshPhalSet;
             set.Latitude = natal.Latitude;
             set.Longitude = natal.Longitude;
@@ -323,7 +323,7 @@ namespace DallaRa.Tests
         [Fact]
         public void SayanaPositionsGeocentricAndHeliocentric()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Astrology astrology = new Astrology();
             double[] degree, helioDegree;
             byte[] placement, rasi, nakshatra, lord, retro, combust, helioRasi;
@@ -364,7 +364,7 @@ namespace DallaRa.Tests
         [Fact]
         public void LatitudeDistanceAndSpeedGeocentricAndHeliocentric()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Astrology astrology = new Astrology();
             double[] latitude, distance, speed;
             astrology.CallLatDistSpeedCalc(1, out latitude, out distance, out speed);
@@ -383,7 +383,7 @@ namespace DallaRa.Tests
         [Fact]
         public void TripapaVarnaAndYoniRunInCyclesFromTheMoonsNakshatra()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             int[] values;
             new Astrology().CallTripapa(out values);
             int[] varna = { 0, 1, 2, 3, 4, 7, 5, 8, 9, 6 }, yoni = { 0, 1, 3, 9, 2, 4, 5, 6, 7, 8 };
@@ -403,7 +403,7 @@ namespace DallaRa.Tests
         [Fact]
         public void ShannadiChakraCountsTheStarsFromTheMoon()
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             int[] stars;
             new Astrology().CallShannadiChakra(out stars);
             int[] counts = { 1, 10, 16, 25, 23, 18 };
@@ -421,7 +421,7 @@ namespace DallaRa.Tests
         [Fact]
         public void MandiRisesAtTheTenthGhatiOfAThursday()
         {
-            Host.Chart();
+            Host.Birth();
             double degree;
             byte rasi;
             new Astrology().CallMandi(out degree, out rasi);
@@ -431,7 +431,7 @@ namespace DallaRa.Tests
         [Fact]
         public void GulikaRisesAtTheEndOfSaturnsEighthOfAThursday()
         {
-            Host.Chart();
+            Host.Birth();
             double degree;
             byte rasi;
             new Astrology().CallGulika(out degree, out rasi);
@@ -444,7 +444,7 @@ namespace DallaRa.Tests
         [InlineData(1, 3, 45.0, 3, 45.0, 195.0, 0)]   //Aries; Mars in Taurus; Moon in the 7th: the lagna and Moon pair decides
         public void JaiminiLongevityFromThePairsOfSigns(int lagna, int lagnaLord, double lagnaLordDegree, int eighthLord, double eighthLordDegree, double moonDegree, int expected)
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Place(set, 0, (lagna - 1) * 30 + 15.0);
             Place(set, lagnaLord, lagnaLordDegree);
             Place(set, eighthLord, eighthLordDegree);
@@ -461,7 +461,7 @@ namespace DallaRa.Tests
         [InlineData(7, 200.0, 5, 50.0)] //Nisargayu: Saturn exalted at 20 Libra, its 50 years
         public void PindayuOfAPlanetFollowsItsDistanceFromExaltation(int planet, double degree, int set, double years)
         {
-            Place(Host.Chart(), planet, degree);
+            Place(Host.Birth(), planet, degree);
             double total, afterLoss, lagna;
             double[] share;
             new Astrology().CalcPindayu(out total, out afterLoss, out lagna, set, out share);
@@ -473,7 +473,7 @@ namespace DallaRa.Tests
         [InlineData(6, 12)] //the Sun in Pisces, the 7th from Virgo
         public void AMaleficInTheSeventhLosesASixthOfItsPindayu(int lagna, int sunSign)
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Place(set, 0, (lagna - 1) * 30 + 15.0);
             Place(set, 1, (sunSign - 1) * 30 + 15.0);
             for (int planet = 2; planet <= 7; planet++) //in the houses 2 to 6, retrograde and not combust: no loss
@@ -493,7 +493,7 @@ namespace DallaRa.Tests
         [InlineData(4, 12)] //in the Cancer lagna, with Jupiter in Pisces, the 9th: half the loss
         public void AMaleficInTheLagnaTakesTheRisenPartOfTheSignFromThePindayu(int lagna, int jupiterSign)
         {
-            SetClass set = Host.Chart();
+            SetClass set = Host.Birth();
             Place(set, 0, (lagna - 1) * 30 + 15.0);
             for (int planet = 1; planet <= 7; planet++) //Saturn in the lagna, the others in the houses 2 to 6
             {
@@ -512,7 +512,7 @@ namespace DallaRa.Tests
         [Fact]
         public void AnshayuGivesAYearForEachNavamsaPassed()
         {
-            Place(Host.Chart(), 1, 100.0); //10 Cancer: 30 navamsas from 0 Aries, 6 after taking out 24
+            Place(Host.Birth(), 1, 100.0); //10 Cancer: 30 navamsas from 0 Aries, 6 after taking out 24
             double total, afterLoss, afterGain;
             double[] years;
             new Astrology().CalcAnshayu(out total, out afterLoss, out afterGain, out years);
@@ -523,7 +523,7 @@ namespace DallaRa.Tests
         [Fact]
         public void GandmoolGivesTheMoonsNakshatraAndPada()
         {
-            Place(Host.Chart(), 2, 358.0); //28 Pisces: Revati, its fourth pada
+            Place(Host.Birth(), 2, 358.0); //28 Pisces: Revati, its fourth pada
             byte pada, nakshatra;
             new Astrology().CalcGandmool(out pada, out nakshatra);
             Assert.Equal(4, pada);
@@ -535,7 +535,7 @@ namespace DallaRa.Tests
         [InlineData("04:30:00", 3)] //before sunrise: still Wednesday
         public void LongevitySummary(string time, int weekday)
         {
-            SetClass set = Host.Chart("15/08/1985", time);
+            SetClass set = Host.Birth("15/08/1985", time);
             Astrology astrology = new Astrology();
             double[] summary;
             astrology.CalcLongivitySummary(out summary);
