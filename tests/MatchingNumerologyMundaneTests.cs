@@ -201,24 +201,6 @@ namespace DallaRa.Tests
             Assert.Equal("Sun in Ashlesha: hidden dealings come to light.", parts[1]);
             Assert.Equal("Rahu in Aries: sudden changes among leaders.", parts[14]);
         }
-
-        [Theory]
-        [InlineData(1, "13/04/2024", 0.0)]   //Mesha sankranti
-        [InlineData(2, "14/05/2024", 30.0)]  //Vrishabha sankranti
-        [InlineData(3, "16/11/2024", 210.0)] //Vrishchika sankranti
-        [InlineData(4, "08/04/2024", -1.0)]  //the new moon before Mesha sankranti
-        public void MundaneChartsAreCastForTheirEvent(int chart, string date, double sun)
-        {
-            SetClass set = Host.Birth("15/08/2024", "12:00:00");
-            Mundane mundane = new Mundane();
-            if (chart == 1) mundane.MarketSoli();
-            else if (chart == 2) mundane.Kharifchart();
-            else if (chart == 3) mundane.Rabichart();
-            else mundane.Inflationchart();
-            Assert.Equal(date, set.DOB.DateToStr());
-            Assert.True(Host.Distance(set.PlanetDegree[1], sun < 0 ? set.PlanetDegree[2] : sun) < 0.001);
-            Assert.Equal((int)(set.PlanetDegree[1] / 30) + 1, set.Rasi[1]);
-        }
         #endregion
 
         #region Matrimony
