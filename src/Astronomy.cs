@@ -42,8 +42,8 @@ namespace DallaRa
         internal double yw(byte planet, double dayNum, ref double[] values) { return CalcDegreeWithSpeed(planet, dayNum, ref values); }
         internal double Planet(byte planet, double dayNum, ref double[] values) { return CalcDegreeWithSpeed(planet, dayNum, ref values); }
         internal byte yw(double dayNum, byte planet, ref double zenith) { return GetCombustFlag(dayNum, planet, ref zenith); }
-        internal int[] yp => daysInMonth;
-        internal bool[] yn => RiseSet;
+        internal int[] yp { get { return daysInMonth; } }
+        internal bool[] yn { get { return RiseSet; } }
         internal bool GetAshtakVargaTable() { return CalculateAshtakavarga(); }
 
         /// <summary>Sets the length of February in yp for the year</summary>
@@ -412,7 +412,11 @@ namespace DallaRa
         internal DayRecType GetMonthRecord(int year, int month)
         {
             yw(year);
-            return new DayRecType { Year = year, Month = month, Days = yp[month] };
+            DayRecType record = new DayRecType();
+            record.Year = year;
+            record.Month = month;
+            record.Days = yp[month];
+            return record;
         }
 
         internal double moon1(double dayNum) { return CalcDegree(2, dayNum); }

@@ -1147,10 +1147,7 @@ namespace DallaRa
                                 i = 0L;
                                 while (i <= 8L)
                                 {
-                                    if (step < 0)
-                                        signs[(int)i] = backwardSigns[pos];
-                                    else
-                                        signs[(int)i] = backwardSigns[pos];
+                                    signs[(int)i] = backwardSigns[pos];
                                     pos += step;
                                     i++;
                                 }
@@ -1174,10 +1171,7 @@ namespace DallaRa
                                 i = 0L;
                                 while (i <= 8L)
                                 {
-                                    if (step < 0)
-                                        signs[(int)i] = forwardSigns[pos];
-                                    else
-                                        signs[(int)i] = forwardSigns[pos];
+                                    signs[(int)i] = forwardSigns[pos];
                                     pos += step;
                                     i++;
                                 }

@@ -28,15 +28,15 @@ namespace DallaRa
         internal string[] cuspSignLordNames;
         internal string[] cuspStarLordNames;
 
-        internal double[] aer => bhavaMiddle;
-        internal double[] aes => bhavaStart;
-        internal byte[] aey => planetBhavaRasi;
+        internal double[] aer { get { return bhavaMiddle; } }
+        internal double[] aes { get { return bhavaStart; } }
+        internal byte[] aey { get { return planetBhavaRasi; } }
         internal void afi(double d, double e) { CalcBhavaDegrees(d, e); }
         internal void afi() { CalcPlanetBhavas(); }
         internal void afj(short KPNo) { SaveCusps(KPNo); }
         internal void afl() { CalcCuspLords(); }
-        internal byte[] arrPlanetBhavaRasi => planetBhavaRasi;
-        internal byte[] arrCUSPRADHIPA => cuspRasi;
+        internal byte[] arrPlanetBhavaRasi { get { return planetBhavaRasi; } }
+        internal byte[] arrCUSPRADHIPA { get { return cuspRasi; } }
         internal void GetKPHouseDetails() { CalcPlanetBhavas(); CalcCuspLords(); }
         internal void GetCuspBhavaRasi() { CalcCuspLords(); }
 

@@ -44,10 +44,10 @@ namespace DallaRa
         public static int gDemoMoon = 300;//Demos
         internal static PlanetDegreeCalc.PlanetDegreeCalc PlanetCalc = new PlanetDegreeCalc.PlanetDegreeCalc();
         internal static PlanetDegreeCalc.pdStructure PlanetData = new PlanetDegreeCalc.pdStructure();
-        internal static bool aaw => DemoFlag;
-        internal static bool aax => DemoCheckFlag;
-        internal static PlanetDegreeCalc.PlanetDegreeCalc aaz => PlanetCalc;
-        internal static ref PlanetDegreeCalc.pdStructure aba => ref PlanetData;
+        internal static bool aaw { get { return DemoFlag; } }
+        internal static bool aax { get { return DemoCheckFlag; } }
+        internal static PlanetDegreeCalc.PlanetDegreeCalc aaz { get { return PlanetCalc; } }
+        internal static PlanetDegreeCalc.pdStructure aba; //the place and time given to the ephemeris: a field, as its callers set its members and pass it by ref
         internal static string[] abb = { "Placidus" }; //house system name for the ephemeris
         internal static string[] abc = { "UT" }; //time scale of the day numbers given to the ephemeris
 
@@ -68,27 +68,27 @@ namespace DallaRa
         internal static string[] NoteCategories = { "Prediction Notes", "Story" };
 
         internal static DBModule DBObj;
-        internal static DBModule abh => DBObj;
-        internal static DBModule AstroCalc => DBObj;
-        internal static DBModule PredictionDB => DBObj;
-        internal static DBModule PredictionStore => DBObj;
-        internal static DBModule Messages => DBObj;
+        internal static DBModule abh { get { return DBObj; } }
+        internal static DBModule AstroCalc { get { return DBObj; } }
+        internal static DBModule PredictionDB { get { return DBObj; } }
+        internal static DBModule PredictionStore { get { return DBObj; } }
+        internal static DBModule Messages { get { return DBObj; } }
         public static int ClientId;
         internal static string CurrVersion;
               
         //For Lahiri East SR
         internal static double LahiriEpochDays = 2451544.5d;
         internal static short LahiriBaseYear = 1904;
-        internal static double abd => LahiriEpochDays;
+        internal static double abd { get { return LahiriEpochDays; } }
         internal static int abo = 0; //year offset of VarshPhal's date arithmetic
 
         //Custom ayanamsa table: epoch Y, M, D triples, the value at the epoch and its rate a day
         internal static short[] AyanamsaValue;
         internal static double[] Yearhash;
         internal static double[] Decimalhash;
-        internal static short[] abe => AyanamsaValue;
-        internal static double[] abf => Yearhash;
-        internal static double[] abg => Decimalhash;
+        internal static short[] abe { get { return AyanamsaValue; } }
+        internal static double[] abf { get { return Yearhash; } }
+        internal static double[] abg { get { return Decimalhash; } }
 
         public static string gPredictionText;
 
@@ -109,11 +109,11 @@ namespace DallaRa
         internal static string DBPath;
         internal static byte[] gBytes;
         internal static byte[] sqlBioMetricByte { get { return gBytes; } set { gBytes = value; } }
-        internal static string FldrPath => DBPath;
+        internal static string FldrPath { get { return DBPath; } }
         internal static string gString3;
         internal static string gString4;
         internal static System.Data.SqlClient.SqlConnection gConnection1;
-        internal static System.Data.SqlClient.SqlConnection Adobe_Cs_Conn => gConnection1;
+        internal static System.Data.SqlClient.SqlConnection Adobe_Cs_Conn { get { return gConnection1; } }
         internal static System.Data.SqlClient.SqlConnection gConnection2;
         public static System.Data.SqlClient.SqlConnection connForTemplate;
         internal static string gString5;
