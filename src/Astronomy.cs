@@ -26,7 +26,17 @@ namespace DallaRa
         public static double AngleSmall(double x, double m) { return yw(x, m); }
 
         //The names the callers use for the methods of src/Classes/Astronomy.cs
-        internal double yw(double dayNum) { return CalcAscendant(dayNum); }
+        //The ascendant of another moment: the chart's cusps stay those of its own
+        internal double yw(double dayNum)
+        {
+            double[] cusp = GlobalFunction.ActiveSet.Cusp, cusp0 = GlobalFunction.ActiveSet.Cusp0, cusp249 = GlobalFunction.ActiveSet.Cusp249;
+            GlobalFunction.ActiveSet.Cusp = new double[13];
+            double ascendant = CalcAscendant(dayNum);
+            GlobalFunction.ActiveSet.Cusp = cusp;
+            GlobalFunction.ActiveSet.Cusp0 = cusp0;
+            GlobalFunction.ActiveSet.Cusp249 = cusp249;
+            return ascendant;
+        }
         internal double CalcAyanamsa(double dayNum) { return CalcAscendant(dayNum); }
         internal double yx(double dayNum) { return GetAyanamsa(dayNum); }
         internal double Precession(double dayNum) { return GetAyanamsa(dayNum); }
@@ -340,11 +350,11 @@ namespace DallaRa
 
         /// <summary>
         /// Rasi, nakshatra and their lords (KP sub lords too) of ActiveSet's planets 0 to 12 from their degrees;
-        /// the shadbala, vargas and friendships of the old degrees are to be made again
+        /// the shadbala, vargas, friendships and ashtakavarga of the old degrees are to be made again
         /// </summary>
         internal void zb()
         {
-            GlobalFunction.ActiveSet.amo = GlobalFunction.ActiveSet.amp = GlobalFunction.ActiveSet.amq = false;
+            GlobalFunction.ActiveSet.amo = GlobalFunction.ActiveSet.amp = GlobalFunction.ActiveSet.amq = GlobalFunction.ActiveSet.AshtakVargaCalcFlag = false;
             for (int i = 0; i < 13; i++)
             {
                 GlobalFunction.ActiveSet.Rasi[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] / 30) + 1);

@@ -79,6 +79,8 @@ namespace DallaRa.Tests
             place.StrToLatLongType("33:52:12S");
             Assert.Equal(-33.87, place.StrDeg(), 6);
             Assert.Equal("33°52'12\"S", place.LatLongToStrFull());
+            place.StrToLatLong("34:36:00S 58:22:00W", 9); //the first 9 characters
+            Assert.Equal(new object[] { 34, 36, 'S' }, new object[] { place.Deg, place.Min, place.Direction });
         }
 
         [Theory]
@@ -205,6 +207,48 @@ namespace DallaRa.Tests
             Assert.NotEqual(before[1], expected[1]);
             for (int planet = 1; planet <= 9; planet++)
                 Assert.Equal(expected[planet], after[planet]);
+        }
+
+        [Fact]
+        public void ARecomputedChartHasItsOwnAshtakavarga()
+        {
+            //Parashara: for the Sun to Saturn, the houses (a = 10, b = 11, c = 12) from the Sun, Moon, Mars, Mercury, Jupiter,
+            //Venus, Saturn and the lagna in which the planet gets a bindu
+            string[][] tables =
+            {
+                "124789ab 36ab 124789ab 3569abc 569b 67c 124789ab 346abc".Split(' '),
+                "3678ab 1367ab 23569ab 134578ab 1478abc 34579ab 356b 36ab".Split(' '),
+                "356ab 36b 12478ab 356b 6abc 68bc 14789ab 136ab".Split(' '),
+                "569bc 2468ab 124789ab 13569abc 68bc 1234589b 124789ab 12468ab".Split(' '),
+                "1234789ab 2579b 12478ab 124569ab 123478ab 2569ab 356c 1245679ab".Split(' '),
+                "8bc 1234589bc 3569bc 3569b 589ab 1234589ab 34589ab 1234589b".Split(' '),
+                "12478ab 36b 356abc 689abc 56bc 6bc 356b 1346ab".Split(' ')
+            };
+            SetClass set = Host.Birth();
+            byte[] chart, bhava, cusp;
+            new LeoChart().ShowChart(71, out chart, out bhava, out cusp);
+            set.DOB.StrToDtType("07/03/1978");
+            set.TOB.StrToTmType("23:45:00");
+            set.Latitude.StrToLatLongType("22:54:00S");
+            set.Longitude.StrToLatLongType("43:12:00W");
+            set.Zone.StrToLatLongType("45:00:00W");
+            set.PlanetDegreeCalcFlag = false;
+            new Astronomy().SetAstroData();
+            for (int planet = 1; planet <= 7; planet++)
+            {
+                new LeoChart().ShowChart((byte)(70 + planet), out chart, out bhava, out cusp);
+                for (int sign = 1; sign <= 12; sign++)
+                    Assert.Equal(Enumerable.Range(0, 8).Count(giver => tables[planet - 1][giver].Contains("123456789abc"[(sign - set.Rasi[(giver + 1) % 8] + 12) % 12])), chart[sign]);
+            }
+        }
+
+        [Fact]
+        public void CreateTableAccountMakesItsTable()
+        {
+            Host.Birth();
+            DBModule.CreateTableAccount("Acct2024");
+            DBModule.GetExecuteNonQuery("INSERT INTO Acct2024 VALUES (1, 'Rent', 'Debit', '2024-01-01', 500)", "UserAccount", false);
+            Assert.Equal(1, DBModule.CountRecord("SELECT COUNT(*) FROM Acct2024", "UserAccount", false));
         }
 
         [Fact]

@@ -58,16 +58,44 @@ namespace DallaRa.Tests
             Assert.Equal(23.0 + 51.0 / 60 + 11.0 / 3600, astronomy.GetAyanamsa(0.0) + astronomy.GetNutation(0.0), 3);
         }
 
-        [Fact]
-        public void InitialiseFillsTheChartAsSetAstroDataDoes()
+        [Theory]
+        [InlineData("25/12/1921", "10:30:00", "13:05:00N", "80:17:00E", "82:30:00E")] //Chennai
+        [InlineData("07/03/1978", "23:45:00", "22:54:00S", "43:12:00W", "45:00:00W")] //Rio de Janeiro
+        [InlineData("19/11/2088", "04:10:00", "40:43:00N", "74:00:00W", "75:00:00W")] //New York
+        public void InitialiseFillsTheChartAsSetAstroDataDoes(string date, string time, string latitude, string longitude, string zone)
         {
-            SetClass chart = Host.Birth();
-            SetClass set = Host.Birth();
-            new Astronomy().Initialise(set.DOB, set.TOB, set.Latitude, set.Longitude, set.Zone, 0.0, 'L', false);
+            SetClass chart = Host.Birth(date, time, latitude, longitude, zone);
+            SetClass set = Host.Birth(); //a New Delhi chart comes before
+            new Astronomy().Initialise(chart.DOB, chart.TOB, chart.Latitude, chart.Longitude, chart.Zone, 0.0, 'L', false);
             Assert.Equal(chart.Dayan, set.Dayan, 9);
-            for (int planet = 1; planet <= 9; planet++)
+            for (int planet = 0; planet <= 12; planet++)
                 Assert.True(Host.Distance(chart.PlanetDegree[planet], set.PlanetDegree[planet]) < 1e-6);
+            for (int house = 1; house <= 12; house++)
+                Assert.True(Host.Distance(chart.Cusp[house], set.Cusp[house]) < 0.01);
+            Assert.Equal(chart.Rasi, set.Rasi);
+            Assert.Equal(chart.Nakshatra, set.Nakshatra);
+            Assert.Equal(chart.NakshatraLord, set.NakshatraLord);
             Assert.Equal(chart.Retro, set.Retro);
+        }
+
+        [Fact]
+        public void ResearchDegreesAreOfTheAskedMomentAndLeaveTheChart()
+        {
+            Host.Birth();
+            double[] degrees;
+            byte[] rasi;
+            new Astronomy().CallPlanetDegreeCalcForResearch(0.5, out degrees, out rasi);
+            //Swiss Ephemeris, Lahiri, 28N36 77E12, 2000-01-01 12:00 UT: Asc 76.3232, Sun 256.5157, Moon 199.4706
+            Assert.True(Host.Distance(76.3232, degrees[0]) < 0.01);
+            Assert.True(Host.Distance(256.5157, degrees[1]) < 0.01);
+            Assert.True(Host.Distance(199.4706, degrees[2]) < 0.01);
+            Assert.Equal(new byte[] { 3, 9, 7 }, new[] { rasi[0], rasi[1], rasi[2] });
+            //the chart's MC stays the birth's: Swiss Ephemeris, Lahiri, Placidus, 1985-08-15 05:00 UT: MC 90.2179, in Cancer
+            double mc;
+            byte mcRasi, nakshatra, rasiLord, nakshatraLord, subLord;
+            new House_KP().CallMidHeavenDegreesCalc(out mc, out mcRasi, out nakshatra, out rasiLord, out nakshatraLord, out subLord);
+            Assert.Equal(3, mcRasi);
+            Assert.True(Math.Abs(0.2179 - mc) < 0.01);
         }
     }
 }

@@ -670,6 +670,9 @@ namespace DallaRa
                 GlobalFunction.Lmt = 12964;
                 GlobalFunction.Lmt1 = GlobalFunction.Lmt - 2000;
                 GlobalFunction.ActiveSet.TCor = MyTimeCorrection;
+                GlobalFunction.ActiveSet.Latitude = Mylatitude;
+                GlobalFunction.ActiveSet.Longitude = Mylongitude;
+                InitialiseEphemerisSettings();
                 GlobalFunction.ActiveSet.dZone = MyZone.StrDeg();
                 GlobalFunction.ActiveSet.dLongitude = Mylongitude.StrDeg();
                 GlobalFunction.ActiveSet.TotCor = GlobalFunction.ActiveSet.TCor - (GlobalFunction.ActiveSet.dZone - GlobalFunction.ActiveSet.dLongitude) / 15;
@@ -698,6 +701,7 @@ namespace DallaRa
                     {
                         GlobalFunction.ActiveSet.PlanetDegree[0] = CalcAscendant(GlobalFunction.ActiveSet.DayNum);
                         GlobalFunction.ActiveSet.PlanetSpeed[0] = yw(CalcAscendant(GlobalFunction.ActiveSet.DayNum + 0.001) - GlobalFunction.ActiveSet.PlanetDegree[0], 360.0) * 1000.0;
+                        CalcAscendant(GlobalFunction.ActiveSet.DayNum); //the cusps of the birth, not of the speed's moment
                         if (GlobalFunction.OptAyanamsaIndex > 0)
                         {
                             GlobalFunction.ActiveSet.PlanetDegree[0] = GlobalFunction.ActiveSet.PlanetDegree[0] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
@@ -740,6 +744,7 @@ namespace DallaRa
                         GlobalFunction.ActiveSet.PlanetSpeed[i] = values[3];
                     }
                 }
+                zb();
                 CalcRetrograde(GlobalFunction.ActiveSet.DayNum);
                 CalcCombustBasic();
             }

@@ -531,7 +531,7 @@ namespace DallaRa
             {
                 CreateSqLiteDB(GlobalFunction.FldrPath + @"/" + DBName + ".s3db");
             }
-            string str = "CREATE TABLE "+TableName+" " + fieldStr + "(ID  BIGINT(8) PRIMARY KEY, NAME Text, Position Text, Date Date, Amount Int)";
+            string str = fieldStr + TableName + " (ID  BIGINT(8) PRIMARY KEY, NAME Text, Position Text, Date Date, Amount Int)";
             GetExecuteNonQuery(str, DBName, false);
         }
 

@@ -48,6 +48,7 @@ namespace DallaRa
 
         public void StrToLatLong(String str, int len)
         {
+            StrToLatLongType(str.Substring(0, len));
         }
 
         public double StrDeg()
