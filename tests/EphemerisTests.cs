@@ -13,13 +13,13 @@ namespace DallaRa.Tests
         }
 
         [Theory]
-        [InlineData(1, -2636.0, 199.906056)] //Meeus, Astronomical Algorithms, example 25.b: Sun 1992-10-13 0h TD
-        [InlineData(2, -2820.0, 133.167265)] //Meeus, example 47.a: Moon 1992-04-12 0h TD
-        public void SunAndMoonAtMeeusExamples(byte planet, double dayNumTD, double longitude)
+        [InlineData(1, -2636.0, 199.906056, 2.0 / 3600)] //Meeus, Astronomical Algorithms, example 25.b: Sun 1992-10-13 0h TD, 199°54'21.8"
+        [InlineData(2, -2820.0, 133.167265, 0.01)]       //Meeus, example 47.a: Moon 1992-04-12 0h TD
+        public void SunAndMoonAtMeeusExamples(byte planet, double dayNumTD, double longitude, double tolerance)
         {
             Host.Birth();
             double dayNum = dayNumTD - 59.0 / 86400.0; //delta T in 1992, 59 s
-            Assert.True(Host.Distance(longitude, Tropical(new Astronomy(), planet, dayNum)) < 0.01);
+            Assert.True(Host.Distance(longitude, Tropical(new Astronomy(), planet, dayNum)) < tolerance);
         }
 
         [Fact]
@@ -54,8 +54,8 @@ namespace DallaRa.Tests
             //Mean Lahiri 23.85707 (Swiss Ephemeris); with nutation 23°51'11" (Indian Astronomical Ephemeris)
             Host.Birth();
             Astronomy astronomy = new Astronomy();
-            Assert.Equal(23.85707, astronomy.GetAyanamsa(0.0), 3);
-            Assert.Equal(23.0 + 51.0 / 60 + 11.0 / 3600, astronomy.GetAyanamsa(0.0) + astronomy.GetNutation(0.0), 3);
+            Assert.Equal(23.85707, astronomy.GetAyanamsa(0.0), 1.0 / 3600);
+            Assert.Equal(23.0 + 51.0 / 60 + 11.0 / 3600, astronomy.GetAyanamsa(0.0) + astronomy.GetNutation(0.0), 1.0 / 3600);
         }
 
         [Fact]

@@ -86,8 +86,8 @@ namespace DallaRa.Tests
             Assert.Equal(51, table.Rows[1]["Number"]);    //(2081 + 9) mod 60 + 1
             //new moon: the total solar eclipse of 8 April 2024, 18:21 UT
             Assert.Equal(Day("08/04/2024", "23:51:00"), (double)table.Rows[3]["DayNumber"], 0.002);
-            //Mesha sankranti 13 April 2024, 21:15 IST (Drik Panchang); the stand-in's Sun is good to about 0.01 deg (15 minutes)
-            Assert.Equal(Day("13/04/2024", "21:15:00"), (double)table.Rows[4]["DayNumber"], 0.014);
+            //Mesha sankranti 13 April 2024, 21:04 IST (Swiss Ephemeris, Lahiri; Drik Panchang, whose Lahiri is some 25" more, 21:15)
+            Assert.Equal(Day("13/04/2024", "21:04:00"), (double)table.Rows[4]["DayNumber"], 1.0 / 1440);
             Assert.Equal("6", table.Rows[4]["Value"]); //a Saturday
             double[] longitudes = { 0, 90, 240, 66.6666667, 180, 270, 330, 150, 120 };
             Astronomy astronomy = new Astronomy();

@@ -255,12 +255,11 @@ namespace DallaRa.Tests
             Host.Birth("01/01/2024", "12:00:00");
             Hashtable days, signs, retro, nakshatras;
             int count = new Panchang().CallPlanetRasiEntryReport(Date("01/01/2024"), 1, false, 0, out days, out signs, out retro, out nakshatras);
-            //drikpanchang: 15 January 2024, 02:54. Its Lahiri differs from the ephemeris's (that of the Swiss Ephemeris) by about
-            //half a minute of arc, some 13 minutes of the Sun's motion
+            //Swiss Ephemeris, Lahiri: 15 January 2024, 02:44 (drikpanchang, whose Lahiri is some 25" more: 02:54)
             DtType date = new DtType();
             date.NumToDateType((double)days[0]);
             Assert.Equal("15/01/2024", date.DateToStr());
-            Near("02:54", new Astronomy().TimeNum((double)days[0]), 15);
+            Near("02:44", new Astronomy().TimeNum((double)days[0]), 1);
             //Then a sign a month, in order
             for (int i = 0; i < count; i++)
                 Assert.Equal((9 + i) % 12, Convert.ToInt32(signs[i]));
