@@ -45,6 +45,8 @@ namespace DallaRa.Tests
             Assert.Equal(formed, yogas.aqs.Contains(3000));
             Assert.Equal(formed, names.Contains("Gaja Kesari Yoga"));
             if (formed) Assert.Equal("2,5", yogas.YogaPlanetArr[yogas.aqs.IndexOf(3000)]);
+            //its name at its place in the list, after yogas the table has no name for
+            if (formed) Assert.Equal("Gaja Kesari Yoga", names[yogas.aqs.IndexOf(3000)]);
         }
 
         [Fact]
