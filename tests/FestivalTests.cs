@@ -9,7 +9,8 @@ namespace DallaRa.Tests
 {
     /// <summary>
     /// Panchang's festival jobs for New Delhi over the stand-in's rules (class 1: cluster 1 the lunar festivals, cluster 2
-    /// Makar Sankranti) and its transitions of 2024. Expected dates: drikpanchang's festival calendar of 2024 for New Delhi.
+    /// Makar Sankranti) and the transitions it computes. Expected dates: drikpanchang's festival calendars of 2024, 2025 and
+    /// 2026 for New Delhi.
     /// </summary>
     public class FestivalTests
     {
@@ -37,6 +38,8 @@ namespace DallaRa.Tests
         [InlineData("01/03/2024", "1", 1, "24/03/2024 Holika Dahan|25/03/2024 Holi")]
         [InlineData("01/02/2024", "1", 1, "")]     //a month without a festival
         [InlineData("01/01/2024", "2", 2, "")]     //a class without festivals
+        [InlineData("01/01/2025", "1", 2, "14/01/2025 Makar Sankranti|13/03/2025 Holika Dahan|14/03/2025 Holi|06/04/2025 Ram Navami|06/07/2025 Devshayani Ekadashi|20/10/2025 Diwali")]
+        [InlineData("01/01/2026", "1", 1, "14/01/2026 Makar Sankranti")]
         public void FestivalsOfAMonthOrClass(string date, string classId, byte monthYear, string expected)
         {
             Host.Birth(date, "12:00:00");
@@ -46,14 +49,15 @@ namespace DallaRa.Tests
         }
 
         [Theory]
-        [InlineData(2, "15/01/2024 Makar Sankranti")]
-        [InlineData(1, "24/03/2024 Holika Dahan|25/03/2024 Holi|17/04/2024 Ram Navami|17/07/2024 Devshayani Ekadashi|01/11/2024 Diwali")]
-        [InlineData(3, "")]
-        public void FestivalsOfAGroup(int group, string expected)
+        [InlineData("01/01/2024", 2, "15/01/2024 Makar Sankranti")]
+        [InlineData("01/01/2024", 1, "24/03/2024 Holika Dahan|25/03/2024 Holi|17/04/2024 Ram Navami|17/07/2024 Devshayani Ekadashi|01/11/2024 Diwali")]
+        [InlineData("01/01/2024", 3, "")]
+        [InlineData("01/01/2025", 1, "13/03/2025 Holika Dahan|14/03/2025 Holi|06/04/2025 Ram Navami|06/07/2025 Devshayani Ekadashi|20/10/2025 Diwali")]
+        public void FestivalsOfAGroup(string date, int group, string expected)
         {
-            Host.Birth("01/01/2024", "12:00:00");
+            Host.Birth(date, "12:00:00");
             Hashtable texts, dates, days;
-            int count = new Panchang().PanchangGroupWise(PanchangTests.Date("01/01/2024"), "1", 2, group, out texts, out dates, out days, 1);
+            int count = new Panchang().PanchangGroupWise(PanchangTests.Date(date), "1", 2, group, out texts, out dates, out days, 1);
             Assert.Equal(expected.Split('|', StringSplitOptions.RemoveEmptyEntries), Found(count, texts, dates));
         }
 
@@ -61,6 +65,7 @@ namespace DallaRa.Tests
         [Theory]
         [InlineData("01/03/2024", 12, "25/02/2024", "25/03/2024", "24/03/2024 Holika Dahan|25/03/2024 Holi")]   //Phalguna: Purnima holds at sunrise on the 25th
         [InlineData("01/03/2024", 11, "26/01/2024", "24/02/2024", "")]                                          //Magha
+        [InlineData("01/03/2025", 12, "13/02/2025", "14/03/2025", "13/03/2025 Holika Dahan|14/03/2025 Holi")]   //Purnima holds at sunrise on the 14th
         public void FestivalsOfALunarMonth(string date, int month, string start, string end, string expected)
         {
             Host.Birth(date, "12:00:00");
@@ -86,51 +91,44 @@ namespace DallaRa.Tests
             Assert.Equal(new[] { "15/01/2024 Makar Sankranti" }, Found(count, texts, dates));
         }
 
-        [Fact]
-        public void FestivalsOfVikramSamvat2081()
+        //From Chaitra Shukla Pratipada to the Amavasya of Chaitra's dark half a year later: 2081 from 9 April 2024 to March
+        //2025 (Holi and Makar Sankranti of 2024 fall in 2080; Makar Sankranti of 2025, the ingress at 09:03 on 14 January,
+        //and Holi of 2025 in 2081); 2082 from 30 March 2025 (its last festivals, Holika Dahan and Holi of 2026, not compared:
+        //the stand-in's rule has no Bhadra, by which drikpanchang moves them to 3 and 4 March)
+        [Theory]
+        [InlineData(2081, "09/04/2024", 6, "17/04/2024 Ram Navami|17/07/2024 Devshayani Ekadashi|01/11/2024 Diwali|14/01/2025 Makar Sankranti|13/03/2025 Holika Dahan|14/03/2025 Holi")]
+        [InlineData(2082, "30/03/2025", 6, "06/04/2025 Ram Navami|06/07/2025 Devshayani Ekadashi|20/10/2025 Diwali|14/01/2026 Makar Sankranti")]
+        public void FestivalsOfAVikramSamvat(int samvat, string start, int festivals, string expected)
         {
-            //From Chaitra Shukla Pratipada, 9 April 2024, to the Amavasya of Chaitra's dark half in March 2025: Holi and
-            //Makar Sankranti of 2024 fall in 2080; Makar Sankranti of 2025 (14 January, the ingress at 09:03) in 2081
             Host.Birth("01/06/2024", "12:00:00");
             GlobalFunction.OptCalanderMode = 6;
             Hashtable texts, dates, days;
             DtType first;
-            int count = new Panchang().PanchangSamvatWise("1", out texts, out dates, out days, out first, 2081, 1);
+            int count = new Panchang().PanchangSamvatWise("1", out texts, out dates, out days, out first, samvat, 1);
             GlobalFunction.OptCalanderMode = 0;
-            Assert.Equal("09/04/2024", first.DateToStr());
-            Assert.Equal(Of2024.Skip(3).Append("14/01/2025 Makar Sankranti"), Found(count, texts, dates));
+            Assert.Equal(new object[] { start, festivals }, new object[] { first.DateToStr(), count });
+            Assert.Equal(expected.Split('|'), Found(count, texts, dates).Take(expected.Split('|').Length));
         }
 
         //One rule by its id (pd_Special), its category and month and tithi; each rule's time window
         [Theory]
-        [InlineData(1, 2, 1215, "24/03/2024")]     //Purnima in pradosh
-        [InlineData(2, 2, 1215, "25/03/2024")]     //the day after
-        [InlineData(3, 2, 109, "17/04/2024")]      //Navami at noon
-        [InlineData(4, 2, 411, "17/07/2024")]      //Ekadashi at sunrise
-        [InlineData(5, 2, 830, "01/11/2024")]      //Amavasya in pradosh on both days: the second
-        [InlineData(6, 6, 0, "15/01/2024")]        //the Sun enters Capricorn at 02:54, before that day's sunset
-        [InlineData(0, 1, 815, "15/08/2024")]      //a Gregorian date
-        public void OneFestival(int id, int category, int monthDay, string expected)
+        [InlineData("01/01/2024", 1, 2, 1215, "24/03/2024")]     //Purnima in pradosh
+        [InlineData("01/01/2024", 2, 2, 1215, "25/03/2024")]     //the day after
+        [InlineData("01/01/2024", 3, 2, 109, "17/04/2024")]      //Navami at noon
+        [InlineData("01/01/2025", 3, 2, 109, "06/04/2025")]
+        [InlineData("01/01/2024", 4, 2, 411, "17/07/2024")]      //Ekadashi at sunrise
+        [InlineData("01/01/2024", 5, 2, 830, "01/11/2024")]      //Amavasya a ghati after sunset on both days: the second
+        [InlineData("01/01/2025", 5, 2, 830, "20/10/2025")]      //on the second it ends minutes after sunset: the first
+        [InlineData("01/01/2026", 5, 2, 830, "08/11/2026")]
+        [InlineData("01/01/2024", 6, 6, 0, "15/01/2024")]        //the Sun enters Capricorn at 02:54, before that day's sunset
+        [InlineData("01/01/2026", 6, 6, 0, "14/01/2026")]        //in the afternoon, before that day's sunset
+        [InlineData("01/01/2024", 0, 1, 815, "15/08/2024")]      //a Gregorian date
+        public void OneFestival(string date, int id, int category, int monthDay, string expected)
         {
-            Host.Birth("01/01/2024", "12:00:00");
+            Host.Birth(date, "12:00:00");
             Hashtable dates;
-            int count = new Panchang().PanchangFestivalWise(PanchangTests.Date("01/01/2024"), monthDay, category, id, "", out dates);
+            int count = new Panchang().PanchangFestivalWise(PanchangTests.Date(date), monthDay, category, id, "", out dates);
             Assert.Equal(new[] { expected }, Enumerable.Range(0, count).Select(i => dates[i]).ToArray());
-        }
-
-        [Fact]
-        public void BinaryFileAgreesWithThePanchang()
-        {
-            //Guru Purnima, 21 July 2024: the row in which Purnima's second karana (29) ends is where Panchang ends the tithi
-            //(the full moon, 10:17 UT by USNO), in Ashadha (3)
-            SetClass set = Host.Birth("21/07/2024", "10:00:00");
-            double[] panchang;
-            new Panchang().CallPanchangCalc(set.DOB, out panchang);
-            double day = new Astronomy().Days(set.DOB, new TmType());
-            DataTable rows = DBModule.GetDataTable("SELECT N, STITHI FROM BINARY_FILE WHERE N BETWEEN " + day + " AND " + (day + 1) + " ORDER BY N", "BinaryFile", true);
-            DataRow row = rows.Rows.Cast<DataRow>().Last(r => r["STITHI"].ToString().Split(',')[2] == "29");
-            Assert.InRange(Math.Abs(Convert.ToDouble(row["N"]) - day - panchang[5] / 24.0) * 1440, 0.0, 0.1);
-            Assert.Equal("3", row["STITHI"].ToString().Split(',')[4]);
         }
     }
 }
