@@ -640,6 +640,7 @@ namespace DallaRa
                 /*      retrieve end      */
 
                 GlobalFunction.ActiveSet.PlanetSpeed[0] = yw(CalcAscendant(GlobalFunction.ActiveSet.DayNum + 0.001) - GlobalFunction.ActiveSet.PlanetDegree[0], 360.0) * 1000.0;
+                siderealCorrection = (GlobalFunction.ActiveSet.DayNum - Math.Floor(GlobalFunction.ActiveSet.DayNum)) * 24 + GlobalFunction.ActiveSet.dLongitude / 15;
                 GlobalFunction.ActiveSet.Rlst = yw((GlobalFunction.ActiveSet.DayNum + 1) / 365.2422 * 24 - 17.401211 + siderealCorrection, 24.0);
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                     for (i = 0; i < 13; i++) GlobalFunction.ActiveSet.PlanetDegree[i] = yw(GlobalFunction.ActiveSet.PlanetDegree[i] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GlobalFunction.ActiveSet.Dayan, 360.0);
