@@ -45,10 +45,13 @@ namespace DallaRa.Tests
             Assert.Equal(2, Show(9)[0]);
         }
 
-        [Fact]
-        public void ChalitPutsEachPlanetInTheBhavaThatHoldsIt()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(82)] //after the Sudarshan chart, whose upagrahas are cast at other moments than the birth
+        public void ChalitPutsEachPlanetInTheBhavaThatHoldsIt(byte shownBefore)
         {
             SetClass set = Host.Birth();
+            Show(shownBefore);
             byte[] chart, bhava, cusp;
             new LeoChart().ShowChart(61, out chart, out bhava, out cusp);
             double[] middle, start;

@@ -376,6 +376,7 @@ namespace DallaRa
 			try
 			{
 				double[] longitudes = new double[13];
+				double[] cusps = (double[]) GlobalFunction.ActiveSet.Cusp.Clone();
 				Astronomy astronomy = new Astronomy();
 				byte[] exaltation = new byte[11];
 				byte[] debilitation = new byte[11];
@@ -538,6 +539,7 @@ namespace DallaRa
 				GlobalFunction.aba.hour = GlobalFunction.ActiveSet.TOB.Hour;
 				GlobalFunction.aba.min = GlobalFunction.ActiveSet.TOB.Minute;
 				GlobalFunction.aba.sec = GlobalFunction.ActiveSet.TOB.Second;
+				cusps.CopyTo(GlobalFunction.ActiveSet.Cusp, 0);
 			}
 			catch (Exception)
 			{
@@ -570,6 +572,7 @@ namespace DallaRa
 			try
 			{
 				double[] longitudes = new double[13];
+				double[] cusps = (double[]) GlobalFunction.ActiveSet.Cusp.Clone();
 				Astronomy astronomy = new Astronomy();
 				byte[] exaltation = new byte[11];
 				byte[] debilitation = new byte[11];
@@ -734,6 +737,7 @@ namespace DallaRa
 				GlobalFunction.aba.hour = GlobalFunction.ActiveSet.TOB.Hour;
 				GlobalFunction.aba.min = GlobalFunction.ActiveSet.TOB.Minute;
 				GlobalFunction.aba.sec = GlobalFunction.ActiveSet.TOB.Second;
+				cusps.CopyTo(GlobalFunction.ActiveSet.Cusp, 0);
 			}
 			catch (Exception)
 			{
