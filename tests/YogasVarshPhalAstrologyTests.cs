@@ -438,6 +438,26 @@ namespace DallaRa.Tests
             Assert.True(Host.Distance(rasi * 30 + degree, AscendantAtPartOfTheDay(3.0 / 8)) < 0.05);
         }
 
+        //New York (40°43'N 74°W, zone 75°W), 10/06/2001. Sunrise and sunset (upper limb, refraction) worked by the
+        //almanac rule: 9 June 19:26:12, 10 June 04:24:25 and 19:26:44 EST; the Lahiri ascendants from the Swiss Ephemeris.
+        //Gulika rises at the end of Saturn's part, Mandi at 26, 22, ... 2 thirtieths of the day from Sunday, and by
+        //night as on the day of the 5th lord. At 14:00, Sunday by day: Mandi at 26/30 (17:26:25), Gulika at 7/8 (17:33:56).
+        //At 03:40, still Saturday night: the parts from Wednesday's lord, Mandi at 14/30 (23:37:22), Gulika at 4/8 (23:55:18).
+        //The code takes the night as 24 h less the civil day's daylight, within a minute: 0.3° allowed.
+        [Theory]
+        [InlineData("14:00:00", 212.73, 214.22)]
+        [InlineData("03:40:00", 308.98, 316.33)]
+        public void MandiAndGulikaWestOfGreenwichAndBeforeSunrise(string time, double mandi, double gulika)
+        {
+            Host.Birth("10/06/2001", time, "40:43:00N", "74:00:00W", "75:00:00W");
+            double degree;
+            byte rasi;
+            new Astrology().CallMandi(out degree, out rasi);
+            Assert.True(Host.Distance((rasi - 1) * 30 + degree, mandi) < 0.3);
+            new Astrology().CallGulika(out degree, out rasi);
+            Assert.True(Host.Distance(rasi * 30 + degree, gulika) < 0.3);
+        }
+
         [Theory]
         [InlineData(1, 3, 100.0, 3, 100.0, 280.0, 0)] //Aries; Mars (lord of the 1st and 8th) in Cancer; Moon in Capricorn: long
         [InlineData(5, 1, 15.0, 5, 255.0, 45.0, 1)]   //Leo; Sun in Aries, Jupiter (lord of the 8th, Pisces) in Sagittarius; Moon in Taurus: short

@@ -1123,6 +1123,8 @@ namespace DallaRa
                 pRulingPlanets[2] = GlobalFunction.ActiveSet.NakshatraLord[2];
                 pRulingPlanets[3] = Astronomy.RLord(GlobalFunction.ActiveSet.Rasi[2]);
                 pRulingPlanets[4] = (byte)(Astronomy.yw((double)obj.yw(GlobalFunction.ActiveSet.DOB) - 1.0, 7.0) + 1.0);
+                if (obj.TimeNum(GlobalFunction.ActiveSet.DayNum) < obj.TimeNum(obj.SunRise(GlobalFunction.ActiveSet.DayNum)))
+                    pRulingPlanets[4] = (byte)(Astronomy.yw(pRulingPlanets[4] - 2.0, 7.0) + 1.0);
                 pRulingPlanets[5] = GlobalFunction.ActiveSet.SubLord[0];
                 pRulingPlanets[6] = GlobalFunction.ActiveSet.SubLord[2];
             }

@@ -441,7 +441,8 @@ namespace DallaRa
 				ownSign[9] = 3;
 				ownSign[10] = 3;
 				GlobalFunction.Lmt = (double) GlobalFunction.ActiveSet.TOB.Hour + (double) GlobalFunction.ActiveSet.TOB.Minute / 60.0 + (double) GlobalFunction.ActiveSet.TOB.Second / 3600.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + (double) GlobalFunction.ActiveSet.TCor;
-				if (GlobalFunction.Lmt >= sunrise && GlobalFunction.Lmt < sunset)
+				time = (double) astronomy.TimeNum(GlobalFunction.ActiveSet.DayNum);
+				if (time >= sunrise && time < sunset)
 				{
 					isNight = (short) 0;
 				}
@@ -456,6 +457,11 @@ namespace DallaRa
 				}
 				portion = duration / 8.0;
 				weekday = (short) Astronomy.yw((double) GlobalFunction.ActiveSet.DayNum + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7d);
+				if (time < sunrise)
+				{
+					weekday = (short) Astronomy.yw((double) ((int) weekday - 1), 7d);
+					sunset -= 24.0;
+				}
 				startDay = weekday;
 				if (isNight == 1)
 				{
@@ -637,7 +643,8 @@ namespace DallaRa
 				ownSign[9] = 3;
 				ownSign[10] = 3;
 				GlobalFunction.Lmt = (double) GlobalFunction.ActiveSet.TOB.Hour + (double) GlobalFunction.ActiveSet.TOB.Minute / 60.0 + (double) GlobalFunction.ActiveSet.TOB.Second / 3600.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + (double) GlobalFunction.ActiveSet.TCor;
-				if (GlobalFunction.Lmt >= sunrise && GlobalFunction.Lmt < sunset)
+				time = (double) astronomy.TimeNum(GlobalFunction.ActiveSet.DayNum);
+				if (time >= sunrise && time < sunset)
 				{
 					isNight = (short) 0;
 				}
@@ -652,6 +659,11 @@ namespace DallaRa
 				}
 				portion = duration / 8.0;
 				weekday = (short) Astronomy.yw((double) GlobalFunction.ActiveSet.DayNum + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7d);
+				if (time < sunrise)
+				{
+					weekday = (short) Astronomy.yw((double) ((int) weekday - 1), 7d);
+					sunset -= 24.0;
+				}
 				startDay = weekday;
 				if (isNight == 1)
 				{

@@ -256,14 +256,14 @@ namespace DallaRa
             Int16 day_Week, dayZone0;
             TmType objP = new TmType();
             tod_Zone = objAstronomy.Days(GlobalFunction.ActiveSet.DOB, GlobalFunction.ActiveSet.TOB);
-            tod_Zone = (tod_Zone - Math.Floor(tod_Zone)) * 24 + GlobalFunction.ActiveSet.dZone / 15;
+            tod_Zone = objAstronomy.TimeNum(tod_Zone);
 
             the_Day_Day_Length = objAstronomy.SunRise(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, GlobalFunction.ActiveSet.TOB));
             day_Week = (short)Astronomy.yw(the_Day_Day_Length + GlobalFunction.ActiveSet.dZone / 360 - 1, 7);
-            the_Day_Day_Length = (the_Day_Day_Length - Math.Floor(the_Day_Day_Length)) * 24 + GlobalFunction.ActiveSet.dZone / 15;
+            the_Day_Day_Length = objAstronomy.TimeNum(the_Day_Day_Length);
 
             tod_Zone1 = objAstronomy.SunSet(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, GlobalFunction.ActiveSet.TOB));
-            tod_Zone1 = (tod_Zone1 - Math.Floor(tod_Zone1)) * 24 + GlobalFunction.ActiveSet.dZone / 15;
+            tod_Zone1 = objAstronomy.TimeNum(tod_Zone1);
 
 
             dayZone0 = 0;
@@ -281,6 +281,11 @@ namespace DallaRa
             tod_Zone2 = tod_Zone1 - the_Day_Day_Length;
             if (dayZone0 == 1)
                 tod_Zone2 = 24.0 - tod_Zone2;
+            if (tod_Zone < the_Day_Day_Length)
+            {
+                day_Week = (short)Astronomy.yw(day_Week - 1, 7);
+                tod_Zone1 = tod_Zone1 - 24.0;
+            }
 
             time_Division = tod_Zone2 / 30.0;
             double mngv = day_Week;
@@ -328,7 +333,8 @@ namespace DallaRa
                 dSunRise = oAstronomy.TimeNum(oAstronomy.SunRise(GlobalFunction.ActiveSet.DayNum));
                 dSunSet = oAstronomy.TimeNum(oAstronomy.SunSet(GlobalFunction.ActiveSet.DayNum));
                 GlobalFunction.Lmt = GlobalFunction.ActiveSet.TOB.Hour + GlobalFunction.ActiveSet.TOB.Minute / 60.0 + GlobalFunction.ActiveSet.TOB.Second / 3600.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + GlobalFunction.ActiveSet.TCor;
-                if (GlobalFunction.Lmt >= dSunRise && GlobalFunction.Lmt < dSunSet)
+                double dZoneTime = oAstronomy.TimeNum(GlobalFunction.ActiveSet.DayNum);
+                if (dZoneTime >= dSunRise && dZoneTime < dSunSet)
                 {
                     daydari1 = 0;
                 }
@@ -344,6 +350,11 @@ namespace DallaRa
                 }
                 double temp = GlobalFunction.ActiveSet.DayNum + GlobalFunction.ActiveSet.dZone / 360 - 1.0;
                 Moonkaday = (short)Astronomy.yw(temp, 7);
+                if (dZoneTime < dSunRise)
+                {
+                    Moonkaday = (short)Astronomy.yw(Moonkaday - 1, 7);
+                    dSunSet = dSunSet - 24.0;
+                }
                 Gulikaday = Moonkaday;
 
                 if (daydari1 == 1)

@@ -324,6 +324,7 @@ namespace DallaRa
 				if (birthTime < sunRise)
 				{
 					birthTime += 24.0;
+					weekday = (int)Astronomy.yw(weekday - 2.0, 7.0) + 1;
 				}
 				double length = (sunRise + 24.0 - start) / 24.0;
 				for (byte period = 1; period <= 24; period++)
@@ -364,6 +365,7 @@ namespace DallaRa
 				if (birthTime < sunRise)
 				{
 					birthTime += 24.0;
+					weekday = (int)Astronomy.yw(weekday - 2.0, 7.0) + 1;
 				}
 				if (birthTime <= sunSet)
 				{
