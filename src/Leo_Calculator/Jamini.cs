@@ -376,6 +376,7 @@ namespace DallaRa
 			try
 			{
 				double[] longitudes = new double[13];
+				double[] cusps = (double[]) GlobalFunction.ActiveSet.Cusp.Clone();
 				Astronomy astronomy = new Astronomy();
 				byte[] exaltation = new byte[11];
 				byte[] debilitation = new byte[11];
@@ -440,7 +441,8 @@ namespace DallaRa
 				ownSign[9] = 3;
 				ownSign[10] = 3;
 				GlobalFunction.Lmt = (double) GlobalFunction.ActiveSet.TOB.Hour + (double) GlobalFunction.ActiveSet.TOB.Minute / 60.0 + (double) GlobalFunction.ActiveSet.TOB.Second / 3600.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + (double) GlobalFunction.ActiveSet.TCor;
-				if (GlobalFunction.Lmt >= sunrise && GlobalFunction.Lmt < sunset)
+				time = (double) astronomy.TimeNum(GlobalFunction.ActiveSet.DayNum);
+				if (time >= sunrise && time < sunset)
 				{
 					isNight = (short) 0;
 				}
@@ -455,6 +457,11 @@ namespace DallaRa
 				}
 				portion = duration / 8.0;
 				weekday = (short) Astronomy.yw((double) GlobalFunction.ActiveSet.DayNum + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7d);
+				if (time < sunrise)
+				{
+					weekday = (short) Astronomy.yw((double) ((int) weekday - 1), 7d);
+					sunset -= 24.0;
+				}
 				startDay = weekday;
 				if (isNight == 1)
 				{
@@ -538,6 +545,7 @@ namespace DallaRa
 				GlobalFunction.aba.hour = GlobalFunction.ActiveSet.TOB.Hour;
 				GlobalFunction.aba.min = GlobalFunction.ActiveSet.TOB.Minute;
 				GlobalFunction.aba.sec = GlobalFunction.ActiveSet.TOB.Second;
+				cusps.CopyTo(GlobalFunction.ActiveSet.Cusp, 0);
 			}
 			catch (Exception)
 			{
@@ -570,6 +578,7 @@ namespace DallaRa
 			try
 			{
 				double[] longitudes = new double[13];
+				double[] cusps = (double[]) GlobalFunction.ActiveSet.Cusp.Clone();
 				Astronomy astronomy = new Astronomy();
 				byte[] exaltation = new byte[11];
 				byte[] debilitation = new byte[11];
@@ -634,7 +643,8 @@ namespace DallaRa
 				ownSign[9] = 3;
 				ownSign[10] = 3;
 				GlobalFunction.Lmt = (double) GlobalFunction.ActiveSet.TOB.Hour + (double) GlobalFunction.ActiveSet.TOB.Minute / 60.0 + (double) GlobalFunction.ActiveSet.TOB.Second / 3600.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + (double) GlobalFunction.ActiveSet.TCor;
-				if (GlobalFunction.Lmt >= sunrise && GlobalFunction.Lmt < sunset)
+				time = (double) astronomy.TimeNum(GlobalFunction.ActiveSet.DayNum);
+				if (time >= sunrise && time < sunset)
 				{
 					isNight = (short) 0;
 				}
@@ -649,6 +659,11 @@ namespace DallaRa
 				}
 				portion = duration / 8.0;
 				weekday = (short) Astronomy.yw((double) GlobalFunction.ActiveSet.DayNum + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7d);
+				if (time < sunrise)
+				{
+					weekday = (short) Astronomy.yw((double) ((int) weekday - 1), 7d);
+					sunset -= 24.0;
+				}
 				startDay = weekday;
 				if (isNight == 1)
 				{
@@ -734,6 +749,7 @@ namespace DallaRa
 				GlobalFunction.aba.hour = GlobalFunction.ActiveSet.TOB.Hour;
 				GlobalFunction.aba.min = GlobalFunction.ActiveSet.TOB.Minute;
 				GlobalFunction.aba.sec = GlobalFunction.ActiveSet.TOB.Second;
+				cusps.CopyTo(GlobalFunction.ActiveSet.Cusp, 0);
 			}
 			catch (Exception)
 			{
