@@ -376,7 +376,6 @@ namespace DallaRa
 			try
 			{
 				double[] longitudes = new double[13];
-				double[] cusps = (double[]) GlobalFunction.ActiveSet.Cusp.Clone();
 				Astronomy astronomy = new Astronomy();
 				byte[] exaltation = new byte[11];
 				byte[] debilitation = new byte[11];
@@ -545,7 +544,6 @@ namespace DallaRa
 				GlobalFunction.aba.hour = GlobalFunction.ActiveSet.TOB.Hour;
 				GlobalFunction.aba.min = GlobalFunction.ActiveSet.TOB.Minute;
 				GlobalFunction.aba.sec = GlobalFunction.ActiveSet.TOB.Second;
-				cusps.CopyTo(GlobalFunction.ActiveSet.Cusp, 0);
 			}
 			catch (Exception)
 			{
@@ -578,7 +576,6 @@ namespace DallaRa
 			try
 			{
 				double[] longitudes = new double[13];
-				double[] cusps = (double[]) GlobalFunction.ActiveSet.Cusp.Clone();
 				Astronomy astronomy = new Astronomy();
 				byte[] exaltation = new byte[11];
 				byte[] debilitation = new byte[11];
@@ -749,7 +746,6 @@ namespace DallaRa
 				GlobalFunction.aba.hour = GlobalFunction.ActiveSet.TOB.Hour;
 				GlobalFunction.aba.min = GlobalFunction.ActiveSet.TOB.Minute;
 				GlobalFunction.aba.sec = GlobalFunction.ActiveSet.TOB.Second;
-				cusps.CopyTo(GlobalFunction.ActiveSet.Cusp, 0);
 			}
 			catch (Exception)
 			{
