@@ -428,7 +428,7 @@ namespace DallaRa
                             years[7] = 17;
                             years[8] = 18;
                             spanDays = totalYears * daysPerYear;
-                            position = Astronomy.yw(moonDegree - 93.333333, 106.666667);
+                            position = Astronomy.yw(Astronomy.yw(moonDegree - 93.333333, 360), 106.666667);
                             index = (long)(position * 3d / 40d) + 1 % periodCount;
                             portion = index * 40d / 3d - position;
                             balance = portion * 3d / 40d * years[index] * daysPerYear;
@@ -460,7 +460,7 @@ namespace DallaRa
                             spanDays = totalYears * daysPerYear;
                             position = Astronomy.yw(360 - moonDegree, 106.66666666666667);
                             index = (long)(position * 3d / 40d) + 1 % periodCount;
-                            portion = index * 40d / 3d - position;
+                            portion = position - (index - 1L) * 40d / 3d;
                             balance = portion * 3d / 40d * years[index] * daysPerYear;
                             break;
                         }
@@ -542,7 +542,7 @@ namespace DallaRa
                             years[6] = 17;
                             years[7] = 18;
                             spanDays = totalYears * daysPerYear;
-                            position = Astronomy.yw(moonDegree - 213.33333333333334, 93.33333333333333);
+                            position = Astronomy.yw(Astronomy.yw(moonDegree - 213.33333333333334, 360), 93.33333333333333);
                             index = (long)(position * 3d / 40d) + 1 % periodCount;
                             portion = index * 40d / 3d - position;
                             balance = portion * 3d / 40d * years[index] * daysPerYear;
@@ -570,7 +570,7 @@ namespace DallaRa
                             years[6] = 20;
                             years[7] = 30;
                             spanDays = totalYears * daysPerYear;
-                            position = Astronomy.yw(moonDegree + 30, 93.33333333333333);
+                            position = Astronomy.yw(Astronomy.yw(moonDegree - 346.6666666666667, 360), 93.33333333333333);
                             index = (long)(position * 3d / 40d) + 1 % periodCount;
                             portion = index * 40d / 3d - position;
                             balance = portion * 3d / 40d * years[index] * daysPerYear;
