@@ -181,7 +181,7 @@ namespace DallaRa
 
 		private bool IsExaltedOrOwn(sbyte planet)
 		{
-			return this.dignity[(int)planet] == 3 || this.dignity[(int)planet] == 1;
+			return this.dignity[(int)planet] == 3 || this.dignity[(int)planet] == 2 || this.dignity[(int)planet] == 1;
 		}
 
 		private bool AllInHouses(sbyte[] planets, sbyte count, sbyte[] targetHouses, sbyte targetCount)
@@ -3694,7 +3694,7 @@ namespace DallaRa
 						this.AddYoga(0, (ushort)(3006 + level), this.listA, Convert.ToSByte(found + 1));
 					}
 				}
-				this.patterns[56].CopyTo(this.listA, 0);
+				this.patterns[57].CopyTo(this.listA, 0);
 				this.houses[0] = 2;
 				found = this.KeepInHousesFromMoon(ref this.listA, 7, this.houses, 1);
 				if (found < 0)

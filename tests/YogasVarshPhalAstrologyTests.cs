@@ -58,6 +58,19 @@ namespace DallaRa.Tests
             Assert.Equal("A good name, wealth and the favour of the learned.", probability);
         }
 
+        [Fact]
+        public void SasaAndNoKemadrumaForSydney()
+        {
+            //Sydney 18/01/1995 01:00: Scorpio rising; Mars in Leo, the 2nd from the Moon in Cancer, so no Kemadruma (3014);
+            //Saturn in Aquarius at 15°43', its moolatrikona (0° to 20°), in the 4th, a kendra: Sasa (5)
+            Host.Birth("18/01/1995", "01:00:00", "33:52:00S", "151:12:00E", "150:00:00E");
+            string[] names;
+            Yogas yogas = new Yogas();
+            yogas.CallYogaCalc(out names, 1, 0);
+            Assert.False(yogas.aqs.Contains(3014));
+            Assert.Contains("Sasa Yoga", names);
+        }
+
         // ----- VarshPhal -----
 
         //The annual chart of a year for a birth in New Delhi, cast in New Delhi
