@@ -73,14 +73,14 @@ namespace DallaRa.Tests
 
         // ----- VarshPhal -----
 
-        //The annual chart of a year for a birth in New Delhi, cast in New Delhi
-        internal static SetClass Varsh(int year, byte method, out VarshPhal varsh, string date = "15/08/1985", string time = "10:30:00")
+        //The annual chart of a year for a birth in New Delhi, cast in New Delhi or at the place given
+        internal static SetClass Varsh(int year, byte method, out VarshPhal varsh, string date = "15/08/1985", string time = "10:30:00", string latitude = "28:36:00N", string longitude = "77:12:00E", string zone = "82:30:00E")
         {
-            SetClass natal = Host.Birth(date, time);
+            Host.Birth(date, time);
             SetClass set = GlobalFunction.VarshPhalSet;
-            set.Latitude = natal.Latitude;
-            set.Longitude = natal.Longitude;
-            set.Zone = natal.Zone;
+            set.Latitude.StrToLatLongType(latitude);
+            set.Longitude.StrToLatLongType(longitude);
+            set.Zone.StrToLatLongType(zone);
             set.OptPredictionYear = year;
             set.OptVarshphalMethod = method;
             GlobalFunction.CurrentVarshYear = (short)year;
@@ -107,10 +107,11 @@ namespace DallaRa.Tests
         [Theory]
         [InlineData("15/08/1985", "10:30:00")]
         [InlineData("13/04/1985", "23:00:00")] //the Sun just past 0 Aries
-        public void SolarReturnPutsTheSunBackOnItsNatalDegree(string date, string time)
+        [InlineData("15/08/1985", "10:30:00", "51:30:00N", "00:07:00W", "00:00:00E")] //cast in London
+        public void SolarReturnPutsTheSunBackOnItsNatalDegree(string date, string time, string latitude = "28:36:00N", string longitude = "77:12:00E", string zone = "82:30:00E")
         {
             VarshPhal varsh;
-            SetClass set = Varsh(2020, 3, out varsh, date, time);
+            SetClass set = Varsh(2020, 3, out varsh, date, time, latitude, longitude, zone);
             Assert.True(Host.Distance(set.PlanetDegree[1], GlobalFunction.MaleSet.PlanetDegree[1]) < 1.0 / 60);
             Assert.InRange(set.DayNum - GlobalFunction.MaleSet.DayNum, 35 * 365.2564 - 1, 35 * 365.2564 + 1);
         }
@@ -154,6 +155,27 @@ namespace DallaRa.Tests
             Assert.Equal(Astronomy.yw(muntha + 2.5 * month, 360.0), set.PlanetDegree[10], 9);
             Astronomy astronomy = new Astronomy();
             Assert.True(Host.Distance(astronomy.CalcDegree(1, astronomy.Days(endDate, endTime)), natalSun + 30 * (month + 1)) < 1.0 / 60);
+        }
+
+        [Fact]
+        public void TheNextYearOnTheSameVarshPhalKeepsNoMonthOrYogaOfTheLast()
+        {
+            VarshPhal varsh;
+            SetClass set = Varsh(2020, 3, out varsh);
+            short[][] matrix;
+            varsh.FillVarshYoga(out matrix); //2020: Ithasalas of Mercury, the lagna lord, with the Sun and Mars
+            DtType endDate;
+            TmType endTime;
+            varsh.CallMonthlyPrediction(3, out endDate, out endTime);
+            set.OptPredictionYear = 2021;
+            GlobalFunction.CurrentVarshYear = 2021;
+            varsh.SetVarshphalDateTime();
+            //Muntha: the natal lagna and a sign for each of the 36 years, no month's 2.5°
+            Assert.Equal(Astronomy.yw(GlobalFunction.MaleSet.PlanetDegree[0] + 36 * 30, 360.0), set.PlanetDegree[10], 9);
+            //2021: the lagna lord Jupiter in Aquarius at 3°40' is out of orb (half the sum of the two deeptamshas) of the Moon,
+            //Mars and Mercury that aspect it and unaspected by the others: no Ithasala, Ishrafa, Radda or Duttotha-Davira
+            varsh.FillVarshYoga(out matrix);
+            Assert.All(new[] { 3, 4, 11, 13 }, row => Assert.All(matrix[row], cell => Assert.Equal(0, cell)));
         }
 
         [Fact]

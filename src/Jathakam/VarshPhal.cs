@@ -124,14 +124,14 @@ namespace DallaRa
                             throw new Exception("Invalid Varshaphal Method");
                     }
                     GlobalFunction.Lmt1 = 10964;
-                    double lVarshaDays = objAstro.Days(GlobalFunction.MaleSet.DOB, GlobalFunction.MaleSet.TOB);
+                    double lVarshaDays = GlobalFunction.MaleSet.DayNum;
                     lRefDays = (GlobalFunction.VarshPhalSet.OptPredictionYear - GlobalFunction.MaleSet.DOB.Year) * lVarshaAvadhi + lVarshaDays;
 
                     if (GlobalFunction.VarshPhalSet.OptVarshphalMethod == 3)
                     {
                         #region "Calc Degree"
                         lVarshaAvadhi = 365.25;
-                        lVarshaDegree = objAstro.CalcDegree(1, objAstro.Days(GlobalFunction.MaleSet.DOB, GlobalFunction.MaleSet.TOB));
+                        lVarshaDegree = objAstro.CalcDegree(1, lVarshaDays);
                         if (GlobalFunction.OptAyanamsaIndex > 0)
                         {
                             GlobalFunction.VarshPhalSet.Dayan = objAstro.yw(lRefDays, GlobalFunction.OptAyanamsaIndex);
@@ -161,6 +161,7 @@ namespace DallaRa
                     GlobalFunction.ActiveSet.PlanetDegreeCalcFlag = false;
                     objAstro.SetAstroData();
                     GlobalFunction.PrevVarshYear = GlobalFunction.CurrentVarshYear;
+                    dMth = 0;
                     #endregion
                 }
                 else
@@ -1495,6 +1496,8 @@ namespace DallaRa
                 Planet2Fast = 0;
                 ResultPlanet = 0;
                 FoundFlag = 0;
+                for (i1 = 0; i1 < 17; i1++)
+                    Array.Clear(VarshPhalYogaMatrix[i1], 0, 8);
                 Teva objTeva = new Teva();
                 objTeva.amr(ref lVarshPhalLordRasi, GlobalFunction.VarshPhalSet.Rasi);
 
@@ -2843,7 +2846,7 @@ namespace DallaRa
                         throw new Exception("Invalid Varshaphal Method");
                 }
                 GlobalFunction.Lmt1 = 10964;
-                lBirthDays = objAstro.Days(GlobalFunction.MaleSet.DOB, GlobalFunction.MaleSet.TOB);
+                lBirthDays = GlobalFunction.MaleSet.DayNum;
 
                 #region "Month Start"
                 lRefDays = (GlobalFunction.VarshPhalSet.OptPredictionYear - GlobalFunction.MaleSet.DOB.Year) * lVarshaAvadhi + lBirthDays;
