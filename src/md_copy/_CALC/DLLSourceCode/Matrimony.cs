@@ -1745,41 +1745,41 @@ namespace DallaRa
                                     MHOUSEH = 0;
                                 }
                             }
-                            if (MHOUSEH != 0 && PREDSF_FLAG == 1 && MLDOSH == 0)
+                        }
+                        if (PREDSF_FLAG == 1 && MLDOSH == 0)
+                        {
+                            MsatPosition = 0;
+                            if (MSatHouse == 12 || MSatHouse == 1 || MSatHouse == 4 || MSatHouse == 7 || MSatHouse == 8)
                             {
-                                MsatPosition = 0;
-                                if (MSatHouse == 12 || MSatHouse == 1 || MSatHouse == 4 || MSatHouse == 7 || MSatHouse == 8)
+                                MHOUSEH = 0;
+                                MsatPosition = MSatHouse;
+                            }
+                            else
+                            {
+                                MHOUSEH = 1;
+                            }
+                            MRahPosition = 0;
+                            if (MRahHouse == 12 || MRahHouse == 1 || MRahHouse == 4 || MRahHouse == 7 || MRahHouse == 8)
+                            {
+                                MHOUSEH = 0;
+                                MRahPosition = MRahHouse;
+                            }
+                            else
+                            {
+                                MHOUSEH = 1;
+                            }
+                            if (MHOUSEH == 1)
+                            {
+                                MSunKet = 0;
+                                if (MSunHouse == FMPL)
                                 {
+                                    MSunKet = 1;
                                     MHOUSEH = 0;
-                                    MsatPosition = MSatHouse;
                                 }
-                                else
+                                else if (MKetHouse == FMPL)
                                 {
-                                    MHOUSEH = 1;
-                                }
-                                MRahPosition = 0;
-                                if (MRahHouse == 12 || MRahHouse == 1 || MRahHouse == 4 || MRahHouse == 7 || MRahHouse == 8)
-                                {
+                                    MSunKet = 9;
                                     MHOUSEH = 0;
-                                    MRahPosition = MRahHouse;
-                                }
-                                else
-                                {
-                                    MHOUSEH = 1;
-                                }
-                                if (MHOUSEH == 1)
-                                {
-                                    MSunKet = 0;
-                                    if (MSunHouse == FMPL)
-                                    {
-                                        MSunKet = 1;
-                                        MHOUSEH = 0;
-                                    }
-                                    else if (MKetHouse == FMPL)
-                                    {
-                                        MSunKet = 9;
-                                        MHOUSEH = 0;
-                                    }
                                 }
                             }
                         }
