@@ -144,6 +144,7 @@ namespace DallaRa
 
 
                 CalcDegree =  amat.SunRise(d) +1;
+                if (CalcDegree - 1 > d) CalcDegree = CalcDegree - 1; //begun between midnight and sunrise: that sunrise holds it
             
                 // To find the Date converted from Double
                 dReturnval.NumToDateType(CalcDegree);
@@ -254,6 +255,7 @@ namespace DallaRa
 
 
                 CalcDegree = amat.SunRise(d) + 1;
+                if (CalcDegree - 1 > d) CalcDegree = CalcDegree - 1; //begun between midnight and sunrise: that sunrise holds it
 
                 // To find the Date converted from Double
                 dReturnval.NumToDateType(CalcDegree);

@@ -61,6 +61,8 @@ namespace DallaRa.Tests
         [Theory]
         [InlineData("01/03/2024", 12, "25/02/2024", "25/03/2024", "24/03/2024 Holika Dahan|25/03/2024 Holi")]   //Phalguna: Purnima holds at sunrise on the 25th
         [InlineData("01/03/2024", 11, "26/01/2024", "24/02/2024", "")]                                          //Magha
+        [InlineData("01/04/2024", 1, "26/03/2024", "23/04/2024", "17/04/2024 Ram Navami")]     //Chaitra: Vaishakha Krishna Pratipada began at the
+                                                                                                //full moon, 05:19 on the 24th (USNO), before sunrise
         public void FestivalsOfALunarMonth(string date, int month, string start, string end, string expected)
         {
             Host.Birth(date, "12:00:00");
