@@ -450,6 +450,8 @@ namespace DallaRa
                 GlobalFunction.Lmt1 = GlobalFunction.Lmt - 2000;
 
                 int j1 = 0;
+                int calmode = GlobalFunction.OptCalanderMode;
+                GlobalFunction.OptCalanderMode = 6; //the Chaitradi purnimanta months the job counts, in any calendar mode
                 GetSamvat(piday, out j1, out i);
                 aju = i;
                 ajv = j1;
@@ -504,6 +506,7 @@ namespace DallaRa
                     GlobalFunction.NormalDate(ref dtDate.Day, ref dtDate.Month, ref dtDate.Year);
                     dtEndDate2 = new DateTime(dtDate.Year, dtDate.Month, dtDate.Day);
                 }
+                GlobalFunction.OptCalanderMode = (byte)calmode;
                 dtStartDate = dtEndDate.AddDays(-2);
                 dtEndDate1 = dtEndDate2.AddDays(2);
                 dtDate.Day =dtStartDate.Day;
@@ -581,7 +584,10 @@ namespace DallaRa
                 ajy = 1;
                 ajs = 1;
                 ajt = 1;
+                int calmode = GlobalFunction.OptCalanderMode;
+                GlobalFunction.OptCalanderMode = 6; //the Chaitradi year the job counts, in any calendar mode
                 piday = CalendarLunarToGregorian(ajs);
+                GlobalFunction.OptCalanderMode = (byte)calmode;
                 GlobalFunction.NormalDate(ref piday.Day, ref piday.Month, ref piday.Year);
                 d1 = amat.SunRise(amat.Days(piday, varTime));
                 string strSql = c.wg(1246010182);
@@ -604,7 +610,9 @@ namespace DallaRa
                 dt1 = new DateTime(piday.Year, piday.Month, piday.Day);
                 ajy = 2;
                 ajt = 15;
+                GlobalFunction.OptCalanderMode = 6;
                 piday = CalendarLunarToGregorian(ajs);
+                GlobalFunction.OptCalanderMode = (byte)calmode;
                 GlobalFunction.NormalDate(ref piday.Day, ref piday.Month, ref piday.Year);
                 dt2 = new DateTime(piday.Year, piday.Month, piday.Day);
                 dt3 = dt1.AddDays(-2);

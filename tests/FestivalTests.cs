@@ -57,7 +57,8 @@ namespace DallaRa.Tests
             Assert.Equal(expected.Split('|', StringSplitOptions.RemoveEmptyEntries), Found(count, texts, dates));
         }
 
-        //Months of the Chaitradi purnimanta calendar (OptCalanderMode 6): a month runs from Krishna Pratipada to Purnima
+        //Months of the Chaitradi purnimanta calendar, in the host's default calendar mode (OptCalanderMode 0): a month runs
+        //from Krishna Pratipada to Purnima
         [Theory]
         [InlineData("01/03/2024", 12, "25/02/2024", "25/03/2024", "24/03/2024 Holika Dahan|25/03/2024 Holi")]   //Phalguna: Purnima holds at sunrise on the 25th
         [InlineData("01/03/2024", 11, "26/01/2024", "24/02/2024", "")]                                          //Magha
@@ -66,11 +67,9 @@ namespace DallaRa.Tests
         public void FestivalsOfALunarMonth(string date, int month, string start, string end, string expected)
         {
             Host.Birth(date, "12:00:00");
-            GlobalFunction.OptCalanderMode = 6;
             Hashtable texts, dates, days;
             DtType first, last;
             int count = new Panchang().PanchangMahWise(PanchangTests.Date(date), "1", out texts, out dates, out days, out first, out last, month, 1);
-            GlobalFunction.OptCalanderMode = 0;
             Assert.Equal(new[] { start, end }, new[] { first.DateToStr(), last.DateToStr() });
             Assert.Equal(expected.Split('|', StringSplitOptions.RemoveEmptyEntries), Found(count, texts, dates));
         }
@@ -80,11 +79,9 @@ namespace DallaRa.Tests
         {
             //The Sun's ingress, searched from the month's first day, 28/12/2023 (read day first)
             Host.Birth("15/01/2024", "12:00:00");
-            GlobalFunction.OptCalanderMode = 6;
             Hashtable texts, dates, days;
             DtType first, last;
             int count = new Panchang().PanchangMahWise(PanchangTests.Date("15/01/2024"), "1", out texts, out dates, out days, out first, out last, 10, 1);
-            GlobalFunction.OptCalanderMode = 0;
             Assert.Equal(new[] { "15/01/2024 Makar Sankranti" }, Found(count, texts, dates));
         }
 
@@ -94,11 +91,9 @@ namespace DallaRa.Tests
             //From Chaitra Shukla Pratipada, 9 April 2024, to the Amavasya of Chaitra's dark half in March 2025: Holi and
             //Makar Sankranti of 2024 fall in 2080; Makar Sankranti of 2025 (14 January, the ingress at 09:03) in 2081
             Host.Birth("01/06/2024", "12:00:00");
-            GlobalFunction.OptCalanderMode = 6;
             Hashtable texts, dates, days;
             DtType first;
             int count = new Panchang().PanchangSamvatWise("1", out texts, out dates, out days, out first, 2081, 1);
-            GlobalFunction.OptCalanderMode = 0;
             Assert.Equal("09/04/2024", first.DateToStr());
             Assert.Equal(Of2024.Skip(3).Append("14/01/2025 Makar Sankranti"), Found(count, texts, dates));
         }
