@@ -77,6 +77,7 @@ namespace DallaRa
 
 
                 FillSubEvents(PanchangFestivals, langcode);
+                string clusters = aky; //FillSubEvents' cluster list, which it does not set again while its rules are cached
                 aky = groupID.ToString();
                 DtType Date1 = new DtType(), Date2 = new DtType(), Date3 = new DtType();
                 DateTime PanchangDate = new DateTime();
@@ -122,6 +123,7 @@ namespace DallaRa
                 //Find solar and lunar phases
                 FillBinaryData(Date2, Date3);
                 iResult = aln(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref Date2, MinDate, MaxDate, StartDate, PanchangDate);
+                aky = clusters;
             }
             catch (Exception)
             {

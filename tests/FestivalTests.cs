@@ -53,8 +53,12 @@ namespace DallaRa.Tests
         {
             Host.Birth("01/01/2024", "12:00:00");
             Hashtable texts, dates, days;
-            int count = new Panchang().PanchangGroupWise(PanchangTests.Date("01/01/2024"), "1", 2, group, out texts, out dates, out days, 1);
+            Panchang panchang = new Panchang();
+            int count = panchang.PanchangGroupWise(PanchangTests.Date("01/01/2024"), "1", 2, group, out texts, out dates, out days, 1);
             Assert.Equal(expected.Split('|', StringSplitOptions.RemoveEmptyEntries), Found(count, texts, dates));
+            //The same Panchang asked next for the whole class finds every festival of it, not only the group's
+            count = panchang.PanchangMonthWise(PanchangTests.Date("01/01/2024"), "1", 2, out texts, out dates, out days, 1);
+            Assert.Equal(Of2024, Found(count, texts, dates));
         }
 
         //Months of the Chaitradi purnimanta calendar, in the host's default calendar mode (OptCalanderMode 0): a month runs
