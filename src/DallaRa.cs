@@ -171,7 +171,7 @@ namespace DallaRa {
 					LastPeriod = (short)(CurrPeriod / 15);
 					CurrPeriod %= 15;
 
-					if ((ajo == 0 && CurrPeriod == 4) || ((ajo == 1 && CurrPeriod == 5) || ((ajo == 2 && CurrPeriod == 6) || ((ajo == 3 && CurrPeriod == 7) || ((ajo == 4 && CurrPeriod == 8) || ((ajo == 5 && CurrPeriod == 9) || ((ajo == 6 && CurrPeriod == 10))))))))
+					if ((ajo == 0 && CurrPeriod == 3) || ((ajo == 1 && CurrPeriod == 5) || ((ajo == 2 && CurrPeriod == 6) || ((ajo == 3 && CurrPeriod == 1) || ((ajo == 4 && CurrPeriod == 7) || ((ajo == 5 && CurrPeriod == 8) || ((ajo == 6 && CurrPeriod == 6))))))))
 					{
 						StartTime = MySunRise;
 						MyTransitionTime = CalculateTransit(StartTime, (CurrPeriod + 1 + LastPeriod * 15) * 12, 3, 1);
@@ -188,7 +188,7 @@ namespace DallaRa {
 						NextSign = (short)(CurrSign / 15);
 						CurrSign %= 15;
 
-						if ((ajo == 0 && CurrSign == 4) || ((ajo == 1 && CurrSign == 5) || ((ajo == 2 && CurrSign == 6) || ((ajo == 3 && CurrSign == 7) || ((ajo == 4 && CurrSign == 8) || ((ajo == 5 && CurrSign == 9) || ((ajo == 6 && CurrSign == 10))))))))
+						if ((ajo == 0 && CurrSign == 3) || ((ajo == 1 && CurrSign == 5) || ((ajo == 2 && CurrSign == 6) || ((ajo == 3 && CurrSign == 1) || ((ajo == 4 && CurrSign == 7) || ((ajo == 5 && CurrSign == 8) || ((ajo == 6 && CurrSign == 6))))))))
 						{
 							MyTransitionTime = CalculateTransit(MySunRise, (CurrSign + NextSign * 15) * 12, 3, 1);
 							if (StartTime < MyTransitionTime)
@@ -197,7 +197,7 @@ namespace DallaRa {
 						}
 						else if ((double)(CurrSign - CurrPeriod) == 2)
 						{
-							if ((ajo == 0 && CurrPeriod == 3) || ((ajo == 1 && CurrPeriod == 4) || ((ajo == 2 && CurrPeriod == 5) || ((ajo == 3 && CurrPeriod == 6) || ((ajo == 4 && CurrPeriod == 7) || ((ajo == 5 && CurrPeriod == 8) || ((ajo == 6 && CurrPeriod == 9))))))))
+							if ((ajo == 0 && CurrPeriod == 2) || ((ajo == 1 && CurrPeriod == 4) || ((ajo == 2 && CurrPeriod == 5) || ((ajo == 3 && CurrPeriod == 0) || ((ajo == 4 && CurrPeriod == 6) || ((ajo == 5 && CurrPeriod == 7) || ((ajo == 6 && CurrPeriod == 5))))))))
 							{
 								StartTime = CalculateTransit(MySunRise, (CurrPeriod + 1 + LastPeriod * 15) * 12, 3, 1);
 								EndTime = CalculateTransit(StartTime, (CurrSign + NextSign * 15) * 12, 3, 1);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using DallaRa;
 using Xunit;
 
@@ -210,6 +211,23 @@ namespace DallaRa.Tests
             Assert.Equal("02/08/2024", ((DtType)days[2]).DateToStr());
             Assert.InRange(Host.Distance(astronomy.CalcDegreePanchang(2, DayNumber(Date("02/08/2024"), (double)starts[2])), 80.0), 0.0, 0.01);
             Assert.Equal(24 + astronomy.TimeNum(astronomy.SunRise(DayNumber(Date("03/08/2024"), 12.0))), (double)ends[3], 0.001);
+        }
+
+        [Fact]
+        public void VishYogaOfJanuary2024()
+        {
+            //Visha tithis: Sunday Chaturthi, Monday Shashthi, Tuesday Saptami, Wednesday Dwitiya, Thursday Ashtami, Friday Navami,
+            //Saturday Saptami. Krishna Shashthi began on Monday 1 January and Saptami on Tuesday 2 January, both after sunrise;
+            //Thursday 4 and Friday 5 January held Ashtami and Navami at sunrise (Wednesday 3 January held Saptami and Ashtami)
+            Host.Birth("01/01/2024", "12:00:00");
+            Hashtable days, starts, ends;
+            new Panchang().CallVishYogaReport(Date("01/01/2024"), out days, out starts, out ends);
+            Assert.Equal(new[] { "01/01/2024", "02/01/2024", "04/01/2024", "05/01/2024" }, new[] { days[2], days[4], days[6], days[8] }.Select(d => ((DtType)d).DateToStr()));
+            //Thursday's from its sunrise to the end of Krishna Ashtami, the Moon 276 degrees ahead of the Sun
+            Astronomy astronomy = new Astronomy();
+            Assert.Equal(astronomy.TimeNum(astronomy.SunRise(DayNumber(Date("04/01/2024"), 12.0))), (double)starts[6], 0.001);
+            double end = DayNumber(Date("04/01/2024"), (double)ends[7]);
+            Assert.InRange(Host.Distance(astronomy.CalcDegreePanchang(2, end) - astronomy.CalcDegreePanchang(1, end), 276.0), 0.0, 0.01);
         }
 
         [Fact]
