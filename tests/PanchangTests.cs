@@ -230,6 +230,15 @@ namespace DallaRa.Tests
             Assert.InRange(Host.Distance(astronomy.CalcDegreePanchang(2, end) - astronomy.CalcDegreePanchang(1, end), 276.0), 0.0, 0.01);
         }
 
+        [Theory]
+        [InlineData(-40, 3, 2024, "20/01/2024")]   //40 days before the last of February, 29 February 2024
+        [InlineData(91, 12, 2023, "29/02/2024")]   //31 days of December and 31 of January, then the 29th day of a leap February
+        public void NormalDateStepsOverMonthsAndYears(int day, int month, int year, string expected)
+        {
+            GlobalFunction.NormalDate(ref day, ref month, ref year);
+            Assert.Equal(expected, new DateTime(year, month, day).ToString("dd/MM/yyyy"));
+        }
+
         [Fact]
         public void PanchakRunsWhileTheMoonIsInAquariusAndPisces()
         {

@@ -659,6 +659,7 @@ namespace DallaRa
                 if (Date <= 0)
                 {
                     Date = GlobalFunction.MonthDays[Mnth] + Date;
+                    if (Date <= 0) NormalDate(ref Date, ref Mnth, ref Yr); //still before this month: the month before it
                 }
                 else if (Date > GlobalFunction.MonthDays[Mnth])
                 {
@@ -668,6 +669,7 @@ namespace DallaRa
                     {
                         Mnth = Mnth - 12;
                         Yr = Yr + 1;
+                        GlobalFunction.CalcMonthDays(Yr);
                     }
                 }
             }
