@@ -57,23 +57,28 @@ namespace DallaRa.Tests
         {
             Host.Birth(date, "12:00:00");
             Hashtable texts, dates, days;
-            int count = new Panchang().PanchangGroupWise(PanchangTests.Date(date), "1", 2, group, out texts, out dates, out days, 1);
+            Panchang panchang = new Panchang();
+            int count = panchang.PanchangGroupWise(PanchangTests.Date(date), "1", 2, group, out texts, out dates, out days, 1);
             Assert.Equal(expected.Split('|', StringSplitOptions.RemoveEmptyEntries), Found(count, texts, dates));
+            //The same Panchang asked next for the whole class finds every festival of it, not only the group's
+            count = panchang.PanchangMonthWise(PanchangTests.Date("01/01/2024"), "1", 2, out texts, out dates, out days, 1);
+            Assert.Equal(Of2024, Found(count, texts, dates));
         }
 
-        //Months of the Chaitradi purnimanta calendar (OptCalanderMode 6): a month runs from Krishna Pratipada to Purnima
+        //Months of the Chaitradi purnimanta calendar, in the host's default calendar mode (OptCalanderMode 0): a month runs
+        //from Krishna Pratipada to Purnima
         [Theory]
         [InlineData("01/03/2024", 12, "25/02/2024", "25/03/2024", "24/03/2024 Holika Dahan|25/03/2024 Holi")]   //Phalguna: Purnima holds at sunrise on the 25th
         [InlineData("01/03/2024", 11, "26/01/2024", "24/02/2024", "")]                                          //Magha
         [InlineData("01/03/2025", 12, "13/02/2025", "14/03/2025", "13/03/2025 Holika Dahan|14/03/2025 Holi")]   //Purnima holds at sunrise on the 14th
+        [InlineData("01/04/2024", 1, "26/03/2024", "23/04/2024", "17/04/2024 Ram Navami")]     //Chaitra: Vaishakha Krishna Pratipada began at the
+                                                                                                //full moon, 05:19 on the 24th (USNO), before sunrise
         public void FestivalsOfALunarMonth(string date, int month, string start, string end, string expected)
         {
             Host.Birth(date, "12:00:00");
-            GlobalFunction.OptCalanderMode = 6;
             Hashtable texts, dates, days;
             DtType first, last;
             int count = new Panchang().PanchangMahWise(PanchangTests.Date(date), "1", out texts, out dates, out days, out first, out last, month, 1);
-            GlobalFunction.OptCalanderMode = 0;
             Assert.Equal(new[] { start, end }, new[] { first.DateToStr(), last.DateToStr() });
             Assert.Equal(expected.Split('|', StringSplitOptions.RemoveEmptyEntries), Found(count, texts, dates));
         }
@@ -83,11 +88,9 @@ namespace DallaRa.Tests
         {
             //The Sun's ingress, searched from the month's first day, 28/12/2023 (read day first)
             Host.Birth("15/01/2024", "12:00:00");
-            GlobalFunction.OptCalanderMode = 6;
             Hashtable texts, dates, days;
             DtType first, last;
             int count = new Panchang().PanchangMahWise(PanchangTests.Date("15/01/2024"), "1", out texts, out dates, out days, out first, out last, 10, 1);
-            GlobalFunction.OptCalanderMode = 0;
             Assert.Equal(new[] { "15/01/2024 Makar Sankranti" }, Found(count, texts, dates));
         }
 
@@ -101,11 +104,9 @@ namespace DallaRa.Tests
         public void FestivalsOfAVikramSamvat(int samvat, string start, int festivals, string expected)
         {
             Host.Birth("01/06/2024", "12:00:00");
-            GlobalFunction.OptCalanderMode = 6;
             Hashtable texts, dates, days;
             DtType first;
             int count = new Panchang().PanchangSamvatWise("1", out texts, out dates, out days, out first, samvat, 1);
-            GlobalFunction.OptCalanderMode = 0;
             Assert.Equal(new object[] { start, festivals }, new object[] { first.DateToStr(), count });
             Assert.Equal(expected.Split('|'), Found(count, texts, dates).Take(expected.Split('|').Length));
         }
