@@ -31,19 +31,19 @@ namespace DallaRa
         {
             try
             {
-                GlobalFunction.aba.lon_deg = GlobalFunction.ActiveSet.Longitude.Deg;
-                GlobalFunction.aba.lon_min = GlobalFunction.ActiveSet.Longitude.Min;
-                GlobalFunction.aba.lon_sec = GlobalFunction.ActiveSet.Longitude.Sec;
-                GlobalFunction.aba.lat_deg = GlobalFunction.ActiveSet.Latitude.Deg;
-                GlobalFunction.aba.lat_min = GlobalFunction.ActiveSet.Latitude.Min;
-                GlobalFunction.aba.lat_sec = GlobalFunction.ActiveSet.Latitude.Sec;
-                GlobalFunction.aba.ephe = "P71";
-                GlobalFunction.aba.plansel = "hek2moshier";
-                GlobalFunction.aba.ctr = "hek2Tropical";
-                GlobalFunction.aba.etut = GlobalFunction.abc[0];
-                GlobalFunction.aba.lon_e_w = GlobalFunction.ActiveSet.Longitude.Direction.ToString();
-                GlobalFunction.aba.lat_n_s = GlobalFunction.ActiveSet.Latitude.Direction.ToString();
-                GlobalFunction.aba.hsysname = GlobalFunction.abb[0];
+                GlobalFunction.PlanetData.lon_deg = GlobalFunction.ActiveSet.Longitude.Deg;
+                GlobalFunction.PlanetData.lon_min = GlobalFunction.ActiveSet.Longitude.Min;
+                GlobalFunction.PlanetData.lon_sec = GlobalFunction.ActiveSet.Longitude.Sec;
+                GlobalFunction.PlanetData.lat_deg = GlobalFunction.ActiveSet.Latitude.Deg;
+                GlobalFunction.PlanetData.lat_min = GlobalFunction.ActiveSet.Latitude.Min;
+                GlobalFunction.PlanetData.lat_sec = GlobalFunction.ActiveSet.Latitude.Sec;
+                GlobalFunction.PlanetData.ephe = "P71";
+                GlobalFunction.PlanetData.plansel = "hek2moshier";
+                GlobalFunction.PlanetData.ctr = "hek2Tropical";
+                GlobalFunction.PlanetData.etut = GlobalFunction.abc[0];
+                GlobalFunction.PlanetData.lon_e_w = GlobalFunction.ActiveSet.Longitude.Direction.ToString();
+                GlobalFunction.PlanetData.lat_n_s = GlobalFunction.ActiveSet.Latitude.Direction.ToString();
+                GlobalFunction.PlanetData.hsysname = GlobalFunction.abb[0];
             }
             catch (Exception Ex)
             {
@@ -56,7 +56,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                degree = GlobalFunction.aaz.swisseph(tjd_ut + GlobalFunction.abd, Plno, 3, ref GlobalFunction.aba);
+                degree = GlobalFunction.aaz.swisseph(tjd_ut + GlobalFunction.abd, Plno, 3, ref GlobalFunction.PlanetData);
             }
             catch (Exception Ex)
             {
@@ -70,7 +70,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                degree = GlobalFunction.aaz.swisseph(tjd_ut + GlobalFunction.abd, Plno, 3, ref GlobalFunction.aba);
+                degree = GlobalFunction.aaz.swisseph(tjd_ut + GlobalFunction.abd, Plno, 3, ref GlobalFunction.PlanetData);
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                 {
                     degree = degree + GetAyanamsa(tjd_ut) + GetNutation(tjd_ut) - GetCustomAyanamsa(tjd_ut, GlobalFunction.OptAyanamsaIndex);
@@ -88,7 +88,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                degree = GlobalFunction.aaz.swisseph(dayNum + GlobalFunction.abd, planet, 2, ref GlobalFunction.aba);
+                degree = GlobalFunction.aaz.swisseph(dayNum + GlobalFunction.abd, planet, 2, ref GlobalFunction.PlanetData);
             }
             catch (Exception Ex)
             {
@@ -101,7 +101,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                values = GlobalFunction.aaz.swissephOther(dayNum + GlobalFunction.abd, planet, 3, ref GlobalFunction.aba);
+                values = GlobalFunction.aaz.swissephOther(dayNum + GlobalFunction.abd, planet, 3, ref GlobalFunction.PlanetData);
             }
             catch (Exception Ex)
             {
@@ -114,7 +114,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                values = GlobalFunction.aaz.swissephOther(dayNum + GlobalFunction.abd, planet, 0, ref GlobalFunction.aba);
+                values = GlobalFunction.aaz.swissephOther(dayNum + GlobalFunction.abd, planet, 0, ref GlobalFunction.PlanetData);
             }
             catch (Exception Ex)
             {
@@ -128,7 +128,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                GlobalFunction.aaz.swe_houses_ex(ref GlobalFunction.aba, dayNum + GlobalFunction.abd, "P", ref GlobalFunction.ActiveSet.Cusp, ref ascmc, 3);
+                GlobalFunction.aaz.swe_houses_ex(ref GlobalFunction.PlanetData, dayNum + GlobalFunction.abd, "P", ref GlobalFunction.ActiveSet.Cusp, ref ascmc, 3);
                 if (((GlobalFunction.gPackageType == 6)))
                     new House_KP().afj(short.Parse(GlobalFunction.ActiveSet.KPNo.ToString()));
                 else

@@ -47,7 +47,6 @@ namespace DallaRa
         internal static bool aaw { get { return DemoFlag; } }
         internal static bool aax { get { return DemoCheckFlag; } }
         internal static PlanetDegreeCalc.PlanetDegreeCalc aaz { get { return PlanetCalc; } }
-        internal static PlanetDegreeCalc.pdStructure aba; //the place and time given to the ephemeris: a field, as its callers set its members and pass it by ref
         internal static string[] abb = { "Placidus" }; //house system name for the ephemeris
         internal static string[] abc = { "UT" }; //time scale of the day numbers given to the ephemeris
 

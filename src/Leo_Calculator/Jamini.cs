@@ -483,9 +483,9 @@ namespace DallaRa
 					time = (Astronomy.yw((double) ((int) lordOrder[(int)index] - startDay), 7d) + 1.0) * portion + start;
 					arg.NumToTmType(time);
 					days = astronomy.Days(GlobalFunction.ActiveSet.DOB, arg);
-					GlobalFunction.aba.hour = arg.Hour;
-					GlobalFunction.aba.min = arg.Minute;
-					GlobalFunction.aba.sec = arg.Second;
+					GlobalFunction.PlanetData.hour = arg.Hour;
+					GlobalFunction.PlanetData.min = arg.Minute;
+					GlobalFunction.PlanetData.sec = arg.Second;
 					if (GlobalFunction.OptAyanamsaIndex > 0)
 					{
 						longitudes[(int)index] = astronomy.yw(days) + astronomy.yx(days) + astronomy.yy(days) - astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
@@ -499,9 +499,9 @@ namespace DallaRa
 				time = (Astronomy.yw((double) ((int) lordOrder[(int)index] - startDay), 7d) * 4.0 + 2.0) * portion + start;
 				arg.NumToTmType(time);
 				days = astronomy.Days(GlobalFunction.ActiveSet.DOB, arg);
-				GlobalFunction.aba.hour = arg.Hour;
-				GlobalFunction.aba.min = arg.Minute;
-				GlobalFunction.aba.sec = arg.Second;
+				GlobalFunction.PlanetData.hour = arg.Hour;
+				GlobalFunction.PlanetData.min = arg.Minute;
+				GlobalFunction.PlanetData.sec = arg.Second;
 				if (GlobalFunction.OptAyanamsaIndex > 0)
 				{
 					longitudes[11] = astronomy.yw(days) + astronomy.yx(days) + astronomy.yy(days) - astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
@@ -541,9 +541,9 @@ namespace DallaRa
 						Plac[(int)index] = (byte) 0;
 					}
 				}
-				GlobalFunction.aba.hour = GlobalFunction.ActiveSet.TOB.Hour;
-				GlobalFunction.aba.min = GlobalFunction.ActiveSet.TOB.Minute;
-				GlobalFunction.aba.sec = GlobalFunction.ActiveSet.TOB.Second;
+				GlobalFunction.PlanetData.hour = GlobalFunction.ActiveSet.TOB.Hour;
+				GlobalFunction.PlanetData.min = GlobalFunction.ActiveSet.TOB.Minute;
+				GlobalFunction.PlanetData.sec = GlobalFunction.ActiveSet.TOB.Second;
 			}
 			catch (Exception)
 			{
@@ -683,9 +683,9 @@ namespace DallaRa
 					time = (Astronomy.yw((double) ((int) lordOrder[(int)index] - startDay), 7d) + 1.0) * portion + start;
 					arg.NumToTmType(time);
 					days = astronomy.Days(GlobalFunction.ActiveSet.DOB, arg);
-					GlobalFunction.aba.hour = arg.Hour;
-					GlobalFunction.aba.min = arg.Minute;
-					GlobalFunction.aba.sec = arg.Second;
+					GlobalFunction.PlanetData.hour = arg.Hour;
+					GlobalFunction.PlanetData.min = arg.Minute;
+					GlobalFunction.PlanetData.sec = arg.Second;
 					if (GlobalFunction.OptAyanamsaIndex > 0)
 					{
 						longitudes[(int)index] = astronomy.yw(days) + astronomy.yx(days) + astronomy.yy(days) - astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
@@ -699,9 +699,9 @@ namespace DallaRa
 				time = (Astronomy.yw((double) ((int) lordOrder[(int)index] - startDay), 7d) * 4.0 + 2.0) * portion + start;
 				arg.NumToTmType(time);
 				days = astronomy.Days(GlobalFunction.ActiveSet.DOB, arg);
-				GlobalFunction.aba.hour = arg.Hour;
-				GlobalFunction.aba.min = arg.Minute;
-				GlobalFunction.aba.sec = arg.Second;
+				GlobalFunction.PlanetData.hour = arg.Hour;
+				GlobalFunction.PlanetData.min = arg.Minute;
+				GlobalFunction.PlanetData.sec = arg.Second;
 				if (GlobalFunction.OptAyanamsaIndex > 0)
 				{
 					longitudes[11] = astronomy.yw(days) + astronomy.yx(days) + astronomy.yy(days) - astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
@@ -743,9 +743,9 @@ namespace DallaRa
 						Plac[(int)index] = (byte) 0;
 					}
 				}
-				GlobalFunction.aba.hour = GlobalFunction.ActiveSet.TOB.Hour;
-				GlobalFunction.aba.min = GlobalFunction.ActiveSet.TOB.Minute;
-				GlobalFunction.aba.sec = GlobalFunction.ActiveSet.TOB.Second;
+				GlobalFunction.PlanetData.hour = GlobalFunction.ActiveSet.TOB.Hour;
+				GlobalFunction.PlanetData.min = GlobalFunction.ActiveSet.TOB.Minute;
+				GlobalFunction.PlanetData.sec = GlobalFunction.ActiveSet.TOB.Second;
 			}
 			catch (Exception)
 			{

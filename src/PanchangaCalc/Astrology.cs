@@ -128,7 +128,7 @@ namespace DallaRa
                     result[bHurasetra] = new double[3];
                 }
 
-                GlobalFunction.aaz.swisseph_CalcSpeed(d + GlobalFunction.abd, ref result, iPlanetCalcType, ref GlobalFunction.aba);
+                GlobalFunction.aaz.swisseph_CalcSpeed(d + GlobalFunction.abd, ref result, iPlanetCalcType, ref GlobalFunction.PlanetData);
 
 
             }
@@ -367,9 +367,9 @@ namespace DallaRa
                 dGulikaDay = ((Astronomy.yw((6 - Gulikaday), 7) + 1) * (dLMT / 8)) + dLMT1;
                 u1.NumToTmType(dGulikaDay);
                 temp = oAstronomy.Days(GlobalFunction.ActiveSet.DOB, u1);
-                GlobalFunction.aba.hour = u1.Hour;
-                GlobalFunction.aba.min = u1.Minute;
-                GlobalFunction.aba.sec = u1.Second;
+                GlobalFunction.PlanetData.hour = u1.Hour;
+                GlobalFunction.PlanetData.min = u1.Minute;
+                GlobalFunction.PlanetData.sec = u1.Second;
 
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                 {
@@ -385,9 +385,9 @@ namespace DallaRa
                 UPDEGREE = UpagulDegree;
                 UPPlnrashi = Convert.ToByte(Math.Floor(AYANAMSA / 30));
 
-                GlobalFunction.aba.hour = GlobalFunction.ActiveSet.TOB.Hour;
-                GlobalFunction.aba.min = GlobalFunction.ActiveSet.TOB.Minute;
-                GlobalFunction.aba.sec = GlobalFunction.ActiveSet.TOB.Second;
+                GlobalFunction.PlanetData.hour = GlobalFunction.ActiveSet.TOB.Hour;
+                GlobalFunction.PlanetData.min = GlobalFunction.ActiveSet.TOB.Minute;
+                GlobalFunction.PlanetData.sec = GlobalFunction.ActiveSet.TOB.Second;
             }
             catch (Exception ex)
             {
