@@ -73,6 +73,22 @@ namespace DallaRa.Tests
             numerology.CallNumRemediesPrediction(2, 6, 1);
             Assert.StartsWith("For radical 6", GlobalFunction.gPredictionText);
         }
+
+        [Theory]
+        [InlineData(0, "Born on day 29 ")]
+        [InlineData(1, "A name totalling 26 ")]
+        [InlineData(2, "Lucky number 7 ")]
+        [InlineData(3, "Radical 2 with lucky 7:")]
+        [InlineData(4, "The name number is neutral to the radical and neutral to the lucky number")]
+        public void NumerologyReadingsOfAnotherBirthAndName(byte subject, string reading)
+        {
+            //29/02/1992: radical 2 + 9 = 11 -> 2, lucky 2 + 9 + 0 + 2 + 1 + 9 + 9 + 2 = 34 -> 7; Meera Nair: M4 E5 E5 R2 A1 N5 A1 I1 R2 = 26 -> 8,
+            //whose friends are 1 and 4 and enemies 3 and 6
+            Host.Birth("29/02/1992", "06:00:00").Name = "Meera Nair";
+            GlobalFunction.gPredictionText = string.Empty;
+            new Numerology().CallNumerologyPrediction(subject, 1);
+            Assert.StartsWith(reading, GlobalFunction.gPredictionText);
+        }
         #endregion
 
         #region Mundane
@@ -202,6 +218,30 @@ namespace DallaRa.Tests
             Assert.Equal("Rahu in Aries: sudden changes among leaders.", parts[14]);
         }
 
+        [Fact]
+        public void MundaneReadingsOfAnotherYearAndPlace()
+        {
+            //15/08/2011 12:00 at Sao Paulo: the Sun at 118.4 deg (Cancer, Ashlesha), the Moon at 319.3 deg (Aquarius, Shatabhisha) (Swiss Ephemeris, Lahiri)
+            Host.Birth("15/08/2011", "12:00:00", "23:33:00S", "46:38:00W", "45:00:00W");
+            Mundane mundane = new Mundane();
+            byte[] lord, sex;
+            mundane.CallNakshatraChart(out lord, out sex, 1); //counted from 0, Ashlesha (8) is in stars 5 to 9, Shatabhisha (23) in 3, 4, 18, 23, 24
+            Assert.StartsWith("Sun in a female star of the second group, Moon in a male star of the first group:", GlobalFunction.gPredictionText);
+            mundane.CallResultOfTransit(1);
+            string[] parts = GlobalFunction.gPredictionText.Split(Environment.NewLine);
+            Assert.StartsWith("Moon in Aquarius:", parts[2]);
+            Assert.StartsWith("Moon in Shatabhisha:", parts[3]);
+            DataTable stambha;
+            mundane.CalcStambh(out stambha, 1);
+            string[] pillars = { "Chaitra", "Vaishakha", "Jyeshtha", "Ashadha" }, classes = { "weak", "middling", "strong" };
+            foreach (DataRow row in stambha.Rows)
+            {
+                int strength = int.Parse((string)row["Class"]), pillar = (int)row["Item"];
+                mundane.CallStambhaPrediction(strength, pillar, "StambhaPrediction", "Prediction", 1);
+                Assert.StartsWith("The " + pillars[pillar - 11] + " pillar is " + classes[strength], GlobalFunction.gPredictionText);
+            }
+        }
+
         [Theory]
         [InlineData(1, "13/04/2024", 0.0)]   //Mesha sankranti
         [InlineData(2, "14/05/2024", 30.0)]  //Vrishabha sankranti
@@ -273,6 +313,31 @@ namespace DallaRa.Tests
             matrimony.GetMatchingPred(2, 1); //Madhya nadi both, neither Mars in 1/4/7/8/12, other pada
             Assert.StartsWith("Same nadi, but the same star in different padas", GlobalFunction.gPredictionText);
             Assert.StartsWith("Cancer with Scorpio", matrimony.GetLovePred(0, 1, 4, 8));
+        }
+
+        [Fact]
+        public void MatchingReadingsOfAnotherPair()
+        {
+            //groom 02/03/1990 07:00 Mumbai: lagna Aquarius, Moon 20.7 deg Aries (Bharani, Madhya nadi), Mars in Sagittarius (the 11th);
+            //bride 20/11/1992 18:30 Chennai: lagna Taurus, Moon 165.1 deg Virgo (Hasta, Adi nadi), Mars in Cancer (the 3rd) (Swiss Ephemeris, Lahiri)
+            SetClass bride = Host.Birth("20/11/1992", "18:30:00", "13:05:00N", "80:17:00E");
+            Host.Birth("02/03/1990", "07:00:00", "19:04:00N", "72:53:00E");
+            GlobalFunction.FemaleSet = bride;
+            Matrimony matrimony = new Matrimony();
+            string[] readings =
+            {
+                "Aries with Virgo: her sign is the sixth from his",
+                "Mars: neither or both in the twelfth house; her Moon sign in another place from his; the stars in other taras", //Hasta 11 stars after Bharani, Bharani 16 after Hasta: 2 and 7 mod 9
+                "Nadi: his Madhya, hers Adi; neither has Mars in the first, fourth, seventh, eighth or twelfth; different nadis",
+                "Children:", "Her tenth lord", "His tenth lord", "General reading 33", "General reading 34"
+            };
+            for (short table = 0; table < readings.Length; table++)
+            {
+                GlobalFunction.gPredictionText = string.Empty;
+                matrimony.GetMatchingPred(table, 1);
+                Assert.StartsWith(readings[table], GlobalFunction.gPredictionText);
+            }
+            Assert.StartsWith("Aquarius with Gemini", matrimony.GetLovePred(0, 1, 11, 3));
         }
 
         [Fact]

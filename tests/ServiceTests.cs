@@ -46,10 +46,21 @@ namespace DallaRa.Tests
         }
 
         [Fact]
+        public void PayaAndSunMoonMarsReadingsByHouse()
+        {
+            //10/01/1975 06:00 Kolkata: lagna Sagittarius, the Moon and Mars in Scorpio, the 12th (Swiss Ephemeris, Lahiri)
+            Host.Birth("10/01/1975", "06:00:00", "22:34:00N", "88:22:00E");
+            GlobalFunction.GetPayaVicharPrediction("PayaVichar", 12, 1); //the Moon in the 4th, 8th or 12th: the iron paya
+            Assert.StartsWith("The Moon in the twelfth house from the lagna: an iron paya", GlobalFunction.gPredictionText);
+            GlobalFunction.GetSunMoonMarsPrediction("MarsHouse", 12, 1, 1); //Mars in Scorpio, its own sign: strength 1
+            Assert.StartsWith("Mars in the twelfth house, exalted or in its own sign", GlobalFunction.gPredictionText);
+        }
+
+        [Fact]
         public void AMissingPredictionThrows()
         {
             Host.Birth();
-            Assert.Throws<IndexOutOfRangeException>(() => GlobalFunction.GetNakshatraPrediction("NakshatraPrediction", 27, 4, 1, 1));
+            Assert.Throws<IndexOutOfRangeException>(() => GlobalFunction.GetNakshatraPrediction("NakshatraPrediction", 28, 1, 1, 1)); //there are 27 nakshatras
         }
 
         [Fact]

@@ -58,6 +58,22 @@ namespace DallaRa.Tests
             Assert.Equal("A good name, wealth and the favour of the learned.", probability);
         }
 
+        [Fact]
+        public void EveryYogaOfAnotherChartHasItsNameAndDetails()
+        {
+            //10/01/1975 06:00 Kolkata: the Moon (238.5 deg) and Mars (237.9 deg) both in Scorpio (Swiss Ephemeris, Lahiri)
+            Host.Birth("10/01/1975", "06:00:00", "22:34:00N", "88:22:00E");
+            Yogas yogas = new Yogas();
+            string[] names;
+            yogas.CallYogaCalc(out names, 1, 0);
+            Assert.Equal(yogas.aqs.Count, names.Length); //a number with no name would shift the names after it
+            int at = yogas.aqs.IndexOf(679); //the Moon in the house of Mars
+            Assert.Equal("Chandra Mangala Yoga", names[at]);
+            string result;
+            yogas.CallYogaPrediction((short)at, 1, out result);
+            Assert.Equal("The Moon together with Mars.", GlobalFunction.gPredictionText);
+        }
+
         // ----- VarshPhal -----
 
         //The annual chart of a year for a birth in New Delhi, cast in New Delhi
@@ -316,6 +332,24 @@ namespace DallaRa.Tests
             varsh.CallMonthlyPredictionText(1, 5, 1);
             Assert.Equal("Second month, fifth house: a good month for study and for children.", GlobalFunction.gPredictionText);
             Assert.Equal("Ithasala of the lagna lord with the Sun: support from those in authority.", varsh.CallVPYogaDetails("VarshYoga", 31, true, 1));
+        }
+
+        [Fact]
+        public void EveryReadingOfAnotherYear()
+        {
+            string[] ordinals = { "", "first", "second", "third", "fourth", "fifth", "sixth", "seventh", "eighth", "ninth", "tenth", "eleventh", "twelfth" };
+            VarshPhal varsh;
+            SetClass set = Varsh(2041, 3, out varsh, "21/06/1970", "04:45:00");
+            varsh.CallVPReading(1, 1); //the house of the Muntha's lord
+            Assert.StartsWith("The Muntha's lord in the " + ordinals[House(set, Astronomy.RLord(set.Rasi[10]))] + " house", GlobalFunction.gPredictionText);
+            varsh.CallVPReading(2, 1);
+            Assert.Contains(" rules the year from a ", GlobalFunction.gPredictionText);
+            varsh.CallVPReading(3, 1); //the house of the lagna lord
+            Assert.StartsWith("The lagna lord in the " + ordinals[House(set, Astronomy.RLord(set.Rasi[0]))] + " house of the year", GlobalFunction.gPredictionText);
+            varsh.CallMonthlyPredictionText(9, 11, 1);
+            Assert.StartsWith("Tenth month, eleventh house:", GlobalFunction.gPredictionText);
+            //72 + 6 * 4 (Leo, counted from Aries as 0) + 4 (Jupiter, the 4th planet after leaving out the lord, the Sun)
+            Assert.StartsWith("Yoga 100 of the year: Leo rising, its lord the Sun separating from Jupiter (Ishrafa)", varsh.CallVPYogaDetails("VarshYoga", 100, true, 1));
         }
 
         // ----- Astrology -----
