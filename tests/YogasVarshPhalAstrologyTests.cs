@@ -69,7 +69,7 @@ namespace DallaRa.Tests
             string[] names;
             Yogas yogas = new Yogas();
             yogas.CallYogaCalc(out names, 1, 0);
-            Assert.False(yogas.aqs.Contains(3014));
+            Assert.DoesNotContain((ushort)3014, yogas.aqs);
             Assert.Contains("Sasa Yoga", names);
         }
 
