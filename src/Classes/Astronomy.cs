@@ -701,8 +701,7 @@ namespace DallaRa
                     if (i == 0)
                     {
                         GlobalFunction.ActiveSet.PlanetDegree[0] = CalcAscendant(GlobalFunction.ActiveSet.DayNum);
-                        GlobalFunction.ActiveSet.PlanetSpeed[0] = yw(CalcAscendant(GlobalFunction.ActiveSet.DayNum + 0.001) - GlobalFunction.ActiveSet.PlanetDegree[0], 360.0) * 1000.0;
-                        CalcAscendant(GlobalFunction.ActiveSet.DayNum); //the cusps of the birth, not of the speed's moment
+                        GlobalFunction.ActiveSet.PlanetSpeed[0] = yw(yw(GlobalFunction.ActiveSet.DayNum + 0.001) - GlobalFunction.ActiveSet.PlanetDegree[0], 360.0) * 1000.0;
                         if (GlobalFunction.OptAyanamsaIndex > 0)
                         {
                             GlobalFunction.ActiveSet.PlanetDegree[0] = GlobalFunction.ActiveSet.PlanetDegree[0] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
