@@ -709,6 +709,7 @@ namespace DallaRa
 						if (sign == GlobalFunction.ActiveSet.Rasi[(int)planets[j]])
 						{
 							result += 1;
+							break;
 						}
 					}
 				}

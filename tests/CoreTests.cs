@@ -252,6 +252,17 @@ namespace DallaRa.Tests
         }
 
         [Fact]
+        public void ThePredictionEditorWritesThroughTheHostsTemplateConnection()
+        {
+            //no server listens on port 1: the editor reaching the host's connection fails in SQL Server's client, not for want of one
+            Host.Birth();
+            GlobalFunction.SetDBNameForTemplate = "Template";
+            GlobalFunction.connForTemplate = new System.Data.SqlClient.SqlConnection("Data Source=tcp:127.0.0.1,1;Initial Catalog=Template;Integrated Security=false;User ID=sa;Password=x;Connect Timeout=2");
+            GlobalFunction.PredictionUpdateQueryStr = "UPDATE Prediction SET BioMetricByte = @BioMetricByte1 WHERE Code = 1";
+            Assert.Throws<System.Data.SqlClient.SqlException>(() => GlobalFunction.UpdatePrediction("text"));
+        }
+
+        [Fact]
         public void RahuAndKetuOfTheMeanNodeAreAlwaysRetrograde()
         {
             for (int month = 1; month <= 12; month++)

@@ -89,6 +89,22 @@ namespace DallaRa.Tests
             Assert.Equal("The Moon together with Mars.", GlobalFunction.gPredictionText);
         }
 
+        [Theory]
+        [InlineData("01/01/1990")] //Sun to Saturn in 9, 11, 8, 10, 3, 10, 9 (Swiss Ephemeris, Lahiri)
+        [InlineData("06/04/1990")] //in 12, 5, 10, 1, 3, 11, 10
+        public void DamaAndPashaCountTheSignsTheSevenPlanetsOccupy(string date)
+        {
+            SetClass set = Host.Birth(date, "12:00:00");
+            int signs = Enumerable.Range(1, 7).Select(p => set.Rasi[p]).Distinct().Count();
+            Yogas yogas = new Yogas();
+            string[] names;
+            yogas.CallYogaCalc(out names, 1, 0);
+            //Dama (243): the seven planets in six signs; Pasha (244): in five
+            Assert.Equal(signs == 6 ? 1 : 0, yogas.aqs.Count(y => y == 243));
+            Assert.Equal(signs == 5 ? 1 : 0, yogas.aqs.Count(y => y == 244));
+            Assert.Contains(signs == 6 ? "Dama Yoga" : "Pasha Yoga", names);
+        }
+
         // ----- VarshPhal -----
 
         //The annual chart of a year for a birth in New Delhi, cast in New Delhi or at the place given

@@ -112,7 +112,7 @@ namespace DallaRa
         internal static string gString3;
         internal static string gString4;
         internal static System.Data.SqlClient.SqlConnection gConnection1;
-        internal static System.Data.SqlClient.SqlConnection Adobe_Cs_Conn { get { return gConnection1; } }
+        internal static System.Data.SqlClient.SqlConnection Adobe_Cs_Conn { get { return connForTemplate; } }
         internal static System.Data.SqlClient.SqlConnection gConnection2;
         public static System.Data.SqlClient.SqlConnection connForTemplate;
         internal static string gString5;
