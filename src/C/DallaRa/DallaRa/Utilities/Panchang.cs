@@ -2013,7 +2013,7 @@ namespace DallaRa
                     sHead = rows1[kd][Micro.an].ToString();
                     vv = string.Format(Micro.bv1, Convert.ToInt32(rows1[kd][Micro.ak]), Convert.ToInt32(rows1[kd][Micro.al1]), Convert.ToInt32(rows1[kd][Micro.am1]));
 
-                    if (!oRDs.ContainsValue(sHead) || !oMos.ContainsValue(vv))
+                    if (!HasPair(oRDs, oMos, iCount, sHead, vv))
                     {
                         oRDs.Add(iCount, sHead);
                         oMos.Add(iCount, vv);
@@ -2026,6 +2026,16 @@ namespace DallaRa
             {
             }
             return iCount;
+        }
+
+        private static bool HasPair(Hashtable oNames, Hashtable oDates, int count, string sName, string sDate)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                if (Equals(oNames[i], sName) && Equals(oDates[i], sDate))
+                    return true;
+            }
+            return false;
         }
     }
 }
