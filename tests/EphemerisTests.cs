@@ -79,6 +79,17 @@ namespace DallaRa.Tests
         }
 
         [Fact]
+        public void InitialiseKeepsTheCustomAyanamsasDegreesInTheCircle()
+        {
+            //the Lahiri ascendant is 359.84 degrees; Raman's ayanamsa is 1.45 degrees less, so the ascendant is in Aries
+            SetClass chart = Host.Birth("15/08/1985", "21:52:00");
+            GlobalFunction.OptAyanamsaIndex = 1;
+            new Astronomy().Initialise(chart.DOB, chart.TOB, chart.Latitude, chart.Longitude, chart.Zone, 0.0, 'R', false);
+            Assert.InRange(chart.PlanetDegree[0], 1.2, 1.4);
+            Assert.Equal(1, chart.Rasi[0]);
+        }
+
+        [Fact]
         public void ResearchDegreesAreOfTheAskedMomentAndLeaveTheChart()
         {
             Host.Birth();

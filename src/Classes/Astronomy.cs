@@ -658,6 +658,7 @@ namespace DallaRa
             }
             catch (Exception Ex)
             {
+                throw;
             }
         }
 
@@ -704,7 +705,7 @@ namespace DallaRa
                         GlobalFunction.ActiveSet.PlanetSpeed[0] = yw(yw(GlobalFunction.ActiveSet.DayNum + 0.001) - GlobalFunction.ActiveSet.PlanetDegree[0], 360.0) * 1000.0;
                         if (GlobalFunction.OptAyanamsaIndex > 0)
                         {
-                            GlobalFunction.ActiveSet.PlanetDegree[0] = GlobalFunction.ActiveSet.PlanetDegree[0] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
+                            GlobalFunction.ActiveSet.PlanetDegree[0] = yw(GlobalFunction.ActiveSet.PlanetDegree[0] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex), 360.0);
                         }
                     }
                     else
@@ -737,7 +738,7 @@ namespace DallaRa
                         }
                         if (GlobalFunction.OptAyanamsaIndex > 0)
                         {
-                            GlobalFunction.ActiveSet.PlanetDegree[i] = GlobalFunction.ActiveSet.PlanetDegree[i] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
+                            GlobalFunction.ActiveSet.PlanetDegree[i] = yw(GlobalFunction.ActiveSet.PlanetDegree[i] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex), 360.0);
                         }
                         GlobalFunction.ActiveSet.PlanetLat[i] = values[1];
                         GlobalFunction.ActiveSet.PlanetDistance[i] = values[2];
