@@ -769,7 +769,10 @@ namespace DallaRa
             string fontSql = "SELECT UnicodeValue, " + fontFamilyByteSQL + " AS FontValue FROM FontMapping";
             SqlDataAdapter FontAdapter = new SqlDataAdapter(fontSql, GlobalFunction.Adobe_Cs_Conn);
             DataTable FontTable = new DataTable();
-            FontAdapter.Fill(FontTable);
+            if (fontFamilyByteSQL != string.Empty)
+            {
+                FontAdapter.Fill(FontTable);
+            }
             int i;
             for (i = 0; i < FontTable.Rows.Count; i++)
             {
@@ -874,7 +877,10 @@ namespace DallaRa
             string fontSql = "SELECT UnicodeValue, " + fontFamilyByteSQL + " AS FontValue FROM FontMapping";
             SqlDataAdapter FontAdapter = new SqlDataAdapter(fontSql, GlobalFunction.Adobe_Cs_Conn);
             DataTable FontTable = new DataTable();
-            FontAdapter.Fill(FontTable);
+            if (fontFamilyByteSQL != string.Empty)
+            {
+                FontAdapter.Fill(FontTable);
+            }
             int i;
             for (i = 0; i < FontTable.Rows.Count; i++)
             {
