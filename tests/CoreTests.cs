@@ -75,6 +75,10 @@ namespace DallaRa.Tests
             TmType back = new TmType();
             back.NumToTimeType(dayNum);
             Assert.Equal("18:45:30", back.TimeToStrFull());
+            time.StrToTmType("18:59:40"); //the minute rounds up to the next hour
+            Assert.Equal("19:00", back.TimeStr(new Astronomy().Days(date, time)));
+            time.StrToTmTypeAMPM("12:15:00 AM");
+            Assert.Equal(0.25, time.StrToDec(), 5);
             LatLongType place = new LatLongType();
             place.StrToLatLongType("33:52:12S");
             Assert.Equal(-33.87, place.StrDeg(), 6);

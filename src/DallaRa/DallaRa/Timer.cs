@@ -99,6 +99,11 @@ namespace DallaRa
 			double num3 = (double)((int)num2);
 			double num4 = (num2 - num3) * 60.0;
 			double num5 = Math.Round(num4);
+			if (num5 >= 60.0)
+			{
+				num5 = 0.0;
+				num3 = (num3 + 1.0) % 24.0;
+			}
 			this.Hour = (int)num3;
 			this.Minute = (int)num5;
 			return this.TimeToStr();
@@ -188,6 +193,10 @@ namespace DallaRa
 				if (array.Length > 1 && this.Hour < 12 && array[1] == "PM")
 				{
 					this.Hour += 12;
+				}
+				else if (array.Length > 1 && this.Hour == 12 && array[1] == "AM")
+				{
+					this.Hour = 0;
 				}
 			}
 			catch (Exception ex)
