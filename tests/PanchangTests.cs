@@ -322,6 +322,22 @@ namespace DallaRa.Tests
             Assert.Equal(new[] { 11, 26 }, new int[] { entered[back], enteredNakshatras[back] });
         }
 
+        [Theory]
+        [InlineData(2, "21/07/2024", 273)]  //the Moon at 272.69 degrees (Swiss Ephemeris, Lahiri)
+        [InlineData(1, "06/08/2024", 111)]  //the Sun at 110.09
+        [InlineData(8, "01/07/2024", 347)]  //Rahu, going back, at 347.03
+        [InlineData(4, "05/03/2024", 327)]  //Mercury at 326.32
+        [InlineData(4, "20/04/2024", 352)]  //Mercury, retrograde, at 352.93
+        public void DegreeEntriesStartAtTheNextWholeDegree(int planet, string date, int degree)
+        {
+            SetClass set = Host.Birth(date, "12:00:00");
+            byte[] signs;
+            double[] degrees, days;
+            new Panchang().CallNextRasiNakshatra(Date(date), (byte)planet, false, 3, out _, out degrees, out days, out signs, out _, out _, out _);
+            Assert.Equal(degree, signs[0] * 30 + degrees[0], 3);
+            Assert.InRange(days[0] - set.DayNum, 0.0, 30.0);
+        }
+
         [Fact]
         public void MoonDailyEntriesCoverTheLeapYear2024()
         {

@@ -150,7 +150,7 @@ namespace DallaRa
 		double NextBoundary (double deg, byte mode)
 		{
 			if (mode == 3) {
-				deg = Astronomy.yw (Convert.ToInt32 (deg) + 1d, 360d);
+				deg = Astronomy.yw (Math.Floor (deg + 0.1) + 1d, 360d);
 			} else {
 				deg = Astronomy.yw (deg + 0.1, 360d);
 				double nakshatraEnd = Astronomy.yw (((int)(deg * 3.0 / 40) + 1) * 40 / 3.0, 360d);
@@ -205,7 +205,7 @@ namespace DallaRa
         {
             if (mode == 3)
             {
-                deg = Convert.ToInt32(Astronomy.yw(deg - 1, 360d));
+                deg = Astronomy.yw(Math.Ceiling(deg - 0.1) - 1d, 360d);
             }
             else
             {

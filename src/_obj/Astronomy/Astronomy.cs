@@ -639,7 +639,7 @@ namespace DallaRa
         {
             if (e == 3)
             {
-                d = System.Convert.ToInt32(yw(d - 1.0, 360.0));
+                d = System.Math.Floor(yw(d - 1.0, 360.0));
             }
             else
             {
@@ -673,7 +673,7 @@ namespace DallaRa
         {
             if (e == 3)
             {
-                d = System.Convert.ToInt32(yw(d + 1.0, 360.0));
+                d = System.Math.Ceiling(yw(d + 1.0, 360.0));
             }
             else
             {
