@@ -230,6 +230,18 @@ namespace DallaRa.Tests
             Assert.InRange(Host.Distance(astronomy.CalcDegreePanchang(2, end) - astronomy.CalcDegreePanchang(1, end), 276.0), 0.0, 0.01);
         }
 
+        [Fact]
+        public void NoTripushkarYogaWithoutABhadraTithi()
+        {
+            //Tuesday 29 March 2033: the Moon in Purva Bhadrapada from sunrise to 03:20 saw Krishna Trayodashi, Chaturdashi and Amavasya,
+            //no Bhadra tithi (Dwitiya, Saptami, Dwadashi)
+            Host.Birth("01/03/2033", "12:00:00");
+            Hashtable days;
+            new Panchang().CallTripushkarYogaReport(Date("01/03/2033"), 0, out days, out _, out _, out _, out _, out _);
+            Assert.NotEmpty(days);
+            Assert.DoesNotContain("29/03/2033", days.Values.Cast<DtType>().Select(day => day.DateToStr()));
+        }
+
         [Theory]
         [InlineData(-40, 3, 2024, "20/01/2024")]   //40 days before the last of February, 29 February 2024
         [InlineData(91, 12, 2023, "29/02/2024")]   //31 days of December and 31 of January, then the 29th day of a leap February

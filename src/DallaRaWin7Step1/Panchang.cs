@@ -475,6 +475,11 @@ namespace DallaRa
                                         yogaStart = this.CalculateTransit(yogaStart, (startTithi + 1 + startPaksha * 15) * 12, 3, 1);
                                         yogaEnd = this.CalculateTransit(yogaStart, (endTithi + endPaksha * 15) * 12, 3, 1);
                                     }
+                                    else
+                                    {
+                                        yogaEnd = 0.0;
+                                        yogaStart = 0.0;
+                                    }
                                 }
                                 else
                                 {
@@ -628,6 +633,11 @@ namespace DallaRa
                                     {
                                         yogaStart = this.CalculateTransit(yogaStart, (startTithi + 1 + startPaksha * 15) * 12, 3, 1);
                                         yogaEnd = this.CalculateTransit(yogaStart, (endTithi + endPaksha * 15) * 12, 3, 1);
+                                    }
+                                    else
+                                    {
+                                        yogaEnd = 0.0;
+                                        yogaStart = 0.0;
                                     }
                                 }
                                 else
