@@ -269,7 +269,7 @@ namespace DallaRa
                 long part;
                 int quarter;
                 long totalYears;
-                long periodYears;
+                double periodYears;
                 long savedCount;
                 long i;
                 long k;
@@ -1445,7 +1445,7 @@ namespace DallaRa
                                 i++;
                             index = (index + i - 1L) % periodCount;
                             fillValues[(int)(14L + level)] = lords[(int)index];
-                            periodYears = Convert.ToInt64(years[(int)index] * fraction);
+                            periodYears = years[(int)index] * fraction;
                             if (dashaType == 8)
                             {
                                 if (level == 1L)
