@@ -47,9 +47,9 @@ namespace DallaRa
          {
              if (Year <= 0)
              {
-                 return string.Format("{0:00}/{1:00}/{2}", Day, Month, Convert.ToInt32(Convert.ToString(Math.Abs(Year)).Substring(2, 2)));    
+                 return string.Format("{0:00}/{1:00}/{2}", Day, Month, Math.Abs(Year) % 100);    
              }
-             return string.Format("{0:00}/{1:00}/{2:0000}", Day, Month, Convert.ToInt32(Convert.ToString(Year).Substring(2, 2)));    
+             return string.Format("{0:00}/{1:00}/{2:00}", Day, Month, Year % 100);    
          }
          public void StrToDtType(string DateStr)
          {
