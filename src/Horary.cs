@@ -389,10 +389,10 @@ namespace DallaRa
                 }
                 this.probHappen += this.weight;
                 this.weights[0] = this.weight;
-                this.weights[1] = this.weight;
                 this.probTime += this.weight;
                 this.partWeight = (double)(this.lagnaWeight / 2);
                 this.WeighAspects();
+                this.weights[1] = this.weight;
                 this.probHappen += this.weight;
                 this.currentPoint = this.lagnaLord;
                 this.allotted = this.lagnaLordWeight;
@@ -661,9 +661,18 @@ namespace DallaRa
                     this.weight += this.partWeight / 8.0;
                 }
                 this.probHappen += this.weight;
-                this.weights[7] = this.weight;
-                this.weights[11] = 0.0;
-                this.weights[15] = 0.0;
+                if (this.currentHouse == this.house1)
+                {
+                    this.weights[7] = this.weight;
+                }
+                else if (this.currentHouse == this.house2)
+                {
+                    this.weights[11] = this.weight;
+                }
+                else if (this.currentHouse == this.house3)
+                {
+                    this.weights[15] = this.weight;
+                }
                 this.currentPoint = (ushort)(this.currentHouse + 12);
                 this.FindAspects();
                 this.WeighAspects();
