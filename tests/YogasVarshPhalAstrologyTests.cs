@@ -250,6 +250,17 @@ namespace DallaRa.Tests
         }
 
         [Fact]
+        public void HaddaBalaOfAPlanetInItsOwnTerm()
+        {
+            //2022: Jupiter at 14°02' Pisces, in its own term (12° to 16°, the Egyptian terms): the full 15
+            VarshPhal varsh;
+            Varsh(2022, 3, out varsh);
+            float[][] bala;
+            varsh.CallVarshPhalPanchvargeeyaBala(out bala);
+            Assert.Equal(15, bala[2][5]);
+        }
+
+        [Fact]
         public void DwadasvargaSignsAndTheirGoodNeutralAndEvilCounts()
         {
             VarshPhal varsh;

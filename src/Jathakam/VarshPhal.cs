@@ -361,6 +361,7 @@ namespace DallaRa
                             SUMI = N[iX][i2];
                             iX = lTotal[i1][SUMI];
                             pPanchb[2][i1] = ((4 - iX) * (float)3.75);
+                            break;
                         }
                     }
                 }
@@ -1989,7 +1990,7 @@ namespace DallaRa
                 {
                     if (VarshPhalYogaMatrix[13][LoopPlanet] == 8)
                     {
-                        VarshPhalYogaFormed[i2] = 0;
+                        VarshPhalYogaFormed[i2] = 1;
                         Planet2 = LoopPlanet;
                     }
                     LoopPlanet++;
@@ -2464,6 +2465,8 @@ namespace DallaRa
             if (Planet1 != 2 && Planet2 != 2)
             {
                 Planet2 = 2;
+                ApplyFlag = 0;
+                OrbFlag = 0;
                 CheckAspect();
                 if (AspectFlag == 1)
                     CheckSpeed();
@@ -2477,6 +2480,8 @@ namespace DallaRa
                 {
                     Planet1 = 2;
                     Planet2 = SavedPlanet2;
+                    ApplyFlag = 0;
+                    OrbFlag = 0;
                     CheckAspect();
                     if (AspectFlag == 1)
                         CheckSpeed();
@@ -2537,7 +2542,7 @@ namespace DallaRa
         {
             SavedPlanet1 = Planet1;
             SavedPlanet2 = Planet2;
-            if (SavedPlanet1 != 1 || SavedPlanet2 != 1)
+            if (SavedPlanet1 != 1 && SavedPlanet2 != 1)
             {
                 RasiDiff = 0;
                 Planet2 = 1;
