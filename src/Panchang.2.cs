@@ -175,7 +175,7 @@ namespace DallaRa
                             if (yyear < x) yyear = x;
                             yendT = aij;
                         }
-                        else if ((n - k) == 2)
+                        else if (((n - k + 15) % 15) == 2)
                         {
                             if ((ajo == 0 && (k == 3 || k == 8 || k == 13)) || (ajo == 1 && (k == 3 || k == 8 || k == 13)) || (ajo == 2 && (k == 0 || k == 5 || k == 10)) || (ajo == 3 && (k == 14 || k == 4 || k == 9)) || (ajo == 4 && (k == 1 || k == 6 || k == 11)) || (ajo == 5 && (k == 2 || k == 7 || k == 12)) || (ajo == 6 && (k == 14 || k == 4 || k == 9)))
                             {
@@ -283,7 +283,7 @@ namespace DallaRa
                             if (yyear < x) yyear = x;
                             yendT = aij;
                         }
-                        else if ((n - k) == 2)
+                        else if (((n - k + 15) % 15) == 2)
                         {
                             if ((ajo == 0 && (k == 1 || k == 6 || k == 11)) || (ajo == 1 && (k == 14 || k == 4 || k == 9)) || (ajo == 2 && (k == 1 || k == 6 || k == 11)) || (ajo == 3 && (k == 0 || k == 5 || k == 10)) || (ajo == 4 && (k == 3 || k == 8 || k == 13)) || (ajo == 5 && (k == 14 || k == 4 || k == 9)) || (ajo == 6 && (k == 2 || k == 7 || k == 12)))
                             {
@@ -501,7 +501,7 @@ namespace DallaRa
                             if (yyear < x) yyear = x;
                             yendT = aij;
                         }
-                        else if ((n - k) == 2)
+                        else if (((n - k + 15) % 15) == 2)
                         {
                             if ((ajo == 0 && (k == 14 || k == 4 || k == 9)) || (ajo == 1 && (k == 0 || k == 5 || k == 10)) || (ajo == 2 && (k == 14 || k == 4 || k == 9)) || (ajo == 3 && (k == 1 || k == 6 || k == 11)) || (ajo == 4 && (k == 2 || k == 7 || k == 12)) || (ajo == 5 && (k == 0 || k == 5 || k == 10)) || (ajo == 6 && (k == 3 || k == 8 || k == 13)))
                             {

@@ -231,6 +231,21 @@ namespace DallaRa.Tests
         }
 
         [Fact]
+        public void SiddhiYogaOnTheSkippedPratipadaOf21January2019()
+        {
+            //Monday 21 January 2019 held Purnima at sunrise and Dwitiya at the next: Krishna Pratipada, one of a Monday's Siddhi tithis
+            //(Pratipada, Shashthi, Ekadashi), ran from the full moon (05:16 UT, USNO) until the Moon was 192 degrees ahead of the Sun
+            Host.Birth("01/01/2019", "12:00:00");
+            Hashtable days, starts, ends;
+            new Panchang().CallSiddhiYogaReport(Date("01/01/2019"), out days, out starts, out ends);
+            int key = starts.Keys.Cast<int>().Single(k => ((DtType)days[k]).DateToStr() == "21/01/2019");
+            Near("10:46", starts[key], 2);
+            Astronomy astronomy = new Astronomy();
+            double end = DayNumber(Date("21/01/2019"), (double)ends[key + 1]);
+            Assert.InRange(Host.Distance(astronomy.CalcDegreePanchang(2, end) - astronomy.CalcDegreePanchang(1, end), 192.0), 0.0, 0.01);
+        }
+
+        [Fact]
         public void NoTripushkarYogaWithoutABhadraTithi()
         {
             //Tuesday 29 March 2033: the Moon in Purva Bhadrapada from sunrise to 03:20 saw Krishna Trayodashi, Chaturdashi and Amavasya,
