@@ -393,6 +393,7 @@ namespace DallaRa
             var alx = alj.Columns;
             int ReturnValue = 0;
             int i;
+            int calmode = GlobalFunction.OptCalanderMode;
             DataColumn[] dtCol;
             dtCol = new DataColumn[7];
             dtCol[0] = new DataColumn(c.wg(1246007443), typeof(int));
@@ -450,7 +451,6 @@ namespace DallaRa
                 GlobalFunction.Lmt1 = GlobalFunction.Lmt - 2000;
 
                 int j1 = 0;
-                int calmode = GlobalFunction.OptCalanderMode;
                 GlobalFunction.OptCalanderMode = 6; //the Chaitradi purnimanta months the job counts, in any calendar mode
                 GetSamvat(piday, out j1, out i);
                 aju = i;
@@ -526,6 +526,7 @@ namespace DallaRa
             }
             catch (Exception ex)
             {
+                GlobalFunction.OptCalanderMode = (byte)calmode;
             }
             return ReturnValue;
         }
