@@ -438,6 +438,16 @@ namespace DallaRa.Tests
         }
 
         [Fact]
+        public void TenDayEphemerisOfTheAyanamsaAlone()
+        {
+            //Option 14, past the thirteen planets, takes no planet: its ten days still run, over the leap day of 2024
+            Host.Birth("26/02/2024", "12:00:00");
+            byte[] dates;
+            new Panchang().CallEphemeriesOthers(Date("26/02/2024"), 14, out _, out _, out dates, out _, out _, out _, out _, out _, out _);
+            Assert.Equal(new byte[] { 26, 27, 28, 29, 1, 2, 3, 4, 5, 6 }, dates[0..10]);
+        }
+
+        [Fact]
         public void MonthlyEphemerisStepsFromTheLastDayOfAMonth()
         {
             Host.Birth("31/01/2024", "12:00:00");

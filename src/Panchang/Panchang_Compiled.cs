@@ -877,11 +877,14 @@ namespace DallaRa
                     }
                     pDate[I] =(byte) (piday.Day);
                     pDay[I] = (byte)(Astronomy.modulo((nSiDays + GlobalFunction.ActiveSet.dZone / 360) - 1, 7) + 1 - 1);
-                    Rasi[I] =(byte) ((Math.Floor(DegArr[nCount] / 30) + 1) - 1);
-                    pPlnDeg[I] =Astronomy.modulo(DegArr[nCount], 30);
-                    pNakshatra[I] = Nakshatra[nCount];
-                    Charan[I] =(int) (Astronomy.modulo(Math.Floor(DegArr[nCount] * 3 / 10), 4) + 1);
-                    pSubLord[I] = NakSubLord[nCount];
+                    if (nCount < 13)
+                    {
+                        Rasi[I] =(byte) ((Math.Floor(DegArr[nCount] / 30) + 1) - 1);
+                        pPlnDeg[I] =Astronomy.modulo(DegArr[nCount], 30);
+                        pNakshatra[I] = Nakshatra[nCount];
+                        Charan[I] =(int) (Astronomy.modulo(Math.Floor(DegArr[nCount] * 3 / 10), 4) + 1);
+                        pSubLord[I] = NakSubLord[nCount];
+                    }
                     piday = Astro.yw(piday, 1);
                 }
             }
