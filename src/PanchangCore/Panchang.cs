@@ -1046,10 +1046,10 @@ namespace DallaRa
                             dt.Year = piday.Year + 1;
                         }
                         ala = ast.SunRise(ast.Days(dt, loc));
-                        poDT = DTBinaryFile.Select("lunarDay < " + ala, "solarday ASC");
+                        poDT = DTBinaryFile.Select("solarday < " + ala, "solarday ASC");
                         if (poDT.Length > 0)
                         {
-                            poDT = DTBinaryFile.Select("lunarday=" + (dayVal) + " AND thithi <= " + (ala), "solarday ASC");
+                            poDT = DTBinaryFile.Select("lunarday=" + (dayVal) + " AND solarday <= " + (ala), "solarday ASC");
                             if (poDT.Length > 0)
                             {
                                 numDt = Convert.ToInt32(poDT[0]["sereal"]) - 1;
