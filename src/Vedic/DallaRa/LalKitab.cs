@@ -746,7 +746,7 @@ namespace DallaRa
                     }
                 }
 
-                TevaFlag = Karmasthan;
+                TevaFlag = (byte)(i == 9 ? 1 : 0);
                 i++;
             }
 
