@@ -522,7 +522,7 @@ namespace DallaRa
 						sbyte other = others[(int)j];
 						if (planet == other)
 						{
-							break;
+							continue;
 						}
 						sbyte distance = Convert.ToSByte(Astronomy.yw((double)(this.apd[(int)planet] - this.apd[(int)other]), 12.0) + 1.0);
 						if (distance == 7 || distance == 1 || (other == 3 && (distance == 4 || distance == 8)) || ((other == 5 || other == 8 || other == 9) && (distance == 5 || distance == 9)) || (other == 7 && (distance == 3 || distance == 10)))
@@ -793,7 +793,7 @@ namespace DallaRa
 						sbyte other = others[(int)j];
 						if (planet == other)
 						{
-							break;
+							continue;
 						}
 						sbyte distance = Convert.ToSByte(Astronomy.yw((double)(this.apd[(int)planet] - this.apd[(int)other]), 12.0) + 1.0);
 						if (distance == 7 || distance == 1 || (other == 3 && (distance == 4 || distance == 8)) || ((other == 5 || other == 8 || other == 9) && (distance == 5 || distance == 9)) || (other == 7 && (distance == 3 || distance == 10)))
@@ -1566,7 +1566,7 @@ namespace DallaRa
 				this.listA[0] = 5;
 				ok = this.AllInHouses(this.listA, 1, this.houses, 3);
 				this.listA[0] = 2;
-				if (ok && !this.AllInHouses(this.listA, 1, this.kendras, 1))
+				if (ok && !this.AllInHouses(this.listA, 1, this.kendras, 4))
 				{
 					this.listA[0] = 2;
 					this.listA[1] = 5;
@@ -1743,7 +1743,7 @@ namespace DallaRa
 					sbyte house = lordHouses[k];
 					this.benefics.CopyTo(this.listA, 0);
 					this.houses[0] = house;
-					if (this.KeepInHouses(ref this.listA, 4, this.houses, 1) >= 0 || (found = this.KeepAspectingHouse(house, ref this.listA, 4)) >= 0)
+					if ((found = this.KeepInHouses(ref this.listA, 4, this.houses, 1)) >= 0 || (found = this.KeepAspectingHouse(house, ref this.listA, 4)) >= 0)
 					{
 						this.goodHouses.CopyTo(this.houses, 0);
 						value = this.HouseLord(house);
@@ -1823,7 +1823,7 @@ namespace DallaRa
 					{
 						this.listA.CopyTo(this.listB, 0);
 						this.benefics.CopyTo(this.listA, 0);
-						found = this.KeepAspectingHouse(9, ref this.listA, 9);
+						found = this.KeepAspectingHouse(9, ref this.listA, 4);
 						if (found >= 0)
 						{
 							this.Merge(ref this.listA, (short)(found + 1), this.listB, (short)(found2 + 1), ref value);
@@ -1939,9 +1939,9 @@ namespace DallaRa
 				if (this.IsInHouse(this.moon, 10) && this.AllInHouses(this.listA, 1, this.houses, 2) && this.AllInHouses(this.listB, 1, this.kendras, 4))
 				{
 					this.listB[0] = value;
-					this.listA[1] = other;
+					this.listB[1] = other;
 					this.Merge(ref this.listB, 2, this.listC, 1, ref value);
-					this.AddYoga(0, 525, this.listA, value);
+					this.AddYoga(0, 525, this.listB, value);
 				}
 				value = this.HouseLord(10);
 				this.listA[0] = value;
@@ -2398,7 +2398,7 @@ namespace DallaRa
 				this.listB[0] = this.HouseLord(10);
 				this.listB[1] = this.HouseLord(11);
 				found = this.KeepAspectingHouse(1, ref this.listA, 4);
-				if (this.AllInHouse(this.listB, 4, 4) && found >= 0)
+				if (this.AllInHouse(this.listB, 2, 4) && found >= 0)
 				{
 					this.Merge(ref this.listA, (short)(found + 1), this.listB, 2, ref count);
 					this.AddYoga(11, 146, this.listA, count);
@@ -2959,9 +2959,9 @@ namespace DallaRa
 				this.houses[2] = 12;
 				this.benefics.CopyTo(this.listA, 0);
 				found = this.KeepAspectingHouse(5, ref this.listA, 4);
-				if (this.AllInHouses(this.listB, 3, this.houses, 2) && found >= 0 && this.StrengthGrade(this.HouseLord(5)) > 2 && this.StrengthGrade(this.HouseLord(7)) > 2 && this.StrengthGrade(this.HouseLord(9)) > 2)
+				if (this.AllInHouses(this.listB, 1, this.houses, 3) && found >= 0 && this.StrengthGrade(this.HouseLord(5)) > 2 && this.StrengthGrade(this.HouseLord(7)) > 2 && this.StrengthGrade(this.HouseLord(9)) > 2)
 				{
-					this.Merge(ref this.listA, (short)(found + 1), this.listB, 3, ref count);
+					this.Merge(ref this.listA, (short)(found + 1), this.listB, 1, ref count);
 					this.AddYoga(47, 17, this.listA, count);
 				}
 				this.listA[0] = this.HouseLord(2);
@@ -3299,7 +3299,7 @@ namespace DallaRa
 					this.malefics.CopyTo(this.listA, 0);
 					this.houses[0] = 7;
 					found = this.KeepInHouses(ref this.listA, 5, this.houses, 1);
-					if (found != 0)
+					if (found >= 0)
 					{
 						this.Merge(ref this.listA, (short)(found + 1), this.listB, count, ref count);
 						this.AddYoga(0, 335, this.listA, count);
@@ -3314,7 +3314,7 @@ namespace DallaRa
 				else
 				{
 					this.houses[0] = this.apd[(int)this.venus];
-					found = this.KeepInHouses(ref this.listA, 5, this.houses, 0);
+					found = this.KeepInHouses(ref this.listA, 5, this.houses, 1);
 					if (found >= 0)
 					{
 						this.Merge(ref this.listA, (short)(found + 1), this.listB, 1, ref count);
@@ -3430,7 +3430,7 @@ namespace DallaRa
 				}
 				this.listA[0] = this.moon;
 				this.listA[1] = this.venus;
-				if (this.AllInHouse(this.listA, 2, 6) && this.AllInHouse(this.listA, 2, 8))
+				if (this.AllInHouse(this.listA, 2, 6) || this.AllInHouse(this.listA, 2, 8))
 				{
 					this.AddYoga(100, 132, this.listA, 2);
 				}
@@ -3589,7 +3589,7 @@ namespace DallaRa
 					}
 				}
 				this.kendras.CopyTo(this.houses, 0);
-				this.ShiftHouses(this.apd[(int)this.jupiter], ref this.houses, 4);
+				this.ShiftHouses(this.jupiter, ref this.houses, 4);
 				this.listB[0] = this.HouseLord(1);
 				this.listA[0] = this.HouseLord(4);
 				if (this.AllInHouses(this.listA, 1, this.houses, 4) && this.StrengthGrade(this.listB[0]) > 2)

@@ -49,6 +49,22 @@ namespace DallaRa.Tests
             if (formed) Assert.Equal("Gaja Kesari Yoga", names[yogas.aqs.IndexOf(3000)]);
         }
 
+        [Theory]
+        [InlineData(2, true)]  //Taurus, the 2nd house: Jupiter in Sagittarius is the 8th from it
+        [InlineData(4, false)] //Cancer, the 4th house, a kendra: Jupiter the 6th from it, but no Shakata
+        public void ShakataNeedsTheMoonOutOfTheKendrasOfTheLagna(int moonSign, bool formed)
+        {
+            //Aries rising; Shakata (151): Jupiter in the 6th, 8th or 12th from the Moon, the Moon not in a kendra
+            SetClass set = Host.Birth();
+            Place(set, 0, 15.0);
+            Place(set, 2, (moonSign - 1) * 30 + 15.0);
+            Place(set, 5, 255.0);
+            string[] names;
+            Yogas yogas = new Yogas();
+            yogas.CallYogaCalc(out names, 1, 0);
+            Assert.Equal(formed, yogas.aqs.Contains(151));
+        }
+
         [Fact]
         public void YogaPredictionGivesTheDetailsOfTheYogaAtASerialNumber()
         {
