@@ -675,7 +675,7 @@ namespace DallaRa {
 
 				pPlanetDegArr[(int)Chkflag] = objAstronomy.yw((byte)2, JulDays, ref alt);
 				if (GlobalFunction.OptAyanamsaIndex > 0)
-					pPlanetDegArr[(int)Chkflag] = pPlanetDegArr[(int)Chkflag] + objAstronomy.yx(JulDays) + objAstronomy.yy(JulDays) - objAstronomy.yw(JulDays, GlobalFunction.OptAyanamsaIndex);
+					pPlanetDegArr[(int)Chkflag] = Astronomy.yw(pPlanetDegArr[(int)Chkflag] + objAstronomy.yx(JulDays) + objAstronomy.yy(JulDays) - objAstronomy.yw(JulDays, GlobalFunction.OptAyanamsaIndex), 360d);
 				pRashiArr[(int)Chkflag] = (int)(Math.Floor(pPlanetDegArr[(int)Chkflag] / 30d) + 1d - 1d);
 				pPlanetDegArr[(int)Chkflag] = Astronomy.yw(pPlanetDegArr[(int)Chkflag], 30d);
 

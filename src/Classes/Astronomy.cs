@@ -73,7 +73,7 @@ namespace DallaRa
                 degree = GlobalFunction.aaz.swisseph(tjd_ut + GlobalFunction.abd, Plno, 3, ref GlobalFunction.PlanetData);
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                 {
-                    degree = degree + GetAyanamsa(tjd_ut) + GetNutation(tjd_ut) - GetCustomAyanamsa(tjd_ut, GlobalFunction.OptAyanamsaIndex);
+                    degree = yw(degree + GetAyanamsa(tjd_ut) + GetNutation(tjd_ut) - GetCustomAyanamsa(tjd_ut, GlobalFunction.OptAyanamsaIndex), 360.0);
                 }
             }
             catch (Exception ex)

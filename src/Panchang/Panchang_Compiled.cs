@@ -750,7 +750,7 @@ namespace DallaRa
                         {
                             DegArr[0] = Astro.yw(nSiDays);
                             if (GlobalFunction.OptAyanamsaIndex > 0)
-                                DegArr[0] = DegArr[0] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex);
+                                DegArr[0] = Astronomy.modulo(DegArr[0] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }
                         else
                         {
@@ -775,7 +775,7 @@ namespace DallaRa
                                 DegArr[nCount] = Astro.yw((byte)nCount, nSiDays, ref x_esp);
 
                             if (GlobalFunction.OptAyanamsaIndex > 0)
-                                DegArr[nCount] = DegArr[nCount] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex);
+                                DegArr[nCount] = Astronomy.modulo(DegArr[nCount] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }
                         Nakshatra[nCount] =(byte) (Math.Floor(DegArr[nCount] * 3 / 40) + 1);
                        SubLord[nCount] =(byte) (Astronomy.nLord((int)(Astronomy.modulo(Nakshatra[nCount] - 1, 9) + 1)));
@@ -836,7 +836,7 @@ namespace DallaRa
                         {
                             DegArr[0] = Astro.yw(nSiDays);
                             if (GlobalFunction.OptAyanamsaIndex > 0)
-                                DegArr[0] = DegArr[0] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex);
+                                DegArr[0] = Astronomy.modulo(DegArr[0] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }
                         else
                         {
@@ -861,7 +861,7 @@ namespace DallaRa
                                 DegArr[nCount] = Astro.yw((byte)nCount, nSiDays, ref x_esp);
 
                             if (GlobalFunction.OptAyanamsaIndex > 0)
-                                DegArr[nCount] = DegArr[nCount] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex);
+                                DegArr[nCount] = Astronomy.modulo(DegArr[nCount] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }
                         Nakshatra[nCount] =(byte) (Math.Floor(DegArr[nCount] * 3 / 40) + 1);
                         SubLord[nCount] = (byte)(Astronomy.nLord((int)(Astronomy.modulo(Nakshatra[nCount] - 1, 9) + 1)));

@@ -306,7 +306,7 @@ namespace DallaRa
 
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
-                cmhr = cmhr + objAstronomy.yx(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP)) + objAstronomy.yy(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP)) - objAstronomy.yw(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP), GlobalFunction.OptAyanamsaIndex);
+                cmhr = Astronomy.yw(cmhr + objAstronomy.yx(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP)) + objAstronomy.yy(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP)) - objAstronomy.yw(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP), GlobalFunction.OptAyanamsaIndex), 360);
             }
             MandiDeg = Astronomy.yw(cmhr, 30);
             MandiRasi = (byte)(Math.Floor(cmhr / 30) + 1);

@@ -702,7 +702,7 @@ namespace DallaRa
 
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
-                LocalLagna = LocalLagna + ayanamsaObj.CalcNut(gSun5Diff) + ayanamsaObj.CalcAyana(gSun5Diff) - ayanamsaObj.CalcAyanamsa(gSun5Diff, GlobalFunction.OptAyanamsaIndex);
+                LocalLagna = Astronomy.Modulus(LocalLagna + ayanamsaObj.CalcNut(gSun5Diff) + ayanamsaObj.CalcAyana(gSun5Diff) - ayanamsaObj.CalcAyanamsa(gSun5Diff, GlobalFunction.OptAyanamsaIndex), 360);
             }
 
             byte localLagnarasi = Convert.ToByte(Math.Floor((LocalLagna / 30)) + 1);
@@ -848,7 +848,7 @@ namespace DallaRa
 
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
-                locallagna = locallagna + astronomy.CalcNut(gSun1Diff) + astronomy.CalcAyana(gSun1Diff) - astronomy.CalcAyanamsa(gSun1Diff, GlobalFunction.OptAyanamsaIndex);
+                locallagna = Astronomy.Modulus(locallagna + astronomy.CalcNut(gSun1Diff) + astronomy.CalcAyana(gSun1Diff) - astronomy.CalcAyanamsa(gSun1Diff, GlobalFunction.OptAyanamsaIndex), 360);
 
             }
 

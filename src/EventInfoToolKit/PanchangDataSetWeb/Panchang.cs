@@ -128,7 +128,7 @@ namespace DallaRa
 
                         if (GlobalFunction.OptAyanamsaIndex > 0)
                         {
-                            NewLongD[j] = ((NewLongD[j] + astro.Precession(piday1)) + astro.sLongfix(piday1)) - astro.DateAyanamsaDegree(piday1, GlobalFunction.OptAyanamsaIndex);
+                            NewLongD[j] = Astronomy.nMod(((NewLongD[j] + astro.Precession(piday1)) + astro.sLongfix(piday1)) - astro.DateAyanamsaDegree(piday1, GlobalFunction.OptAyanamsaIndex), 360.0);
                         }
 
                     }
@@ -290,7 +290,7 @@ namespace DallaRa
                         if (GlobalFunction.OptAyanamsaIndex > 0)
                         {
 
-                            NewLongD[j] = ((NewLongD[j] + astro.Precession(piday1)) + astro.sLongfix(piday1)) - astro.DateAyanamsaDegree(piday1, GlobalFunction.OptAyanamsaIndex);
+                            NewLongD[j] = Astronomy.nMod(((NewLongD[j] + astro.Precession(piday1)) + astro.sLongfix(piday1)) - astro.DateAyanamsaDegree(piday1, GlobalFunction.OptAyanamsaIndex), 360.0);
                         }
 
                     }
@@ -465,7 +465,7 @@ namespace DallaRa
 
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                 {
-                    NewLongD = ((NewLongD + astro.Precession(piday1)) + astro.sLongfix(piday1)) - astro.DateAyanamsaDegree(piday1, GlobalFunction.OptAyanamsaIndex);
+                    NewLongD = Astronomy.nMod(((NewLongD + astro.Precession(piday1)) + astro.sLongfix(piday1)) - astro.DateAyanamsaDegree(piday1, GlobalFunction.OptAyanamsaIndex), 360.0);
                 }
 
                 d2 = (int)Math.Floor(NewLongD / 30.0) + 1;

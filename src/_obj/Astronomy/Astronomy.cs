@@ -740,7 +740,7 @@ namespace DallaRa
                 }
                 else
                 {
-                    @in = (p - e + 360.0) / (n - d);
+                    @in = (yw(p - e + 180.0, 360.0) - 180.0) / (n - d);
                 }
                 if ((@as == 3 & n - d > 90.0))
                 {
@@ -915,6 +915,7 @@ namespace DallaRa
                     if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                     {
                         MyPlanetDeg[0] = MyPlanetDeg[0] + yx(MyDayNum) + yy(MyDayNum) - yw(MyDayNum, GlobalFunction.OptAyanamsaIndex);
+                        MyPlanetDeg[0] = yw(MyPlanetDeg[0], 360.0);
                     }
                 }
                 else
