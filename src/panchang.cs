@@ -476,13 +476,34 @@ namespace DallaRa
 					xtn = CalculateTransit (aiy,N*6,3,1);
 					aiy = bby(ref xtn);
 					pKaran.Add(DayCount,ait - 1);
-					if(xtn < aij)
+					//	no transition before the next sunrise, so no ending
+					if(!(xtn < aij)) pKEnding.Add(DayCount,0);
+					while(xtn < aij)
 					{
 						aln(ref aiy);
 						if(!pKEnding.Contains(DayCount))pKEnding.Add(DayCount,aiy);
 						else pKEnding[DayCount] = aiy;
+						aii = xtn;
+						wj = (int)N;
+						N = Astronomy.yw(N+1,60);
+						xtn = CalculateTransit (aii,N*6,3,1);
+						aiy = bby(ref xtn);
+						if(xtn < aij)
+						{
+							NextOffset = DayCount + 1;
+							++DayCount;
+							if(!pDayArr.Contains(DayCount))
+							{
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);pPaksh.Add(DayCount,ajm-1);
+								pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,ajl);
+							}
+							if(wj == 0) wj = 10;
+							else if(wj > 56) wj -= 50;
+							else wj = ( short )( (wj - 1) % 7);
+							ait = ( short )( wj + 1 );
+							pKaran.Add(DayCount,ait - 1);
+						}
 					}
-					else pKEnding.Add(DayCount,0);
 					DayCount= NextSameDay;
 
 

@@ -63,10 +63,10 @@ namespace DallaRa.Tests
             Hashtable day, weekday, rise, set, length, paksha, tithi, tithiEnd, nakshatra, nakshatraEnd, yoga, yogaEnd, karana, karanaEnd, rasi, rasiEnd;
             int rows = new Panchang().CallPanchangReport(Date("21/07/2024"), out day, out weekday, out rise, out set, out length, out paksha, out tithi, out tithiEnd,
                 out nakshatra, out nakshatraEnd, out yoga, out yogaEnd, out karana, out karanaEnd, out rasi, out rasiEnd);
-            //Purnima to the full moon (10:17 UT, USNO), then Krishna Pratipada; the rows run to the end of the month
+            //Purnima to the full moon (10:17 UT, USNO), then Krishna Pratipada (row 1 holds the day's second karana); the rows run to the end of the month
             Assert.Equal(new[] { 21, 0, 0, 15 }, new[] { Convert.ToInt32(day[0]), Convert.ToInt32(weekday[0]), Convert.ToInt32(paksha[0]), Convert.ToInt32(tithi[0]) });
             Near("15:47", tithiEnd[0], 2);
-            Assert.Equal(new[] { 22, 1, 1 }, new[] { Convert.ToInt32(day[1]), Convert.ToInt32(paksha[1]), Convert.ToInt32(tithi[1]) });
+            Assert.Equal(new[] { 22, 1, 1 }, new[] { Convert.ToInt32(day[2]), Convert.ToInt32(paksha[2]), Convert.ToInt32(tithi[2]) });
             Assert.Equal(31, Convert.ToInt32(day[rows - 1]));
             //The other monthly tables give the same first row
             Panchang panchang = new Panchang();
@@ -84,6 +84,28 @@ namespace DallaRa.Tests
             foreach (Hashtable ends in new[] { end1, end2, end3 })
                 Assert.Equal(Convert.ToDouble(tithiEnd[0]), Convert.ToDouble(ends[0]), 9);
             Assert.Equal(new[] { Convert.ToDouble(yogaEnd[0]), Convert.ToDouble(karanaEnd[0]), Convert.ToDouble(rasiEnd[0]) }, new[] { Convert.ToDouble(end4[0]), Convert.ToDouble(end5[0]), Convert.ToDouble(end6[0]) });
+        }
+
+        [Fact]
+        public void MonthlyTablesGiveBothKaranasEndingOnGuruPurnima2024()
+        {
+            //Bava, the second half of Purnima, ends at the full moon; Balava (1), the first half of Krishna Pratipada, ends when the Moon
+            //is 186 degrees ahead of the Sun, 02:32 on 22 July, before that day's sunrise: a second row of 21 July
+            Host.Birth("21/07/2024", "12:00:00");
+            Panchang panchang = new Panchang();
+            Hashtable[] days = new Hashtable[3], karanas = new Hashtable[3], ends = new Hashtable[3];
+            panchang.CallPanchangReport(Date("21/07/2024"), out days[0], out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out karanas[0], out ends[0], out _, out _);
+            panchang.CallPanchang2Report(Date("21/07/2024"), out days[1], out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out karanas[1], out ends[1],
+                out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _);
+            panchang.CallPanchang3Report(Date("21/07/2024"), out days[2], out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out karanas[2], out ends[2],
+                out _, out _, out _, out _, out _, out _, out _, out _, out _);
+            Astronomy astronomy = new Astronomy();
+            for (int table = 0; table < 3; table++)
+            {
+                Assert.Equal(new[] { 21, 1 }, new[] { Convert.ToInt32(days[table][1]), Convert.ToInt32(karanas[table][1]) });
+                double end = DayNumber(Date("21/07/2024"), Convert.ToDouble(ends[table][1]));
+                Assert.InRange(Host.Distance(astronomy.CalcDegreePanchang(2, end) - astronomy.CalcDegreePanchang(1, end), 186.0), 0.0, 0.01);
+            }
         }
 
         [Theory]

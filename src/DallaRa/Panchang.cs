@@ -836,15 +836,42 @@ namespace DallaRa
 					pKaran.Add (i, ait - 1);
 
 					if (k1 < aij) {
-						aln (ref aiy);
-						if (!pKEnding.Contains (i)) {
-							pKEnding.Add (i, aiy);
-						} else {
-							pKEnding [i] = aiy;
-						}
+						do {
+							aln (ref aiy);
+							if (!pKEnding.Contains (i)) {
+								pKEnding.Add (i, aiy);
+							} else {
+								pKEnding [i] = aiy;
+							}
+							aii = k1;
+							aitemp = (short)t300;
+							t300 = Astronomy.yw (t300 + 1, 60d);
+							k1 = CalculateTransit (aii, t300 * 6, 3, 1);
+							aiy = bby (ref k1);
+
+							if (k1 < aij) {
+								storevalue = Math.Max (storevalue, i + 1);
+								i += 1;
+								if (!pDayArr.Contains (i)) {
+									pDayArr.Add (i, piday.Day);
+									pDay.Add (i, ajo);
+								}
+								if (aitemp == 0) {
+									aitemp = 10;
+								} else if (aitemp > 56) {
+									aitemp = (short)(aitemp - 50);
+								} else {
+									aitemp = (short)((aitemp - 1) % 7);
+								}
+								ait = (short)(aitemp + 1);
+								pKaran.Add (i, ait - 1);
+							}
+						} while (k1 < aij);
 					} else {
 						pKEnding.Add (i, 0);
 					}
+
+					i = newdate;
 					t300 = Astronomy.yw (aji, 12d);
 					k1 = CalculateTransit (aiv, t300 * 30, 2, 1);
 					aiv = bby (ref k1);

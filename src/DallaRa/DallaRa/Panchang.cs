@@ -812,7 +812,11 @@ namespace DallaRa
 					searchTime = CalculateTransit(aiy, delta * 6.0, 3, 1);
 					aiy = bby(ref searchTime);
 					pKaran.Add(rowIndex, (int)this.ait - 1);
-					if (searchTime < this.aij)
+					if (!(searchTime < this.aij))
+					{
+						pKEnding.Add(rowIndex, 0);
+					}
+					while (searchTime < this.aij)
 					{
 						aln(ref aiy);
 						if (!pKEnding.Contains(rowIndex))
@@ -823,11 +827,36 @@ namespace DallaRa
 						{
 							pKEnding[rowIndex] = aiy;
 						}
+						this.aii = searchTime;
+						karanaIndex = (short)delta;
+						delta = Astronomy.yw(delta + 1.0, 60.0);
+						searchTime = CalculateTransit(this.aii, delta * 6.0, 3, 1);
+						aiy = bby(ref searchTime);
+						if (searchTime < this.aij)
+						{
+							maxRowIndex = System.Math.Max(maxRowIndex, rowIndex + 1);
+							rowIndex++;
+							if (!pDayArr.Contains(rowIndex))
+							{
+								pDayArr.Add(rowIndex, piday.Day);
+								pDay.Add(rowIndex, this.ajo);
+							}
+							if (karanaIndex == 0)
+							{
+								karanaIndex = 10;
+							}
+							else if ((int)karanaIndex > 56)
+							{
+								karanaIndex -= 50;
+							}
+							else
+							{
+								karanaIndex = (short)((int)(karanaIndex - 1) % 7);
+							}
+							pKaran.Add(rowIndex, (int)karanaIndex);
+						}
 					}
-					else
-					{
-						pKEnding.Add(rowIndex, 0);
-					}
+					rowIndex = dayStartIndex;
 					delta = Astronomy.yw((double)this.aji, 12.0);
 					searchTime = CalculateTransit(aiv, delta * 30.0, 2, 1);
 					aiv = bby(ref searchTime);
