@@ -25,7 +25,7 @@ namespace DallaRa
         public static double Modulus(double x, double m) { return yw(x, m); }
         public static double AngleSmall(double x, double m) { return yw(x, m); }
 
-        //The names the callers use for the methods of src/Classes/Astronomy.cs
+        //The names the callers use for the methods of src/AstronomyEphemeris.cs
         //The ascendant of another moment: the chart's cusps stay those of its own
         internal double yw(double dayNum)
         {

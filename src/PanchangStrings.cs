@@ -1,7 +1,7 @@
 namespace DallaRa
 {
     /// <summary>
-    /// Strings of the festival engine of Panchang (src/C/DallaRa/DallaRa/Utilities/Panchang.cs), whose values were lost.
+    /// Strings of the festival engine of Panchang (src/PanchangFestivalEngine.cs), whose values were lost.
     /// Column names agree with the tables Panchang builds: the results (alj, PanchangMonthWise), the transitions
     /// (DTBinaryFile, FillBinaryData) and the festival rules (alb, FillSubEvents). The keywords of xReplaceableData
     /// (the time window a festival is judged in) are those PanchangFestivalWise spells out.

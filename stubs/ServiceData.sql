@@ -503,7 +503,7 @@ INSERT INTO GlobalParam VALUES ('English', 1);
 -- GetCloudSnakeString(table, column, i) reads column of table WHERE ID = i; GetSamvatsarString(i, table,
 -- column, council) reads it WHERE ID = i AND CouncilNo = council. Those tables are named by the caller:
 -- create them here (NirayanaCalculations and the Rohini table need the column name CL.LCoalition1038,
--- src/DallaRa/Mundane/CalcAreaLocalization.cs).
+-- src/ConCoalition/CalcAreaLocalization.cs).
 CREATE TABLE CloudSnakePredictions (ID INTEGER PRIMARY KEY, STRDESHA TEXT, STRADHIPATI TEXT);
 CREATE TABLE Saptnadi (Grp INTEGER, Sub INTEGER, Text TEXT, PRIMARY KEY (Grp, Sub));
 CREATE TABLE PlanetOnRasi (Planet INTEGER, Rasi INTEGER, Text TEXT, PRIMARY KEY (Planet, Rasi));
@@ -606,7 +606,7 @@ INSERT INTO ArdraTimeSlot VALUES
 DROP TABLE tSeq; DROP TABLE tPlanet; DROP TABLE tSign; DROP TABLE tHouse; DROP TABLE tStar; DROP TABLE tNum;
 
 
--- ===== Panchang festivals (database "PanchangDB"; PanchangCore/Panchang.cs) =====
+-- ===== Panchang festivals (database "PanchangDB"; PanchangFestivalWise.cs) =====
 -- PanchangFestivalWise reads the range of the transitions from pd_Panchang and a festival's rule by its id from
 -- pd_Special: the same rules as the sub clusters below (sln = CL_DAY_ID; category = KARANA_ID, 1 for a solar calendar;
 -- ayanaeqNP = the sign of an ingress; ayanaeqNV = "..,..,latitude,longitude,zone"; solarDay = the time keywords).
@@ -617,7 +617,7 @@ CREATE VIEW pd_Special AS SELECT CL_DAY_ID AS sln, KARANA_ID AS category, NULL A
   NULL AS startOccurrenceOffsetNBD, NULL AS nextOccurrenceOffsetN, NULL AS occurrenceMeans FROM mapi_panchang_sub_clusters;
 
 
--- ===== Panchang clusters (database "Reading Panchang Sub Cluster Info"; EventInfoToolKit) =====
+-- ===== Panchang clusters (database "Reading Panchang Sub Cluster Info"; PanchangRegionalCalendars.cs) =====
 -- A class (CLASS_ID, STATUS 1) lists its clusters in CLUSTER_ID and, '#'-separated in the same order, the comma lists
 -- of their sub clusters in SUB_NODE_IDS; a cluster's name is on the row whose CLUSTER_ID is that id alone.
 CREATE TABLE mapi_panchang_clusters (CLASS_ID INTEGER, CLUSTER_ID TEXT, SUB_NODE_IDS TEXT,
@@ -646,7 +646,7 @@ INSERT INTO mapi_panchang_sub_clusters VALUES
  (6, 1, 6, 'Makar Sankranti: the Sun enters Capricorn', 0, 'Makar Sankranti', 6, '', 'ar+0 24', 0, '10');
 
 
--- ===== Binary file (database "BinaryFile"; Panchang.2.cs, Panchang.4.cs, AccessingBinaryFile.cs) =====
+-- ===== Binary file (database "BinaryFile"; PanchangMonthWise.cs, PanchangMahAndSamvatWise.cs, AccessingBinaryFile.cs) =====
 -- The panchang's transitions, one row a change, in time order. N: the day number at which the row's state ends
 -- (FTITHT the same: min/max give the range answered); STITHI the state, "SunRasiNx,MonRasiNx,Karan,Yoga,Mah,Eclipse":
 -- the segments (0-35) of the Sun and Moon between the sign and nakshatra boundaries, karana (0-59), yoga (0-26),
