@@ -129,7 +129,7 @@ namespace DallaRa
         public static bool PredictionFromDBFlag = false;
         public static System.DateTime Dashadate = DateTime.Now;
         public static byte OptAyanamsaIndexForPrinting;
-        public static char OptAyanamsaNameForPrinting; //Ver6p2p0J to resolve issue No 427
+        public static char OptAyanamsaNameForPrinting; //Ver6p2p0J
         public static string OptLongDateFormat = "dd/MM/yyyy";
         public static string OptLocation = "00:00:00"; //local time of day at which the festival search starts
 
