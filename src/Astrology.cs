@@ -67,11 +67,11 @@ namespace DallaRa
                 AyaIndex = oAstronomy.GetAyanamsaIndex(GlobalFunction.OptAyanamsaName);
                 if (AyaIndex > 0)
                 {
-                    dAyanDeg = oAstronomy.yw(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
+                    dAyanDeg = oAstronomy.GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
                 }
                 else
                 {
-                    dAyanDeg = oAstronomy.yx(GlobalFunction.ActiveSet.DayNum) + oAstronomy.yy(GlobalFunction.ActiveSet.DayNum);
+                    dAyanDeg = oAstronomy.GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + oAstronomy.GetNutation(GlobalFunction.ActiveSet.DayNum);
                 }
 
                 pAyanIndex = AyaIndex;
@@ -306,7 +306,7 @@ namespace DallaRa
 
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
-                cmhr = Astronomy.yw(cmhr + objAstronomy.yx(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP)) + objAstronomy.yy(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP)) - objAstronomy.yw(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP), GlobalFunction.OptAyanamsaIndex), 360);
+                cmhr = Astronomy.yw(cmhr + objAstronomy.GetAyanamsa(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP)) + objAstronomy.GetNutation(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP)) - objAstronomy.GetCustomAyanamsa(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP), GlobalFunction.OptAyanamsaIndex), 360);
             }
             MandiDeg = Astronomy.yw(cmhr, 30);
             MandiRasi = (byte)(Math.Floor(cmhr / 30) + 1);
@@ -374,7 +374,7 @@ namespace DallaRa
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                 {
 
-                    AYANAMSA = oAstronomy.yw(temp) + oAstronomy.yx(temp) + oAstronomy.yy(temp) - oAstronomy.yw(temp, GlobalFunction.OptAyanamsaIndex);
+                    AYANAMSA = oAstronomy.yw(temp) + oAstronomy.GetAyanamsa(temp) + oAstronomy.GetNutation(temp) - oAstronomy.GetCustomAyanamsa(temp, GlobalFunction.OptAyanamsaIndex);
                 }
                 else
                 {

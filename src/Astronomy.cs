@@ -38,25 +38,18 @@ namespace DallaRa
             return ascendant;
         }
         internal double CalcAyanamsa(double dayNum) { return CalcAscendant(dayNum); }
-        internal double yx(double dayNum) { return GetAyanamsa(dayNum); }
         internal double Precession(double dayNum) { return GetAyanamsa(dayNum); }
         internal double CalcAyana(double dayNum) { return GetAyanamsa(dayNum); }
         internal double MeanAyanamsa(double dayNum) { return GetAyanamsa(dayNum); }
-        internal double yy(double dayNum) { return GetNutation(dayNum); }
         internal double sLongfix(double dayNum) { return GetNutation(dayNum); }
         internal double CalcNut(double dayNum) { return GetNutation(dayNum); }
         internal double AyanamsaNutation(double dayNum) { return GetNutation(dayNum); }
-        internal double yw(double dayNum, byte index) { return GetCustomAyanamsa(dayNum, index); }
         internal double CalcAyanamsa(double dayNum, byte index) { return GetCustomAyanamsa(dayNum, index); }
         internal double DateAyanamsaDegree(double dayNum, byte index) { return GetCustomAyanamsa(dayNum, index); }
-        internal double yw(byte planet, double dayNum, ref double[] values) { return CalcDegreeWithSpeed(planet, dayNum, ref values); }
         internal double Planet(byte planet, double dayNum, ref double[] values) { return CalcDegreeWithSpeed(planet, dayNum, ref values); }
-        internal byte yw(double dayNum, byte planet, ref double zenith) { return GetCombustFlag(dayNum, planet, ref zenith); }
-        internal int[] yp { get { return daysInMonth; } }
-        internal bool[] yn { get { return RiseSet; } }
         internal bool GetAshtakVargaTable() { return CalculateAshtakavarga(); }
 
-        /// <summary>Sets the length of February in yp for the year</summary>
+        /// <summary>Sets the length of February in daysInMonth for the year</summary>
         internal void yw(int year)
         {
             daysInMonth[2] = GlobalFunction.LeapYear(year) ? 29 : 28;
@@ -87,14 +80,12 @@ namespace DallaRa
         }
 
         /// <summary>The date n days after date</summary>
-        internal DtType yw(DtType date, int n)
+        internal DtType AddDays(DtType date, int n)
         {
             DtType result = new DtType();
             result.NumToDateType(yw(date) + n - GlobalFunction.ActiveSet.dZone / 360.0);
             return result;
         }
-
-        internal DtType AddDays(DtType date, int n) { return yw(date, n); }
 
         /// <summary>Local clock hours of a day number</summary>
         internal double TimeNum(double dayNum)
@@ -425,7 +416,7 @@ namespace DallaRa
             DayRecType record = new DayRecType();
             record.Year = year;
             record.Month = month;
-            record.Days = yp[month];
+            record.Days = daysInMonth[month];
             return record;
         }
 

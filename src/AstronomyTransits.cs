@@ -583,7 +583,7 @@ namespace DallaRa
             x = GlobalFunction.aaz.CalcPlanetDegreeRetro(p + GlobalFunction.abd, pd, ref @do, y, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > (byte)0)
             {
-                x = x + yx(p) + yy(p) - this.yw(p, GlobalFunction.OptAyanamsaIndex);
+                x = x + GetAyanamsa(p) + GetNutation(p) - this.GetCustomAyanamsa(p, GlobalFunction.OptAyanamsaIndex);
             }
             dt = @do;
             on = p;
@@ -594,7 +594,7 @@ namespace DallaRa
                 @in = GlobalFunction.aaz.CalcPlanetDegreeRetro(on + GlobalFunction.abd, pd, ref dt, y, GlobalFunction.OptRahu);
                 if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                 {
-                    @in = @in + yx(on) + yy(on) - this.yw(on, GlobalFunction.OptAyanamsaIndex);
+                    @in = @in + GetAyanamsa(on) + GetNutation(on) - this.GetCustomAyanamsa(on, GlobalFunction.OptAyanamsaIndex);
                 }
             }
             while ((on - p > 0.0001))
@@ -603,7 +603,7 @@ namespace DallaRa
                 @is = GlobalFunction.aaz.CalcPlanetDegreeRetro(@or + GlobalFunction.abd, pd, ref @if, y, GlobalFunction.OptRahu);
                 if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                 {
-                    @is = @is + yx(@or) + yy(@or) - this.yw(@or, GlobalFunction.OptAyanamsaIndex);
+                    @is = @is + GetAyanamsa(@or) + GetNutation(@or) - this.GetCustomAyanamsa(@or, GlobalFunction.OptAyanamsaIndex);
                 }
                 if ((@do * @if >= 0.0))
                 {
@@ -631,7 +631,7 @@ namespace DallaRa
             x = GlobalFunction.aaz.CalcPlanetDegreeRetro(p + GlobalFunction.abd, pd, ref @do, @as, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > (byte)0)
             {
-                x = x + yx(p) + yy(p) - this.yw(p, GlobalFunction.OptAyanamsaIndex);
+                x = x + GetAyanamsa(p) + GetNutation(p) - this.GetCustomAyanamsa(p, GlobalFunction.OptAyanamsaIndex);
             }
         }
 
@@ -779,7 +779,7 @@ namespace DallaRa
                     e = GlobalFunction.aaz.CalcPlanetDegreeRetro(x + GlobalFunction.abd, @as, ref @is, 1, GlobalFunction.OptRahu);
                     if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                     {
-                        e = e + yx(x) + yy(x) - this.yw(x, GlobalFunction.OptAyanamsaIndex);
+                        e = e + GetAyanamsa(x) + GetNutation(x) - this.GetCustomAyanamsa(x, GlobalFunction.OptAyanamsaIndex);
                     }
                     if ((@as == 8 | @as == 9))
                     {
@@ -877,7 +877,7 @@ namespace DallaRa
                     e = GlobalFunction.aaz.CalcPlanetDegreeRetro(x + GlobalFunction.abd, @as, ref @is, 1, GlobalFunction.OptRahu);
                     if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                     {
-                        e = e + yx(x) + yy(x) - this.yw(x, GlobalFunction.OptAyanamsaIndex);
+                        e = e + GetAyanamsa(x) + GetNutation(x) - this.GetCustomAyanamsa(x, GlobalFunction.OptAyanamsaIndex);
                     }
                     if ((GlobalFunction.OptRahu==false) & (@as == 8|  @as == 9))
                     {
@@ -914,7 +914,7 @@ namespace DallaRa
                     MyPlanetDeg[0] = yw(MyDayNum);
                     if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                     {
-                        MyPlanetDeg[0] = MyPlanetDeg[0] + yx(MyDayNum) + yy(MyDayNum) - yw(MyDayNum, GlobalFunction.OptAyanamsaIndex);
+                        MyPlanetDeg[0] = MyPlanetDeg[0] + GetAyanamsa(MyDayNum) + GetNutation(MyDayNum) - GetCustomAyanamsa(MyDayNum, GlobalFunction.OptAyanamsaIndex);
                         MyPlanetDeg[0] = yw(MyPlanetDeg[0], 360.0);
                     }
                 }
@@ -926,30 +926,30 @@ namespace DallaRa
                         {
                             if (x == 8)
                             {
-                                MyPlanetDeg[x] = yw((byte)8, MyDayNum, ref dDummyPlanetDeg);
+                                MyPlanetDeg[x] = CalcDegreeWithSpeed((byte)8, MyDayNum, ref dDummyPlanetDeg);
 
                             }
                             else
                             {
-                                MyPlanetDeg[x] = yw(yw((byte)8, MyDayNum, ref dDummyPlanetDeg) - 180.0, 360.0);
+                                MyPlanetDeg[x] = yw(CalcDegreeWithSpeed((byte)8, MyDayNum, ref dDummyPlanetDeg) - 180.0, 360.0);
                             }
                         }
                         else if (x == 8)
                         {
-                            MyPlanetDeg[x] = yw((byte)9, MyDayNum, ref dDummyPlanetDeg);
+                            MyPlanetDeg[x] = CalcDegreeWithSpeed((byte)9, MyDayNum, ref dDummyPlanetDeg);
                         }
                         else
                         {
-                            MyPlanetDeg[x] = yw(yw((byte)9, MyDayNum, ref dDummyPlanetDeg) - 180.0, 360.0);
+                            MyPlanetDeg[x] = yw(CalcDegreeWithSpeed((byte)9, MyDayNum, ref dDummyPlanetDeg) - 180.0, 360.0);
                         }
                     }
                     else
                     {
-                        MyPlanetDeg[x] = yw((byte)x, MyDayNum, ref dDummyPlanetDeg);
+                        MyPlanetDeg[x] = CalcDegreeWithSpeed((byte)x, MyDayNum, ref dDummyPlanetDeg);
                     }
                     if (GlobalFunction.OptAyanamsaIndex > 0)
                     {
-                        MyPlanetDeg[x] = MyPlanetDeg[x] + yx(MyDayNum) + yy(MyDayNum) - yw(MyDayNum, GlobalFunction.OptAyanamsaIndex);
+                        MyPlanetDeg[x] = MyPlanetDeg[x] + GetAyanamsa(MyDayNum) + GetNutation(MyDayNum) - GetCustomAyanamsa(MyDayNum, GlobalFunction.OptAyanamsaIndex);
                     }
 
                     MyPlanetDeg[x] = yw(MyPlanetDeg[x], 360.0);

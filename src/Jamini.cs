@@ -488,7 +488,7 @@ namespace DallaRa
 					GlobalFunction.PlanetData.sec = arg.Second;
 					if (GlobalFunction.OptAyanamsaIndex > 0)
 					{
-						longitudes[(int)index] = astronomy.yw(days) + astronomy.yx(days) + astronomy.yy(days) - astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
+						longitudes[(int)index] = astronomy.yw(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
 					}
 					else
 					{
@@ -504,7 +504,7 @@ namespace DallaRa
 				GlobalFunction.PlanetData.sec = arg.Second;
 				if (GlobalFunction.OptAyanamsaIndex > 0)
 				{
-					longitudes[11] = astronomy.yw(days) + astronomy.yx(days) + astronomy.yy(days) - astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
+					longitudes[11] = astronomy.yw(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
 				}
 				else
 				{
@@ -688,7 +688,7 @@ namespace DallaRa
 					GlobalFunction.PlanetData.sec = arg.Second;
 					if (GlobalFunction.OptAyanamsaIndex > 0)
 					{
-						longitudes[(int)index] = astronomy.yw(days) + astronomy.yx(days) + astronomy.yy(days) - astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
+						longitudes[(int)index] = astronomy.yw(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
 					}
 					else
 					{
@@ -704,7 +704,7 @@ namespace DallaRa
 				GlobalFunction.PlanetData.sec = arg.Second;
 				if (GlobalFunction.OptAyanamsaIndex > 0)
 				{
-					longitudes[11] = astronomy.yw(days) + astronomy.yx(days) + astronomy.yy(days) - astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
+					longitudes[11] = astronomy.yw(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
 				}
 				else
 				{

@@ -107,7 +107,7 @@ namespace DallaRa {
 						H++;
 					}
 
-					piday = objAstronomy.yw(piday, 1);
+					piday = objAstronomy.AddDays(piday, 1);
 					aii = aij;
 					ajo = (short)((ajo + 1) % 7);
 
@@ -223,7 +223,7 @@ namespace DallaRa {
 						H++;
 					}
 
-					piday = objAstronomy.yw(piday, 1);
+					piday = objAstronomy.AddDays(piday, 1);
 					aii = aij;
 					ajo = (short)((ajo + 1) % 7);
 
@@ -339,7 +339,7 @@ namespace DallaRa {
 						H++;
 					}
 
-					piday = objAstronomy.yw(piday, 1);
+					piday = objAstronomy.AddDays(piday, 1);
 					aii = aij;
 					ajo = (short)((ajo + 1) % 7);
 
@@ -431,7 +431,7 @@ namespace DallaRa {
 				else
 					Flag = 0;
 				if (Flag == 0) {
-					piday = objAstronomy.yw(piday, 1);
+					piday = objAstronomy.AddDays(piday, 1);
 					TrDaysToAdd++;
 					ajo = (short)((ajo + 1) % 7);
 					CurrSunRise = aij;
@@ -522,7 +522,7 @@ namespace DallaRa {
 				else
 					Flag = 0;
 				if (Flag == 0) {
-					piday = objAstronomy.yw(piday, 1);
+					piday = objAstronomy.AddDays(piday, 1);
 					TrDaysToAdd++;
 					ajo = (short)((ajo + 1) % 7);
 					CurrSunRise = aij;
@@ -580,9 +580,9 @@ namespace DallaRa {
 
 			JulDays = objAstronomy.Days(piday, GlobalFunction.ActiveSet.TOB);
 			if (GlobalFunction.OptAyanamsaIndex > 0)
-				pAyanDeg = objAstronomy.yw(JulDays, GlobalFunction.OptAyanamsaIndex);
+				pAyanDeg = objAstronomy.GetCustomAyanamsa(JulDays, GlobalFunction.OptAyanamsaIndex);
 			else
-				pAyanDeg = objAstronomy.yx(JulDays) + objAstronomy.yy(JulDays);
+				pAyanDeg = objAstronomy.GetAyanamsa(JulDays) + objAstronomy.GetNutation(JulDays);
 
 			double[] alt = new double[4];
 			for (Chkflag = 0; Chkflag < r; Chkflag++) {
@@ -673,13 +673,13 @@ namespace DallaRa {
 				Paksharr[Chkflag] = (ajm - 1).ToString();
 				dtarr[Chkflag] = MyDate.AddDays(Chkflag);
 
-				pPlanetDegArr[(int)Chkflag] = objAstronomy.yw((byte)2, JulDays, ref alt);
+				pPlanetDegArr[(int)Chkflag] = objAstronomy.CalcDegreeWithSpeed((byte)2, JulDays, ref alt);
 				if (GlobalFunction.OptAyanamsaIndex > 0)
-					pPlanetDegArr[(int)Chkflag] = Astronomy.yw(pPlanetDegArr[(int)Chkflag] + objAstronomy.yx(JulDays) + objAstronomy.yy(JulDays) - objAstronomy.yw(JulDays, GlobalFunction.OptAyanamsaIndex), 360d);
+					pPlanetDegArr[(int)Chkflag] = Astronomy.yw(pPlanetDegArr[(int)Chkflag] + objAstronomy.GetAyanamsa(JulDays) + objAstronomy.GetNutation(JulDays) - objAstronomy.GetCustomAyanamsa(JulDays, GlobalFunction.OptAyanamsaIndex), 360d);
 				pRashiArr[(int)Chkflag] = (int)(Math.Floor(pPlanetDegArr[(int)Chkflag] / 30d) + 1d - 1d);
 				pPlanetDegArr[(int)Chkflag] = Astronomy.yw(pPlanetDegArr[(int)Chkflag], 30d);
 
-				piday = objAstronomy.yw(piday, 1);
+				piday = objAstronomy.AddDays(piday, 1);
 
 			}
 			GlobalFunction.OptCalculationMode = RepOptionCalcMode;
@@ -812,7 +812,7 @@ namespace DallaRa {
 			double MyJulDay = objAstronomy.Days(piday, GlobalFunction.ActiveSet.TOB);
 			double currStPlanetDeg = 0d;
 			double crange = 0d;
-			byte rtflg = objAstronomy.yw(MyJulDay, PlnNo, ref currStPlanetDeg);
+			byte rtflg = objAstronomy.GetCombustFlag(MyJulDay, PlnNo, ref currStPlanetDeg);
 
 			if (rtflg == 1)
 				crange = 25;
@@ -835,7 +835,7 @@ namespace DallaRa {
 
 				MyJulDay = objAstronomy.NextRiseSet(MyJulDay, PlnNo);
 				pdayNum.Add(L, MyJulDay);
-				pRetroFlag.Add(L, objAstronomy.yn[PlnNo]);
+				pRetroFlag.Add(L, objAstronomy.RiseSet[PlnNo]);
 				L++;
 
 				if ((MyJulDay < dt1) && (dt1 - MyJulDay > 100d))

@@ -37,7 +37,7 @@ namespace DallaRa
 			try
 			{
 				astronomy.yw(piday.Year);
-				int monthDays = astronomy.yp[(int)piday.Month];
+				int monthDays = astronomy.daysInMonth[(int)piday.Month];
 				int dayCount = monthDays - (int)piday.Day + 1;
 				GlobalFunction.ActiveSet.OptSunRise = false;
 				GlobalFunction.Lmt1 = 10964.0;
@@ -76,7 +76,7 @@ namespace DallaRa
 					pGulikKalEnd.Add(dayIndex, gulikKaalEnd);
 					pYamKalStart.Add(dayIndex, yamKaalStart);
 					pYamKalEnd.Add(dayIndex, yamKaalEnd);
-					piday = astronomy.yw(piday, 1);
+					piday = astronomy.AddDays(piday, 1);
 				}
 				GlobalFunction.OptCalculationMode = optCalculationMode;
 			}
@@ -94,7 +94,7 @@ namespace DallaRa
 			int dayIndex = 0;
 			double days = 0.0;
 			astronomy.yw(piday.Year);
-			int monthDays = astronomy.yp[(int)piday.Month];
+			int monthDays = astronomy.daysInMonth[(int)piday.Month];
 			int dayCount = monthDays - (int)piday.Day + 1;
 			GlobalFunction.ActiveSet.OptSunRise = false;
 			GlobalFunction.Lmt1 = 10964.0;
@@ -107,11 +107,11 @@ namespace DallaRa
 			pAyanIndex = astronomy.GetAyanamsaIndex(GlobalFunction.OptAyanamsaName);
 			if (GlobalFunction.OptAyanamsaIndex > 0)
 			{
-				pAyanDeg = astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
+				pAyanDeg = astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
 			}
 			else
 			{
-				pAyanDeg = astronomy.yx(days) + astronomy.yy(days);
+				pAyanDeg = astronomy.GetAyanamsa(days) + astronomy.GetNutation(days);
 			}
 			for (dayIndex = 0; dayIndex < dayCount; dayIndex++)
 			{
@@ -126,7 +126,7 @@ namespace DallaRa
 					rashiEnds[i] = astronomy.yw(piday, (ushort)(i + 1));
 				}
 				pRashiArr.Add(dayIndex, rashiEnds);
-				piday = astronomy.yw(piday, 1);
+				piday = astronomy.AddDays(piday, 1);
 			}
 			GlobalFunction.OptCalculationMode = optCalculationMode;
 		}
@@ -176,7 +176,7 @@ namespace DallaRa
 			try
 			{
 				astronomy.yw(piday.Year);
-				int monthDays = astronomy.yp[(int)piday.Month];
+				int monthDays = astronomy.daysInMonth[(int)piday.Month];
 				int dayCount = monthDays - (int)piday.Day + 1;
 				for (int i = 0; i < dayCount; i++)
 				{
@@ -394,7 +394,7 @@ namespace DallaRa
 						}
 					}
 					rowIndex = dayStartIndex;
-					piday = astronomy.yw(piday, 1);
+					piday = astronomy.AddDays(piday, 1);
 					if (maxRowIndex > rowIndex)
 					{
 						rowIndex = maxRowIndex;
@@ -469,7 +469,7 @@ namespace DallaRa
 			try
 			{
 				astronomy.yw(piday.Year);
-				int monthDays = astronomy.yp[(int)piday.Month];
+				int monthDays = astronomy.daysInMonth[(int)piday.Month];
 				int dayCount = monthDays - (int)piday.Day + 1;
 				for (int i = 0; i < dayCount; i++)
 				{
@@ -879,7 +879,7 @@ namespace DallaRa
 					{
 						pREnding.Add(rowIndex, 0);
 					}
-					piday = astronomy.yw(piday, 1);
+					piday = astronomy.AddDays(piday, 1);
 					if (maxRowIndex > rowIndex)
 					{
 						rowIndex = maxRowIndex;

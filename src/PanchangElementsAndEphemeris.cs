@@ -44,7 +44,7 @@ namespace DallaRa
 
                     pRiseSet[I][0] = strTime;
                     pRiseSet[I][1] = strTtime;
-                    piday = Astro.yw(piday, 1);
+                    piday = Astro.AddDays(piday, 1);
                 }
             }
             catch (Exception ex)
@@ -219,7 +219,7 @@ namespace DallaRa
 
                     if (nTest == 0)
                     {
-                        piday = Astro.yw(piday, 1);
+                        piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
                         ajo = (short)((ajo + 1) % 7);
                         aii = aij;
@@ -339,7 +339,7 @@ namespace DallaRa
 
                     if (Degree == 0)
                     {
-                        piday = Astro.yw(piday, 1);
+                        piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
                         ajo = (short)((ajo + 1) % 7);
                         aii = aij;
@@ -442,7 +442,7 @@ namespace DallaRa
 
                     if (Degree == 0)
                     {
-                        piday = Astro.yw(piday, 1);
+                        piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
                         ajo = (short)((ajo + 1) % 7);
                         aii = aij;
@@ -548,7 +548,7 @@ namespace DallaRa
 
                     if (I == 0)
                     {
-                        piday = Astro.yw(piday, 1);
+                        piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
                         ajo =(short) ((ajo + 1) % 7);
                         aii = aij;
@@ -643,7 +643,7 @@ namespace DallaRa
 
                     if (nTest == 0)
                     {
-                        piday = Astro.yw(piday, 1);
+                        piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
                         ajo = (short)((ajo + 1) % 7);
                         aii = aij;
@@ -750,7 +750,7 @@ namespace DallaRa
                         {
                             DegArr[0] = Astro.yw(nSiDays);
                             if (GlobalFunction.OptAyanamsaIndex > 0)
-                                DegArr[0] = Astronomy.modulo(DegArr[0] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
+                                DegArr[0] = Astronomy.modulo(DegArr[0] + Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays) - Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }
                         else
                         {
@@ -759,27 +759,27 @@ namespace DallaRa
                                 if (GlobalFunction.OptRahu)
                                 {
                                     if (nCount == 8)
-                                        DegArr[nCount] = Astro.yw((byte)8, nSiDays, ref x_esp);
+                                        DegArr[nCount] = Astro.CalcDegreeWithSpeed((byte)8, nSiDays, ref x_esp);
                                     else
-                                        DegArr[nCount] = Astronomy.modulo(Astro.yw((byte)8, nSiDays, ref x_esp) - 180, 360);
+                                        DegArr[nCount] = Astronomy.modulo(Astro.CalcDegreeWithSpeed((byte)8, nSiDays, ref x_esp) - 180, 360);
                                 }
                                 else
                                 {
                                     if (nCount == 8)
-                                        DegArr[nCount] = Astro.yw((byte)9, nSiDays, ref x_esp);
+                                        DegArr[nCount] = Astro.CalcDegreeWithSpeed((byte)9, nSiDays, ref x_esp);
                                     else
-                                        DegArr[nCount] = Astronomy.modulo(Astro.yw((byte)9, nSiDays, ref x_esp) - 180, 360);
+                                        DegArr[nCount] = Astronomy.modulo(Astro.CalcDegreeWithSpeed((byte)9, nSiDays, ref x_esp) - 180, 360);
                                 }
                             }
                             else
-                                DegArr[nCount] = Astro.yw((byte)nCount, nSiDays, ref x_esp);
+                                DegArr[nCount] = Astro.CalcDegreeWithSpeed((byte)nCount, nSiDays, ref x_esp);
 
                             if (GlobalFunction.OptAyanamsaIndex > 0)
-                                DegArr[nCount] = Astronomy.modulo(DegArr[nCount] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
+                                DegArr[nCount] = Astronomy.modulo(DegArr[nCount] + Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays) - Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }
                         Nakshatra[nCount] =(byte) (Math.Floor(DegArr[nCount] * 3 / 40) + 1);
                        SubLord[nCount] =(byte) (Astronomy.nLord((int)(Astronomy.modulo(Nakshatra[nCount] - 1, 9) + 1)));
-                        Combust[nCount] = (byte)(Astro.yw(nSiDays, (byte)nCount, ref nHe));
+                        Combust[nCount] = (byte)(Astro.GetCombustFlag(nSiDays, (byte)nCount, ref nHe));
                     }
 
                     CalcSubLords(DegArr, Nakshatra, ref pSubLord, ref  SubSubLrd);
@@ -836,7 +836,7 @@ namespace DallaRa
                         {
                             DegArr[0] = Astro.yw(nSiDays);
                             if (GlobalFunction.OptAyanamsaIndex > 0)
-                                DegArr[0] = Astronomy.modulo(DegArr[0] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
+                                DegArr[0] = Astronomy.modulo(DegArr[0] + Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays) - Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }
                         else
                         {
@@ -845,23 +845,23 @@ namespace DallaRa
                                 if (GlobalFunction.OptRahu)
                                 {
                                     if (nCount == 8)
-                                        DegArr[nCount] = Astro.yw((byte)8, nSiDays, ref x_esp);
+                                        DegArr[nCount] = Astro.CalcDegreeWithSpeed((byte)8, nSiDays, ref x_esp);
                                     else
-                                        DegArr[nCount] = Astronomy.modulo(Astro.yw((byte)8, nSiDays, ref x_esp) - 180, 360);
+                                        DegArr[nCount] = Astronomy.modulo(Astro.CalcDegreeWithSpeed((byte)8, nSiDays, ref x_esp) - 180, 360);
                                 }
                                 else
                                 {
                                     if (nCount == 8)
-                                        DegArr[nCount] = Astro.yw((byte)9, nSiDays, ref x_esp);
+                                        DegArr[nCount] = Astro.CalcDegreeWithSpeed((byte)9, nSiDays, ref x_esp);
                                     else
-                                        DegArr[nCount] = Astronomy.modulo(Astro.yw((byte)9, nSiDays, ref x_esp) - 180, 360);
+                                        DegArr[nCount] = Astronomy.modulo(Astro.CalcDegreeWithSpeed((byte)9, nSiDays, ref x_esp) - 180, 360);
                                 }
                             }
                             else
-                                DegArr[nCount] = Astro.yw((byte)nCount, nSiDays, ref x_esp);
+                                DegArr[nCount] = Astro.CalcDegreeWithSpeed((byte)nCount, nSiDays, ref x_esp);
 
                             if (GlobalFunction.OptAyanamsaIndex > 0)
-                                DegArr[nCount] = Astronomy.modulo(DegArr[nCount] + Astro.yx(nSiDays) + Astro.yy(nSiDays) - Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
+                                DegArr[nCount] = Astronomy.modulo(DegArr[nCount] + Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays) - Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }
                         Nakshatra[nCount] =(byte) (Math.Floor(DegArr[nCount] * 3 / 40) + 1);
                         SubLord[nCount] = (byte)(Astronomy.nLord((int)(Astronomy.modulo(Nakshatra[nCount] - 1, 9) + 1)));
@@ -871,9 +871,9 @@ namespace DallaRa
                     if (((OptSub > 0) && (OptSub < 14) && (I == 0)) || OptSub == 14)
                     {
                         if (GlobalFunction.OptAyanamsaIndex > 0)
-                            pAyanDeg = Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex);
+                            pAyanDeg = Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex);
                         else
-                            pAyanDeg = Astro.yx(nSiDays) + Astro.yy(nSiDays);
+                            pAyanDeg = Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays);
                     }
                     pDate[I] =(byte) (piday.Day);
                     pDay[I] = (byte)(Astronomy.modulo((nSiDays + GlobalFunction.ActiveSet.dZone / 360) - 1, 7) + 1 - 1);
@@ -885,7 +885,7 @@ namespace DallaRa
                         Charan[I] =(int) (Astronomy.modulo(Math.Floor(DegArr[nCount] * 3 / 10), 4) + 1);
                         pSubLord[I] = NakSubLord[nCount];
                     }
-                    piday = Astro.yw(piday, 1);
+                    piday = Astro.AddDays(piday, 1);
                 }
             }
             catch (Exception ex)
@@ -910,13 +910,13 @@ namespace DallaRa
                 {
                     nSiDays = Astro.Days(piday, GlobalFunction.ActiveSet.TOB);
                     if (GlobalFunction.OptAyanamsaIndex > 0)
-                        pAyanDeg[H] = Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex);
+                        pAyanDeg[H] = Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex);
                     else
-                        pAyanDeg[H] = Astro.yx(nSiDays) + Astro.yy(nSiDays);
+                        pAyanDeg[H] = Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays);
 
                     pDate[H] = (byte)(piday.Day);
                     pDay[H] =(byte) ((Astronomy.modulo(nSiDays + GlobalFunction.ActiveSet.dZone / 360 - 1, 7) + 1 - 1));
-                    piday = Astro.yw(piday, 1);
+                    piday = Astro.AddDays(piday, 1);
                 }
             }
             catch (Exception ex)
@@ -947,9 +947,9 @@ namespace DallaRa
             pNak = new byte[I-2];
             pAyanIndex = Astro.GetAyanamsaIndex(GlobalFunction.OptAyanamsaName);
             if (GlobalFunction.OptAyanamsaIndex > 0)
-                pAyanDeg = Astro.yw(nSiDays, GlobalFunction.OptAyanamsaIndex);
+                pAyanDeg = Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex);
             else
-                pAyanDeg = Astro.yx(nSiDays) + Astro.yy(nSiDays);
+                pAyanDeg = Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays);
             aln(PlnNo, (Convert.ToInt16(I-2)), nSiDays, ref MyDaysArr, ref DegArr, ref  RetroArr, RetroFlag, RasiNakFlag);
 
             for (int Len = 0; Len < (I-2); Len++)

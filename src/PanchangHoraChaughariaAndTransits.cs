@@ -39,7 +39,7 @@ namespace DallaRa
 			short found = 0;
 			double targetDeg = GlobalFunction.aaz.CalcPlanetDegreeRetro (dayNum + GlobalFunction.abd, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
 			if (GlobalFunction.OptAyanamsaIndex > 0) {
-				targetDeg = targetDeg + aaza.yx (startDay) + aaza.yy (startDay) - aaza.yw (startDay, GlobalFunction.OptAyanamsaIndex);
+				targetDeg = targetDeg + aaza.GetAyanamsa (startDay) + aaza.GetNutation (startDay) - aaza.GetCustomAyanamsa (startDay, GlobalFunction.OptAyanamsaIndex);
 			}
 			byte direction = 0;
 			dayNum = dayNum - 1;
@@ -132,7 +132,7 @@ namespace DallaRa
 				prevDeg = GlobalFunction.aaz.CalcPlanetDegreeRetro (transitDay + GlobalFunction.abd, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
 			}
 			if (GlobalFunction.OptAyanamsaIndex > 0) {
-				prevDeg = prevDeg + aaza.yx (transitDay) + aaza.yy (transitDay) - aaza.yw (transitDay, GlobalFunction.OptAyanamsaIndex);
+				prevDeg = prevDeg + aaza.GetAyanamsa (transitDay) + aaza.GetNutation (transitDay) - aaza.GetCustomAyanamsa (transitDay, GlobalFunction.OptAyanamsaIndex);
 			}
 			short index = 0;
 			nextDeg = Astronomy.yw (prevDeg - 0.1, 360d);
@@ -186,7 +186,7 @@ namespace DallaRa
             double prevDeg = GlobalFunction.aaz.CalcPlanetDegreeRetro(transitDay + GlobalFunction.abd, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
-                prevDeg = prevDeg + aaza.yx(transitDay) + aaza.yy(transitDay) - aaza.yw(transitDay, GlobalFunction.OptAyanamsaIndex);
+                prevDeg = prevDeg + aaza.GetAyanamsa(transitDay) + aaza.GetNutation(transitDay) - aaza.GetCustomAyanamsa(transitDay, GlobalFunction.OptAyanamsaIndex);
             }
             short index = 0;
             nextDeg = Astronomy.yw(prevDeg + 0.1, 360d);
@@ -250,7 +250,7 @@ namespace DallaRa
             double myDateTime = aaza.Days(piday, GlobalFunction.ActiveSet.TOB);
             double x5 = 0;
             double p5 = 0;
-            byte bak = aaza.yw(myDateTime, PlnNo, ref x5);
+            byte bak = aaza.GetCombustFlag(myDateTime, PlnNo, ref x5);
             if (bak == 1) { p5 = 25; }
 
             myDateTime = aaza.FirstAproxDayNum(myDateTime - p5, PlnNo);
@@ -260,7 +260,7 @@ namespace DallaRa
             {
                 myDateTime = aaza.NextRiseSet(myDateTime, PlnNo);
                 pdayNum[i] = myDateTime;
-                pRetroFlag[i] = aaza.yn[PlnNo];
+                pRetroFlag[i] = aaza.RiseSet[PlnNo];
             }
         }
 
@@ -301,7 +301,7 @@ namespace DallaRa
 					GulikKalEnd [i] = GulikKalStart [i] + daymin / 8;
 					pDate [i] = (byte)piday.Day;
 					pDay [i] = (byte)(DayNo - 1);
-					piday = aaza.yw (piday, 1);
+					piday = aaza.AddDays (piday, 1);
 					i += 1;
 				}
 			} catch (Exception ex) {
@@ -473,10 +473,10 @@ namespace DallaRa
 				Astronomy aaza = new Astronomy();
 				short stepCount = 0;
 				if (GlobalFunction.OptAyanamsaIndex > 0) {
-					GlobalFunction.ActiveSet.Dayan = aaza.yw (GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
-					AscDeg = aaza.yw (MyDateTime) + aaza.yx (MyDateTime) + aaza.yy (MyDateTime) - GlobalFunction.ActiveSet.Dayan;
+					GlobalFunction.ActiveSet.Dayan = aaza.GetCustomAyanamsa (GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
+					AscDeg = aaza.yw (MyDateTime) + aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime) - GlobalFunction.ActiveSet.Dayan;
 				} else {
-					GlobalFunction.ActiveSet.Dayan = aaza.yx (MyDateTime) + aaza.yy (MyDateTime);
+					GlobalFunction.ActiveSet.Dayan = aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime);
 					AscDeg = aaza.yw (MyDateTime);
 				}
 				short i;
@@ -506,10 +506,10 @@ namespace DallaRa
 						break;
 					MyDateTime = MyDateTime + DegPlus;
 					if (GlobalFunction.OptAyanamsaIndex > 0) {
-						GlobalFunction.ActiveSet.Dayan = aaza.yw (GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
-						AscDeg = aaza.yw (MyDateTime) + aaza.yx (MyDateTime) + aaza.yy (MyDateTime) - GlobalFunction.ActiveSet.Dayan;
+						GlobalFunction.ActiveSet.Dayan = aaza.GetCustomAyanamsa (GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
+						AscDeg = aaza.yw (MyDateTime) + aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime) - GlobalFunction.ActiveSet.Dayan;
 					} else {
-						GlobalFunction.ActiveSet.Dayan = aaza.yx (MyDateTime) + aaza.yy (MyDateTime);
+						GlobalFunction.ActiveSet.Dayan = aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime);
 						AscDeg = aaza.yw (MyDateTime);
 					}
 				}
@@ -533,7 +533,7 @@ namespace DallaRa
 			pMoonSet = new Hashtable();
 			try {
 				aaza.yw (piday.Year);
-				int NewYear = aaza.yp [piday.Month];
+				int NewYear = aaza.daysInMonth [piday.Month];
 				int k = NewYear - piday.Day + 1;
 				double Dayno = 0;
 				GlobalFunction.ActiveSet.OptSunRise = false;
@@ -549,7 +549,7 @@ namespace DallaRa
 					pSunRise.Add (i, aaza.SunRise (Dayno));
 					pMoonSet.Add (i, stTempSet);
 					pSunSet.Add (i, aaza.SunSet (Dayno));
-					piday = aaza.yw (piday, 1);
+					piday = aaza.AddDays (piday, 1);
 				}
 			} catch (Exception ex) {
 			}
@@ -597,7 +597,7 @@ namespace DallaRa
 			try {
 				aaza.yw (piday.Year);
 				double tempdays, tithiNo;
-				int NewYear = aaza.yp [piday.Month];
+				int NewYear = aaza.daysInMonth [piday.Month];
 				int k = NewYear - piday.Day + 1;
 				for (dayIndex = 0; dayIndex < k; dayIndex++) {
 					Dayno = aaza.Days (piday, t);
@@ -888,7 +888,7 @@ namespace DallaRa
 					} else {
 						pREnding.Add (i, 0);
 					}
-					piday = aaza.yw (piday, 1);
+					piday = aaza.AddDays (piday, 1);
                     if (storevalue > i)
                         i = storevalue;
 					i += 1;

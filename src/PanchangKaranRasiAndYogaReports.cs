@@ -23,7 +23,7 @@ namespace DallaRa
 			try
 			{
 				cx.yw (piday.Year);
-				int p0 = cx.yp[piday.Month];
+				int p0 = cx.daysInMonth[piday.Month];
 				int MonthLen = p0 - piday.Day + 1;
 				for(i=0;i<MonthLen;++i)
 				{
@@ -74,7 +74,7 @@ namespace DallaRa
 						}
 					}
 					DayCount= NextSameDay;
-					piday = cx.yw (piday,1);
+					piday = cx.AddDays (piday,1);
 					if(NextOffset > DayCount)DayCount = NextOffset;
 					++DayCount;
 				}
@@ -105,7 +105,7 @@ namespace DallaRa
 			try
 			{
 				cx.yw (piday.Year);
-				int p0 = cx.yp[piday.Month];
+				int p0 = cx.daysInMonth[piday.Month];
 				int MonthLen = p0 - piday.Day + 1;
 				for(i=0;i<MonthLen;++i)
 				{
@@ -167,7 +167,7 @@ namespace DallaRa
 						}
 					}
 					DayCount= NextSameDay;
-					piday = cx.yw (piday,1);
+					piday = cx.AddDays (piday,1);
 					if(NextOffset > DayCount)DayCount = NextOffset;
 					++DayCount;
 				}
@@ -198,7 +198,7 @@ namespace DallaRa
 			try
 			{
 				cx.yw (piday.Year);
-				int p0 = cx.yp[piday.Month];
+				int p0 = cx.daysInMonth[piday.Month];
 				int MonthLen = p0 - piday.Day + 1;
 				for(i=0;i<MonthLen;++i)
 				{
@@ -247,7 +247,7 @@ namespace DallaRa
 						}
 					}
 					DayCount= NextSameDay;
-					piday = cx.yw (piday,1);
+					piday = cx.AddDays (piday,1);
 					if(NextOffset > DayCount)DayCount = NextOffset;
 					++DayCount;
 				}
@@ -297,7 +297,7 @@ namespace DallaRa
 			try
 			{
 				cx.yw (piday.Year);
-				int p0 = cx.yp[piday.Month];
+				int p0 = cx.daysInMonth[piday.Month];
 				int MonthLen = p0 - piday.Day + 1;
 				for(i=0;i<MonthLen;++i)
 				{
@@ -523,7 +523,7 @@ namespace DallaRa
 						pREnding.Add(DayCount,0);
 					}
 					DayCount= NextSameDay;
-					piday = cx.yw (piday,1);
+					piday = cx.AddDays (piday,1);
 					if(NextOffset > DayCount)DayCount = NextOffset;
 					++DayCount;
 				}

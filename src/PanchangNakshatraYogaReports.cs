@@ -136,7 +136,7 @@ namespace DallaRa
                                     pYEnding.Add (mup, pyEnding);
                                     mup++;
                                 }
-                            piday = utilities.yw (piday, 1);
+                            piday = utilities.AddDays (piday, 1);
                             aii = aij;
 
                             ajo = ((short)((ajo + 1) % 7));
@@ -277,7 +277,7 @@ namespace DallaRa
                                     pYEnding.Add (mup, pyEnding);
                                     mup++;
                                 }
-                            piday = utilities.yw (piday, 1);
+                            piday = utilities.AddDays (piday, 1);
                             aii = aij;
 
                             ajo = ((short)((ajo + 1) % 7));
@@ -421,7 +421,7 @@ namespace DallaRa
                                     pYEnding.Add (mup, pyEnding);
                                     mup++;
                                 }
-                            piday = utilities.yw (piday, 1);
+                            piday = utilities.AddDays (piday, 1);
                             aii = aij;
 
                             ajo = ((short)((ajo + 1) % 7));
@@ -564,7 +564,7 @@ namespace DallaRa
                                     pYEnding.Add (mup, pyEnding);
                                     mup++;
                                 }
-                            piday = utilities.yw (piday, 1);
+                            piday = utilities.AddDays (piday, 1);
                             aii = aij;
 
                             ajo = ((short)((ajo + 1) % 7));
@@ -689,7 +689,7 @@ namespace DallaRa
                                             mup++;
                                         }
                                 }
-                            piday = utilities.yw (piday, 1);
+                            piday = utilities.AddDays (piday, 1);
                             aii = aij;
                             ajo = ((short)((ajo + 1) % 7));
                         }
@@ -811,7 +811,7 @@ namespace DallaRa
                                             mup++;
                                         }
                                 }
-                            piday = utilities.yw (piday, 1);
+                            piday = utilities.AddDays (piday, 1);
                             aii = aij;
                             ajo = ((short)((ajo + 1) % 7));
                         }
@@ -952,7 +952,7 @@ namespace DallaRa
                                     pYEnding.Add (mup, pyEnding);
                                     mup++;
                                 }
-                            piday = utilities.yw (piday, 1);
+                            piday = utilities.AddDays (piday, 1);
 
                             aii = aij;
 

@@ -40,7 +40,7 @@ namespace DallaRa
             double degree = GlobalFunction.aaz.CalcPlanetDegreeRetro(transitDay + GlobalFunction.abd, planet, ref speed, retroOption, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
-                degree = ((degree + engine.yx(transitDay)) + engine.yy(transitDay)) - engine.yw(transitDay, GlobalFunction.OptAyanamsaIndex);
+                degree = ((degree + engine.GetAyanamsa(transitDay)) + engine.GetNutation(transitDay)) - engine.GetCustomAyanamsa(transitDay, GlobalFunction.OptAyanamsaIndex);
             }
             byte stationFlag = 0;
             dayNum--;
@@ -271,7 +271,7 @@ namespace DallaRa
             }
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
-                degree = ((degree + engine.yx(transitDay)) + engine.yy(transitDay)) - engine.yw(transitDay, GlobalFunction.OptAyanamsaIndex);
+                degree = ((degree + engine.GetAyanamsa(transitDay)) + engine.GetNutation(transitDay)) - engine.GetCustomAyanamsa(transitDay, GlobalFunction.OptAyanamsaIndex);
             }
             int count = 0;
             nextDegree = Astronomy.yw(degree - 0.1, 360.0);
@@ -301,7 +301,7 @@ namespace DallaRa
             double degree = GlobalFunction.aaz.CalcPlanetDegreeRetro(transitDay + GlobalFunction.abd, planet, ref speed, retroOption, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
-                degree = ((degree + engine.yx(transitDay)) + engine.yy(transitDay)) - engine.yw(transitDay, GlobalFunction.OptAyanamsaIndex);
+                degree = ((degree + engine.GetAyanamsa(transitDay)) + engine.GetNutation(transitDay)) - engine.GetCustomAyanamsa(transitDay, GlobalFunction.OptAyanamsaIndex);
             }
             int count = 0;
             nextDegree = Astronomy.yw(degree + 0.1, 360.0);
@@ -328,7 +328,7 @@ namespace DallaRa
             double dayNum = engine.Days(piday, GlobalFunction.ActiveSet.TOB);
             double speed = 0.0;
             double offset = 0.0;
-            if (engine.yw(dayNum, PlnNo, ref speed) == 1)
+            if (engine.GetCombustFlag(dayNum, PlnNo, ref speed) == 1)
             {
                 offset = 25.0;
             }
@@ -346,7 +346,7 @@ namespace DallaRa
             {
                 dayNum = engine.NextRiseSet(dayNum, PlnNo);
                 pdayNum.Add(count, dayNum);
-                pRetroFlag.Add(count, engine.yn[PlnNo]);
+                pRetroFlag.Add(count, engine.RiseSet[PlnNo]);
                 count++;
                 if ((dayNum < startDayNum) && ((startDayNum - dayNum) > 100.0))
                 {
@@ -504,7 +504,7 @@ namespace DallaRa
                             count++;
                         }
                     }
-                    piday = planetEngine.yw(piday, 1);
+                    piday = planetEngine.AddDays(piday, 1);
                     this.aii = this.aij;
                     this.ajo = (short)((this.ajo + 1) % 7);
                 }
@@ -663,7 +663,7 @@ namespace DallaRa
                             count++;
                         }
                     }
-                    piday = planetEngine.yw(piday, 1);
+                    piday = planetEngine.AddDays(piday, 1);
                     this.aii = this.aij;
                     this.ajo = (short)((this.ajo + 1) % 7);
                 }
@@ -737,7 +737,7 @@ namespace DallaRa
                         transit = this.CalculateTransit(aix, nextNak * 40.0 / 3.0, 2, 1);
                         aix = bby(ref transit);
                     }
-                    piday = planetEngine.yw(piday, 1);
+                    piday = planetEngine.AddDays(piday, 1);
                     this.aii = this.aij;
                     this.ajo = (short)((this.ajo + 1) % 7);
                     count++;
@@ -797,7 +797,7 @@ namespace DallaRa
                         pYEnding.Add(count, aiv);
                         count++;
                     }
-                    piday = planetEngine.yw(piday, 1);
+                    piday = planetEngine.AddDays(piday, 1);
                     this.aii = this.aij;
                     this.ajo = (short)((this.ajo + 1) % 7);
                     count++;
@@ -900,7 +900,7 @@ namespace DallaRa
                         }
                         this.ait = (short)(karana + 1);
                     }
-                    piday = planetEngine.yw(piday, 1);
+                    piday = planetEngine.AddDays(piday, 1);
                     count++;
                 }
             }

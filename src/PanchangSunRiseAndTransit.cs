@@ -639,7 +639,7 @@ namespace DallaRa
                 pVal2[(int)index] = Astronomy.yw((noonDays + (double)index + 1.0) / 365.2422 * 24.0 - 17.401211 + localOffset, 24.0);
                 localOffset = (double)birthTime.Hour + (double)birthTime.Minute / 60.0 + (double)birthTime.Second / 3600.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + GlobalFunction.ActiveSet.TCor;
                 pVal3[(int)index] = Astronomy.yw((days + (double)index + 1.0) / 365.2422 * 24.0 - 17.401211 + localOffset, 24.0);
-                piday = astronomy.yw(piday, 1);
+                piday = astronomy.AddDays(piday, 1);
                 index = (byte)(index + 1);
             }
         }
@@ -677,11 +677,11 @@ namespace DallaRa
                     double ayanamsa = 0.0;
                     if (GlobalFunction.OptAyanamsaIndex > 0)
                     {
-                        ayanamsa = astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
+                        ayanamsa = astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
                     }
                     else
                     {
-                        ayanamsa = astronomy.yx(days) + astronomy.yy(days);
+                        ayanamsa = astronomy.GetAyanamsa(days) + astronomy.GetNutation(days);
                     }
                     pDeg[row * 12 + column] = Astronomy.yw(longitude - ayanamsa, 360.0);
                     siderealTime += 0.016666666666666666 * (double)this.MinNextSet;
@@ -731,11 +731,11 @@ namespace DallaRa
                     double ayanamsa = 0.0;
                     if (GlobalFunction.OptAyanamsaIndex > 0)
                     {
-                        ayanamsa = astronomy.yw(days, GlobalFunction.OptAyanamsaIndex);
+                        ayanamsa = astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
                     }
                     else
                     {
-                        ayanamsa = astronomy.yx(days) + astronomy.yy(days);
+                        ayanamsa = astronomy.GetAyanamsa(days) + astronomy.GetNutation(days);
                     }
                     pDeg[row * 12 + column] = Astronomy.yw((eastPointLongitude + correction) * 57.2957795130824 - ayanamsa, 360.0);
                     this.SidTmBack = siderealTime;
@@ -1072,7 +1072,7 @@ namespace DallaRa
                     pDayArr[day][1] = (short)Astronomy.yw(days + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
                     pRiseSet[day][0] = astronomy.SunRise(days);
                     pRiseSet[day][1] = astronomy.SunSet(days);
-                    piday = astronomy.yw(piday, 1);
+                    piday = astronomy.AddDays(piday, 1);
                 }
             }
             catch (Exception)

@@ -102,7 +102,7 @@ namespace DallaRa
                         pYEnding.Add(yc, yendT);
                         yc++;
                     }
-                    piday = astro.yw(piday, 1);
+                    piday = astro.AddDays(piday, 1);
                     aii = aij;
                     ajo = (short)((ajo + 1) % 7);
                 }
@@ -210,7 +210,7 @@ namespace DallaRa
                         pYEnding.Add(yc, yendT);
                         yc++;
                     }
-                    piday = astro.yw(piday, 1);
+                    piday = astro.AddDays(piday, 1);
                     aii = aij;
                     ajo = (short)((ajo + 1) % 7);
                 }
@@ -317,7 +317,7 @@ namespace DallaRa
                         pYEnding.Add(yc, yendT);
                         yc++;
                     }
-                    piday = astro.yw(piday, 1);
+                    piday = astro.AddDays(piday, 1);
                     aii = aij;
                     ajo = (short)((ajo + 1) % 7);
                 }
@@ -428,7 +428,7 @@ namespace DallaRa
                             yc++;
                         }
                     }
-                    piday = astro.yw(piday, 1);
+                    piday = astro.AddDays(piday, 1);
                     aii = aij;
                     ajo = (short)((ajo + 1) % 7);
                 }
@@ -535,7 +535,7 @@ namespace DallaRa
                         pYEnding.Add(yc, yendT);
                         yc++;
                     }
-                    piday = astro.yw(piday, 1);
+                    piday = astro.AddDays(piday, 1);
                     aii = aij;
                     ajo = (short)((ajo + 1) % 7);
                 }

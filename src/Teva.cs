@@ -144,11 +144,11 @@ namespace DallaRa
 					ushort ayanIndex = astro.GetAyanamsaIndex(GlobalFunction.OptAyanamsaName);
 					if (ayanIndex > 0)
 					{
-						ayanamsa = astro.yw(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
+						ayanamsa = astro.GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
 					}
 					else
 					{
-						ayanamsa = astro.yx(GlobalFunction.ActiveSet.DayNum) + astro.yy(GlobalFunction.ActiveSet.DayNum);
+						ayanamsa = astro.GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + astro.GetNutation(GlobalFunction.ActiveSet.DayNum);
 					}
 					pAyanIndex = ayanIndex;
 					pAyanDeg = ayanamsa;
@@ -546,11 +546,11 @@ namespace DallaRa
 				double ayanamsa;
 				if (GlobalFunction.OptAyanamsaIndex > 0)
 				{
-					ayanamsa = astro.yw(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
+					ayanamsa = astro.GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
 				}
 				else
 				{
-					ayanamsa = astro.yx(GlobalFunction.ActiveSet.DayNum) + astro.yy(GlobalFunction.ActiveSet.DayNum);
+					ayanamsa = astro.GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + astro.GetNutation(GlobalFunction.ActiveSet.DayNum);
 				}
 				pSunPosArray[10] = ayanamsa;
 				pSunPosArray[11] = astro.GetAyanamsaIndex(GlobalFunction.OptAyanamsaName);

@@ -134,11 +134,11 @@ namespace DallaRa
                         lVarshaDegree = objAstro.CalcDegree(1, lVarshaDays);
                         if (GlobalFunction.OptAyanamsaIndex > 0)
                         {
-                            GlobalFunction.VarshPhalSet.Dayan = objAstro.yw(lRefDays, GlobalFunction.OptAyanamsaIndex);
+                            GlobalFunction.VarshPhalSet.Dayan = objAstro.GetCustomAyanamsa(lRefDays, GlobalFunction.OptAyanamsaIndex);
                         }
                         else
                         {
-                            GlobalFunction.VarshPhalSet.Dayan = objAstro.yx(lRefDays) + objAstro.yy(lRefDays);
+                            GlobalFunction.VarshPhalSet.Dayan = objAstro.GetAyanamsa(lRefDays) + objAstro.GetNutation(lRefDays);
                         }
                         lDegreeBalance = Astronomy.yw(lVarshaDegree - objAstro.CalcDegree(1, lRefDays) + 180, 360) - 180;
                         lNewdays = lRefDays + lDegreeBalance * lVarshaAvadhi / 360;
@@ -2861,11 +2861,11 @@ namespace DallaRa
                     lVarshaDegree = Astronomy.yw(objAstro.CalcDegree(1, lBirthDays) + 30 * pMonthNo, 360);
                     if (GlobalFunction.OptAyanamsaIndex > 0)
                     {
-                        GlobalFunction.VarshPhalSet.Dayan = objAstro.yw(lRefDays, GlobalFunction.OptAyanamsaIndex);
+                        GlobalFunction.VarshPhalSet.Dayan = objAstro.GetCustomAyanamsa(lRefDays, GlobalFunction.OptAyanamsaIndex);
                     }
                     else
                     {
-                        GlobalFunction.VarshPhalSet.Dayan = objAstro.yx(lRefDays) + objAstro.yy(lRefDays);
+                        GlobalFunction.VarshPhalSet.Dayan = objAstro.GetAyanamsa(lRefDays) + objAstro.GetNutation(lRefDays);
                     }
                     lDegreeBalance = Astronomy.yw(lVarshaDegree - objAstro.CalcDegree(1, lRefDays) + 180, 360) - 180;
                     lNewdays = lRefDays + lDegreeBalance * 365.25 / 360;
@@ -2905,11 +2905,11 @@ namespace DallaRa
                     lVarshaDegree = Astronomy.yw(objAstro.CalcDegree(1, lBirthDays) + 30 * pMonthNo, 360);
                     if (GlobalFunction.OptAyanamsaIndex > 0)
                     {
-                        GlobalFunction.VarshPhalSet.Dayan = objAstro.yw(lRefDays, GlobalFunction.OptAyanamsaIndex);
+                        GlobalFunction.VarshPhalSet.Dayan = objAstro.GetCustomAyanamsa(lRefDays, GlobalFunction.OptAyanamsaIndex);
                     }
                     else
                     {
-                        GlobalFunction.VarshPhalSet.Dayan = objAstro.yx(lRefDays) + objAstro.yy(lRefDays);
+                        GlobalFunction.VarshPhalSet.Dayan = objAstro.GetAyanamsa(lRefDays) + objAstro.GetNutation(lRefDays);
                     }
                     lDegreeBalance = Astronomy.yw(lVarshaDegree - objAstro.CalcDegree(1, lRefDays) + 180, 360) - 180;
                     lNewdays = lRefDays + lDegreeBalance * 365.25 / 360;
