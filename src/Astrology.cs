@@ -49,7 +49,7 @@ namespace DallaRa
                 pAyanDeg = 0;
 
                 //planetary degree in sayana and conversion in to individual planet rasi, nakshatra, charan, 
-                dbuf = oAstronomy.yw(GlobalFunction.ActiveSet.DayNum, geoFlag, ref pRasi, ref pNakshatra, ref pNakshatraLord, ref pRetro, ref pCombust);
+                dbuf = oAstronomy.GetSayanaDegrees(GlobalFunction.ActiveSet.DayNum, geoFlag, ref pRasi, ref pNakshatra, ref pNakshatraLord, ref pRetro, ref pCombust);
                 oTeva.amr(ref intPlacementBuff, GlobalFunction.ActiveSet.Rasi);
 
                 for (i = 0; i <= j; i++)
@@ -302,7 +302,7 @@ namespace DallaRa
             }
             double mandiTime = (Astronomy.yw((6 - mngv), 7) * 4 + 2) * time_Division + mangaldev;
             objP.NumToTmType(mandiTime);
-            double cmhr = objAstronomy.yw(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP));
+            double cmhr = objAstronomy.AscendantAt(objAstronomy.Days(GlobalFunction.ActiveSet.DOB, objP));
 
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
@@ -374,11 +374,11 @@ namespace DallaRa
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                 {
 
-                    AYANAMSA = oAstronomy.yw(temp) + oAstronomy.GetAyanamsa(temp) + oAstronomy.GetNutation(temp) - oAstronomy.GetCustomAyanamsa(temp, GlobalFunction.OptAyanamsaIndex);
+                    AYANAMSA = oAstronomy.AscendantAt(temp) + oAstronomy.GetAyanamsa(temp) + oAstronomy.GetNutation(temp) - oAstronomy.GetCustomAyanamsa(temp, GlobalFunction.OptAyanamsaIndex);
                 }
                 else
                 {
-                    AYANAMSA = oAstronomy.yw(temp);
+                    AYANAMSA = oAstronomy.AscendantAt(temp);
                 }
                 UpagulDegree = Astronomy.yw(AYANAMSA, 30);
 

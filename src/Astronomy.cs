@@ -27,7 +27,7 @@ namespace DallaRa
 
         //The names the callers use for the methods of src/AstronomyEphemeris.cs
         //The ascendant of another moment: the chart's cusps stay those of its own
-        internal double yw(double dayNum)
+        internal double AscendantAt(double dayNum)
         {
             double[] cusp = GlobalFunction.ActiveSet.Cusp, cusp0 = GlobalFunction.ActiveSet.Cusp0, cusp249 = GlobalFunction.ActiveSet.Cusp249;
             GlobalFunction.ActiveSet.Cusp = new double[13];
@@ -37,7 +37,6 @@ namespace DallaRa
             GlobalFunction.ActiveSet.Cusp249 = cusp249;
             return ascendant;
         }
-        internal double CalcAyanamsa(double dayNum) { return CalcAscendant(dayNum); }
         internal double Precession(double dayNum) { return GetAyanamsa(dayNum); }
         internal double CalcAyana(double dayNum) { return GetAyanamsa(dayNum); }
         internal double MeanAyanamsa(double dayNum) { return GetAyanamsa(dayNum); }
@@ -50,13 +49,13 @@ namespace DallaRa
         internal bool GetAshtakVargaTable() { return CalculateAshtakavarga(); }
 
         /// <summary>Sets the length of February in daysInMonth for the year</summary>
-        internal void yw(int year)
+        internal void CalcMonthDays(int year)
         {
             daysInMonth[2] = GlobalFunction.LeapYear(year) ? 29 : 28;
         }
 
         /// <summary>Day number (days from 2000-01-01 0h UT) of 0h UT of the date</summary>
-        internal double yw(DtType date)
+        internal double DateToDays(DtType date)
         {
             int year = date.Year, month = date.Month;
             if (month <= 2)
@@ -76,14 +75,14 @@ namespace DallaRa
         /// <summary>Day number of a local date and clock time of ActiveSet's zone and time correction</summary>
         public double Days(DtType date, TmType time)
         {
-            return yw(date) + (time.Hour + time.Minute / 60.0 + time.Second / 3600.0 + GlobalFunction.ActiveSet.TCor) / 24.0 - GlobalFunction.ActiveSet.dZone / 360.0;
+            return DateToDays(date) + (time.Hour + time.Minute / 60.0 + time.Second / 3600.0 + GlobalFunction.ActiveSet.TCor) / 24.0 - GlobalFunction.ActiveSet.dZone / 360.0;
         }
 
         /// <summary>The date n days after date</summary>
         internal DtType AddDays(DtType date, int n)
         {
             DtType result = new DtType();
-            result.NumToDateType(yw(date) + n - GlobalFunction.ActiveSet.dZone / 360.0);
+            result.NumToDateType(DateToDays(date) + n - GlobalFunction.ActiveSet.dZone / 360.0);
             return result;
         }
 
@@ -181,7 +180,7 @@ namespace DallaRa
         }
 
         /// <summary>Sign, star, sub and sub-sub lords (KP) of a sidereal longitude</summary>
-        internal void yw(double degree, out byte rasiLord, out byte nakshatraLord, out byte subLord, out byte subSubLord)
+        internal void GetKPLords(double degree, out byte rasiLord, out byte nakshatraLord, out byte subLord, out byte subSubLord)
         {
             degree = yw(degree, 360.0);
             rasiLord = RLord((int)(degree / 30.0) + 1);
@@ -196,10 +195,10 @@ namespace DallaRa
             subSubLord = nakshatraLords[lord];
         }
 
-        internal void yw(double degree, out byte rasiLord, out byte nakshatraLord, out byte subLord)
+        internal void GetKPLords(double degree, out byte rasiLord, out byte nakshatraLord, out byte subLord)
         {
             byte subSubLord;
-            yw(degree, out rasiLord, out nakshatraLord, out subLord, out subSubLord);
+            GetKPLords(degree, out rasiLord, out nakshatraLord, out subLord, out subSubLord);
         }
 
         //Splits span in the Vimshottari proportions from the lord at index start, returns the index of the part holding offset
@@ -262,7 +261,7 @@ namespace DallaRa
             }
         }
         /// <summary>Fills ChartMatrix[varga][planet] with the sign 1 to 12 of each planet in the sixteen vargas</summary>
-        internal void bbg()
+        internal void CalcVargas()
         {
             //D1, D2, D3, D4, D7, D9, D10, D12, D16, D20, D24, D27, D30, D40, D45, D60
             byte[] divisions = new byte[] { 1, 2, 3, 4, 7, 9, 10, 12, 16, 20, 24, 27, 30, 40, 45, 60 };
@@ -308,7 +307,7 @@ namespace DallaRa
         /// FriendPermanent -1/0/1 (natural), ttklk 1/3 (temporary enemy, friend), FriendFiveFold 0 to 4 (compound, great enemy to great friend),
         /// FriendTemporary the compound -2 to 2, 3 for the planet itself (the scale Shadbala reads)
         /// </summary>
-        internal void za()
+        internal void CalcFriendships()
         {
             sbyte[][] natural = new sbyte[][]
             {
@@ -343,7 +342,7 @@ namespace DallaRa
         /// Rasi, nakshatra and their lords (KP sub lords too) of ActiveSet's planets 0 to 12 from their degrees;
         /// the shadbala, vargas, friendships and ashtakavarga of the old degrees are to be made again
         /// </summary>
-        internal void zb()
+        internal void CalcRasiNakshatra()
         {
             GlobalFunction.ActiveSet.amo = GlobalFunction.ActiveSet.amp = GlobalFunction.ActiveSet.amq = GlobalFunction.ActiveSet.AshtakVargaCalcFlag = false;
             for (int i = 0; i < 13; i++)
@@ -351,14 +350,14 @@ namespace DallaRa
                 GlobalFunction.ActiveSet.Rasi[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] / 30) + 1);
                 GlobalFunction.ActiveSet.Nakshatra[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] * 3 / 40) + 1);
                 GlobalFunction.ActiveSet.NakshatraLord[i] = nLord(System.Convert.ToInt32(yw(GlobalFunction.ActiveSet.Nakshatra[i] - 1.0, 9.0) + 1));
-                yw(GlobalFunction.ActiveSet.PlanetDegree[i], out GlobalFunction.ActiveSet.RasiLord[i], out GlobalFunction.ActiveSet.NakshatraLord[i], out GlobalFunction.ActiveSet.SubLord[i], out GlobalFunction.ActiveSet.SubSubLord[i]);
+                GetKPLords(GlobalFunction.ActiveSet.PlanetDegree[i], out GlobalFunction.ActiveSet.RasiLord[i], out GlobalFunction.ActiveSet.NakshatraLord[i], out GlobalFunction.ActiveSet.SubLord[i], out GlobalFunction.ActiveSet.SubSubLord[i]);
             }
         }
 
         //Astrology (CallPlanetDegreeSayanCalc): the tropical (sayana) places of 0 to 12 at dayNum, geocentric, or heliocentric
         //when geoFlag is 2, with rasi and nakshatra 1-based, nakshatra lord, retrograde and combust flags; -1 where there is
         //no place (the ascendant and the nodes seen from the Sun). The ascendant is the chart's own: its caller asks for the chart's day
-        internal double[] yw(double dayNum, int geoFlag, ref byte[] rasi, ref byte[] nakshatra, ref byte[] nakshatraLord, ref byte[] retro, ref byte[] combust)
+        internal double[] GetSayanaDegrees(double dayNum, int geoFlag, ref byte[] rasi, ref byte[] nakshatra, ref byte[] nakshatraLord, ref byte[] retro, ref byte[] combust)
         {
             double[] degrees = new double[13];
             double[] values = new double[4];
@@ -399,20 +398,20 @@ namespace DallaRa
         {
             string rise = string.Empty, set = string.Empty;
             TmType time = new TmType();
-            yw(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, date, ref rise, ref set);
+            MoonRiseSet(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, date, ref rise, ref set);
             time.StrToTmType(rise);
             return time;
         }
 
         /// <summary>Day number at which the lagna leaves the sign rasi (1 to 12), first after the start of the local date</summary>
-        internal double yw(DtType date, ushort rasi)
+        internal double LagnaRasiEnd(DtType date, ushort rasi)
         {
             return new Panchang().CalculateAscTime(Days(date, new TmType()), yw(rasi * 30.0, 360.0), 1);
         }
 
         internal DayRecType GetMonthRecord(int year, int month)
         {
-            yw(year);
+            CalcMonthDays(year);
             DayRecType record = new DayRecType();
             record.Year = year;
             record.Month = month;

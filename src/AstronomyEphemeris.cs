@@ -168,7 +168,7 @@ namespace DallaRa
                     epochs[x].Month = GlobalFunction.abe[x * 3 + 1];
                     epochs[x].Day = GlobalFunction.abe[x * 3 + 2];
                 }
-                ayanamsa = (dayNum - yw(epochs[index])) * GlobalFunction.abg[index] + GlobalFunction.abf[index];
+                ayanamsa = (dayNum - DateToDays(epochs[index])) * GlobalFunction.abg[index] + GlobalFunction.abf[index];
             }
             catch (Exception Ex)
             {
@@ -644,7 +644,7 @@ namespace DallaRa
                 GlobalFunction.ActiveSet.Rlst = yw((GlobalFunction.ActiveSet.DayNum + 1) / 365.2422 * 24 - 17.401211 + siderealCorrection, 24.0);
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                     for (i = 0; i < 13; i++) GlobalFunction.ActiveSet.PlanetDegree[i] = yw(GlobalFunction.ActiveSet.PlanetDegree[i] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GlobalFunction.ActiveSet.Dayan, 360.0);
-                zb();
+                CalcRasiNakshatra();
                 CalcRetrograde(GlobalFunction.ActiveSet.DayNum);
                 if (GlobalFunction.OptCombustionMode == 0)
                 {
@@ -702,7 +702,7 @@ namespace DallaRa
                     if (i == 0)
                     {
                         GlobalFunction.ActiveSet.PlanetDegree[0] = CalcAscendant(GlobalFunction.ActiveSet.DayNum);
-                        GlobalFunction.ActiveSet.PlanetSpeed[0] = yw(yw(GlobalFunction.ActiveSet.DayNum + 0.001) - GlobalFunction.ActiveSet.PlanetDegree[0], 360.0) * 1000.0;
+                        GlobalFunction.ActiveSet.PlanetSpeed[0] = yw(AscendantAt(GlobalFunction.ActiveSet.DayNum + 0.001) - GlobalFunction.ActiveSet.PlanetDegree[0], 360.0) * 1000.0;
                         if (GlobalFunction.OptAyanamsaIndex > 0)
                         {
                             GlobalFunction.ActiveSet.PlanetDegree[0] = yw(GlobalFunction.ActiveSet.PlanetDegree[0] + GetAyanamsa(GlobalFunction.ActiveSet.DayNum) + GetNutation(GlobalFunction.ActiveSet.DayNum) - GetCustomAyanamsa(GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex), 360.0);
@@ -745,7 +745,7 @@ namespace DallaRa
                         GlobalFunction.ActiveSet.PlanetSpeed[i] = values[3];
                     }
                 }
-                zb();
+                CalcRasiNakshatra();
                 CalcRetrograde(GlobalFunction.ActiveSet.DayNum);
                 CalcCombustBasic();
             }
@@ -761,7 +761,7 @@ namespace DallaRa
                 if (GlobalFunction.ActiveSet.PlanetDegreeCalcFlag == false)
                 {
                     CalcFromWebService();
-                    zc();
+                    SaveLagnaPredictionKeys();
                 }
                 House_KP myHouse = new House_KP();
                 if (GlobalFunction.gPackageType == 6) myHouse.CuspCal(Convert.ToInt16(GlobalFunction.ActiveSet.KPNo));

@@ -4,7 +4,7 @@ namespace DallaRa
 {
     public partial class Astronomy
     {
-        internal void yz()
+        internal void CalcShadbala()
         {
             try
             {
@@ -30,12 +30,12 @@ namespace DallaRa
             double sunset = TimeNum(SunSet(GlobalFunction.ActiveSet.DayNum)) + GlobalFunction.ActiveSet.TotCor;
             double equationOfTime = EquTime(GlobalFunction.ActiveSet.DayNum);
             double localTime = GlobalFunction.ActiveSet.TOB.Hour + GlobalFunction.ActiveSet.TOB.Minute / 60d + GlobalFunction.ActiveSet.TOB.Second / 3600d + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15 + GlobalFunction.ActiveSet.TCor;
-            double dayCount = yw(GlobalFunction.ActiveSet.DOB) + 7306d;
+            double dayCount = DateToDays(GlobalFunction.ActiveSet.DOB) + 7306d;
             dayCount += (GlobalFunction.ActiveSet.TOB.Hour + (GlobalFunction.ActiveSet.TOB.Minute + GlobalFunction.ActiveSet.TOB.Second / 60d) / 60d + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15 + GlobalFunction.ActiveSet.TCor) / 24;
             if (!GlobalFunction.ActiveSet.amp)
-                bbg();
+                CalcVargas();
             if (!GlobalFunction.ActiveSet.amq)
-                za();
+                CalcFriendships();
             House_KP houses = new House_KP();
             houses.afi(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
             byte i, j;

@@ -9,7 +9,7 @@ namespace DallaRa
         // moonrise & moonset
         //====================
 
-        internal void yw(LatLongType d, LatLongType e, DtType n, ref string p, ref string x)
+        internal void MoonRiseSet(LatLongType d, LatLongType e, DtType n, ref string p, ref string x)
         {
             bool y ;
             double[,] @as;
@@ -427,12 +427,12 @@ namespace DallaRa
                     itAyanamsaIndex = GetAyanamsaIndex(AType);
                     if (itAyanamsaIndex > 0)
                     {
-                        GlobalFunction.ActiveSet.Dayan = ((DayNum - this.yw(dtAyanamsaMinYearMonthDay[itAyanamsaIndex])) * GlobalFunction.abg[itAyanamsaIndex] + GlobalFunction.abf[itAyanamsaIndex]);
+                        GlobalFunction.ActiveSet.Dayan = ((DayNum - this.DateToDays(dtAyanamsaMinYearMonthDay[itAyanamsaIndex])) * GlobalFunction.abg[itAyanamsaIndex] + GlobalFunction.abf[itAyanamsaIndex]);
                     }
                     else
                     {
                         //▲bil
-                        GlobalFunction.ActiveSet.Dayan = dAyanamsaBaseDayan + (DayNum - this.yw(dtAyanamsaBeginDate)) * (dAyanamsaMonthSpan / 1314900d);
+                        GlobalFunction.ActiveSet.Dayan = dAyanamsaBaseDayan + (DayNum - this.DateToDays(dtAyanamsaBeginDate)) * (dAyanamsaMonthSpan / 1314900d);
                     }
                 }
             }
@@ -546,7 +546,7 @@ namespace DallaRa
 
         }
 
-        internal void yw(byte d, double e, ref byte n, ref double p, ref double x)
+        internal void NextStation(byte d, double e, ref byte n, ref double p, ref double x)
         {
             int y = 0;
             int @as = 1;
@@ -635,7 +635,7 @@ namespace DallaRa
             }
         }
 
-        internal double yx(double d, byte e)
+        internal double PreviousBoundary(double d, byte e)
         {
             if (e == 3)
             {
@@ -669,7 +669,7 @@ namespace DallaRa
             return d;
         }
 
-        internal double yy(double d, byte e)
+        internal double NextBoundary(double d, byte e)
         {
             if (e == 3)
             {
@@ -772,7 +772,7 @@ namespace DallaRa
                 x = x + @do;
                 if ((@as == 0))
                 {
-                    e = by.yw(x);
+                    e = by.AscendantAt(x);
                 }
                 else
                 {
@@ -793,7 +793,7 @@ namespace DallaRa
             }
         }
 
-        internal void yx(double d, double e, double n, double p, ref double x, double y, byte @as)
+        internal void FindTransitTime(double d, double e, double n, double p, ref double x, double y, byte @as)
         {
             Astronomy by = new Astronomy();
             double @do = 0.0;
@@ -870,7 +870,7 @@ namespace DallaRa
                 x = x + @do;
                 if ((@as == 0))
                 {
-                    e = by.yw(x);
+                    e = by.AscendantAt(x);
                 }
                 else
                 {
@@ -891,7 +891,7 @@ namespace DallaRa
                 }
             }
         }
-        private void zc()
+        private void SaveLagnaPredictionKeys()
         {
             short d = (short)(yw((double)(int)(GlobalFunction.ActiveSet.PlanetDegree[0] * 3.0 / 10.0), 4.0) + 1.0);
             short e = (short)(System.Math.Floor((double)((GlobalFunction.ActiveSet.Nakshatra[0] - 1) * 4 + d - 1) % 9.0) + 1.0);
@@ -911,7 +911,7 @@ namespace DallaRa
             {
                 if ((x == 0))
                 {
-                    MyPlanetDeg[0] = yw(MyDayNum);
+                    MyPlanetDeg[0] = AscendantAt(MyDayNum);
                     if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                     {
                         MyPlanetDeg[0] = MyPlanetDeg[0] + GetAyanamsa(MyDayNum) + GetNutation(MyDayNum) - GetCustomAyanamsa(MyDayNum, GlobalFunction.OptAyanamsaIndex);

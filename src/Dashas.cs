@@ -115,7 +115,7 @@ namespace DallaRa
                     date.Month = GlobalFunction.ActiveSet.OptDashaDate.Month;
                     date.Day = GlobalFunction.ActiveSet.OptDashaDate.Day;
                 }
-                targetDays = astronomy.yw(date);
+                targetDays = astronomy.DateToDays(date);
                 Calculate();
                 FillDateList(out dateList, out planetList);
                 dates = dateList;

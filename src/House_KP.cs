@@ -222,7 +222,7 @@ namespace DallaRa
                 pBhavaMiddle = Astronomy.yw(this.bhavaMiddle[10], 30.0);
                 pBhaveNakshatra = (byte)(Math.Floor(this.bhavaMiddle[10] * 3.0 / 40.0) + 1.0 - 1.0);
                 var astro = new Astronomy();
-                astro.yw(this.bhavaMiddle[10], out pBhaveRasiLord, out pBhaveNakshatraLord, out pBhavaSubLord);
+                astro.GetKPLords(this.bhavaMiddle[10], out pBhaveRasiLord, out pBhaveNakshatraLord, out pBhavaSubLord);
             }
             catch (Exception err)
             {
@@ -276,14 +276,14 @@ namespace DallaRa
                     pBhavaMiddle[I] = Astronomy.yw(this.bhavaMiddle[I], 30.0);
                     pBhaveStartNakshatra[I] = (byte)(Math.Floor(this.bhavaStart[I] * 3.0 / 40.0) + 1.0 - 1.0);
 
-                    mtr_astro.yw(this.bhavaStart[I], out rasiLord, out nakshatraLord, out subLord);
+                    mtr_astro.GetKPLords(this.bhavaStart[I], out rasiLord, out nakshatraLord, out subLord);
                     pBhavaStartRasiLord[I] = rasiLord;
                     pBhaveStartNakshatraLord[I] = nakshatraLord;
                     pBhavaStartSubLord[I] = subLord;
 
                     pBhaveMiddleNakshatra[I] = (byte)(Math.Floor(this.bhavaMiddle[I] * 3.0 / 40.0) + 1.0 - 1.0);
 
-                    mtr_astro.yw(this.bhavaMiddle[I], out rasiLord, out nakshatraLord, out subLord);
+                    mtr_astro.GetKPLords(this.bhavaMiddle[I], out rasiLord, out nakshatraLord, out subLord);
                     pBhavaMiddleRasiLord[I] = rasiLord;
                     pBhaveMiddleNakshatraLord[I] = nakshatraLord;
                     pBhavaMiddleSubLord[I] = subLord;
@@ -390,12 +390,12 @@ namespace DallaRa
                 }
 
                 cuspRasi[0] = GlobalFunction.ActiveSet.Rasi[0];
-                mtr_astro.yw(GlobalFunction.ActiveSet.PlanetDegree[0], out this.cuspLord[0], out this.cuspNakshatraLord[0], out this.cuspSubLord[0], out this.cuspSubSubLord[0]);
+                mtr_astro.GetKPLords(GlobalFunction.ActiveSet.PlanetDegree[0], out this.cuspLord[0], out this.cuspNakshatraLord[0], out this.cuspSubLord[0], out this.cuspSubSubLord[0]);
                 for (I = 1; I <= 12; I++)
                 {
                     this.cuspRasi[I] = (byte)(Math.Floor((double)GlobalFunction.ActiveSet.Cusp[I] / 30.0) + 1.0);
                     NakLord[I] = (byte)(Math.Floor((double)GlobalFunction.ActiveSet.Cusp[I] * 3.0 / 40.0) + 1.0);
-                    mtr_astro.yw(GlobalFunction.ActiveSet.Cusp[I], out this.cuspLord[I], out this.cuspNakshatraLord[I], out this.cuspSubLord[I], out this.cuspSubSubLord[I]);
+                    mtr_astro.GetKPLords(GlobalFunction.ActiveSet.Cusp[I], out this.cuspLord[I], out this.cuspNakshatraLord[I], out this.cuspSubLord[I], out this.cuspSubSubLord[I]);
                 }
             }
             catch (Exception err)
@@ -1122,7 +1122,7 @@ namespace DallaRa
                 pRulingPlanets[1] = Astronomy.RLord(GlobalFunction.ActiveSet.Rasi[0]);
                 pRulingPlanets[2] = GlobalFunction.ActiveSet.NakshatraLord[2];
                 pRulingPlanets[3] = Astronomy.RLord(GlobalFunction.ActiveSet.Rasi[2]);
-                pRulingPlanets[4] = (byte)(Astronomy.yw((double)obj.yw(GlobalFunction.ActiveSet.DOB) - 1.0, 7.0) + 1.0);
+                pRulingPlanets[4] = (byte)(Astronomy.yw((double)obj.DateToDays(GlobalFunction.ActiveSet.DOB) - 1.0, 7.0) + 1.0);
                 if (obj.TimeNum(GlobalFunction.ActiveSet.DayNum) < obj.TimeNum(obj.SunRise(GlobalFunction.ActiveSet.DayNum)))
                     pRulingPlanets[4] = (byte)(Astronomy.yw(pRulingPlanets[4] - 2.0, 7.0) + 1.0);
                 pRulingPlanets[5] = GlobalFunction.ActiveSet.SubLord[0];

@@ -192,7 +192,7 @@ namespace DallaRa
 				teva.amr(ref relations, GlobalFunction.ActiveSet.Rasi);
 				if (!GlobalFunction.ActiveSet.amo)
 				{
-					astronomy.yz();
+					astronomy.CalcShadbala();
 				}
 				house.afi(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
 				index = 0;
@@ -399,7 +399,7 @@ namespace DallaRa
 				GlobalFunction.ActiveSet.OptSunRise = false;
 				sunrise = (double) astronomy.TimeNum(astronomy.SunRise(GlobalFunction.ActiveSet.DayNum));
 				sunset = (double) astronomy.TimeNum(astronomy.SunSet(GlobalFunction.ActiveSet.DayNum));
-				julian = (double) astronomy.yw(GlobalFunction.ActiveSet.DOB) + 7306.0;
+				julian = (double) astronomy.DateToDays(GlobalFunction.ActiveSet.DOB) + 7306.0;
 				julian += ((double) GlobalFunction.ActiveSet.TOB.Hour + ((double) GlobalFunction.ActiveSet.TOB.Minute + (double) GlobalFunction.ActiveSet.TOB.Second / 60.0) / 60.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + GlobalFunction.ActiveSet.TCor) / 24.0;
 				index = (short) 0;
 				for (; index <= 12; index++)
@@ -488,11 +488,11 @@ namespace DallaRa
 					GlobalFunction.PlanetData.sec = arg.Second;
 					if (GlobalFunction.OptAyanamsaIndex > 0)
 					{
-						longitudes[(int)index] = astronomy.yw(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
+						longitudes[(int)index] = astronomy.AscendantAt(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
 					}
 					else
 					{
-						longitudes[(int)index] = astronomy.yw(days);
+						longitudes[(int)index] = astronomy.AscendantAt(days);
 					}
 				}
 				portion = duration / 30.0;
@@ -504,11 +504,11 @@ namespace DallaRa
 				GlobalFunction.PlanetData.sec = arg.Second;
 				if (GlobalFunction.OptAyanamsaIndex > 0)
 				{
-					longitudes[11] = astronomy.yw(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
+					longitudes[11] = astronomy.AscendantAt(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
 				}
 				else
 				{
-					longitudes[11] = astronomy.yw(days);
+					longitudes[11] = astronomy.AscendantAt(days);
 				}
 				longitudes[12] = 0.0;
 				index = (short) 0;
@@ -599,7 +599,7 @@ namespace DallaRa
 				GlobalFunction.ActiveSet.OptSunRise = false;
 				sunrise = (double) astronomy.TimeNum(astronomy.SunRise(GlobalFunction.ActiveSet.DayNum));
 				sunset = (double) astronomy.TimeNum(astronomy.SunSet(GlobalFunction.ActiveSet.DayNum));
-				julian = (double) astronomy.yw(GlobalFunction.ActiveSet.DOB) + 7306.0;
+				julian = (double) astronomy.DateToDays(GlobalFunction.ActiveSet.DOB) + 7306.0;
 				julian += ((double) GlobalFunction.ActiveSet.TOB.Hour + ((double) GlobalFunction.ActiveSet.TOB.Minute + (double) GlobalFunction.ActiveSet.TOB.Second / 60.0) / 60.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + GlobalFunction.ActiveSet.TCor) / 24.0;
 				index = (short) 0;
 				for (; index <= 12; index++)
@@ -688,11 +688,11 @@ namespace DallaRa
 					GlobalFunction.PlanetData.sec = arg.Second;
 					if (GlobalFunction.OptAyanamsaIndex > 0)
 					{
-						longitudes[(int)index] = astronomy.yw(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
+						longitudes[(int)index] = astronomy.AscendantAt(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
 					}
 					else
 					{
-						longitudes[(int)index] = astronomy.yw(days);
+						longitudes[(int)index] = astronomy.AscendantAt(days);
 					}
 				}
 				portion = duration / 30.0;
@@ -704,11 +704,11 @@ namespace DallaRa
 				GlobalFunction.PlanetData.sec = arg.Second;
 				if (GlobalFunction.OptAyanamsaIndex > 0)
 				{
-					longitudes[11] = astronomy.yw(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
+					longitudes[11] = astronomy.AscendantAt(days) + astronomy.GetAyanamsa(days) + astronomy.GetNutation(days) - astronomy.GetCustomAyanamsa(days, GlobalFunction.OptAyanamsaIndex);
 				}
 				else
 				{
-					longitudes[11] = astronomy.yw(days);
+					longitudes[11] = astronomy.AscendantAt(days);
 				}
 				longitudes[12] = 0.0;
 				index = (short) 0;

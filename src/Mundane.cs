@@ -698,7 +698,7 @@ namespace DallaRa
             }
 
             //locallagna
-            double LocalLagna = ayanamsaObj.CalcAyanamsa(gSun5Diff);
+            double LocalLagna = ayanamsaObj.CalcAscendant(gSun5Diff);
 
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
@@ -844,7 +844,7 @@ namespace DallaRa
                 GlobalFunction.ActiveSet.Dayan = astronomy.CalcNut(gSun1Diff) + astronomy.CalcAyana(gSun1Diff);
             }
 
-            double locallagna = astronomy.CalcAyanamsa(gSun1Diff);
+            double locallagna = astronomy.CalcAscendant(gSun1Diff);
 
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {

@@ -557,7 +557,7 @@ namespace DallaRa {
 			int Counter = 0;
 			int Chkflag = 0;
 			double JulDays = 0d;
-			objAstronomy.yw(piday.Year);
+			objAstronomy.CalcMonthDays(piday.Year);
 			int YDay = DateTime.IsLeapYear(piday.Year)?366:365;
 			int r = YDay;
 			pDay = new string[YDay];
@@ -712,7 +712,7 @@ namespace DallaRa {
 			int Hctr = 0;
 			int YearVal = piday.Year;
 			try {
-				objAstronomy.yw(piday.Year);
+				objAstronomy.CalcMonthDays(piday.Year);
 				int r = 400;
 				tmpSBhap = objAstronomy.Days(piday, MyTime);
 

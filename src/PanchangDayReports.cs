@@ -36,7 +36,7 @@ namespace DallaRa
 			double days = 0.0;
 			try
 			{
-				astronomy.yw(piday.Year);
+				astronomy.CalcMonthDays(piday.Year);
 				int monthDays = astronomy.daysInMonth[(int)piday.Month];
 				int dayCount = monthDays - (int)piday.Day + 1;
 				GlobalFunction.ActiveSet.OptSunRise = false;
@@ -93,7 +93,7 @@ namespace DallaRa
 			double[] rashiEnds = new double[12];
 			int dayIndex = 0;
 			double days = 0.0;
-			astronomy.yw(piday.Year);
+			astronomy.CalcMonthDays(piday.Year);
 			int monthDays = astronomy.daysInMonth[(int)piday.Month];
 			int dayCount = monthDays - (int)piday.Day + 1;
 			GlobalFunction.ActiveSet.OptSunRise = false;
@@ -123,7 +123,7 @@ namespace DallaRa
 				rashiEnds = new double[12];
 				for (int i = 0; i < 12; i++)
 				{
-					rashiEnds[i] = astronomy.yw(piday, (ushort)(i + 1));
+					rashiEnds[i] = astronomy.LagnaRasiEnd(piday, (ushort)(i + 1));
 				}
 				pRashiArr.Add(dayIndex, rashiEnds);
 				piday = astronomy.AddDays(piday, 1);
@@ -175,7 +175,7 @@ namespace DallaRa
 			int ayan = 0;
 			try
 			{
-				astronomy.yw(piday.Year);
+				astronomy.CalcMonthDays(piday.Year);
 				int monthDays = astronomy.daysInMonth[(int)piday.Month];
 				int dayCount = monthDays - (int)piday.Day + 1;
 				for (int i = 0; i < dayCount; i++)
@@ -468,7 +468,7 @@ namespace DallaRa
 			int ayan = 0;
 			try
 			{
-				astronomy.yw(piday.Year);
+				astronomy.CalcMonthDays(piday.Year);
 				int monthDays = astronomy.daysInMonth[(int)piday.Month];
 				int dayCount = monthDays - (int)piday.Day + 1;
 				for (int i = 0; i < dayCount; i++)
@@ -683,7 +683,7 @@ namespace DallaRa
 					pSunSet.Add(rowIndex, sunSet);
 					pDay.Add(rowIndex, this.ajo);
 					pDayDuration.Add(rowIndex, dayDuration);
-					astronomy.yw(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref moonRise, ref moonSet);
+					astronomy.MoonRiseSet(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref moonRise, ref moonSet);
 					pMoonRise.Add(rowIndex, moonRise);
 					pMoonSet.Add(rowIndex, moonSet);
 					aja = this.aii;

@@ -40,7 +40,7 @@ namespace DallaRa
                     nEnd = Astro.Days(piday, tmTim);
                     pDayArr[I][0] = (short)(piday.Day);
                     pDayArr[I][1] = (short)(Astronomy.modulo((nEnd + GlobalFunction.ActiveSet.dZone / 360) - 1, 7));
-                    Astro.yw( GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref strTime, ref strTtime);
+                    Astro.MoonRiseSet( GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref strTime, ref strTtime);
 
                     pRiseSet[I][0] = strTime;
                     pRiseSet[I][1] = strTtime;
@@ -748,7 +748,7 @@ namespace DallaRa
                     {
                         if (nCount == 0)
                         {
-                            DegArr[0] = Astro.yw(nSiDays);
+                            DegArr[0] = Astro.AscendantAt(nSiDays);
                             if (GlobalFunction.OptAyanamsaIndex > 0)
                                 DegArr[0] = Astronomy.modulo(DegArr[0] + Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays) - Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }
@@ -834,7 +834,7 @@ namespace DallaRa
                     {
                         if (nCount == 0)
                         {
-                            DegArr[0] = Astro.yw(nSiDays);
+                            DegArr[0] = Astro.AscendantAt(nSiDays);
                             if (GlobalFunction.OptAyanamsaIndex > 0)
                                 DegArr[0] = Astronomy.modulo(DegArr[0] + Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays) - Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex), 360);
                         }

@@ -50,7 +50,7 @@ namespace DallaRa
 				targetDeg = Astronomy.yw (targetDeg - 1, 360d);
 			}
 			while (found < count) {
-				aaza.yw (planet, dayNum + 1, ref direction, ref stationDay, ref stationDeg);
+				aaza.NextStation (planet, dayNum + 1, ref direction, ref stationDay, ref stationDeg);
 				if (withStations && mode > 2) {
 					degrees[found] = stationDeg;
 					days[found] = stationDay;
@@ -65,9 +65,9 @@ namespace DallaRa
 					found += 1;
 				} else {
 					if (direction == 1) {
-						targetDeg = aaza.yy (targetDeg, mode);
+						targetDeg = aaza.NextBoundary (targetDeg, mode);
 						while ((stationDeg - targetDeg > 0 && stationDeg - targetDeg < 180 || stationDeg - targetDeg < -180) && (prevDeg - targetDeg < 0 && prevDeg - targetDeg > -180 || prevDeg - targetDeg > 180) || (planet == 3 || planet == 6) && stationDay - startDay > 90) {
-							aaza.yx (dayNum, prevDeg, stationDay, stationDeg, ref startDay, targetDeg, planet);
+							aaza.FindTransitTime (dayNum, prevDeg, stationDay, stationDeg, ref startDay, targetDeg, planet);
 							degrees[found] = targetDeg;
 							days[found] = startDay;
 							if (planet == 3 || planet == 6) {
@@ -76,7 +76,7 @@ namespace DallaRa
 							}
 							flags[found] = direction;
 							found += 1;
-							targetDeg = aaza.yy (targetDeg, mode);
+							targetDeg = aaza.NextBoundary (targetDeg, mode);
 							if (found >= count)
 								break;
 						}
@@ -89,14 +89,14 @@ namespace DallaRa
 							}
 						}
 					} else {
-						targetDeg = aaza.yx (targetDeg, mode);
+						targetDeg = aaza.PreviousBoundary (targetDeg, mode);
 						while ((stationDeg - targetDeg < 0 && stationDeg - targetDeg > -180 || stationDeg - targetDeg > 180) && (prevDeg - targetDeg > 0 && prevDeg - targetDeg < 180 || prevDeg - targetDeg < -180)) {
-							aaza.yx (dayNum, prevDeg, stationDay, stationDeg, ref startDay, targetDeg, planet);
+							aaza.FindTransitTime (dayNum, prevDeg, stationDay, stationDeg, ref startDay, targetDeg, planet);
 							degrees[found] = targetDeg;
 							days[found] = startDay;
 							flags[found] = direction;
 							found += 1;
-							targetDeg = aaza.yx (targetDeg, mode);
+							targetDeg = aaza.PreviousBoundary (targetDeg, mode);
 							if (found >= count)
 								break;
 						}
@@ -127,7 +127,7 @@ namespace DallaRa
 			int retroFlag = 1;
 			double prevDeg = 0;
 			if (planetNo == 0) {
-                prevDeg = aaza.yw (transitDay);
+                prevDeg = aaza.AscendantAt (transitDay);
             } else {
 				prevDeg = GlobalFunction.aaz.CalcPlanetDegreeRetro (transitDay + GlobalFunction.abd, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
 			}
@@ -139,7 +139,7 @@ namespace DallaRa
 			while (index < count) {
 				nextDeg = NextBoundary (nextDeg, mode);
 				degrees[index] = nextDeg;
-				aaza.yx (dayNum, prevDeg, stationDay, stationDeg, ref transitDay, nextDeg, planet);
+				aaza.FindTransitTime (dayNum, prevDeg, stationDay, stationDeg, ref transitDay, nextDeg, planet);
 				days[index] = transitDay;
 				dayNum = transitDay;
 				prevDeg = nextDeg;
@@ -193,7 +193,7 @@ namespace DallaRa
             while (index < count) {
                 nextDeg = PreviousBoundary(nextDeg, mode);
                 degrees[index] = nextDeg;
-                aaza.yx(dayNum, prevDeg, stationDay, stationDeg, ref transitDay, nextDeg, planet);
+                aaza.FindTransitTime(dayNum, prevDeg, stationDay, stationDeg, ref transitDay, nextDeg, planet);
                 days[index] = transitDay;
                 dayNum = transitDay;
                 prevDeg = nextDeg;
@@ -474,10 +474,10 @@ namespace DallaRa
 				short stepCount = 0;
 				if (GlobalFunction.OptAyanamsaIndex > 0) {
 					GlobalFunction.ActiveSet.Dayan = aaza.GetCustomAyanamsa (GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
-					AscDeg = aaza.yw (MyDateTime) + aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime) - GlobalFunction.ActiveSet.Dayan;
+					AscDeg = aaza.AscendantAt (MyDateTime) + aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime) - GlobalFunction.ActiveSet.Dayan;
 				} else {
 					GlobalFunction.ActiveSet.Dayan = aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime);
-					AscDeg = aaza.yw (MyDateTime);
+					AscDeg = aaza.AscendantAt (MyDateTime);
 				}
 				short i;
 				double DegPlus;
@@ -507,10 +507,10 @@ namespace DallaRa
 					MyDateTime = MyDateTime + DegPlus;
 					if (GlobalFunction.OptAyanamsaIndex > 0) {
 						GlobalFunction.ActiveSet.Dayan = aaza.GetCustomAyanamsa (GlobalFunction.ActiveSet.DayNum, GlobalFunction.OptAyanamsaIndex);
-						AscDeg = aaza.yw (MyDateTime) + aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime) - GlobalFunction.ActiveSet.Dayan;
+						AscDeg = aaza.AscendantAt (MyDateTime) + aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime) - GlobalFunction.ActiveSet.Dayan;
 					} else {
 						GlobalFunction.ActiveSet.Dayan = aaza.GetAyanamsa (MyDateTime) + aaza.GetNutation (MyDateTime);
-						AscDeg = aaza.yw (MyDateTime);
+						AscDeg = aaza.AscendantAt (MyDateTime);
 					}
 				}
 			} catch (Exception ex) {
@@ -532,7 +532,7 @@ namespace DallaRa
 			pMoonRise = new Hashtable();
 			pMoonSet = new Hashtable();
 			try {
-				aaza.yw (piday.Year);
+				aaza.CalcMonthDays (piday.Year);
 				int NewYear = aaza.daysInMonth [piday.Month];
 				int k = NewYear - piday.Day + 1;
 				double Dayno = 0;
@@ -544,7 +544,7 @@ namespace DallaRa
 				for (i = 0; i < k; i++) {
 					Dayno = aaza.Days (piday, t);
 					pDayArr.Add (i, piday.DateToStr ());
-					aaza.yw (GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref stTempRise, ref stTempSet);
+					aaza.MoonRiseSet (GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref stTempRise, ref stTempSet);
 					pMoonRise.Add (i, stTempRise);
 					pSunRise.Add (i, aaza.SunRise (Dayno));
 					pMoonSet.Add (i, stTempSet);
@@ -595,7 +595,7 @@ namespace DallaRa
 			int storevalue = 0;
 			int newdate = 0;
 			try {
-				aaza.yw (piday.Year);
+				aaza.CalcMonthDays (piday.Year);
 				double tempdays, tithiNo;
 				int NewYear = aaza.daysInMonth [piday.Month];
 				int k = NewYear - piday.Day + 1;

@@ -22,7 +22,7 @@ namespace DallaRa
 			int DayCount=0,NextOffset=0;
 			try
 			{
-				cx.yw (piday.Year);
+				cx.CalcMonthDays (piday.Year);
 				int p0 = cx.daysInMonth[piday.Month];
 				int MonthLen = p0 - piday.Day + 1;
 				for(i=0;i<MonthLen;++i)
@@ -104,7 +104,7 @@ namespace DallaRa
 			int DayCount=0,NextOffset=0;
 			try
 			{
-				cx.yw (piday.Year);
+				cx.CalcMonthDays (piday.Year);
 				int p0 = cx.daysInMonth[piday.Month];
 				int MonthLen = p0 - piday.Day + 1;
 				for(i=0;i<MonthLen;++i)
@@ -197,7 +197,7 @@ namespace DallaRa
 			int DayCount=0,NextOffset=0;
 			try
 			{
-				cx.yw (piday.Year);
+				cx.CalcMonthDays (piday.Year);
 				int p0 = cx.daysInMonth[piday.Month];
 				int MonthLen = p0 - piday.Day + 1;
 				for(i=0;i<MonthLen;++i)
@@ -296,7 +296,7 @@ namespace DallaRa
 			int DayCount=0,NextOffset=0;
 			try
 			{
-				cx.yw (piday.Year);
+				cx.CalcMonthDays (piday.Year);
 				int p0 = cx.daysInMonth[piday.Month];
 				int MonthLen = p0 - piday.Day + 1;
 				for(i=0;i<MonthLen;++i)
@@ -348,7 +348,7 @@ namespace DallaRa
 					pTithi.Add(DayCount,aiq);
 					pDayArr.Add(DayCount,piday.Day);pSunRise.Add(DayCount,aii);pSunSet.Add(DayCount,xs);pDay.Add(DayCount,ajo);
 					pDayDuration.Add(DayCount,DayDuration);
-					cx.yw(GlobalFunction.ActiveSet.Latitude,GlobalFunction.ActiveSet.Longitude,piday,ref ss,ref sp);
+					cx.MoonRiseSet(GlobalFunction.ActiveSet.Latitude,GlobalFunction.ActiveSet.Longitude,piday,ref ss,ref sp);
 					pMoonRise.Add(DayCount,ss);
 					pMoonSet.Add(DayCount,sp);
 

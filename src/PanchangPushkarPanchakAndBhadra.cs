@@ -55,7 +55,7 @@ namespace DallaRa
             }
             while (dayNum < endDay)
             {
-                engine.yw(planet, dayNum + 1.0, ref stationFlag, ref stationDay, ref stationDegree);
+                engine.NextStation(planet, dayNum + 1.0, ref stationFlag, ref stationDay, ref stationDegree);
                 if (includeStations && (division > 2))
                 {
                     if (!pDegree.Contains(count))
@@ -98,10 +98,10 @@ namespace DallaRa
                 {
                     if (stationFlag == 1)
                     {
-                        degree = engine.yy(degree, division);
+                        degree = engine.NextBoundary(degree, division);
                         while ((dayNum < endDay) && (((((stationDegree - degree) > 0.0) && ((stationDegree - degree) < 180.0)) || ((stationDegree - degree) < -180.0)) && ((((lastDegree - degree) < 0.0) && ((lastDegree - degree) > -180.0)) || ((lastDegree - degree) > 180.0)) || (((planet == 3) || (planet == 6)) && ((stationDay - transitDay) > 90.0))))
                         {
-                            engine.yx(dayNum, lastDegree, stationDay, stationDegree, ref transitDay, degree, planet);
+                            engine.FindTransitTime(dayNum, lastDegree, stationDay, stationDegree, ref transitDay, degree, planet);
                             if (!pDegree.Contains(count))
                             {
                                 pDegree.Add(count, degree);
@@ -132,7 +132,7 @@ namespace DallaRa
                                 dayNum = transitDay;
                             }
                             count++;
-                            degree = engine.yy(degree, division);
+                            degree = engine.NextBoundary(degree, division);
                             if (dayNum >= endDay)
                             {
                                 break;
@@ -172,10 +172,10 @@ namespace DallaRa
                     }
                     else
                     {
-                        degree = engine.yx(degree, division);
+                        degree = engine.PreviousBoundary(degree, division);
                         while ((dayNum < endDay) && ((((stationDegree - degree) < 0.0) && ((stationDegree - degree) > -180.0)) || ((stationDegree - degree) > 180.0)) && ((((lastDegree - degree) > 0.0) && ((lastDegree - degree) < 180.0)) || ((lastDegree - degree) < -180.0)))
                         {
-                            engine.yx(dayNum, lastDegree, stationDay, stationDegree, ref transitDay, degree, planet);
+                            engine.FindTransitTime(dayNum, lastDegree, stationDay, stationDegree, ref transitDay, degree, planet);
                             if (!pDegree.Contains(count))
                             {
                                 pDegree.Add(count, degree);
@@ -201,7 +201,7 @@ namespace DallaRa
                                 pFlag[count] = stationFlag;
                             }
                             count++;
-                            degree = engine.yx(degree, division);
+                            degree = engine.PreviousBoundary(degree, division);
                             if (dayNum >= endDay)
                             {
                                 break;
@@ -263,7 +263,7 @@ namespace DallaRa
             double degree = 0.0;
             if (planetNo == 0)
             {
-                degree = engine.yw(transitDay);
+                degree = engine.AscendantAt(transitDay);
             }
             else
             {
@@ -279,7 +279,7 @@ namespace DallaRa
             {
                 nextDegree = this.NextBoundary(nextDegree, division);
                 pDegree.Add(count, nextDegree);
-                engine.yx(dayNum, degree, stationDay, stationDegree, ref transitDay, nextDegree, planet);
+                engine.FindTransitTime(dayNum, degree, stationDay, stationDegree, ref transitDay, nextDegree, planet);
                 pDayNum.Add(count, transitDay);
                 dayNum = transitDay;
                 degree = nextDegree;
@@ -309,7 +309,7 @@ namespace DallaRa
             {
                 nextDegree = this.PreviousBoundary(nextDegree, division);
                 pDegree.Add(count, nextDegree);
-                engine.yx(dayNum, degree, stationDay, stationDegree, ref transitDay, nextDegree, planet);
+                engine.FindTransitTime(dayNum, degree, stationDay, stationDegree, ref transitDay, nextDegree, planet);
                 pDayNum.Add(count, transitDay);
                 dayNum = transitDay;
                 degree = nextDegree;

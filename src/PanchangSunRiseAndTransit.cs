@@ -922,7 +922,7 @@ namespace DallaRa
                 target = Astronomy.yw(nakshatra + 1, 27.0);
                 work = this.CalculateTransit(Panchang.aix, target * 40.0 / 3.0, 2, 1);
                 Panchang.aix = Panchang.bby(ref work);
-                astronomy.yw(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref pMoonRise, ref pMoonSet);
+                astronomy.MoonRiseSet(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref pMoonRise, ref pMoonSet);
                 pVal1[6] = (short)(this.air - 1);
                 if (work < this.aij)
                 {

@@ -646,7 +646,7 @@ namespace DallaRa
 				Astronomy astro = new Astronomy();
 				if (!GlobalFunction.ActiveSet.amq)
 				{
-					astro.za();
+					astro.CalcFriendships();
 				}
 				for (int col = 1; col <= 9; col++)
 				{

@@ -226,7 +226,7 @@ namespace DallaRa
                 GlobalFunction.ActiveSet = null;
                 GlobalFunction.ActiveSet = GlobalFunction.VarshPhalSet;
                 VarshphalInit();
-                objAstro.zb();
+                objAstro.CalcRasiNakshatra();
                 GlobalFunction.ActiveSet = null;
                 GlobalFunction.ActiveSet = objSet;
                 objSet = null;

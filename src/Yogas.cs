@@ -1278,7 +1278,7 @@ namespace DallaRa
 				Astronomy astronomy = new Astronomy();
 				if (!GlobalFunction.ActiveSet.amp)
 				{
-					astronomy.bbg();
+					astronomy.CalcVargas();
 				}
 				for (sbyte i = 0; i <= 9; i += 1)
 				{
@@ -1366,7 +1366,7 @@ namespace DallaRa
 				Astronomy astronomy = new Astronomy();
 				if (!GlobalFunction.ActiveSet.amo)
 				{
-					astronomy.yz();
+					astronomy.CalcShadbala();
 				}
 				for (sbyte i = 0; i <= 9; i += 1)
 				{

@@ -164,7 +164,7 @@ namespace PlanetDegreeCalc
         }
 
         /// <summary>Sidereal (Lahiri) geocentric apparent longitude, with speed set to the speed in longitude.
-        /// The callers (Panchang transits, Astronomy.yw's station search) pass flag 1, or 0 while they only look at
+        /// The callers (Panchang transits, Astronomy.NextStation's station search) pass flag 1, or 0 while they only look at
         /// the sign of the speed before reading the station's degree with 1: both give the same sidereal frame so
         /// that the two agree. Since trueNode (GlobalFunction.OptRahu) already chooses the kind of node (true when
         /// set, mean otherwise), 8 and 9 here are the chart's slots: 8 Rahu, 9 Ketu (Rahu + 180, same speed), as in

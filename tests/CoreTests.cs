@@ -126,7 +126,7 @@ namespace DallaRa.Tests
         public void KPLordsAtSignAndStarBoundaries(double degree, byte sign, byte star, byte sub, byte subSub)
         {
             byte rasiLord, nakshatraLord, subLord, subSubLord;
-            new Astronomy().yw(degree, out rasiLord, out nakshatraLord, out subLord, out subSubLord);
+            new Astronomy().GetKPLords(degree, out rasiLord, out nakshatraLord, out subLord, out subSubLord);
             Assert.Equal(new[] { sign, star, sub, subSub }, new[] { rasiLord, nakshatraLord, subLord, subSubLord });
         }
 
