@@ -50,7 +50,7 @@ namespace DallaRa
 
                 //planetary degree in sayana and conversion in to individual planet rasi, nakshatra, charan, 
                 dbuf = oAstronomy.GetSayanaDegrees(GlobalFunction.ActiveSet.DayNum, geoFlag, ref pRasi, ref pNakshatra, ref pNakshatraLord, ref pRetro, ref pCombust);
-                oTeva.amr(ref intPlacementBuff, GlobalFunction.ActiveSet.Rasi);
+                oTeva.CalcPlacement(ref intPlacementBuff, GlobalFunction.ActiveSet.Rasi);
 
                 for (i = 0; i <= j; i++)
                 {
@@ -128,7 +128,7 @@ namespace DallaRa
                     result[bHurasetra] = new double[3];
                 }
 
-                GlobalFunction.aaz.swisseph_CalcSpeed(d + GlobalFunction.abd, ref result, iPlanetCalcType, ref GlobalFunction.PlanetData);
+                GlobalFunction.PlanetCalc.swisseph_CalcSpeed(d + GlobalFunction.LahiriEpochDays, ref result, iPlanetCalcType, ref GlobalFunction.PlanetData);
 
 
             }

@@ -135,13 +135,13 @@ namespace DallaRa
                 }
                 else if (GlobalFunction.ActiveSet.OptAstHouse == 1)
                 {
-                    kpHouse.afi();
+                    kpHouse.CalcPlanetBhavas();
                     for (var i = 0; i <= 12; i++)
-                        positions[i] = kpHouse.aey[i];
+                        positions[i] = kpHouse.planetBhavaRasi[i];
                 }
                 else
                 {
-                    kpHouse.afl();
+                    kpHouse.CalcCuspLords();
                     for (var i = 0; i <= 12; i++)
                     {
                         positions[i] = (byte)yw(GlobalFunction.ActiveSet.PlanetIncusp[i] + Math.Floor(GlobalFunction.ActiveSet.Cusp[1] / 30d), 12d);

@@ -56,7 +56,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                degree = GlobalFunction.aaz.swisseph(tjd_ut + GlobalFunction.abd, Plno, 3, ref GlobalFunction.PlanetData);
+                degree = GlobalFunction.PlanetCalc.swisseph(tjd_ut + GlobalFunction.LahiriEpochDays, Plno, 3, ref GlobalFunction.PlanetData);
             }
             catch (Exception Ex)
             {
@@ -70,7 +70,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                degree = GlobalFunction.aaz.swisseph(tjd_ut + GlobalFunction.abd, Plno, 3, ref GlobalFunction.PlanetData);
+                degree = GlobalFunction.PlanetCalc.swisseph(tjd_ut + GlobalFunction.LahiriEpochDays, Plno, 3, ref GlobalFunction.PlanetData);
                 if (GlobalFunction.OptAyanamsaIndex > 0)
                 {
                     degree = yw(degree + GetAyanamsa(tjd_ut) + GetNutation(tjd_ut) - GetCustomAyanamsa(tjd_ut, GlobalFunction.OptAyanamsaIndex), 360.0);
@@ -88,7 +88,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                degree = GlobalFunction.aaz.swisseph(dayNum + GlobalFunction.abd, planet, 2, ref GlobalFunction.PlanetData);
+                degree = GlobalFunction.PlanetCalc.swisseph(dayNum + GlobalFunction.LahiriEpochDays, planet, 2, ref GlobalFunction.PlanetData);
             }
             catch (Exception Ex)
             {
@@ -101,7 +101,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                values = GlobalFunction.aaz.swissephOther(dayNum + GlobalFunction.abd, planet, 3, ref GlobalFunction.PlanetData);
+                values = GlobalFunction.PlanetCalc.swissephOther(dayNum + GlobalFunction.LahiriEpochDays, planet, 3, ref GlobalFunction.PlanetData);
             }
             catch (Exception Ex)
             {
@@ -114,7 +114,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                values = GlobalFunction.aaz.swissephOther(dayNum + GlobalFunction.abd, planet, 0, ref GlobalFunction.PlanetData);
+                values = GlobalFunction.PlanetCalc.swissephOther(dayNum + GlobalFunction.LahiriEpochDays, planet, 0, ref GlobalFunction.PlanetData);
             }
             catch (Exception Ex)
             {
@@ -128,11 +128,11 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                GlobalFunction.aaz.swe_houses_ex(ref GlobalFunction.PlanetData, dayNum + GlobalFunction.abd, "P", ref GlobalFunction.ActiveSet.Cusp, ref ascmc, 3);
+                GlobalFunction.PlanetCalc.swe_houses_ex(ref GlobalFunction.PlanetData, dayNum + GlobalFunction.LahiriEpochDays, "P", ref GlobalFunction.ActiveSet.Cusp, ref ascmc, 3);
                 if (((GlobalFunction.gPackageType == 6)))
-                    new House_KP().afj(short.Parse(GlobalFunction.ActiveSet.KPNo.ToString()));
+                    new House_KP().SaveCusps(short.Parse(GlobalFunction.ActiveSet.KPNo.ToString()));
                 else
-                    new House_KP().afj(0);
+                    new House_KP().SaveCusps(0);
             }
             catch (Exception Ex)
             {
@@ -146,7 +146,7 @@ namespace DallaRa
             try
             {
                 if ((GlobalFunction.aaw | GlobalFunction.aax)) return 0.0;
-                ayanamsa = GlobalFunction.aaz.GetAyanamsa(1, dayNum + GlobalFunction.abd);
+                ayanamsa = GlobalFunction.PlanetCalc.GetAyanamsa(1, dayNum + GlobalFunction.LahiriEpochDays);
                 if ((ayanamsa > 180.0)) ayanamsa = ayanamsa - 360.0;
             }
             catch (Exception Ex)
@@ -161,14 +161,14 @@ namespace DallaRa
             double ayanamsa = 0.0;
             try
             {
-                DtType[] epochs = new DtType[(GlobalFunction.abe.Length / 3)];
-                for (byte x = 0; x < (GlobalFunction.abe.Length / 3); x++)
+                DtType[] epochs = new DtType[(GlobalFunction.AyanamsaValue.Length / 3)];
+                for (byte x = 0; x < (GlobalFunction.AyanamsaValue.Length / 3); x++)
                 {
-                    epochs[x].Year = GlobalFunction.abe[x * 3];
-                    epochs[x].Month = GlobalFunction.abe[x * 3 + 1];
-                    epochs[x].Day = GlobalFunction.abe[x * 3 + 2];
+                    epochs[x].Year = GlobalFunction.AyanamsaValue[x * 3];
+                    epochs[x].Month = GlobalFunction.AyanamsaValue[x * 3 + 1];
+                    epochs[x].Day = GlobalFunction.AyanamsaValue[x * 3 + 2];
                 }
-                ayanamsa = (dayNum - DateToDays(epochs[index])) * GlobalFunction.abg[index] + GlobalFunction.abf[index];
+                ayanamsa = (dayNum - DateToDays(epochs[index])) * GlobalFunction.Decimalhash[index] + GlobalFunction.Yearhash[index];
             }
             catch (Exception Ex)
             {
@@ -181,7 +181,7 @@ namespace DallaRa
             double nutation = 0.0;
             try
             {
-                nutation = GlobalFunction.aaz.GetNutation(dayNum + GlobalFunction.abd);
+                nutation = GlobalFunction.PlanetCalc.GetNutation(dayNum + GlobalFunction.LahiriEpochDays);
             }
             catch (Exception Ex)
             {
@@ -201,7 +201,7 @@ namespace DallaRa
                     speeds[index] = new double[13];
                     index = (byte)(index + 1);
                 }
-                GlobalFunction.aaz.swisseph_CalcSpeed(dayNum + GlobalFunction.abd, ref speeds);
+                GlobalFunction.PlanetCalc.swisseph_CalcSpeed(dayNum + GlobalFunction.LahiriEpochDays, ref speeds);
                 index = 0;
                 while ((index < 13))
                 {
@@ -252,7 +252,7 @@ namespace DallaRa
             text = string.Format("{0:d2}:{1:d2}:{2:d2}", Convert.ToInt32(degrees), Convert.ToInt32(minutes), Convert.ToInt32(seconds));
             if ((sign < 0))
             {
-                trimmed = GlobalFunction.aaz.strpbrk(text, "123456789");
+                trimmed = GlobalFunction.PlanetCalc.strpbrk(text, "123456789");
                 text = "-" + text;
             }
             return text;

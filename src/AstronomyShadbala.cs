@@ -37,7 +37,7 @@ namespace DallaRa
             if (!GlobalFunction.ActiveSet.amq)
                 CalcFriendships();
             House_KP houses = new House_KP();
-            houses.afi(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
+            houses.CalcBhavaDegrees(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
             byte i, j;
             for (i = 0; i <= 25; i++)
                 for (j = 0; j <= 7; j++)
@@ -127,7 +127,7 @@ namespace DallaRa
                 if (portion == 2d)
                     if (i == 2 || i == 6)
                         GlobalFunction.ActiveSet.SHAD[4][i] = 15d;
-                double cuspDistance = yw(GlobalFunction.ActiveSet.PlanetDegree[i] - houses.aer[directionCusps[i] + 1], 360d);
+                double cuspDistance = yw(GlobalFunction.ActiveSet.PlanetDegree[i] - houses.bhavaMiddle[directionCusps[i] + 1], 360d);
                 if (cuspDistance > 180d)
                     cuspDistance = 360d - cuspDistance;
                 GlobalFunction.ActiveSet.SHAD[5][i] = cuspDistance / 3d;
@@ -298,13 +298,13 @@ namespace DallaRa
             }
             for (i = 0; i <= 11; i++)
             {
-                cuspSigns[i] = (byte)(houses.aer[i + 1] / 30d);
+                cuspSigns[i] = (byte)(houses.bhavaMiddle[i + 1] / 30d);
                 GlobalFunction.ActiveSet.Bhava[0][i] = GlobalFunction.ActiveSet.SHAD[18][(int)RLord((byte)(cuspSigns[i] + 1))];
             };
             for (i = 0; i <= 11; i++)
             {
                 angle = directionSigns[cuspSigns[i]];
-                if ((houses.aer[i + 1] >= 255d) & (houses.aer[i + 1] < 285d))
+                if ((houses.bhavaMiddle[i + 1] >= 255d) & (houses.bhavaMiddle[i + 1] < 285d))
                     angle = 4d;
                 temp = Math.Floor(yw(angle - i - 1d, 12d));
                 if (temp > 6d)
@@ -318,7 +318,7 @@ namespace DallaRa
                 GlobalFunction.ActiveSet.Bhava[3][i] = 0d;
                 for (j = 1; j <= 7; j++)
                 {
-                    angle = yw(houses.aer[i + 1] - GlobalFunction.ActiveSet.PlanetDegree[j], 360d);
+                    angle = yw(houses.bhavaMiddle[i + 1] - GlobalFunction.ActiveSet.PlanetDegree[j], 360d);
                     temp = 0d;
                     if ((angle > 30d) & (angle <= 60d))
                         temp = (angle - 30d) / 2d;

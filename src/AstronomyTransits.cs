@@ -336,13 +336,13 @@ namespace DallaRa
         {
             try
             {
-                DtType[] dtAyanamsaMinYearMonthDay=new DtType[GlobalFunction.abe.Length/3];
+                DtType[] dtAyanamsaMinYearMonthDay=new DtType[GlobalFunction.AyanamsaValue.Length/3];
                 
-                for (byte i = 0; i < GlobalFunction.abe.Length/3; i++)
+                for (byte i = 0; i < GlobalFunction.AyanamsaValue.Length/3; i++)
                 {
-                    dtAyanamsaMinYearMonthDay[i].Year= GlobalFunction.abe[(i*3)+0];
-                    dtAyanamsaMinYearMonthDay[i].Month = GlobalFunction.abe[(i*3) + 1];
-                    dtAyanamsaMinYearMonthDay[i].Day = GlobalFunction.abe[(i*3) + 2];
+                    dtAyanamsaMinYearMonthDay[i].Year= GlobalFunction.AyanamsaValue[(i*3)+0];
+                    dtAyanamsaMinYearMonthDay[i].Month = GlobalFunction.AyanamsaValue[(i*3) + 1];
+                    dtAyanamsaMinYearMonthDay[i].Day = GlobalFunction.AyanamsaValue[(i*3) + 2];
                 }
                 DtType dtAyanamsaBeginDate;
                 dtAyanamsaBeginDate.Day = 10;
@@ -427,7 +427,7 @@ namespace DallaRa
                     itAyanamsaIndex = GetAyanamsaIndex(AType);
                     if (itAyanamsaIndex > 0)
                     {
-                        GlobalFunction.ActiveSet.Dayan = ((DayNum - this.DateToDays(dtAyanamsaMinYearMonthDay[itAyanamsaIndex])) * GlobalFunction.abg[itAyanamsaIndex] + GlobalFunction.abf[itAyanamsaIndex]);
+                        GlobalFunction.ActiveSet.Dayan = ((DayNum - this.DateToDays(dtAyanamsaMinYearMonthDay[itAyanamsaIndex])) * GlobalFunction.Decimalhash[itAyanamsaIndex] + GlobalFunction.Yearhash[itAyanamsaIndex]);
                     }
                     else
                     {
@@ -580,7 +580,7 @@ namespace DallaRa
             {
                 by = 90.0;
             }
-            x = GlobalFunction.aaz.CalcPlanetDegreeRetro(p + GlobalFunction.abd, pd, ref @do, y, GlobalFunction.OptRahu);
+            x = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(p + GlobalFunction.LahiriEpochDays, pd, ref @do, y, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > (byte)0)
             {
                 x = x + GetAyanamsa(p) + GetNutation(p) - this.GetCustomAyanamsa(p, GlobalFunction.OptAyanamsaIndex);
@@ -591,7 +591,7 @@ namespace DallaRa
             {
                 p = on;
                 on = by + p;
-                @in = GlobalFunction.aaz.CalcPlanetDegreeRetro(on + GlobalFunction.abd, pd, ref dt, y, GlobalFunction.OptRahu);
+                @in = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(on + GlobalFunction.LahiriEpochDays, pd, ref dt, y, GlobalFunction.OptRahu);
                 if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                 {
                     @in = @in + GetAyanamsa(on) + GetNutation(on) - this.GetCustomAyanamsa(on, GlobalFunction.OptAyanamsaIndex);
@@ -600,7 +600,7 @@ namespace DallaRa
             while ((on - p > 0.0001))
             {
                 @or = (p + on) / 2.0;
-                @is = GlobalFunction.aaz.CalcPlanetDegreeRetro(@or + GlobalFunction.abd, pd, ref @if, y, GlobalFunction.OptRahu);
+                @is = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(@or + GlobalFunction.LahiriEpochDays, pd, ref @if, y, GlobalFunction.OptRahu);
                 if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                 {
                     @is = @is + GetAyanamsa(@or) + GetNutation(@or) - this.GetCustomAyanamsa(@or, GlobalFunction.OptAyanamsaIndex);
@@ -628,7 +628,7 @@ namespace DallaRa
             }
             double @add = System.Math.Abs(@do) / (System.Math.Abs(@do) + System.Math.Abs(dt));
             p = p + (on - p) * @add;
-            x = GlobalFunction.aaz.CalcPlanetDegreeRetro(p + GlobalFunction.abd, pd, ref @do, @as, GlobalFunction.OptRahu);
+            x = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(p + GlobalFunction.LahiriEpochDays, pd, ref @do, @as, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > (byte)0)
             {
                 x = x + GetAyanamsa(p) + GetNutation(p) - this.GetCustomAyanamsa(p, GlobalFunction.OptAyanamsaIndex);
@@ -776,7 +776,7 @@ namespace DallaRa
                 }
                 else
                 {
-                    e = GlobalFunction.aaz.CalcPlanetDegreeRetro(x + GlobalFunction.abd, @as, ref @is, 1, GlobalFunction.OptRahu);
+                    e = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(x + GlobalFunction.LahiriEpochDays, @as, ref @is, 1, GlobalFunction.OptRahu);
                     if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                     {
                         e = e + GetAyanamsa(x) + GetNutation(x) - this.GetCustomAyanamsa(x, GlobalFunction.OptAyanamsaIndex);
@@ -874,7 +874,7 @@ namespace DallaRa
                 }
                 else
                 {
-                    e = GlobalFunction.aaz.CalcPlanetDegreeRetro(x + GlobalFunction.abd, @as, ref @is, 1, GlobalFunction.OptRahu);
+                    e = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(x + GlobalFunction.LahiriEpochDays, @as, ref @is, 1, GlobalFunction.OptRahu);
                     if (GlobalFunction.OptAyanamsaIndex > (byte)0)
                     {
                         e = e + GetAyanamsa(x) + GetNutation(x) - this.GetCustomAyanamsa(x, GlobalFunction.OptAyanamsaIndex);
@@ -896,7 +896,7 @@ namespace DallaRa
             short d = (short)(yw((double)(int)(GlobalFunction.ActiveSet.PlanetDegree[0] * 3.0 / 10.0), 4.0) + 1.0);
             short e = (short)(System.Math.Floor((double)((GlobalFunction.ActiveSet.Nakshatra[0] - 1) * 4 + d - 1) % 9.0) + 1.0);
             byte n =GlobalFunction.ActiveSet.Rasi[0];
-            GlobalFunction.abh.aar(e, n, (short)1);
+            GlobalFunction.DBObj.SavePredictionKeys(e, n, (short)1);
         }
 
         public void CallPlanetDegreeCalcForResearch(double MyDayNum, out double[] MyPlanetDeg, out byte[] MyPlanetRasi)

@@ -929,24 +929,7 @@ namespace DallaRa
         }
 
         //The names the callers use for the methods above
-        internal static void aar() { GetConnection(); }
-        internal static void aas() { GetAyannamsaValue(); }
-        internal void aar(string DBName) { SetDatabase(DBName); }
-        internal void aar(ref ArrayList CategoryList) { GetCategories(ref CategoryList); }
-        internal void aar(int CategoryIndex, ref DataTable QuestionTable) { GetQuestions(CategoryIndex, ref QuestionTable); }
-        internal int aar(ushort LagnaSignNo, string HPlace, string HPrashna, string HTajaGruha, string Varshpal, int HAyanamsa) { return SaveBioDataToAdultData(LagnaSignNo, HPlace, HPrashna, HTajaGruha, Varshpal, HAyanamsa); }
-        internal void aar(short b1, byte b2, short AyanamsaIndex) { SavePredictionKeys(b1, b2, AyanamsaIndex); }
-        internal string aar(string condition, string TableName) { return GetUserPrediction(condition, TableName); }
-        internal string aar(string TableName, ushort ShlokaIndex, ushort SubIndex) { return GetShlokas(TableName, ShlokaIndex, SubIndex); }
-        internal DataTable aar(string CommandText, byte FontCode) { return GetNakshatraDataTable(CommandText, FontCode); }
-        internal void aar(string Category, ref List<string> YogaList) { GetYogaNames(Category, ref YogaList); }
-        internal string aar(byte YogaType, ushort YogaIndex, short SubIndex, out string Result) { return GetYogaDetails(YogaType, YogaIndex, SubIndex, out Result); }
-        internal string aar(string TableName, ushort Key1, ushort Key2, ushort Key3, ushort Key4, ushort Key5, ushort Key6, ushort Key7, ushort Key8, ushort Key9) { return GetPredictionText(TableName, Key1, Key2, Key3, Key4, Key5, Key6, Key7, Key8, Key9); }
         internal string GetPrediction(string TableName, ushort Key1, ushort Key2, ushort Key3, ushort Key4, ushort Key5, ushort Key6, ushort Key7, ushort Key8, ushort Key9) { return GetPredictionText(TableName, Key1, Key2, Key3, Key4, Key5, Key6, Key7, Key8, Key9); }
         internal string GetMessage(string TableName, ushort Key1, ushort Key2, ushort Key3, ushort Key4, ushort Key5, ushort Key6, ushort Key7, ushort Key8, ushort Key9) { return GetPredictionText(TableName, Key1, Key2, Key3, Key4, Key5, Key6, Key7, Key8, Key9); }
-        internal void aas(string Prediction) { UpdateBulkPredByte(Prediction); }
-        internal void aat(string expCbyte) { UpdateBulkPredBytePrashna(expCbyte); }
-        internal void aau(string Strvalue) { UpdatePreferedByte(Strvalue); }
-        internal void aav(string Strvalue) { UpdatePreferedText(Strvalue); }
     }
 }

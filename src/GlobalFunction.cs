@@ -46,7 +46,6 @@ namespace DallaRa
         internal static PlanetDegreeCalc.pdStructure PlanetData = new PlanetDegreeCalc.pdStructure();
         internal static bool aaw { get { return DemoFlag; } }
         internal static bool aax { get { return DemoCheckFlag; } }
-        internal static PlanetDegreeCalc.PlanetDegreeCalc aaz { get { return PlanetCalc; } }
         internal static string[] abb = { "Placidus" }; //house system name for the ephemeris
         internal static string[] abc = { "UT" }; //time scale of the day numbers given to the ephemeris
 
@@ -67,7 +66,6 @@ namespace DallaRa
         internal static string[] NoteCategories = { "Prediction Notes", "Story" };
 
         internal static DBModule DBObj;
-        internal static DBModule abh { get { return DBObj; } }
         internal static DBModule AstroCalc { get { return DBObj; } }
         internal static DBModule PredictionDB { get { return DBObj; } }
         internal static DBModule PredictionStore { get { return DBObj; } }
@@ -78,16 +76,12 @@ namespace DallaRa
         //For Lahiri East SR
         internal static double LahiriEpochDays = 2451544.5d;
         internal static short LahiriBaseYear = 1904;
-        internal static double abd { get { return LahiriEpochDays; } }
         internal static int abo = 0; //year offset of VarshPhal's date arithmetic
 
         //Custom ayanamsa table: epoch Y, M, D triples, the value at the epoch and its rate a day
         internal static short[] AyanamsaValue;
         internal static double[] Yearhash;
         internal static double[] Decimalhash;
-        internal static short[] abe { get { return AyanamsaValue; } }
-        internal static double[] abf { get { return Yearhash; } }
-        internal static double[] abg { get { return Decimalhash; } }
 
         public static string gPredictionText;
 
@@ -157,7 +151,7 @@ namespace DallaRa
             {
                 DBPath = value;
                 DBObj = new DBModule();
-                DBModule.aas();
+                DBModule.GetAyannamsaValue();
             }
             get
             {
@@ -170,7 +164,7 @@ namespace DallaRa
             set
             {
                 DBNameForTemplate = value;
-                DBModule.aar();
+                DBModule.GetConnection();
             }
         }
         public static System.DateTime DaysToDateTime(double Days)
@@ -364,7 +358,6 @@ namespace DallaRa
             }
         }
 
-     internal static void abx(byte pLangCode) { SetLanguage(pLangCode); }
      internal static void SetAppStringCulture(byte pLangCode) { SetLanguage(pLangCode); }
      internal static void SetPredictioLang(byte pLangCode) { SetLanguage(pLangCode); }
      internal static void SetLanguage(byte pLangCode)
@@ -537,13 +530,13 @@ namespace DallaRa
         {
             SetLanguage(languagecode);
             lst = new ArrayList();
-            GlobalFunction.DBObj.aar(ref lst);
+            GlobalFunction.DBObj.GetCategories(ref lst);
 
         }
         public static void GetQuestionsFromHMaster(int category, ref DataTable dt,byte languagecode)
         {
             SetLanguage(languagecode);
-            GlobalFunction.DBObj.aar(category, ref dt);     
+            GlobalFunction.DBObj.GetQuestions(category, ref dt);     
         }
 
         public static int SaveDataToHoraryMaster(ushort SDFlag, string mCategory, string mQuestion, string mHouse, string mPlanet, int CatNo,byte languagecode)
@@ -551,7 +544,7 @@ namespace DallaRa
             SetLanguage(languagecode);
             int UpdatedCatNo = 0;
 
-            UpdatedCatNo = GlobalFunction.DBObj.aar(SDFlag, mCategory, mQuestion, mHouse, mPlanet, CatNo);
+            UpdatedCatNo = GlobalFunction.DBObj.SaveBioDataToAdultData(SDFlag, mCategory, mQuestion, mHouse, mPlanet, CatNo);
             return UpdatedCatNo;
         }
         public static void GetConnectionForMuhurta()
@@ -563,14 +556,14 @@ namespace DallaRa
         }
         public static void UpdatePrediction(string strPrediction)
         {
-            DBObj.aas(strPrediction);
+            DBObj.UpdateBulkPredByte(strPrediction);
 
         }
 
         public static void GetConnectionForTable(string TableName, string LangName)
         {
             SetLanguage(LangName);
-            DBObj.aar(TableName);
+            DBObj.SetDatabase(TableName);
         }
         public static string DecompressEngString(byte[] InputStr)
         {
@@ -580,52 +573,52 @@ namespace DallaRa
         }
         public static void UpdateYogaPrediction(string strPrediction)
         {
-            DBObj.aat(strPrediction);
+            DBObj.UpdateBulkPredBytePrashna(strPrediction);
         }
         public static void UpdateYogaShloka(string strPrediction)
         {
-            DBObj.aau(strPrediction);
+            DBObj.UpdatePreferedByte(strPrediction);
         }
         public static void UpdateYogaName(string strPrediction)
         {
-            DBObj.aav(strPrediction);
+            DBObj.UpdatePreferedText(strPrediction);
         }
         public static void GetUserPrediction(string strsql, string TableName, byte currentLangCode)
         {
             SetLanguage(currentLangCode);
-            gPredictionText = DBObj.aar(strsql, TableName);
+            gPredictionText = DBObj.GetUserPrediction(strsql, TableName);
             return;
         }
         public static void GetNakshatraPrediction(string TableName, ushort pNakNo, ushort pCharanNo, ushort pSection, byte currentLangCode) //Ver6p1
         {
             SetLanguage(currentLangCode);
-            gPredictionText = DBObj.aar(TableName, pNakNo, pCharanNo, pSection, 0, 0, 0, 0, 0, 0);
+            gPredictionText = DBObj.GetPredictionText(TableName, pNakNo, pCharanNo, pSection, 0, 0, 0, 0, 0, 0);
             return;
         }
         public static void GetPayaVicharPrediction(string TableName, ushort pHouseNo, byte currentLangCode) //Ver6p1
         {
             SetLanguage(currentLangCode);
-            gPredictionText = DBObj.aar(TableName, 0, pHouseNo, 0, 0, 0, 0, 0, 0, 0);
+            gPredictionText = DBObj.GetPredictionText(TableName, 0, pHouseNo, 0, 0, 0, 0, 0, 0, 0);
             return;
         }
         public static void GetShlokas(string TableName, ushort Val1, ushort ShlokaNo,byte currentLangCode)
         {
             SetLanguage(currentLangCode);
-            gPredictionText = DBObj.aar(TableName, Val1, ShlokaNo);
+            gPredictionText = DBObj.GetShlokas(TableName, Val1, ShlokaNo);
             return;
         }
 
         public static void GetSunMoonMarsPrediction(string TableName, ushort pHouseNo, ushort pStrength, byte currentLangCode) //Ver6p1
         {
             SetLanguage(currentLangCode);
-            gPredictionText = DBObj.aar(TableName, 0,  pHouseNo, 0, 0, 0, 0, 0, 0, pStrength);
+            gPredictionText = DBObj.GetPredictionText(TableName, 0,  pHouseNo, 0, 0, 0, 0, 0, 0, pStrength);
             return;
         }
         public static DataTable GetMuhurthaCategory(string strsql, byte LangCode)
         {
             DataTable Dt;
 
-            Dt = DBObj.aar(strsql, LangCode);
+            Dt = DBObj.GetNakshatraDataTable(strsql, LangCode);
 
             return Dt;
         }

@@ -28,13 +28,6 @@ namespace DallaRa
         internal string[] cuspSignLordNames;
         internal string[] cuspStarLordNames;
 
-        internal double[] aer { get { return bhavaMiddle; } }
-        internal double[] aes { get { return bhavaStart; } }
-        internal byte[] aey { get { return planetBhavaRasi; } }
-        internal void afi(double d, double e) { CalcBhavaDegrees(d, e); }
-        internal void afi() { CalcPlanetBhavas(); }
-        internal void afj(short KPNo) { SaveCusps(KPNo); }
-        internal void afl() { CalcCuspLords(); }
         internal byte[] arrPlanetBhavaRasi { get { return planetBhavaRasi; } }
         internal byte[] arrCUSPRADHIPA { get { return cuspRasi; } }
         internal void GetKPHouseDetails() { CalcPlanetBhavas(); CalcCuspLords(); }

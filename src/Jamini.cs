@@ -77,7 +77,7 @@ namespace DallaRa
 					}
 					pBaladi[(int)planet] = state;
 				}
-				teva.amr(ref relations, GlobalFunction.ActiveSet.Rasi);
+				teva.CalcPlacement(ref relations, GlobalFunction.ActiveSet.Rasi);
 				planet = (sbyte) 1;
 				for (; planet <= 9; planet++)
 				{
@@ -189,12 +189,12 @@ namespace DallaRa
 				double fromStart;
 				double toEnd;
 				byte[] relations = new byte[10];
-				teva.amr(ref relations, GlobalFunction.ActiveSet.Rasi);
+				teva.CalcPlacement(ref relations, GlobalFunction.ActiveSet.Rasi);
 				if (!GlobalFunction.ActiveSet.amo)
 				{
 					astronomy.CalcShadbala();
 				}
-				house.afi(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
+				house.CalcBhavaDegrees(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
 				index = 0;
 				for (; index < 7; index++)
 				{
@@ -250,21 +250,21 @@ namespace DallaRa
 					index = 0;
 					for (; (int)index <= 11; index++)
 					{
-						fromStart = Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[(int)planet] - house.aes[(int)((byte)((int)index + 1))], 360d);
-						toEnd = Astronomy.yw(house.aer[(int)((byte)((int)index + 1))] - GlobalFunction.ActiveSet.PlanetDegree[(int)planet], 360d);
+						fromStart = Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[(int)planet] - house.bhavaStart[(int)((byte)((int)index + 1))], 360d);
+						toEnd = Astronomy.yw(house.bhavaMiddle[(int)((byte)((int)index + 1))] - GlobalFunction.ActiveSet.PlanetDegree[(int)planet], 360d);
 						if (fromStart <= 30.0 && toEnd <= 30.0)
 						{
-							bhavaPercent[(int)planet] = (double) Math.Floor(fromStart * 100.0 / Astronomy.yw(house.aer[(int)((byte)((int)index + 1))] - house.aes[(int)((byte)((int)index + 1))], 360d));
+							bhavaPercent[(int)planet] = (double) Math.Floor(fromStart * 100.0 / Astronomy.yw(house.bhavaMiddle[(int)((byte)((int)index + 1))] - house.bhavaStart[(int)((byte)((int)index + 1))], 360d));
 							break;
 						}
-						fromStart = Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[(int)planet] - house.aer[(int)((byte)((int)index + 1))], 360d);
+						fromStart = Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[(int)planet] - house.bhavaMiddle[(int)((byte)((int)index + 1))], 360d);
 						nextHouse = (byte) Astronomy.yw((double)index + 1.0, 12d);
 						if (nextHouse < (byte) 12)
 						{
-							toEnd = Astronomy.yw(house.aes[(int)((byte)((int)nextHouse + 1))] - GlobalFunction.ActiveSet.PlanetDegree[(int)planet], 360d);
+							toEnd = Astronomy.yw(house.bhavaStart[(int)((byte)((int)nextHouse + 1))] - GlobalFunction.ActiveSet.PlanetDegree[(int)planet], 360d);
 							if (fromStart <= 30.0 && toEnd <= 30.0)
 							{
-								bhavaPercent[(int)planet] = (double) Math.Floor(toEnd * 100.0 / Astronomy.yw(house.aes[(int)((byte)((int)nextHouse + 1))] - house.aer[(int)((byte)((int)index + 1))], 360d));
+								bhavaPercent[(int)planet] = (double) Math.Floor(toEnd * 100.0 / Astronomy.yw(house.bhavaStart[(int)((byte)((int)nextHouse + 1))] - house.bhavaMiddle[(int)((byte)((int)index + 1))], 360d));
 								break;
 							}
 						}

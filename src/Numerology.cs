@@ -452,32 +452,32 @@ namespace DallaRa
 			DtType mDOB = GlobalFunction.ActiveSet.DOB;
 			string mName = GlobalFunction.ActiveSet.Name;
 			FillNumerology(mDOB, mName, out radicalno, out luckyno, out naamank, out shubhYear, out AgeList, out kalank, out nKalanks, out nBest, out nWorst, out nGood, out nBad, out nRadixToKalank, out sep);
-			GlobalFunction.abx(currentLangCode);
+			GlobalFunction.SetLanguage(currentLangCode);
 			string mPred = string.Empty;
 			byte selection = optSub;
 			switch (selection)
 			{
 				case 0: //Birth Date
 					mPred = c.wg(1246004664);
-					GlobalFunction.gPredictionText = GlobalFunction.abh.aar(mPred, (byte)GlobalFunction.ActiveSet.DOB.Day, 0, 0, 0, 0, 0, 0, 0, 0);
+					GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(mPred, (byte)GlobalFunction.ActiveSet.DOB.Day, 0, 0, 0, 0, 0, 0, 0, 0);
 					break;
 				case 1: //Name
 					mPred = c.wg(1246004302);
-					GlobalFunction.gPredictionText = GlobalFunction.abh.aar(mPred, (byte)kalank, 0, 0, 0, 0, 0, 0, 0, 0);
+					GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(mPred, (byte)kalank, 0, 0, 0, 0, 0, 0, 0, 0);
 					break;
 				case 2: //Lucky
 					mPred = c.wg(1246004319);
-					GlobalFunction.gPredictionText = GlobalFunction.abh.aar(mPred, (byte)luckyno, 0, 0, 0, 0, 0, 0, 0, 0);
+					GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(mPred, (byte)luckyno, 0, 0, 0, 0, 0, 0, 0, 0);
 					break;
 				case 3:
 					mPred = c.wg(1246004332);
-					GlobalFunction.gPredictionText = GlobalFunction.abh.aar(mPred, (byte)radicalno, (byte)luckyno, 0, 0, 0, 0, 0, 0, 0);
+					GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(mPred, (byte)radicalno, (byte)luckyno, 0, 0, 0, 0, 0, 0, 0);
 					break;
 				case 4:
 					mPred = c.wg(1246004348);
 					radicalno = nRadixToKalank;
 					luckyno = sep;
-					GlobalFunction.gPredictionText = GlobalFunction.abh.aar(mPred, (byte)radicalno, (byte)luckyno, 0, 0, 0, 0, 0, 0, 0);
+					GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(mPred, (byte)radicalno, (byte)luckyno, 0, 0, 0, 0, 0, 0, 0);
 					break;
 			}
 			GlobalFunction.PredictionFromDBFlag = true;
@@ -485,18 +485,18 @@ namespace DallaRa
 		
 		public void CallNumNamePrediction(byte optSub, short radicalno, short luckyno, short NaamankTotal, byte currentLangCode)
 		{
-			GlobalFunction.abx(currentLangCode);
+			GlobalFunction.SetLanguage(currentLangCode);
 			string mPred = string.Empty;
 			byte selection = optSub;
 			switch (selection)
 			{
 				case 1: //Name
 					mPred = c.wg(1246004302);
-					GlobalFunction.gPredictionText = GlobalFunction.abh.aar(mPred, (byte)NaamankTotal, 0, 0, 0, 0, 0, 0, 0, 0);
+					GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(mPred, (byte)NaamankTotal, 0, 0, 0, 0, 0, 0, 0, 0);
 					break;
 				case 4:
 					mPred = c.wg(1246004348);
-					GlobalFunction.gPredictionText = GlobalFunction.abh.aar(mPred, (byte)radicalno, (byte)luckyno, 0, 0, 0, 0, 0, 0, 0);
+					GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(mPred, (byte)radicalno, (byte)luckyno, 0, 0, 0, 0, 0, 0, 0);
 					break;
 			}
 			GlobalFunction.PredictionFromDBFlag = true;
@@ -504,10 +504,10 @@ namespace DallaRa
 		
 		public void CallNumRemediesPrediction(byte optSub, short radicalno, byte currentLangCode)
 		{
-			GlobalFunction.abx(currentLangCode);
+			GlobalFunction.SetLanguage(currentLangCode);
 			string mPred = string.Empty;
 			mPred = c.wg(1246004231);
-			GlobalFunction.gPredictionText = GlobalFunction.abh.aar(mPred, (byte)radicalno, (byte)optSub, 0, 0, 0, 0, 0, 0, 0);
+			GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(mPred, (byte)radicalno, (byte)optSub, 0, 0, 0, 0, 0, 0, 0);
 			GlobalFunction.PredictionFromDBFlag = true;
 		}
 		

@@ -736,7 +736,7 @@ namespace DallaRa {
 					currNak = 29;
 				CurrHour = Astronomy.yw(currNak + 1d, 30d);
 				tmpSBhap = CalculateTransit(aja, CurrHour * 12d, 3, 1);
-				aja = bby(ref tmpSBhap);
+				aja = DaysToLocalHours(ref tmpSBhap);
 				aii = tmpSBhap;
 
 				short F = 0;
@@ -754,7 +754,7 @@ namespace DallaRa {
 					aiq = 15;
 
 					if (tmpSBhap < aij) {
-						aln(ref aja);
+						AdjustEndHour(ref aja);
 						if (ajm == 1 && aiq == 15) {
 							piday.NumToDateType(tmpSBhap - aja / 24d + 0.5d);
 							if (piday.Year > YearVal)
@@ -776,7 +776,7 @@ namespace DallaRa {
 
 						CurrHour = Astronomy.yw(CurrHour + 15d, 30d);
 						tmpSBhap = CalculateTransit(aii, CurrHour * 12d, 3, 1);
-						aja = bby(ref tmpSBhap);
+						aja = DaysToLocalHours(ref tmpSBhap);
 						aii = tmpSBhap;
 						if (tmpSBhap < aij)
 							F = 1;

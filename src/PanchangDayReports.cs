@@ -361,7 +361,7 @@ namespace DallaRa
 					pSeason.Add(rowIndex, season);
 					delta = Astronomy.yw((double)((int)tithiIndex + 1), 30.0);
 					searchTime = CalculateTransit(aja, delta * 12.0, 3, 1);
-					aja = bby(ref searchTime);
+					aja = DaysToLocalHours(ref searchTime);
 					pPaksh.Add(rowIndex, (int)this.ajm - 1);
 					dayStartIndex = rowIndex;
 					if (!(searchTime < this.aij))
@@ -370,13 +370,13 @@ namespace DallaRa
 					}
 					while (searchTime < this.aij)
 					{
-						aln(ref aja);
+						AdjustEndHour(ref aja);
 						pTithiEnding.Add(rowIndex, aja);
 						this.aii = searchTime;
 						previousTithi = delta;
 						delta = Astronomy.yw(delta + 1.0, 30.0);
 						searchTime = CalculateTransit(this.aii, delta * 12.0, 3, 1);
-						aja = bby(ref searchTime);
+						aja = DaysToLocalHours(ref searchTime);
 						if (searchTime < this.aij)
 						{
 							maxRowIndex = rowIndex + 1;
@@ -700,7 +700,7 @@ namespace DallaRa
 					pSeason.Add(rowIndex, season);
 					delta = Astronomy.yw((double)((int)tithiIndex + 1), 30.0);
 					searchTime = CalculateTransit(aja, delta * 12.0, 3, 1);
-					aja = bby(ref searchTime);
+					aja = DaysToLocalHours(ref searchTime);
 					pPaksh.Add(rowIndex, (int)this.ajm - 1);
 					dayStartIndex = rowIndex;
 					if (!(searchTime < this.aij))
@@ -709,13 +709,13 @@ namespace DallaRa
 					}
 					while (searchTime < this.aij)
 					{
-						aln(ref aja);
+						AdjustEndHour(ref aja);
 						pTithiEnding.Add(rowIndex, aja);
 						this.aii = searchTime;
 						previousTithi = delta;
 						delta = Astronomy.yw(delta + 1.0, 30.0);
 						searchTime = CalculateTransit(this.aii, delta * 12.0, 3, 1);
-						aja = bby(ref searchTime);
+						aja = DaysToLocalHours(ref searchTime);
 						if (searchTime < this.aij)
 						{
 							maxRowIndex = System.Math.Max(maxRowIndex, rowIndex + 1);
@@ -736,7 +736,7 @@ namespace DallaRa
 					pNakshatra.Add(rowIndex, (int)this.air - 1);
 					delta = Astronomy.yw((double)((int)nakshatraIndex + 1), 27.0);
 					searchTime = CalculateTransit(aix, delta * 40.0 / 3.0, 2, 1);
-					aix = bby(ref searchTime);
+					aix = DaysToLocalHours(ref searchTime);
 					dayStartIndex = rowIndex;
 					if (!(searchTime < this.aij))
 					{
@@ -744,7 +744,7 @@ namespace DallaRa
 					}
 					while (searchTime < this.aij)
 					{
-						aln(ref aix);
+						AdjustEndHour(ref aix);
 						pNEnding.Add(rowIndex, aix);
 						this.aii = searchTime;
 						delta = Astronomy.yw(delta + 1.0, 27.0);
@@ -754,7 +754,7 @@ namespace DallaRa
 							this.air = 27;
 						}
 						searchTime = CalculateTransit(this.aii, delta * 40.0 / 3.0, 2, 1);
-						aix = bby(ref searchTime);
+						aix = DaysToLocalHours(ref searchTime);
 						if (searchTime < this.aij)
 						{
 							maxRowIndex = System.Math.Max(maxRowIndex, rowIndex + 1);
@@ -770,7 +770,7 @@ namespace DallaRa
 					rowIndex = dayStartIndex;
 					delta = Astronomy.yw((double)((int)yogaIndex + 1), 27.0);
 					searchTime = CalculateTransit(aiw, delta * 40.0 / 3.0, 4, 1);
-					aiw = bby(ref searchTime);
+					aiw = DaysToLocalHours(ref searchTime);
 					this.ais = (short)delta;
 					if ((int)this.ais == 0)
 					{
@@ -784,12 +784,12 @@ namespace DallaRa
 					}
 					while (searchTime < this.aij)
 					{
-						aln(ref aiw);
+						AdjustEndHour(ref aiw);
 						pYEnding.Add(rowIndex, aiw);
 						this.aii = searchTime;
 						delta = Astronomy.yw(delta + 1.0, 27.0);
 						searchTime = CalculateTransit(this.aii, delta * 40.0 / 3.0, 4, 1);
-						aiw = bby(ref searchTime);
+						aiw = DaysToLocalHours(ref searchTime);
 						if (searchTime < this.aij)
 						{
 							maxRowIndex = System.Math.Max(maxRowIndex, rowIndex + 1);
@@ -810,7 +810,7 @@ namespace DallaRa
 					rowIndex = dayStartIndex;
 					delta = Astronomy.yw((double)((int)karanaIndex + 1), 60.0);
 					searchTime = CalculateTransit(aiy, delta * 6.0, 3, 1);
-					aiy = bby(ref searchTime);
+					aiy = DaysToLocalHours(ref searchTime);
 					pKaran.Add(rowIndex, (int)this.ait - 1);
 					if (!(searchTime < this.aij))
 					{
@@ -818,7 +818,7 @@ namespace DallaRa
 					}
 					while (searchTime < this.aij)
 					{
-						aln(ref aiy);
+						AdjustEndHour(ref aiy);
 						if (!pKEnding.Contains(rowIndex))
 						{
 							pKEnding.Add(rowIndex, aiy);
@@ -831,7 +831,7 @@ namespace DallaRa
 						karanaIndex = (short)delta;
 						delta = Astronomy.yw(delta + 1.0, 60.0);
 						searchTime = CalculateTransit(this.aii, delta * 6.0, 3, 1);
-						aiy = bby(ref searchTime);
+						aiy = DaysToLocalHours(ref searchTime);
 						if (searchTime < this.aij)
 						{
 							maxRowIndex = System.Math.Max(maxRowIndex, rowIndex + 1);
@@ -859,7 +859,7 @@ namespace DallaRa
 					rowIndex = dayStartIndex;
 					delta = Astronomy.yw((double)this.aji, 12.0);
 					searchTime = CalculateTransit(aiv, delta * 30.0, 2, 1);
-					aiv = bby(ref searchTime);
+					aiv = DaysToLocalHours(ref searchTime);
 					int value = 0;
 					if (searchTime < this.aij)
 					{
@@ -872,7 +872,7 @@ namespace DallaRa
 					pRashi.Add(rowIndex, value);
 					if (searchTime < this.aij)
 					{
-						aln(ref aiv);
+						AdjustEndHour(ref aiv);
 						pREnding.Add(rowIndex, aiv);
 					}
 					else

@@ -237,10 +237,6 @@ namespace DallaRa
                 d = d + 24;
         }
 
-        private void aln(ref double d) { AdjustEndHour(ref d); }
-
-        internal static double bby(ref double d) { return DaysToLocalHours(ref d); }
-
         private static double DaysToLocalHours(ref double d)
         {
          
@@ -950,7 +946,7 @@ namespace DallaRa
                 pAyanDeg = Astro.GetCustomAyanamsa(nSiDays, GlobalFunction.OptAyanamsaIndex);
             else
                 pAyanDeg = Astro.GetAyanamsa(nSiDays) + Astro.GetNutation(nSiDays);
-            aln(PlnNo, (Convert.ToInt16(I-2)), nSiDays, ref MyDaysArr, ref DegArr, ref  RetroArr, RetroFlag, RasiNakFlag);
+            CalcPlanetTransits(PlnNo, (Convert.ToInt16(I-2)), nSiDays, ref MyDaysArr, ref DegArr, ref  RetroArr, RetroFlag, RasiNakFlag);
 
             for (int Len = 0; Len < (I-2); Len++)
             {
@@ -1040,7 +1036,7 @@ namespace DallaRa
 
                 double[] siSpeed = new double[13];
 
-                GlobalFunction.aaz.swisseph_CalcSpeed(d + GlobalFunction.abd, ref x_esp);
+                GlobalFunction.PlanetCalc.swisseph_CalcSpeed(d + GlobalFunction.LahiriEpochDays, ref x_esp);
                 for (elIndex = 0; elIndex < 13; elIndex++)
                 {
                     siSpeed[elIndex] = x_esp[2][elIndex];

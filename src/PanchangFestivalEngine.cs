@@ -117,7 +117,7 @@ namespace DallaRa
                             {
                                 string xtemp = rows1[j]["xCalculateOn"].ToString();
                                 cTithiPaksh = xtemp.Split(new string[] { sStrDT }, StringSplitOptions.None);
-                                aln(cTithiPaksh[2], cTithiPaksh[3], cTithiPaksh[4]);
+                                CapSetMaps(cTithiPaksh[2], cTithiPaksh[3], cTithiPaksh[4]);
                             }
                             if (rows1[j]["xReplaceableData"].ToString() != string.Empty)
                             {
@@ -773,7 +773,7 @@ namespace DallaRa
 
                             if (rows1[j]["xCalculateOn"].ToString() != string.Empty)
                             {
-                                aln();
+                                CapResetMaps();
                             }
                         }//End Of Type=2
 
@@ -785,7 +785,7 @@ namespace DallaRa
                             {
                                 string xtemp = rows1[j]["xCalculateOn"].ToString();
                                 cTithiPaksh = xtemp.Split(new string[] { sStrDT }, StringSplitOptions.None);
-                                aln(cTithiPaksh[2], cTithiPaksh[3], cTithiPaksh[4]);
+                                CapSetMaps(cTithiPaksh[2], cTithiPaksh[3], cTithiPaksh[4]);
                             }
                             if (rows1[j]["xReplaceableData"].ToString() != string.Empty)
                             {
@@ -1186,7 +1186,7 @@ namespace DallaRa
 
                             if (rows1[j]["xCalculateOn"].ToString() != string.Empty)
                             {
-                                aln();
+                                CapResetMaps();
                             }
                         }
 
@@ -1200,7 +1200,7 @@ namespace DallaRa
                             {
                                 string xtemp = rows1[j]["xCalculateOn"].ToString();
                                 cTithiPaksh = xtemp.Split(new string[] { sStrDT }, StringSplitOptions.None);
-                                aln(cTithiPaksh[2], cTithiPaksh[3], cTithiPaksh[4]);
+                                CapSetMaps(cTithiPaksh[2], cTithiPaksh[3], cTithiPaksh[4]);
                             }
                             if (rows1[j]["xReplaceableData"].ToString() != string.Empty)
                             {
@@ -1462,7 +1462,7 @@ namespace DallaRa
 
                             if (rows1[j]["xCalculateOn"].ToString() != string.Empty)
                             {
-                                aln();
+                                CapResetMaps();
                             }
                         }
                         if (Convert.ToInt32(rows1[j].ItemArray[6]) == 6)
@@ -1477,7 +1477,7 @@ namespace DallaRa
                             {
                                 string ss1 = rows1[j]["xCalculateOn"].ToString();
                                 cTithiPaksh = ss1.Split(new string[] { sStrDT }, StringSplitOptions.None);
-                                aln(cTithiPaksh[2], cTithiPaksh[3], cTithiPaksh[4]);
+                                CapSetMaps(cTithiPaksh[2], cTithiPaksh[3], cTithiPaksh[4]);
                             }
                             if (rows1[j]["xReplaceableData"].ToString() != string.Empty)
                             {
@@ -1497,7 +1497,7 @@ namespace DallaRa
                             GlobalFunction.OptAyanamsaIndex = Convert.ToByte(oAstronomy.GetAyanamsaIndex(iAyanamsa));
                             GlobalFunction.OptAyanamsaName = iAyanamsa;
 
-                            esvt0 = Convert.ToDouble(aln(gdtFrom_New, gdtTo_New, Convert.ToInt32(rows1[j]["rItemType"])));
+                            esvt0 = Convert.ToDouble(NextPhaseDate(gdtFrom_New, gdtTo_New, Convert.ToInt32(rows1[j]["rItemType"])));
                             ala = oAstronomy.SunRise(esvt0);
                             Md0.NumToDateType(ala);
                             if (sRDs.Length > 0 && sRDs[0] != string.Empty)
@@ -1681,7 +1681,7 @@ namespace DallaRa
 
                             if (rows1[j]["xCalculateOn"].ToString() != string.Empty)
                             {
-                                aln();
+                                CapResetMaps();
                             }
                             GlobalFunction.OptAyanamsaIndex = Convert.ToByte(iArayanamsa);       //Restore old Index
                             GlobalFunction.OptAyanamsaName = Astronomy.GetAyanamsaChar(GlobalFunction.OptAyanamsaIndex);

@@ -115,7 +115,7 @@ namespace DallaRa
                         {
                             strCorr = dt2.Rows[0]["ayanaeqNV"].ToString();
                             flgSs = strCorr.Split(new string[] { flgTmT }, StringSplitOptions.None);
-                            aln(flgSs[2], flgSs[3], flgSs[4]);
+                            CapSetMaps(flgSs[2], flgSs[3], flgSs[4]);
                         }
 
                         if (dt2.Rows[0]["solarDay"].ToString() != string.Empty)
@@ -678,7 +678,7 @@ namespace DallaRa
                         }
                         if (dt2.Rows[0]["ayanaeqNV"].ToString() != string.Empty)
                         {
-                            aln();
+                            CapResetMaps();
                         }
                     }
                     else if (eventCat == 3)
@@ -694,7 +694,7 @@ namespace DallaRa
                         {
                             strCorr = dt2.Rows[0]["ayanaeqNV"].ToString();
                             flgSs = strCorr.Split(new string[] { flgTmT }, StringSplitOptions.None);
-                            aln(flgSs[2], flgSs[3], flgSs[4]);
+                            CapSetMaps(flgSs[2], flgSs[3], flgSs[4]);
                         }
 
                         if (dt2.Rows[0]["solarDay"].ToString() != string.Empty)
@@ -1004,7 +1004,7 @@ namespace DallaRa
                         }
                         if ( dt2.Rows[0]["ayanaeqNV"].ToString() != string.Empty)
                         {
-                            aln();
+                            CapResetMaps();
                         }
                     }
                     else if (eventCat == 5)
@@ -1023,7 +1023,7 @@ namespace DallaRa
                         {
                             strCorr = dt2.Rows[0]["ayanaeqNV"].ToString();
                             flgSs = strCorr.Split(new string[] { flgTmT }, StringSplitOptions.None);
-                            aln(flgSs[2], flgSs[3], flgSs[4]);
+                            CapSetMaps(flgSs[2], flgSs[3], flgSs[4]);
                         }
 
                         if (dt2.Rows[0]["solarDay"].ToString() != string.Empty)
@@ -1273,7 +1273,7 @@ namespace DallaRa
                         }
                         if ( dt2.Rows[0]["ayanaeqNV"].ToString() != string.Empty)
                         {
-                            aln();
+                            CapResetMaps();
                         }
                     }
                     else if (eventCat == 6)
@@ -1290,7 +1290,7 @@ namespace DallaRa
                         {
                             strCorr = dt2.Rows[0]["ayanaeqNV"].ToString();
                             flgSs = strCorr.Split(new string[] { flgTmT }, StringSplitOptions.None);
-                            aln(flgSs[2], flgSs[3], flgSs[4]);
+                            CapSetMaps(flgSs[2], flgSs[3], flgSs[4]);
                         }
 
                         if (dt2.Rows[0]["solarDay"].ToString() != string.Empty)
@@ -1307,7 +1307,7 @@ namespace DallaRa
                         }
                         GlobalFunction.OptAyanamsaIndex = Convert.ToByte(ast.GetAyanamsaIndex(aySt));
                         GlobalFunction.OptAyanamsaName = aySt;
-                        eventTime = Convert.ToDouble(aln(firstdate, lastdate, Convert.ToInt32(dt2.Rows[0]["ayanaeqNP"])));
+                        eventTime = Convert.ToDouble(NextPhaseDate(firstdate, lastdate, Convert.ToInt32(dt2.Rows[0]["ayanaeqNP"])));
                         ala = ast.SunRise(eventTime);
                         dt.NumToDateType(ala);
                         if ((flgs.Length > 0) && flgs[0] != string.Empty)
@@ -1469,7 +1469,7 @@ namespace DallaRa
                         }
                         if ( dt2.Rows[0]["ayanaeqNV"].ToString() != string.Empty)
                         {
-                            aln();
+                            CapResetMaps();
                         }
                         GlobalFunction.OptAyanamsaIndex = Convert.ToByte(lampt);
                         GlobalFunction.OptAyanamsaName = Astronomy.GetAyanamsaChar(GlobalFunction.OptAyanamsaIndex);

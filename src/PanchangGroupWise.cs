@@ -131,8 +131,6 @@ namespace DallaRa
             return iResult;
         }
 
-        private double aln(DateTime d, DateTime e, int n) { return NextPhaseDate(d, e, n); }
-
         /// <summary>
         /// Get next date for the given phase
         /// </summary>

@@ -6,8 +6,6 @@ namespace DallaRa
 {
     public partial class Panchang
     {
-		void aln(byte planetNo, short count, double dayNum, ref double[] days, ref double[] degrees, ref byte[] flags, bool withStations, byte mode) { CalcPlanetTransits(planetNo, count, dayNum, ref days, ref degrees, ref flags, withStations, mode); }
-
 		void CalcPlanetTransits (byte planetNo, short count, double dayNum, ref double[] days, ref double[] degrees, ref byte[] flags, bool withStations, byte mode)
 		{
 			Astronomy aaza = new Astronomy();
@@ -37,7 +35,7 @@ namespace DallaRa
 				}
 			}
 			short found = 0;
-			double targetDeg = GlobalFunction.aaz.CalcPlanetDegreeRetro (dayNum + GlobalFunction.abd, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
+			double targetDeg = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro (dayNum + GlobalFunction.LahiriEpochDays, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
 			if (GlobalFunction.OptAyanamsaIndex > 0) {
 				targetDeg = targetDeg + aaza.GetAyanamsa (startDay) + aaza.GetNutation (startDay) - aaza.GetCustomAyanamsa (startDay, GlobalFunction.OptAyanamsaIndex);
 			}
@@ -129,7 +127,7 @@ namespace DallaRa
 			if (planetNo == 0) {
                 prevDeg = aaza.AscendantAt (transitDay);
             } else {
-				prevDeg = GlobalFunction.aaz.CalcPlanetDegreeRetro (transitDay + GlobalFunction.abd, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
+				prevDeg = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro (transitDay + GlobalFunction.LahiriEpochDays, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
 			}
 			if (GlobalFunction.OptAyanamsaIndex > 0) {
 				prevDeg = prevDeg + aaza.GetAyanamsa (transitDay) + aaza.GetNutation (transitDay) - aaza.GetCustomAyanamsa (transitDay, GlobalFunction.OptAyanamsaIndex);
@@ -183,7 +181,7 @@ namespace DallaRa
             double stationDeg = 0;
             double nextDeg = 0;
             int retroFlag = 1;
-            double prevDeg = GlobalFunction.aaz.CalcPlanetDegreeRetro(transitDay + GlobalFunction.abd, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
+            double prevDeg = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(transitDay + GlobalFunction.LahiriEpochDays, planet, ref speed, retroFlag, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
                 prevDeg = prevDeg + aaza.GetAyanamsa(transitDay) + aaza.GetNutation(transitDay) - aaza.GetCustomAyanamsa(transitDay, GlobalFunction.OptAyanamsaIndex);
@@ -722,19 +720,19 @@ namespace DallaRa
 					aiv = aii - 0.00001;
 					t300 = Astronomy.yw (tithiIndex + 1, 30d);
 					k1 = CalculateTransit (aja, t300 * 12, 3, 1);
-					aja = bby (ref k1);
+					aja = DaysToLocalHours (ref k1);
 					pPaksh.Add (i, ajm - 1);
 					newdate = i;
 
 					if (k1 < aij) {
 						do {
-							aln (ref aja);
+							AdjustEndHour (ref aja);
 							pTithiEnding.Add (i, aja);
 							aii = k1;
 							tempdays = t300;
 							t300 = Astronomy.yw (t300 + 1, 30d);
 							k1 = CalculateTransit (aii, t300 * 12, 3, 1);
-							aja = bby (ref k1);
+							aja = DaysToLocalHours (ref k1);
 
 							if (k1 < aij) {
 								storevalue = Math.Max (storevalue, i + 1);
@@ -759,11 +757,11 @@ namespace DallaRa
 
 					t300 = Astronomy.yw (nakshatraIndex + 1, 27d);
 					k1 = CalculateTransit (aix, t300 * 40 / 3, 2, 1);
-					aix = bby (ref k1);
+					aix = DaysToLocalHours (ref k1);
 					newdate = i;
 					if (k1 < aij) {
 						do {
-							aln (ref aix);
+							AdjustEndHour (ref aix);
 							pNEnding.Add (i, aix);
 
 							aii = k1;
@@ -774,7 +772,7 @@ namespace DallaRa
 								air = 27;
 							}
 							k1 = CalculateTransit (aii, t300 * 40 / 3, 2, 1);
-							aix = bby (ref k1);
+							aix = DaysToLocalHours (ref k1);
 
 							if (k1 < aij) {
 								storevalue = Math.Max (storevalue, i + 1);
@@ -793,7 +791,7 @@ namespace DallaRa
 					i = newdate;
 					t300 = Astronomy.yw (yogaIndex + 1, 27d);
 					k1 = CalculateTransit (aiw, t300 * 40 / 3, 4, 1);
-					aiw = bby (ref k1);
+					aiw = DaysToLocalHours (ref k1);
 					ais = (short)(t300);
 					if (ais == 0) {
 						ais = 27;
@@ -803,12 +801,12 @@ namespace DallaRa
 					newdate = i;
 					if (k1 < aij) {
 						do {
-							aln (ref aiw);
+							AdjustEndHour (ref aiw);
 							pYEnding.Add (i, aiw);
 							aii = k1;
 							t300 = Astronomy.yw (t300 + 1, 27d);
 							k1 = CalculateTransit (aii, t300 * 40 / 3, 4, 1);
-							aiw = bby (ref k1);
+							aiw = DaysToLocalHours (ref k1);
 
 							if (k1 < aij) {
 								storevalue = Math.Max (storevalue, i + 1);
@@ -832,12 +830,12 @@ namespace DallaRa
 					i = newdate;
 					t300 = Astronomy.yw (aitemp + 1, 60d);
 					k1 = CalculateTransit (aiy, t300 * 6, 3, 1);
-					aiy = bby (ref k1);
+					aiy = DaysToLocalHours (ref k1);
 					pKaran.Add (i, ait - 1);
 
 					if (k1 < aij) {
 						do {
-							aln (ref aiy);
+							AdjustEndHour (ref aiy);
 							if (!pKEnding.Contains (i)) {
 								pKEnding.Add (i, aiy);
 							} else {
@@ -847,7 +845,7 @@ namespace DallaRa
 							aitemp = (short)t300;
 							t300 = Astronomy.yw (t300 + 1, 60d);
 							k1 = CalculateTransit (aii, t300 * 6, 3, 1);
-							aiy = bby (ref k1);
+							aiy = DaysToLocalHours (ref k1);
 
 							if (k1 < aij) {
 								storevalue = Math.Max (storevalue, i + 1);
@@ -874,7 +872,7 @@ namespace DallaRa
 					i = newdate;
 					t300 = Astronomy.yw (aji, 12d);
 					k1 = CalculateTransit (aiv, t300 * 30, 2, 1);
-					aiv = bby (ref k1);
+					aiv = DaysToLocalHours (ref k1);
 					int rashiNo = 0;
 					if (k1 < aij) {
 						rashiNo = aji % 12;
@@ -883,7 +881,7 @@ namespace DallaRa
 					}
 					pRashi.Add (i, rashiNo);
 					if (k1 < aij) {
-						aln (ref aiv);
+						AdjustEndHour (ref aiv);
 						pREnding.Add (i, aiv);
 					} else {
 						pREnding.Add (i, 0);

@@ -45,7 +45,7 @@ namespace DallaRa
 					aiw = aii;
 					double xN = Astronomy.yw(wd+1,27);
 					double xtn = CalculateTransit (aiw,xN*360/27,4,1);
-					aiw = bby(ref xtn);
+					aiw = DaysToLocalHours(ref xtn);
 					ais = ( short )xN;
 					if(ais == 0 ) ais = 27;
 					pYoga.Add(DayCount,ais - 1);
@@ -54,12 +54,12 @@ namespace DallaRa
 					if(!(xtn < aij)) pYEnding.Add(DayCount,0);
 					while(xtn < aij)
 					{
-						aln(ref aiw);
+						AdjustEndHour(ref aiw);
 						pYEnding.Add(DayCount,aiw);
 						aii = xtn;
 						xN = Astronomy.yw(xN+1,27);
 						xtn = CalculateTransit (aii,xN*360/27,4,1);
-						aiw = bby(ref xtn);
+						aiw = DaysToLocalHours(ref xtn);
 						if(xtn < aij)
 						{
 							NextOffset = DayCount + 1;
@@ -131,14 +131,14 @@ namespace DallaRa
 					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
 					double xN = Astronomy.yw(wd+1,60);
 					double xtn = CalculateTransit (aii,xN*6,3,1);
-					aiy = bby(ref xtn);
+					aiy = DaysToLocalHours(ref xtn);
 					pKaran.Add(DayCount,ait - 1);
 					int NextSameDay = DayCount;
 					//	no transition before the next sunrise, so no ending
 					if(!(xtn < aij)) pKEnding.Add(DayCount,0);
 					while(xtn < aij)
 					{
-						aln(ref aiy);
+						AdjustEndHour(ref aiy);
 						if(!pKEnding.Contains(DayCount))
 						{
 							pKEnding.Add(DayCount,aiy);
@@ -148,7 +148,7 @@ namespace DallaRa
 						wd = (short)xN;
 						xN = Astronomy.yw(xN+1,60);
 						xtn = CalculateTransit (aii,xN*6,3,1);
-						aiy = bby(ref xtn);
+						aiy = DaysToLocalHours(ref xtn);
 						if(xtn < aij)
 						{
 							NextOffset = DayCount + 1;
@@ -218,7 +218,7 @@ namespace DallaRa
 					aiv = aii-TB;
 					double N = Astronomy.yw(aji,12);
 					double xtn = CalculateTransit (aiv,N*30,2,1);
-					aiv = bby(ref xtn);
+					aiv = DaysToLocalHours(ref xtn);
 					int tAji;
 					if(xtn < aij) tAji = aji % 12;else tAji = aji-1;
 					pRashi.Add(DayCount,tAji);
@@ -227,13 +227,13 @@ namespace DallaRa
 					if(!(xtn < aij)) pREnding.Add(DayCount,0);
 					while(xtn < aij)
 					{
-						aln(ref aiv);
+						AdjustEndHour(ref aiv);
 						pREnding.Add(DayCount,aiv);
 						aii = xtn;
 						aji = ( short )N;
 						N = Astronomy.yw(N+1,12);
 						xtn = CalculateTransit (aii,N*30,2,1);
-						aiv = bby(ref xtn);
+						aiv = DaysToLocalHours(ref xtn);
 						if(xtn < aij)
 						{
 							NextOffset = DayCount + 1;
@@ -361,7 +361,7 @@ namespace DallaRa
 					//	Tithi
 					double N = Astronomy.yw(tt+1,30);
 					double xtn = CalculateTransit(aja,N*12,3,1);
-					aja = bby(ref xtn);
+					aja = DaysToLocalHours(ref xtn);
 					pPaksh.Add(DayCount,ajm-1);
 					short AjmFirst = ajm;
 					short AjnFirst = (short)(ajn-1);
@@ -370,13 +370,13 @@ namespace DallaRa
 					if(!(xtn < aij)) pTithiEnding.Add(DayCount,0);
 					while(xtn < aij)
 					{
-						aln(ref aja);
+						AdjustEndHour(ref aja);
 						pTithiEnding.Add(DayCount,aja);
 						aii = xtn;
 						double PrevN = N;
 						N = Astronomy.yw(N+1,30);
 						xtn = CalculateTransit(aii,N*12,3,1);
-						aja = bby(ref xtn);
+						aja = DaysToLocalHours(ref xtn);
 						if(xtn < aij)
 						{
 							NextOffset = DayCount + 1;
@@ -409,20 +409,20 @@ namespace DallaRa
 					pNakshatra.Add(DayCount,air-1);
 					N = Astronomy.yw(nk+1,27);
 					xtn = CalculateTransit(aix,N*360/27,2,1);
-					aix = bby(ref xtn);
+					aix = DaysToLocalHours(ref xtn);
 					NextSameDay = DayCount;
 					//	no transition before the next sunrise, so no ending
 					if(!(xtn < aij)) pNEnding.Add(DayCount,0);
 					while(xtn < aij)
 					{
-						aln(ref aix);
+						AdjustEndHour(ref aix);
 						pNEnding.Add(DayCount,aix);
 						aii = xtn;
 						N = Astronomy.yw(N+1,27);
 						air = ( short )N;
 						if(air == 0 ) air = 27;
 						xtn = CalculateTransit(aii,N*360/27,2,1);
-						aix = bby(ref xtn);
+						aix = DaysToLocalHours(ref xtn);
 						if(xtn < aij)
 						{
 							NextOffset = DayCount + 1;
@@ -440,7 +440,7 @@ namespace DallaRa
 					//	Yoga
 					N = Astronomy.yw(ais,27);
 					xtn = CalculateTransit (aiw,N*360/27,4,1);
-					aiw = bby(ref xtn);
+					aiw = DaysToLocalHours(ref xtn);
 					ais = ( short )N;
 					if(ais == 0 ) ais = 27;
 					pYoga.Add(DayCount,ais - 1);
@@ -449,12 +449,12 @@ namespace DallaRa
 					if(!(xtn < aij)) pYEnding.Add(DayCount,0);
 					while(xtn < aij)
 					{
-						aln(ref aiw);
+						AdjustEndHour(ref aiw);
 						pYEnding.Add(DayCount,aiw);
 						aii = xtn;
 						N = Astronomy.yw(N+1,27);
 						xtn = CalculateTransit (aii,N*360/27,4,1);
-						aiw = bby(ref xtn);
+						aiw = DaysToLocalHours(ref xtn);
 						if(xtn < aij)
 						{
 							NextOffset = DayCount + 1;
@@ -474,20 +474,20 @@ namespace DallaRa
 					//	Karan
 					N = Astronomy.yw(wj+1,60);
 					xtn = CalculateTransit (aiy,N*6,3,1);
-					aiy = bby(ref xtn);
+					aiy = DaysToLocalHours(ref xtn);
 					pKaran.Add(DayCount,ait - 1);
 					//	no transition before the next sunrise, so no ending
 					if(!(xtn < aij)) pKEnding.Add(DayCount,0);
 					while(xtn < aij)
 					{
-						aln(ref aiy);
+						AdjustEndHour(ref aiy);
 						if(!pKEnding.Contains(DayCount))pKEnding.Add(DayCount,aiy);
 						else pKEnding[DayCount] = aiy;
 						aii = xtn;
 						wj = (int)N;
 						N = Astronomy.yw(N+1,60);
 						xtn = CalculateTransit (aii,N*6,3,1);
-						aiy = bby(ref xtn);
+						aiy = DaysToLocalHours(ref xtn);
 						if(xtn < aij)
 						{
 							NextOffset = DayCount + 1;
@@ -510,11 +510,11 @@ namespace DallaRa
 					//	Rashi
 					N = Astronomy.yw(aji,12);
 					xtn = CalculateTransit(aiv,N*30,2,1);
-					aiv = bby(ref xtn);
+					aiv = DaysToLocalHours(ref xtn);
 					if(xtn < aij)
 					{
 						pRashi.Add(DayCount,aji % 12);
-						aln(ref aiv);
+						AdjustEndHour(ref aiv);
 						pREnding.Add(DayCount,aiv);
 					}
 					else
@@ -533,7 +533,6 @@ namespace DallaRa
 			}
 			return(DayCount);
 		}
-		private short aln(ref double MonthNo, double MonDeg, double SunDeg, double RiseTime) { return CalcAdhikMas(ref MonthNo, MonDeg, SunDeg, RiseTime); }
 
 		private short CalcAdhikMas(ref double MonthNo,double MonDeg,double SunDeg,double RiseTime)
 		{
@@ -541,7 +540,7 @@ namespace DallaRa
 			MonthNo = Astronomy.yw(MonDeg - SunDeg,360);
 			if(MonthNo >= 180) MonthNo = MonthNo - 360;
 			double x = RiseTime;
-			aln(ref x,ref MonthNo);
+			FindNewMoon(ref x,ref MonthNo);
 			Frac = Astronomy.yw(MonthNo,30);
 			MonthNo = Math.Floor(MonthNo /30);
 			ajl = 0;
@@ -549,7 +548,7 @@ namespace DallaRa
 			{
 				double xx = -360;
 				double xr = x;
-				aln(ref x,ref xx);
+				FindNewMoon(ref x,ref xx);
 				double xxx = Astronomy.yw(xx,30);
 				if(xxx > 27)
 				{
@@ -557,7 +556,7 @@ namespace DallaRa
 				}
 				x = xr;
 				xx = 360;
-				aln(ref x,ref xx);
+				FindNewMoon(ref x,ref xx);
 				xxx = Astronomy.yw(xx,30);
 				if(xxx > 27)
 				{
@@ -567,7 +566,7 @@ namespace DallaRa
 			else if(Frac > 27)
 			{
 				double xx = 360;
-				aln(ref x,ref xx);
+				FindNewMoon(ref x,ref xx);
 				double xxx = Astronomy.yw(xx,30);
 				if(xxx < 3)
 				{

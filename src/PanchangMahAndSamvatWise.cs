@@ -662,10 +662,6 @@ namespace DallaRa
             GlobalFunction.ActiveSet.dLatitude = GlobalFunction.ActiveSet.Latitude.StrDeg();
         }
 
-        private void aln(string d, string e, string n) { CapSetMaps(d, e, n); }
-
-        private void aln() { CapResetMaps(); }
-
         /// <summary>
         /// Restores the saved latitude, longitude and zone
         /// </summary>
@@ -713,7 +709,7 @@ namespace DallaRa
             byte obsType = 2;
 
             double[] p2 = new double[numberOfSunrise];
-            aln(obsType, numberOfSunrise, olddate, ref p1, ref p2, ref p5, false, 0);
+            CalcPlanetTransits(obsType, numberOfSunrise, olddate, ref p1, ref p2, ref p5, false, 0);
 
             for (int i = 0; i < numberOfSunrise; i++)
             {

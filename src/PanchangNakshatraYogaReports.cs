@@ -792,7 +792,7 @@ namespace DallaRa
                                                 }
                                         }
 
-                                    myYogaEndTime = bby (ref mSunRise);
+                                    myYogaEndTime = DaysToLocalHours (ref mSunRise);
                                     if (pyYStart > 0)
                                         {
                                             pDayArr.Add (mup, piday);

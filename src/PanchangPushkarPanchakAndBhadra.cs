@@ -37,7 +37,7 @@ namespace DallaRa
                 }
                 return count;
             }
-            double degree = GlobalFunction.aaz.CalcPlanetDegreeRetro(transitDay + GlobalFunction.abd, planet, ref speed, retroOption, GlobalFunction.OptRahu);
+            double degree = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(transitDay + GlobalFunction.LahiriEpochDays, planet, ref speed, retroOption, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
                 degree = ((degree + engine.GetAyanamsa(transitDay)) + engine.GetNutation(transitDay)) - engine.GetCustomAyanamsa(transitDay, GlobalFunction.OptAyanamsaIndex);
@@ -267,7 +267,7 @@ namespace DallaRa
             }
             else
             {
-                degree = GlobalFunction.aaz.CalcPlanetDegreeRetro(transitDay + GlobalFunction.abd, planet, ref speed, retroOption, GlobalFunction.OptRahu);
+                degree = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(transitDay + GlobalFunction.LahiriEpochDays, planet, ref speed, retroOption, GlobalFunction.OptRahu);
             }
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
@@ -298,7 +298,7 @@ namespace DallaRa
             double stationDegree = 0.0;
             double nextDegree = 0.0;
             int retroOption = 1;
-            double degree = GlobalFunction.aaz.CalcPlanetDegreeRetro(transitDay + GlobalFunction.abd, planet, ref speed, retroOption, GlobalFunction.OptRahu);
+            double degree = GlobalFunction.PlanetCalc.CalcPlanetDegreeRetro(transitDay + GlobalFunction.LahiriEpochDays, planet, ref speed, retroOption, GlobalFunction.OptRahu);
             if (GlobalFunction.OptAyanamsaIndex > 0)
             {
                 degree = ((degree + engine.GetAyanamsa(transitDay)) + engine.GetNutation(transitDay)) - engine.GetCustomAyanamsa(transitDay, GlobalFunction.OptAyanamsaIndex);
@@ -488,7 +488,7 @@ namespace DallaRa
                                 }
                             }
                         }
-                        hourOffset = bby(ref sunRise);
+                        hourOffset = DaysToLocalHours(ref sunRise);
                         if (yogaStart > 0.0)
                         {
                             pDayArr.Add(count, piday);
@@ -647,7 +647,7 @@ namespace DallaRa
                                 }
                             }
                         }
-                        hourOffset = bby(ref sunRise);
+                        hourOffset = DaysToLocalHours(ref sunRise);
                         if (yogaStart > 0.0)
                         {
                             pDayArr.Add(count, piday);
@@ -711,10 +711,10 @@ namespace DallaRa
                     aix = this.aii;
                     double nextNak = Astronomy.yw((double)(nakshatra + 1), 27.0);
                     double transit = this.CalculateTransit(aix, nextNak * 40.0 / 3.0, 2, 1);
-                    aix = bby(ref transit);
+                    aix = DaysToLocalHours(ref transit);
                     while (transit < this.aij)
                     {
-                        this.aln(ref aix);
+                        this.AdjustEndHour(ref aix);
                         if (((nextNak == 26.0) || (nextNak == 8.0)) || (nextNak == 17.0))
                         {
                             pDayArr.Add(count, piday);
@@ -735,7 +735,7 @@ namespace DallaRa
                             this.air = 0x1b;
                         }
                         transit = this.CalculateTransit(aix, nextNak * 40.0 / 3.0, 2, 1);
-                        aix = bby(ref transit);
+                        aix = DaysToLocalHours(ref transit);
                     }
                     piday = planetEngine.AddDays(piday, 1);
                     this.aii = this.aij;
@@ -780,19 +780,19 @@ namespace DallaRa
                     aiv = this.aii - 1E-05;
                     double nextSign = Astronomy.yw((double)this.aji, 12.0);
                     double transit = this.CalculateTransit(aiv, nextSign * 30.0, 2, 1);
-                    aiv = bby(ref transit);
+                    aiv = DaysToLocalHours(ref transit);
                     this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aij);
                     double endSign = (short)(Math.Floor((double)(this.MonDeg / 30.0)) + 1.0);
                     if ((this.aji == 10) && (endSign == 11.0))
                     {
-                        this.aln(ref aiv);
+                        this.AdjustEndHour(ref aiv);
                         pDayArr.Add(count, piday);
                         pYStart.Add(count, aiv);
                         count++;
                     }
                     if ((this.aji == 12) && (endSign == 1.0))
                     {
-                        this.aln(ref aiv);
+                        this.AdjustEndHour(ref aiv);
                         pDayArr.Add(count, piday);
                         pYEnding.Add(count, aiv);
                         count++;
@@ -857,10 +857,10 @@ namespace DallaRa
                     karana = (short)Math.Floor((double)(Astronomy.yw((this.MonDeg - this.SunDeg), 360.0) / 6.0));
                     double nextKarana = Astronomy.yw((double)(karana + 1), 60.0);
                     double transit = this.CalculateTransit(this.aii, nextKarana * 6.0, 3, 1);
-                    aiy = bby(ref transit);
+                    aiy = DaysToLocalHours(ref transit);
                     while (transit < this.aij)
                     {
-                        this.aln(ref aiy);
+                        this.AdjustEndHour(ref aiy);
                         if (((nextKarana % 7.0) == 0.0) && (nextKarana > 5.0))
                         {
                             pYStart[count] = aiy;
@@ -877,7 +877,7 @@ namespace DallaRa
                         karana = (short)nextKarana;
                         nextKarana = Astronomy.yw(nextKarana + 1.0, 60.0);
                         transit = this.CalculateTransit(this.aii, nextKarana * 6.0, 3, 1);
-                        aiy = bby(ref transit);
+                        aiy = DaysToLocalHours(ref transit);
                         if (transit >= this.aij)
                         {
                             break;

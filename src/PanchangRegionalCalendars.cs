@@ -402,7 +402,7 @@ namespace DallaRa
                 d3 = (int)Math.Floor((Astronomy.nMod(this.MonDeg - this.SunDeg, 360.0) / 12.0));
                 this.aiq = (short)((d3 % 15) + 1);
 
-                this.ajl = this.aln(ref mon1, this.MonDeg, this.SunDeg, this.aii);
+                this.ajl = this.CalcAdhikMas(ref mon1, this.MonDeg, this.SunDeg, this.aii);
                 this.ajm = (short)Math.Floor((float)(d3 / 15.0));
                 this.ajn = (short)((mon1 + 1.0) % 12.0);
                 this.ajn++;
@@ -420,14 +420,14 @@ namespace DallaRa
                 d2 = (int)Astronomy.nMod((int)(d3 + 1), 30.0);
                 mon1 = this.CalculateTransit(aja, d2 * 12, 3, 1);
 
-                aja = bby(ref mon1);
+                aja = DaysToLocalHours(ref mon1);
 
                 Paksharr.Add(ilk1, this.ajm - 1);
                 PlRetroTemp = this.ajm;
                 while (mon1 < this.aij)
                 {
 
-                    this.aln(ref aja);
+                    this.AdjustEndHour(ref aja);
                     this.aii = mon1;
                     mon2 = d2;
 
@@ -435,7 +435,7 @@ namespace DallaRa
 
                     mon1 = this.CalculateTransit(this.aii, d2 * 12, 3, 1);
 
-                    aja = bby(ref mon1);
+                    aja = DaysToLocalHours(ref mon1);
 
 
                     if (mon1 >= this.aij)
@@ -451,7 +451,7 @@ namespace DallaRa
                     {
                         hh1 = astro.CalcDegreePanchang(1, mon1);
                         hh2 = astro.CalcDegreePanchang(2, mon1);
-                        this.ajl = this.aln(ref darg, hh2, hh1, this.aij);
+                        this.ajl = this.CalcAdhikMas(ref darg, hh2, hh1, this.aij);
                     }
                     PlRetroTemp = ajm;
 
@@ -1044,8 +1044,6 @@ namespace DallaRa
             return Math.Floor((d + (GlobalFunction.ActiveSet.dZone / 360.0)) - (GlobalFunction.ActiveSet.TCor / 24.0)) - ((GlobalFunction.ActiveSet.dZone / 360.0) - (GlobalFunction.ActiveSet.TCor / 24.0));
         }
 
-
-        private void aln(ref double d, ref double e) { FindNewMoon(ref d, ref e); }
 
         private void FindNewMoon(ref double d, ref double e)
         {

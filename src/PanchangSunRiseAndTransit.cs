@@ -362,23 +362,23 @@ namespace DallaRa
                 Panchang.aiv = this.aii - 1E-05;
                 double target = Astronomy.yw(tithi + 1, 30.0);
                 double transit = this.CalculateTransit(Panchang.aja, target * 12.0, 3, 1);
-                Panchang.aja = Panchang.bby(ref transit);
+                Panchang.aja = Panchang.DaysToLocalHours(ref transit);
                 Panchang.ajb = (transit - this.aii) * 60.0;
                 target = Astronomy.yw(nakshatra + 1, 27.0);
                 transit = this.CalculateTransit(Panchang.aix, target * 40.0 / 3.0, 2, 1);
-                Panchang.aix = Panchang.bby(ref transit);
+                Panchang.aix = Panchang.DaysToLocalHours(ref transit);
                 Panchang.ajc = (transit - this.aii) * 60.0;
                 target = Astronomy.yw(yoga + 1, 27.0);
                 transit = this.CalculateTransit(Panchang.aiw, target * 40.0 / 3.0, 4, 1);
-                Panchang.aiw = Panchang.bby(ref transit);
+                Panchang.aiw = Panchang.DaysToLocalHours(ref transit);
                 Panchang.ajd = (transit - this.aii) * 60.0;
                 target = Astronomy.yw(karana + 1, 60.0);
                 transit = this.CalculateTransit(Panchang.aiy, target * 6.0, 3, 1);
-                Panchang.aiy = Panchang.bby(ref transit);
+                Panchang.aiy = Panchang.DaysToLocalHours(ref transit);
                 Panchang.aje = (transit - this.aii) * 60.0;
                 target = Astronomy.yw(this.aji, 12.0);
                 transit = this.CalculateTransit(Panchang.aiv, target * 30.0, 2, 1);
-                Panchang.aiv = Panchang.bby(ref transit);
+                Panchang.aiv = Panchang.DaysToLocalHours(ref transit);
             }
             catch (Exception)
             {
@@ -905,10 +905,10 @@ namespace DallaRa
                 Panchang.aiv = this.aii - 1E-05;
                 double target = Astronomy.yw(tithi + 1, 30.0);
                 work = this.CalculateTransit(Panchang.aja, target * 12.0, 3, 1);
-                Panchang.aja = Panchang.bby(ref work);
+                Panchang.aja = Panchang.DaysToLocalHours(ref work);
                 if (work < this.aij)
                 {
-                    this.aln(ref Panchang.aja);
+                    this.AdjustEndHour(ref Panchang.aja);
                     pTithi[0] = Panchang.aja;
                 }
                 else
@@ -921,12 +921,12 @@ namespace DallaRa
                 pTithi[3] = dayLength;
                 target = Astronomy.yw(nakshatra + 1, 27.0);
                 work = this.CalculateTransit(Panchang.aix, target * 40.0 / 3.0, 2, 1);
-                Panchang.aix = Panchang.bby(ref work);
+                Panchang.aix = Panchang.DaysToLocalHours(ref work);
                 astronomy.MoonRiseSet(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref pMoonRise, ref pMoonSet);
                 pVal1[6] = (short)(this.air - 1);
                 if (work < this.aij)
                 {
-                    this.aln(ref Panchang.aix);
+                    this.AdjustEndHour(ref Panchang.aix);
                     pTithi[4] = Panchang.aix;
                 }
                 else
@@ -935,11 +935,11 @@ namespace DallaRa
                 }
                 target = Astronomy.yw(yoga + 1, 27.0);
                 work = this.CalculateTransit(Panchang.aiw, target * 40.0 / 3.0, 4, 1);
-                Panchang.aiw = Panchang.bby(ref work);
+                Panchang.aiw = Panchang.DaysToLocalHours(ref work);
                 pVal1[7] = (short)(this.ais - 1);
                 if (work < this.aij)
                 {
-                    this.aln(ref Panchang.aiw);
+                    this.AdjustEndHour(ref Panchang.aiw);
                     pTithi[5] = Panchang.aiw;
                 }
                 else
@@ -948,11 +948,11 @@ namespace DallaRa
                 }
                 target = Astronomy.yw(karana + 1, 60.0);
                 work = this.CalculateTransit(Panchang.aiy, target * 6.0, 3, 1);
-                Panchang.aiy = Panchang.bby(ref work);
+                Panchang.aiy = Panchang.DaysToLocalHours(ref work);
                 pVal1[8] = (short)(this.ait - 1);
                 if (work < this.aij)
                 {
-                    this.aln(ref Panchang.aiy);
+                    this.AdjustEndHour(ref Panchang.aiy);
                     pTithi[6] = Panchang.aiy;
                 }
                 else
@@ -961,11 +961,11 @@ namespace DallaRa
                 }
                 target = Astronomy.yw(karana + 2, 60.0);
                 work = this.CalculateTransit(work, target * 6.0, 3, 1);
-                Panchang.aiz = Panchang.bby(ref work);
+                Panchang.aiz = Panchang.DaysToLocalHours(ref work);
                 pVal1[9] = (short)(this.aiu - 1);
                 if (work < this.aij)
                 {
-                    this.aln(ref Panchang.aiz);
+                    this.AdjustEndHour(ref Panchang.aiz);
                     pTithi[7] = Panchang.aiz;
                 }
                 else
@@ -974,7 +974,7 @@ namespace DallaRa
                 }
                 target = Astronomy.yw(this.aji, 12.0);
                 work = this.CalculateTransit(Panchang.aiv, target * 30.0, 2, 1);
-                Panchang.aiv = Panchang.bby(ref work);
+                Panchang.aiv = Panchang.DaysToLocalHours(ref work);
                 if (work < this.aij)
                 {
                     pVal1[10] = (short)((int)this.aji % 12);
@@ -985,7 +985,7 @@ namespace DallaRa
                 }
                 if (work < this.aij)
                 {
-                    this.aln(ref Panchang.aiv);
+                    this.AdjustEndHour(ref Panchang.aiv);
                     pTithi[8] = Panchang.aiv;
                 }
                 else

@@ -23,7 +23,6 @@ namespace DallaRa
 		{
 		}
 
-		internal void amr(ref byte[] placement, byte[] rasi) { CalcPlacement(ref placement, rasi); }
 		internal void CalculateRelations(ref byte[] placement, byte[] rasi) { CalcPlacement(ref placement, rasi); }
 		internal void UpRasiLord(ref byte[] placement, byte[] rasi) { CalcPlacement(ref placement, rasi); }
 
@@ -762,7 +761,7 @@ namespace DallaRa
 			House_KP house = new House_KP();
 			try
 			{
-				house.afi(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
+				house.CalcBhavaDegrees(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
 				for (short kind = 0; kind <= 2; kind++)
 				{
 					for (short point = 1; point <= 12; point++)
@@ -773,7 +772,7 @@ namespace DallaRa
 						}
 						else if (kind == 1)
 						{
-							target[point] = house.aer[point];
+							target[point] = house.bhavaMiddle[point];
 						}
 						else if (kind == 2)
 						{
@@ -851,7 +850,7 @@ namespace DallaRa
 			House_KP house = new House_KP();
 			try
 			{
-				house.afi(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
+				house.CalcBhavaDegrees(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
 				for (short point = 1; point <= 12; point++)
 				{
 					if (AType == 1)
@@ -860,7 +859,7 @@ namespace DallaRa
 					}
 					else if (AType == 2)
 					{
-						pDegVal[point] = house.aer[point];
+						pDegVal[point] = house.bhavaMiddle[point];
 					}
 					else if (AType == 3)
 					{

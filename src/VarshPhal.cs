@@ -188,19 +188,19 @@ namespace DallaRa
             try
             {
                 Astronomy objAstro = new Astronomy();
-                DtType[] tAyanDate = new DtType[GlobalFunction.abe.Length / 3];
-                for (byte i = 0; i < GlobalFunction.abe.Length / 3; i++)
+                DtType[] tAyanDate = new DtType[GlobalFunction.AyanamsaValue.Length / 3];
+                for (byte i = 0; i < GlobalFunction.AyanamsaValue.Length / 3; i++)
                 {
-                    tAyanDate[i].Year = GlobalFunction.abe[(i * 3)];
-                    tAyanDate[i].Month = GlobalFunction.abe[(i * 3) + 1];
-                    tAyanDate[i].Day = GlobalFunction.abe[(i * 3) + 2];
+                    tAyanDate[i].Year = GlobalFunction.AyanamsaValue[(i * 3)];
+                    tAyanDate[i].Month = GlobalFunction.AyanamsaValue[(i * 3) + 1];
+                    tAyanDate[i].Day = GlobalFunction.AyanamsaValue[(i * 3) + 2];
                 }
                 int i1;
                 int iUBound;
                 byte[] lRasiLords = new byte[10];
 
                 Teva objTeva = new Teva();
-                objTeva.amr(ref lRasiLords, GlobalFunction.ActiveSet.Rasi);
+                objTeva.CalcPlacement(ref lRasiLords, GlobalFunction.ActiveSet.Rasi);
 
                 iUBound = 12;
 
@@ -842,7 +842,7 @@ namespace DallaRa
                 VarshphalInit();
 
                 House_KP objKP = new House_KP();
-                objKP.afi(GlobalFunction.VarshPhalSet.Cusp[1], GlobalFunction.VarshPhalSet.Cusp[10]);
+                objKP.CalcBhavaDegrees(GlobalFunction.VarshPhalSet.Cusp[1], GlobalFunction.VarshPhalSet.Cusp[10]);
                 Double js4;
                 short i2 = 0;
                 short lRasiNo;
@@ -1003,7 +1003,7 @@ namespace DallaRa
                 setPoints();
                 pSAHAM[23] = SHI;
 
-                SBH = objKP.aer[8];
+                SBH = objKP.bhavaMiddle[8];
                 SAR = GlobalFunction.VarshPhalSet.PlanetDegree[2];
                 SGR = GlobalFunction.VarshPhalSet.PlanetDegree[7];
                 DayBirth = 1;
@@ -1011,16 +1011,16 @@ namespace DallaRa
                 DayBirth = (byte)i2;
                 pSAHAM[24] = SHI;
 
-                SBH = objKP.aer[9];
-                SAR = GlobalFunction.VarshPhalSet.PlanetDegree[RasiLords[(short)Math.Floor(objKP.aer[9] / 30)]];
+                SBH = objKP.bhavaMiddle[9];
+                SAR = GlobalFunction.VarshPhalSet.PlanetDegree[RasiLords[(short)Math.Floor(objKP.bhavaMiddle[9] / 30)]];
                 SGR = GlobalFunction.VarshPhalSet.PlanetDegree[0];
                 DayBirth = 1;
                 setPoints();
                 DayBirth = (byte)i2;
                 pSAHAM[25] = SHI;
 
-                SBH = objKP.aer[2];
-                SAR = GlobalFunction.VarshPhalSet.PlanetDegree[RasiLords[(short)Math.Floor(objKP.aer[2] / 30)]];
+                SBH = objKP.bhavaMiddle[2];
+                SAR = GlobalFunction.VarshPhalSet.PlanetDegree[RasiLords[(short)Math.Floor(objKP.bhavaMiddle[2] / 30)]];
                 DayBirth = 1;
                 setPoints();
                 DayBirth = (byte)i2;
@@ -1079,7 +1079,7 @@ namespace DallaRa
 
                 SBH = GlobalFunction.VarshPhalSet.PlanetDegree[7];
                 SAR = GlobalFunction.VarshPhalSet.PlanetDegree[2];
-                SGR = objKP.aer[6];
+                SGR = objKP.bhavaMiddle[6];
                 DayBirth = 1;
                 setPoints();
                 DayBirth = (byte)i2;
@@ -1195,7 +1195,7 @@ namespace DallaRa
 
                 SBH = pSAHAM[0];
                 SAR = GlobalFunction.VarshPhalSet.PlanetDegree[1];
-                SGR = objKP.aer[11];
+                SGR = objKP.bhavaMiddle[11];
                 setPoints();
                 pSAHAM[49] = SHI;
 
@@ -1398,31 +1398,31 @@ namespace DallaRa
                 short s2 = 0;
                 short s3 = 0;
 
-                GlobalFunction.abx(currentLangCode);
+                GlobalFunction.SetLanguage(currentLangCode);
                 Int32 OptSubV = OptSub;
                 switch (OptSubV)
                 {
                     case 0:
                         GetMunthaPosition((short)1, ref s1, ref s3, ref s2);
                         q = "Jupi";
-                        GlobalFunction.gPredictionText = GlobalFunction.abh.aar(q, 0, (ushort)s1, 0, 0, 0, 0, 0, 0, (ushort)s2);
+                        GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(q, 0, (ushort)s1, 0, 0, 0, 0, 0, 0, (ushort)s2);
                         break;
                     case 1:
                         GetMunthaPosition((short)2, ref s1, ref s3, ref s2);
                         q = "2ndLo";
                         s1 = s3;
-                        GlobalFunction.gPredictionText = GlobalFunction.abh.aar(q, 0, (ushort)s1, 0, 0, 0, 0, 0, 0, (ushort)s2);
+                        GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(q, 0, (ushort)s1, 0, 0, 0, 0, 0, 0, (ushort)s2);
                         break;
                     case 2:
                         GetYearLordPosition((short)3, ref s1, ref s3, ref s2);
                         q = "YearL1";
-                        GlobalFunction.gPredictionText = GlobalFunction.abh.aar(q, 0, (ushort)s1, 0, 0, 0, 0, 0, 0, (ushort)s2);
+                        GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(q, 0, (ushort)s1, 0, 0, 0, 0, 0, 0, (ushort)s2);
                         break;
                     case 3:
                         GetYearLordPosition((short)4, ref s1, ref s3, ref s2);
                         q = "YearL2";
                         s1 = s3;
-                        GlobalFunction.gPredictionText = GlobalFunction.abh.aar(q, 0, (ushort)s1, 0, 0, 0, 0, 0, 0, (ushort)s2);
+                        GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(q, 0, (ushort)s1, 0, 0, 0, 0, 0, 0, (ushort)s2);
                         break;
                 }
                 GlobalFunction.PredictionFromDBFlag = true;
@@ -1500,7 +1500,7 @@ namespace DallaRa
                 for (i1 = 0; i1 < 17; i1++)
                     Array.Clear(VarshPhalYogaMatrix[i1], 0, 8);
                 Teva objTeva = new Teva();
-                objTeva.amr(ref lVarshPhalLordRasi, GlobalFunction.VarshPhalSet.Rasi);
+                objTeva.CalcPlacement(ref lVarshPhalLordRasi, GlobalFunction.VarshPhalSet.Rasi);
 
                 for (i2 = 0; i2 <= 12; i2++)
                 {
@@ -2109,8 +2109,8 @@ namespace DallaRa
             string lTxt = string.Empty;
             try
             {
-                GlobalFunction.abx(currentLangCode);
-                lTxt = GlobalFunction.abh.aar(TableName, optsub, 0, 0, 0, 0, 0, 0, 0, 0);
+                GlobalFunction.SetLanguage(currentLangCode);
+                lTxt = GlobalFunction.DBObj.GetPredictionText(TableName, optsub, 0, 0, 0, 0, 0, 0, 0, 0);
             }
             catch (Exception Ex)
             {
@@ -2945,10 +2945,10 @@ namespace DallaRa
                 String q = string.Empty;
                 int lMonth = 0;
 
-                GlobalFunction.abx(currentLangCode);
+                GlobalFunction.SetLanguage(currentLangCode);
                 q = "MonthlyPrediction";
                 lMonth = MonthNo + 1;
-                GlobalFunction.gPredictionText = GlobalFunction.abh.aar(q, (ushort)lMonth, (ushort)HouseNo, 0, 0, 0, 0, 0, 0, 0);
+                GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetPredictionText(q, (ushort)lMonth, (ushort)HouseNo, 0, 0, 0, 0, 0, 0, 0);
                 GlobalFunction.PredictionFromDBFlag = true;
             }
             catch (Exception Ex)

@@ -963,7 +963,7 @@ namespace DallaRa
 			sbyte result = 0;
 			try
 			{
-				double cusp = this.kpHouse.aer[(int)this.apd[(int)planets[0]]];
+				double cusp = this.kpHouse.bhavaMiddle[(int)this.apd[(int)planets[0]]];
 				double nearest = 360.0;
 				for (sbyte i = 0; i < count; i += 1)
 				{
@@ -1356,13 +1356,13 @@ namespace DallaRa
 				bool ok = false;
 				sbyte value = 0;
 				sbyte[] allPlanets = this.patterns[11];
-				this.kpHouse.afi(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
+				this.kpHouse.CalcBhavaDegrees(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
 				for (sbyte i = 0; i <= 12; i += 1)
 				{
 					this.apd[(int)i] = Convert.ToSByte(Astronomy.yw((double)(GlobalFunction.ActiveSet.Rasi[(int)i] - GlobalFunction.ActiveSet.Rasi[0]), 12.0) + 1.0);
 				}
 				Teva teva = new Teva();
-				teva.amr(ref this.dignity, GlobalFunction.ActiveSet.Rasi);
+				teva.CalcPlacement(ref this.dignity, GlobalFunction.ActiveSet.Rasi);
 				Astronomy astronomy = new Astronomy();
 				if (!GlobalFunction.ActiveSet.amo)
 				{
@@ -3785,7 +3785,7 @@ namespace DallaRa
 
 		public void CallYogaCalc(out string[] pYogaNameStr, byte currentLangCode, short YogaSerialNo)
 		{
-			GlobalFunction.abx(currentLangCode);
+			GlobalFunction.SetLanguage(currentLangCode);
 			this.bcj();
 			this.aqx();
 			this.aqy();
@@ -3794,7 +3794,7 @@ namespace DallaRa
 			{
 				this.aqu = this.aqu + c.wg(1246008177) + this.aqs[i].ToString();
 			}
-			GlobalFunction.abh.aar(this.aqu, ref this.aqt);
+			GlobalFunction.DBObj.GetYogaNames(this.aqu, ref this.aqt);
 			pYogaNameStr = new string[this.aqt.Count];
 			this.aqt.CopyTo(pYogaNameStr);
 		}
@@ -3803,7 +3803,7 @@ namespace DallaRa
 		{
 			string text = string.Empty;
 			Yogas.aqv = (short)this.aqs[(int)YogaSerialNo];
-			GlobalFunction.gPredictionText = GlobalFunction.abh.aar(ScrNo, (ushort)Yogas.aqv, YogaSerialNo, out text);
+			GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetYogaDetails(ScrNo, (ushort)Yogas.aqv, YogaSerialNo, out text);
 			tProbability = text;
 		}
 	}

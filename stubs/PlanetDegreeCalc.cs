@@ -1,5 +1,5 @@
 // Stand-in for the maker's "PlanetDegreeCalc" DLL, its wrapper around the Swiss Ephemeris, which the decompiled
-// library calls through GlobalFunction.aaz (this class) and GlobalFunction.PlanetData (pdStructure). The DLL is not in the
+// library calls through GlobalFunction.PlanetCalc (this class) and GlobalFunction.PlanetData (pdStructure). The DLL is not in the
 // tree and cannot be had, so this file computes the positions itself from published algorithms, most of them of low
 // precision; it is NOT the Swiss Ephemeris and makes no claim to its accuracy:
 //   - Delta T (UT -> TT): Espenak & Meeus polynomials (NASA Five Millennium Canon of Solar Eclipses, 2006).
