@@ -292,7 +292,7 @@ namespace DallaRa
                     GlobalFunction.ActiveSet.ChartMatrix[varga][planet] = (byte)(result % 12 + 1);
                 }
             }
-            GlobalFunction.ActiveSet.amp = true;
+            GlobalFunction.ActiveSet.VargaCalcFlag = true;
         }
 
         //Sign 0 to 11 of the trimsamsa: Mars, Saturn, Jupiter, Mercury, Venus in odd signs, the reverse in even signs
@@ -335,7 +335,7 @@ namespace DallaRa
                     GlobalFunction.ActiveSet.FriendTemporary[x][y] = (sbyte)(x == y ? 3 : permanent + temporary);
                 }
             }
-            GlobalFunction.ActiveSet.amq = true;
+            GlobalFunction.ActiveSet.FriendshipCalcFlag = true;
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace DallaRa
         /// </summary>
         internal void CalcRasiNakshatra()
         {
-            GlobalFunction.ActiveSet.amo = GlobalFunction.ActiveSet.amp = GlobalFunction.ActiveSet.amq = GlobalFunction.ActiveSet.AshtakVargaCalcFlag = false;
+            GlobalFunction.ActiveSet.ShadbalaCalcFlag = GlobalFunction.ActiveSet.VargaCalcFlag = GlobalFunction.ActiveSet.FriendshipCalcFlag = GlobalFunction.ActiveSet.AshtakVargaCalcFlag = false;
             for (int i = 0; i < 13; i++)
             {
                 GlobalFunction.ActiveSet.Rasi[i] = (byte)(Math.Floor(GlobalFunction.ActiveSet.PlanetDegree[i] / 30) + 1);

@@ -40,10 +40,10 @@ namespace DallaRa
                 GlobalFunction.PlanetData.ephe = "P71";
                 GlobalFunction.PlanetData.plansel = "hek2moshier";
                 GlobalFunction.PlanetData.ctr = "hek2Tropical";
-                GlobalFunction.PlanetData.etut = GlobalFunction.abc[0];
+                GlobalFunction.PlanetData.etut = GlobalFunction.EphemerisTimeScale[0];
                 GlobalFunction.PlanetData.lon_e_w = GlobalFunction.ActiveSet.Longitude.Direction.ToString();
                 GlobalFunction.PlanetData.lat_n_s = GlobalFunction.ActiveSet.Latitude.Direction.ToString();
-                GlobalFunction.PlanetData.hsysname = GlobalFunction.abb[0];
+                GlobalFunction.PlanetData.hsysname = GlobalFunction.HouseSystemName[0];
             }
             catch (Exception Ex)
             {

@@ -32,9 +32,9 @@ namespace DallaRa
             double localTime = GlobalFunction.ActiveSet.TOB.Hour + GlobalFunction.ActiveSet.TOB.Minute / 60d + GlobalFunction.ActiveSet.TOB.Second / 3600d + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15 + GlobalFunction.ActiveSet.TCor;
             double dayCount = DateToDays(GlobalFunction.ActiveSet.DOB) + 7306d;
             dayCount += (GlobalFunction.ActiveSet.TOB.Hour + (GlobalFunction.ActiveSet.TOB.Minute + GlobalFunction.ActiveSet.TOB.Second / 60d) / 60d + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15 + GlobalFunction.ActiveSet.TCor) / 24;
-            if (!GlobalFunction.ActiveSet.amp)
+            if (!GlobalFunction.ActiveSet.VargaCalcFlag)
                 CalcVargas();
-            if (!GlobalFunction.ActiveSet.amq)
+            if (!GlobalFunction.ActiveSet.FriendshipCalcFlag)
                 CalcFriendships();
             House_KP houses = new House_KP();
             houses.CalcBhavaDegrees(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
@@ -414,7 +414,7 @@ namespace DallaRa
                 for (j = 0; j < 12; j++)
                     if (GlobalFunction.ActiveSet.Bhava[3][i] == sorted[j])
                         GlobalFunction.ActiveSet.Bhava[5][i] = System.Convert.ToDouble(j + 1);
-            GlobalFunction.ActiveSet.amo = true;
+            GlobalFunction.ActiveSet.ShadbalaCalcFlag = true;
             return;
 
             }

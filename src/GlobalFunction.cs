@@ -46,8 +46,8 @@ namespace DallaRa
         internal static PlanetDegreeCalc.pdStructure PlanetData = new PlanetDegreeCalc.pdStructure();
         internal static bool aaw { get { return DemoFlag; } }
         internal static bool aax { get { return DemoCheckFlag; } }
-        internal static string[] abb = { "Placidus" }; //house system name for the ephemeris
-        internal static string[] abc = { "UT" }; //time scale of the day numbers given to the ephemeris
+        internal static string[] HouseSystemName = { "Placidus" }; //house system name for the ephemeris
+        internal static string[] EphemerisTimeScale = { "UT" }; //time scale of the day numbers given to the ephemeris
 
         //For VarshPhal
         public static short LKVarshYear = 2000;

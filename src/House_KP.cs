@@ -34,7 +34,7 @@ namespace DallaRa
         internal void GetCuspBhavaRasi() { CalcCuspLords(); }
 
         /// <summary>For each planet 1 to 9, the cusps whose sign lord and whose star lord it is</summary>
-        internal void afk()
+        internal void CalcCuspLordNames()
         {
             CalcCuspLords();
             for (int planet = 1; planet <= 9; planet++)
@@ -793,7 +793,7 @@ namespace DallaRa
 
             try
             {
-                afk();
+                CalcCuspLordNames();
                 pCuspSignLord = cuspSignLordNames;
                 pCuspStarLord = cuspStarLordNames;
             }
@@ -835,7 +835,7 @@ namespace DallaRa
 
             try
             {
-                afk();
+                CalcCuspLordNames();
                 for (int I = 1; I <= 9; I++)
                 {
                     pCuspSignLord[I] = this.cuspSignLordNames[(int)GlobalFunction.ActiveSet.NakshatraLord[I]];
@@ -858,7 +858,7 @@ namespace DallaRa
 
             try
             {
-                afk();
+                CalcCuspLordNames();
                 for (int I = 1; I <= 9; I++)
                 {
                     pCuspSignLord[I] = this.cuspSignLordNames[(int)GlobalFunction.ActiveSet.SubLord[(int)I]];

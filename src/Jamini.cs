@@ -190,7 +190,7 @@ namespace DallaRa
 				double toEnd;
 				byte[] relations = new byte[10];
 				teva.CalcPlacement(ref relations, GlobalFunction.ActiveSet.Rasi);
-				if (!GlobalFunction.ActiveSet.amo)
+				if (!GlobalFunction.ActiveSet.ShadbalaCalcFlag)
 				{
 					astronomy.CalcShadbala();
 				}

@@ -57,7 +57,7 @@ namespace DallaRa
                 varTime.Minute = 0;
                 varTime.Second = 0;
 
-                alo(piday, varTime);
+                CalcRegionalCalendar(piday, varTime);
                 if (ajs == 1 && ajy == 2 && ajx == 0 && pCalendarMah > 1)
                    ajv++;
                 else if (pCalendarMah == 1 && ajs > 1 && pNextMonth == 0)
@@ -477,7 +477,7 @@ namespace DallaRa
                 dtEndDate2 = dtEndDate2.AddDays(-1);
                 dtDate.StrToDtType(dtEndDate2.ToString(c.wg(1246008974)));
 
-                alo(dtDate, varTime);
+                CalcRegionalCalendar(dtDate, varTime);
                 dtDate = this.CalendarLunarToGregorian(dtDate, ajs, 0);
                 var zj = ajt;
       

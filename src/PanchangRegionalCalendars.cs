@@ -507,7 +507,7 @@ namespace DallaRa
             tim.Minute = 0;
             tim.Second = 0;
 
-            this.alo(piday, tim);
+            this.CalcRegionalCalendar(piday, tim);
 
             pCalendarPaksh = this.ajy;
             pCalendarTithi = this.ajt;
@@ -520,7 +520,7 @@ namespace DallaRa
         /// <summary>
         /// Fills the calendar state (ajs..ajy) of the date in the regional calendar of OptCalanderMode
         /// </summary>
-        private void alo(DtType piday, TmType tim)
+        private void CalcRegionalCalendar(DtType piday, TmType tim)
         {
             if (GlobalFunction.OptCalanderMode == 0)
             {

@@ -43,9 +43,9 @@ namespace DallaRa
         public bool PlanetDegreeCalcFlag;
         public bool AshtakVargaCalcFlag;
         public bool InitReq = true;
-        internal bool amo; //Shadbala done
-        internal bool amp; //Vargas done
-        internal bool amq; //Friendships done
+        internal bool ShadbalaCalcFlag; //Shadbala done
+        internal bool VargaCalcFlag; //Vargas done
+        internal bool FriendshipCalcFlag; //Friendships done
 
         //Planets 0 (Lagna) to 12
         public double[] PlanetDegree = new double[13];

@@ -643,7 +643,7 @@ namespace DallaRa
 			try
 			{
 				Astronomy astro = new Astronomy();
-				if (!GlobalFunction.ActiveSet.amq)
+				if (!GlobalFunction.ActiveSet.FriendshipCalcFlag)
 				{
 					astro.CalcFriendships();
 				}

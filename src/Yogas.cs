@@ -1276,7 +1276,7 @@ namespace DallaRa
 			try
 			{
 				Astronomy astronomy = new Astronomy();
-				if (!GlobalFunction.ActiveSet.amp)
+				if (!GlobalFunction.ActiveSet.VargaCalcFlag)
 				{
 					astronomy.CalcVargas();
 				}
@@ -1364,7 +1364,7 @@ namespace DallaRa
 				Teva teva = new Teva();
 				teva.CalcPlacement(ref this.dignity, GlobalFunction.ActiveSet.Rasi);
 				Astronomy astronomy = new Astronomy();
-				if (!GlobalFunction.ActiveSet.amo)
+				if (!GlobalFunction.ActiveSet.ShadbalaCalcFlag)
 				{
 					astronomy.CalcShadbala();
 				}
