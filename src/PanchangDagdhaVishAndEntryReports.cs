@@ -40,8 +40,8 @@ namespace DallaRa {
 					MyJulDay = objAstronomy.Days(piday, MyTmType);
 					aii = objAstronomy.SunRise(MyJulDay);
 					MySunRise = aii;
-					ajo = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360d - 1d, 7d);
-					aij = objAstronomy.SunRise(aii + 1.5d);
+					WeekDay = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360d - 1d, 7d);
+					NextSunRise = objAstronomy.SunRise(aii + 1.5d);
 
 					SunDeg = objAstronomy.CalcDegreePanchang(1, aii);
 					MonDeg = objAstronomy.CalcDegreePanchang(2, aii);
@@ -53,34 +53,34 @@ namespace DallaRa {
 					LastPeriod = (short)(CurrPeriod / 15);
 					CurrPeriod %= 15;
 
-					if ((ajo == 0 && CurrPeriod == 11) || ((ajo == 1 && CurrPeriod == 10) || ((ajo == 2 && CurrPeriod == 4) || ((ajo == 3 && CurrPeriod == 2) || ((ajo == 4 && CurrPeriod == 5) || ((ajo == 5 && CurrPeriod == 7) || ((ajo == 6 && CurrPeriod == 8))))))))
+					if ((WeekDay == 0 && CurrPeriod == 11) || ((WeekDay == 1 && CurrPeriod == 10) || ((WeekDay == 2 && CurrPeriod == 4) || ((WeekDay == 3 && CurrPeriod == 2) || ((WeekDay == 4 && CurrPeriod == 5) || ((WeekDay == 5 && CurrPeriod == 7) || ((WeekDay == 6 && CurrPeriod == 8))))))))
 					{
 						StartTime = MySunRise;
 						MyTransitionTime = CalculateTransit(StartTime, (CurrPeriod + 1 + LastPeriod * 15) * 12, 3, 1);
-						if (MyTransitionTime > aij)
-							EndTime = aij;
+						if (MyTransitionTime > NextSunRise)
+							EndTime = NextSunRise;
 						else
 							EndTime = MyTransitionTime;
 					}
 					else
 					{
-						SunDeg = objAstronomy.CalcDegreePanchang(1, aij);
-						MonDeg = objAstronomy.CalcDegreePanchang(2, aij);
+						SunDeg = objAstronomy.CalcDegreePanchang(1, NextSunRise);
+						MonDeg = objAstronomy.CalcDegreePanchang(2, NextSunRise);
 						CurrSign = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360d) / 12d);
 						NextSign = (short)(CurrSign / 15);
 						CurrSign %= 15;
 
-						if ((ajo == 0 && CurrSign == 11) || ((ajo == 1 && CurrSign == 10) || ((ajo == 2 && CurrSign == 4) || ((ajo == 3 && CurrSign == 2) || ((ajo == 4 && CurrSign == 5) || ((ajo == 5 && CurrSign == 7) || ((ajo == 6 && CurrSign == 8))))))))
+						if ((WeekDay == 0 && CurrSign == 11) || ((WeekDay == 1 && CurrSign == 10) || ((WeekDay == 2 && CurrSign == 4) || ((WeekDay == 3 && CurrSign == 2) || ((WeekDay == 4 && CurrSign == 5) || ((WeekDay == 5 && CurrSign == 7) || ((WeekDay == 6 && CurrSign == 8))))))))
 						{
 							MyTransitionTime = CalculateTransit(MySunRise, (CurrSign + NextSign * 15) * 12, 3, 1);
 							if (StartTime < MyTransitionTime)
 								StartTime = MyTransitionTime;
-							EndTime = aij;
+							EndTime = NextSunRise;
 						}
 						else if ((double)(CurrSign - CurrPeriod) == 2)
 						{
-							if ((ajo == 0 && CurrPeriod == 10)
-								|| ((ajo == 1 && CurrPeriod == 9) || ((ajo == 2 && CurrPeriod == 3) || ((ajo == 3 && CurrPeriod == 1) || ((ajo == 4 && CurrPeriod == 4) || ((ajo == 5 && CurrPeriod == 6) || ((ajo == 6 && CurrPeriod == 7))))))))
+							if ((WeekDay == 0 && CurrPeriod == 10)
+								|| ((WeekDay == 1 && CurrPeriod == 9) || ((WeekDay == 2 && CurrPeriod == 3) || ((WeekDay == 3 && CurrPeriod == 1) || ((WeekDay == 4 && CurrPeriod == 4) || ((WeekDay == 5 && CurrPeriod == 6) || ((WeekDay == 6 && CurrPeriod == 7))))))))
 							{
 								StartTime = CalculateTransit(MySunRise, (CurrPeriod + 1 + LastPeriod * 15) * 12, 3, 1);
 								EndTime = CalculateTransit(StartTime, (CurrSign + NextSign * 15) * 12, 3, 1);
@@ -108,8 +108,8 @@ namespace DallaRa {
 					}
 
 					piday = objAstronomy.AddDays(piday, 1);
-					aii = aij;
-					ajo = (short)((ajo + 1) % 7);
+					aii = NextSunRise;
+					WeekDay = (short)((WeekDay + 1) % 7);
 
 				}
 			} catch (Exception) {
@@ -158,8 +158,8 @@ namespace DallaRa {
 					MyJulDay = objAstronomy.Days(piday, MyTmType);
 					aii = objAstronomy.SunRise(MyJulDay);
 					MySunRise = aii;
-					ajo = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360d - 1d, 7d);
-					aij = objAstronomy.SunRise(aii + 1.5d);
+					WeekDay = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360d - 1d, 7d);
+					NextSunRise = objAstronomy.SunRise(aii + 1.5d);
 
 					SunDeg = objAstronomy.CalcDegreePanchang(1, aii);
 					MonDeg = objAstronomy.CalcDegreePanchang(2, aii);
@@ -171,33 +171,33 @@ namespace DallaRa {
 					LastPeriod = (short)(CurrPeriod / 15);
 					CurrPeriod %= 15;
 
-					if ((ajo == 0 && CurrPeriod == 3) || ((ajo == 1 && CurrPeriod == 5) || ((ajo == 2 && CurrPeriod == 6) || ((ajo == 3 && CurrPeriod == 1) || ((ajo == 4 && CurrPeriod == 7) || ((ajo == 5 && CurrPeriod == 8) || ((ajo == 6 && CurrPeriod == 6))))))))
+					if ((WeekDay == 0 && CurrPeriod == 3) || ((WeekDay == 1 && CurrPeriod == 5) || ((WeekDay == 2 && CurrPeriod == 6) || ((WeekDay == 3 && CurrPeriod == 1) || ((WeekDay == 4 && CurrPeriod == 7) || ((WeekDay == 5 && CurrPeriod == 8) || ((WeekDay == 6 && CurrPeriod == 6))))))))
 					{
 						StartTime = MySunRise;
 						MyTransitionTime = CalculateTransit(StartTime, (CurrPeriod + 1 + LastPeriod * 15) * 12, 3, 1);
-						if (MyTransitionTime > aij)
-							EndTime = aij;
+						if (MyTransitionTime > NextSunRise)
+							EndTime = NextSunRise;
 						else
 							EndTime = MyTransitionTime;
 					}
 					else
 					{
-						SunDeg = objAstronomy.CalcDegreePanchang(1, aij);
-						MonDeg = objAstronomy.CalcDegreePanchang(2, aij);
+						SunDeg = objAstronomy.CalcDegreePanchang(1, NextSunRise);
+						MonDeg = objAstronomy.CalcDegreePanchang(2, NextSunRise);
 						CurrSign = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360d) / 12d);
 						NextSign = (short)(CurrSign / 15);
 						CurrSign %= 15;
 
-						if ((ajo == 0 && CurrSign == 3) || ((ajo == 1 && CurrSign == 5) || ((ajo == 2 && CurrSign == 6) || ((ajo == 3 && CurrSign == 1) || ((ajo == 4 && CurrSign == 7) || ((ajo == 5 && CurrSign == 8) || ((ajo == 6 && CurrSign == 6))))))))
+						if ((WeekDay == 0 && CurrSign == 3) || ((WeekDay == 1 && CurrSign == 5) || ((WeekDay == 2 && CurrSign == 6) || ((WeekDay == 3 && CurrSign == 1) || ((WeekDay == 4 && CurrSign == 7) || ((WeekDay == 5 && CurrSign == 8) || ((WeekDay == 6 && CurrSign == 6))))))))
 						{
 							MyTransitionTime = CalculateTransit(MySunRise, (CurrSign + NextSign * 15) * 12, 3, 1);
 							if (StartTime < MyTransitionTime)
 								StartTime = MyTransitionTime;
-							EndTime = aij;
+							EndTime = NextSunRise;
 						}
 						else if ((double)(CurrSign - CurrPeriod) == 2)
 						{
-							if ((ajo == 0 && CurrPeriod == 2) || ((ajo == 1 && CurrPeriod == 4) || ((ajo == 2 && CurrPeriod == 5) || ((ajo == 3 && CurrPeriod == 0) || ((ajo == 4 && CurrPeriod == 6) || ((ajo == 5 && CurrPeriod == 7) || ((ajo == 6 && CurrPeriod == 5))))))))
+							if ((WeekDay == 0 && CurrPeriod == 2) || ((WeekDay == 1 && CurrPeriod == 4) || ((WeekDay == 2 && CurrPeriod == 5) || ((WeekDay == 3 && CurrPeriod == 0) || ((WeekDay == 4 && CurrPeriod == 6) || ((WeekDay == 5 && CurrPeriod == 7) || ((WeekDay == 6 && CurrPeriod == 5))))))))
 							{
 								StartTime = CalculateTransit(MySunRise, (CurrPeriod + 1 + LastPeriod * 15) * 12, 3, 1);
 								EndTime = CalculateTransit(StartTime, (CurrSign + NextSign * 15) * 12, 3, 1);
@@ -224,8 +224,8 @@ namespace DallaRa {
 					}
 
 					piday = objAstronomy.AddDays(piday, 1);
-					aii = aij;
-					ajo = (short)((ajo + 1) % 7);
+					aii = NextSunRise;
+					WeekDay = (short)((WeekDay + 1) % 7);
 
 				}
 			} catch (Exception) {
@@ -273,8 +273,8 @@ namespace DallaRa {
 					MyJulDay = objAstronomy.Days(piday, MyTmType);
 					aii = objAstronomy.SunRise(MyJulDay);
 					MySunRise = aii;
-					ajo = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360d - 1d, 7d);
-					aij = objAstronomy.SunRise(aii + 1.5d);
+					WeekDay = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360d - 1d, 7d);
+					NextSunRise = objAstronomy.SunRise(aii + 1.5d);
 
 					SunDeg = objAstronomy.CalcDegreePanchang(1, aii);
 					MonDeg = objAstronomy.CalcDegreePanchang(2, aii);
@@ -286,33 +286,33 @@ namespace DallaRa {
 					LastPeriod = (short)(CurrPeriod / 15);
 					CurrPeriod %= 15;
 
-					if ((ajo == 0 && CurrPeriod == 11) || ((ajo == 1 && CurrPeriod == 5) || ((ajo == 2 && CurrPeriod == 6) || ((ajo == 3 && CurrPeriod == 7) || ((ajo == 4 && CurrPeriod == 8) || ((ajo == 5 && CurrPeriod == 9) || ((ajo == 6 && CurrPeriod == 10))))))))
+					if ((WeekDay == 0 && CurrPeriod == 11) || ((WeekDay == 1 && CurrPeriod == 5) || ((WeekDay == 2 && CurrPeriod == 6) || ((WeekDay == 3 && CurrPeriod == 7) || ((WeekDay == 4 && CurrPeriod == 8) || ((WeekDay == 5 && CurrPeriod == 9) || ((WeekDay == 6 && CurrPeriod == 10))))))))
 					{
 						StartTime = MySunRise;
 						MyTransitionTime = CalculateTransit(StartTime, (CurrPeriod + 1 + LastPeriod * 15) * 12, 3, 1);
-						if (MyTransitionTime > aij)
-							EndTime = aij;
+						if (MyTransitionTime > NextSunRise)
+							EndTime = NextSunRise;
 						else
 							EndTime = MyTransitionTime;
 					}
 					else
 					{
-						SunDeg = objAstronomy.CalcDegreePanchang(1, aij);
-						MonDeg = objAstronomy.CalcDegreePanchang(2, aij);
+						SunDeg = objAstronomy.CalcDegreePanchang(1, NextSunRise);
+						MonDeg = objAstronomy.CalcDegreePanchang(2, NextSunRise);
 						CurrSign = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360d) / 12d);
 						NextSign = (short)(CurrSign / 15);
 						CurrSign %= 15;
 
-						if ((ajo == 0 && CurrSign == 11) || ((ajo == 1 && CurrSign == 5) || ((ajo == 2 && CurrSign == 6) || ((ajo == 3 && CurrSign == 7) || ((ajo == 4 && CurrSign == 8) || ((ajo == 5 && CurrSign == 9) || ((ajo == 6 && CurrSign == 10))))))))
+						if ((WeekDay == 0 && CurrSign == 11) || ((WeekDay == 1 && CurrSign == 5) || ((WeekDay == 2 && CurrSign == 6) || ((WeekDay == 3 && CurrSign == 7) || ((WeekDay == 4 && CurrSign == 8) || ((WeekDay == 5 && CurrSign == 9) || ((WeekDay == 6 && CurrSign == 10))))))))
 						{
 							MyTransitionTime = CalculateTransit(MySunRise, (CurrSign + NextSign * 15) * 12, 3, 1);
 							if (StartTime < MyTransitionTime)
 								StartTime = MyTransitionTime;
-							EndTime = aij;
+							EndTime = NextSunRise;
 						}
 						else if ((double)(CurrSign - CurrPeriod) == 2)
 						{
-							if ((ajo == 0 && CurrPeriod == 10) || ((ajo == 1 && CurrPeriod == 4) || ((ajo == 2 && CurrPeriod == 5) || ((ajo == 3 && CurrPeriod == 6) || ((ajo == 4 && CurrPeriod == 7) || ((ajo == 5 && CurrPeriod == 8) || ((ajo == 6 && CurrPeriod == 9))))))))
+							if ((WeekDay == 0 && CurrPeriod == 10) || ((WeekDay == 1 && CurrPeriod == 4) || ((WeekDay == 2 && CurrPeriod == 5) || ((WeekDay == 3 && CurrPeriod == 6) || ((WeekDay == 4 && CurrPeriod == 7) || ((WeekDay == 5 && CurrPeriod == 8) || ((WeekDay == 6 && CurrPeriod == 9))))))))
 							{
 								StartTime = CalculateTransit(MySunRise, (CurrPeriod + 1 + LastPeriod * 15) * 12, 3, 1);
 								EndTime = CalculateTransit(StartTime, (CurrSign + NextSign * 15) * 12, 3, 1);
@@ -340,8 +340,8 @@ namespace DallaRa {
 					}
 
 					piday = objAstronomy.AddDays(piday, 1);
-					aii = aij;
-					ajo = (short)((ajo + 1) % 7);
+					aii = NextSunRise;
+					WeekDay = (short)((WeekDay + 1) % 7);
 
 				}
 			} catch (Exception) {
@@ -405,9 +405,9 @@ namespace DallaRa {
 			for (Hctr = 0; Hctr < 10; Hctr++) {
 
 				if ((int)Flag == 0)
-					aij = objAstronomy.SunRise(CurrSunRise + 1.5d);
-				if (NextTransit < aij) {
-					if ((Result < aij) && (EndTransitionFlag == LastNak)) {
+					NextSunRise = objAstronomy.SunRise(CurrSunRise + 1.5d);
+				if (NextTransit < NextSunRise) {
+					if ((Result < NextSunRise) && (EndTransitionFlag == LastNak)) {
 						Ending[I] = Result;
 						I++;
 						LastNak = (short)Astronomy.yw(LastNak + 1d, 27d);
@@ -423,7 +423,7 @@ namespace DallaRa {
 						EndTransitionFlag = 27;
 					NextTransit = CalculateTransit(CurrSunRise, CurrTransit * PanchangType, SourceId, 1);
 					Result = NextTransit;
-					if (NextTransit < aij)
+					if (NextTransit < NextSunRise)
 						Flag = 1;
 					else
 						Flag = 0;
@@ -433,8 +433,8 @@ namespace DallaRa {
 				if (Flag == 0) {
 					piday = objAstronomy.AddDays(piday, 1);
 					TrDaysToAdd++;
-					ajo = (short)((ajo + 1) % 7);
-					CurrSunRise = aij;
+					WeekDay = (short)((WeekDay + 1) % 7);
+					CurrSunRise = NextSunRise;
 				}
 
 			}
@@ -496,9 +496,9 @@ namespace DallaRa {
 			for (Hctr = 0; Hctr < 10; Hctr++) {
 
 				if ((int)Flag == 0)
-					aij = objAstronomy.SunRise(CurrSunRise + 1.5d);
-				if (NextTransit < aij) {
-					if ((Result < aij) && (EndTransitionFlag == LastNak)) {
+					NextSunRise = objAstronomy.SunRise(CurrSunRise + 1.5d);
+				if (NextTransit < NextSunRise) {
+					if ((Result < NextSunRise) && (EndTransitionFlag == LastNak)) {
 						Ending[I] = Result;
 						I++;
 						LastNak = (short)Astronomy.yw(LastNak + 1d, 27d);
@@ -514,7 +514,7 @@ namespace DallaRa {
 						EndTransitionFlag = 27;
 					NextTransit = CalculateTransit(CurrSunRise, CurrTransit * PanchangType, SourceId, 1);
 					Result = NextTransit;
-					if (NextTransit < aij)
+					if (NextTransit < NextSunRise)
 						Flag = 1;
 					else
 						Flag = 0;
@@ -524,8 +524,8 @@ namespace DallaRa {
 				if (Flag == 0) {
 					piday = objAstronomy.AddDays(piday, 1);
 					TrDaysToAdd++;
-					ajo = (short)((ajo + 1) % 7);
-					CurrSunRise = aij;
+					WeekDay = (short)((WeekDay + 1) % 7);
+					CurrSunRise = NextSunRise;
 				}
 
 			}
@@ -589,7 +589,7 @@ namespace DallaRa {
 				JulDays = objAstronomy.Days(piday, MyTime);
 				aii = objAstronomy.SunRise(JulDays);
 				currsunrise = aii;
-				aij = objAstronomy.SunRise(aii + 1.5d);
+				NextSunRise = objAstronomy.SunRise(aii + 1.5d);
 				endtime = objAstronomy.SunSet(aii);
 				objAstronomy.TimeNum(endtime);
 				objAstronomy.TimeNum(currsunrise);
@@ -597,7 +597,7 @@ namespace DallaRa {
 				MonDeg = objAstronomy.CalcDegreePanchang(2, aii);
 
 				currNak = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360d) / 12d);
-				aiq = (short)(currNak % 15 + 1);
+				TithiNo = (short)(currNak % 15 + 1);
 				tmpSBhap = Astronomy.yw(MonDeg - SunDeg, 360d);
 				if (tmpSBhap > 180d)
 					tmpSBhap = tmpSBhap - 360d;
@@ -618,7 +618,7 @@ namespace DallaRa {
 
 				tmpSBhap = Math.Floor(SunDeg / 30d);
 
-				ajl = 0;
+				AdhikFlag = 0;
 				tmpSignDeg = SunDeg - tmpSBhap * 30d;
 				if (tmpSignDeg > 27) {
 					AllDivValue = 360d;
@@ -637,40 +637,40 @@ namespace DallaRa {
 
 					AllDivValue = Math.Floor(SunDeg / 30d);
 					if (tmpSBhap == AllDivValue)
-						ajl = 1;
+						AdhikFlag = 1;
 				}
 
-				ajm = (short)Math.Floor(currNak / 15d);
+				Paksha = (short)Math.Floor(currNak / 15d);
 
-				ajn = (short)((tmpSBhap + 1d) % 12d);
+				LunarMonth = (short)((tmpSBhap + 1d) % 12d);
 
 				repMonth = (short)piday.Month;
 
-				ajg = piday.Year + 57;
-				if (repMonth < 6 && ajn > 6)
-					ajg--;
-				if (ajn == 0 && ajm == 1)
-					ajg--;
-				if (ajn == 0 && ajm == 1 && ajl == 1)
-					ajg++;
+				Samvat = piday.Year + 57;
+				if (repMonth < 6 && LunarMonth > 6)
+					Samvat--;
+				if (LunarMonth == 0 && Paksha == 1)
+					Samvat--;
+				if (LunarMonth == 0 && Paksha == 1 && AdhikFlag == 1)
+					Samvat++;
 
-				ajn++;
-				ajm++;
+				LunarMonth++;
+				Paksha++;
 
-				ajh = ajg - 135;
+				Saka = Samvat - 135;
 
 				SunDeg = objAstronomy.CalcDegreePanchang(1, aii);
 				MonDeg = objAstronomy.CalcDegreePanchang(2, aii);
 
-				thithiarr[(int)Chkflag] = aiq.ToString();
-				Maharr[(int)Chkflag] = (ajn - 1).ToString();
+				thithiarr[(int)Chkflag] = TithiNo.ToString();
+				Maharr[(int)Chkflag] = (LunarMonth - 1).ToString();
 
 				JulDays = objAstronomy.Days(piday, GlobalFunction.ActiveSet.TOB);
-				ajo = (short)Astronomy.yw(JulDays + GlobalFunction.ActiveSet.dZone / 360d - 1d, 7d);
+				WeekDay = (short)Astronomy.yw(JulDays + GlobalFunction.ActiveSet.dZone / 360d - 1d, 7d);
 
 				pDayArr[Chkflag] = piday.Day.ToString();
-				pDay[Chkflag] = ajo.ToString();
-				Paksharr[Chkflag] = (ajm - 1).ToString();
+				pDay[Chkflag] = WeekDay.ToString();
+				Paksharr[Chkflag] = (Paksha - 1).ToString();
 				dtarr[Chkflag] = MyDate.AddDays(Chkflag);
 
 				pPlanetDegArr[(int)Chkflag] = objAstronomy.CalcDegreeWithSpeed((byte)2, JulDays, ref alt);
@@ -718,7 +718,7 @@ namespace DallaRa {
 
 				aii = objAstronomy.SunRise(tmpSBhap);
 				currsunrise = aii;
-				aij = objAstronomy.SunRise(aii + 1.5d);
+				NextSunRise = objAstronomy.SunRise(aii + 1.5d);
 				endtime = objAstronomy.SunSet(aii);
 				objAstronomy.TimeNum(endtime);
 				objAstronomy.TimeNum(currsunrise);
@@ -726,17 +726,17 @@ namespace DallaRa {
 				MonDeg = objAstronomy.CalcDegreePanchang(2, aii);
 
 				currNak = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360d) / 12d);
-				ajm = (short)Math.Floor(currNak / 15d);
-				ajm++;
+				Paksha = (short)Math.Floor(currNak / 15d);
+				Paksha++;
 
-				aja = aii;
+				TithiEnd = aii;
 				if (currNak < 15)
 					currNak = 14;
 				else
 					currNak = 29;
 				CurrHour = Astronomy.yw(currNak + 1d, 30d);
-				tmpSBhap = CalculateTransit(aja, CurrHour * 12d, 3, 1);
-				aja = DaysToLocalHours(ref tmpSBhap);
+				tmpSBhap = CalculateTransit(TithiEnd, CurrHour * 12d, 3, 1);
+				TithiEnd = DaysToLocalHours(ref tmpSBhap);
 				aii = tmpSBhap;
 
 				short F = 0;
@@ -746,28 +746,28 @@ namespace DallaRa {
 						break;
 
 					if ((int)F == 0)
-						aij = objAstronomy.SunRise(aii + 1.5d);
+						NextSunRise = objAstronomy.SunRise(aii + 1.5d);
 					if (CurrHour == 0)
-						ajm = 2;
+						Paksha = 2;
 					else
-						ajm = 1;
-					aiq = 15;
+						Paksha = 1;
+					TithiNo = 15;
 
-					if (tmpSBhap < aij) {
-						AdjustEndHour(ref aja);
-						if (ajm == 1 && aiq == 15) {
-							piday.NumToDateType(tmpSBhap - aja / 24d + 0.5d);
+					if (tmpSBhap < NextSunRise) {
+						AdjustEndHour(ref TithiEnd);
+						if (Paksha == 1 && TithiNo == 15) {
+							piday.NumToDateType(tmpSBhap - TithiEnd / 24d + 0.5d);
 							if (piday.Year > YearVal)
 								break;
-							pFullMoon.Add(Hctr, aja);
+							pFullMoon.Add(Hctr, TithiEnd);
 							pDayArr.Add(Hctr, piday);
 							Hctr++;
 						}
-						else if (ajm == 2 && aiq == 15) {
-							piday.NumToDateType(tmpSBhap - aja / 24d + 0.5d);
+						else if (Paksha == 2 && TithiNo == 15) {
+							piday.NumToDateType(tmpSBhap - TithiEnd / 24d + 0.5d);
 							if (piday.Year > YearVal)
 								break;
-							pNewMoon.Add(Hctr, aja);
+							pNewMoon.Add(Hctr, TithiEnd);
 							pDayArr.Add(Hctr, piday);
 							Hctr++;
 						}
@@ -776,9 +776,9 @@ namespace DallaRa {
 
 						CurrHour = Astronomy.yw(CurrHour + 15d, 30d);
 						tmpSBhap = CalculateTransit(aii, CurrHour * 12d, 3, 1);
-						aja = DaysToLocalHours(ref tmpSBhap);
+						TithiEnd = DaysToLocalHours(ref tmpSBhap);
 						aii = tmpSBhap;
-						if (tmpSBhap < aij)
+						if (tmpSBhap < NextSunRise)
 							F = 1;
 						else
 							F = 0;
@@ -875,7 +875,7 @@ namespace DallaRa {
 			pSign = new Hashtable();
 			pNak = new Hashtable();
 			Hashtable stPlntDeg = new Hashtable();
-			rCount = aln(PlnNo, myEndDay, myJulDay, out MyDaysArr, out stPlntDeg, out RetroArr, RetroFlag, RasiNakFlag);
+			rCount = CalcPlanetTransits(PlnNo, myEndDay, myJulDay, out MyDaysArr, out stPlntDeg, out RetroArr, RetroFlag, RasiNakFlag);
 
 			if (rCount == 0) {
 				pSign[0] = Convert.ToByte(Math.Floor(Convert.ToDouble(stPlntDeg[0]) / 30d));

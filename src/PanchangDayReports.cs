@@ -58,15 +58,15 @@ namespace DallaRa
 					sunRise = astronomy.SunRise(days);
 					sunSet = astronomy.SunSet(days);
 					dayDuration = astronomy.TimeNum(sunSet) - astronomy.TimeNum(sunRise);
-					this.ajo = (short)(Astronomy.yw(days + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0) + 1.0);
-					rahuKaalStart = dayDuration / 8.0 * (double)rahuKaalParts[(int)this.ajo] + astronomy.TimeNum(astronomy.SunRise(days));
+					this.WeekDay = (short)(Astronomy.yw(days + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0) + 1.0);
+					rahuKaalStart = dayDuration / 8.0 * (double)rahuKaalParts[(int)this.WeekDay] + astronomy.TimeNum(astronomy.SunRise(days));
 					rahuKaalEnd = rahuKaalStart + dayDuration / 8.0;
-					gulikKaalStart = dayDuration / 8.0 * (double)(7 - (int)this.ajo) + astronomy.TimeNum(astronomy.SunRise(days));
+					gulikKaalStart = dayDuration / 8.0 * (double)(7 - (int)this.WeekDay) + astronomy.TimeNum(astronomy.SunRise(days));
 					gulikKaalEnd = gulikKaalStart + dayDuration / 8.0;
-					yamKaalStart = dayDuration / 8.0 * (double)((12 - (int)this.ajo) % 7) + astronomy.TimeNum(astronomy.SunRise(days));
+					yamKaalStart = dayDuration / 8.0 * (double)((12 - (int)this.WeekDay) % 7) + astronomy.TimeNum(astronomy.SunRise(days));
 					yamKaalEnd = yamKaalStart + dayDuration / 8.0;
 					pDayArr.Add(dayIndex, piday.Day);
-					pDay.Add(dayIndex, (int)this.ajo - 1);
+					pDay.Add(dayIndex, (int)this.WeekDay - 1);
 					pSunRise.Add(dayIndex, sunRise);
 					pSunSet.Add(dayIndex, sunSet);
 					pDayDuration.Add(dayIndex, dayDuration);
@@ -116,9 +116,9 @@ namespace DallaRa
 			for (dayIndex = 0; dayIndex < dayCount; dayIndex++)
 			{
 				days = astronomy.Days(piday, GlobalFunction.ActiveSet.TOB);
-				this.ajo = (short)Astronomy.yw(days + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
+				this.WeekDay = (short)Astronomy.yw(days + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
 				pDayArr.Add(dayIndex, piday.DateToStr());
-				pDay.Add(dayIndex, this.ajo);
+				pDay.Add(dayIndex, this.WeekDay);
 				rashiEnds = null;
 				rashiEnds = new double[12];
 				for (int i = 0; i < 12; i++)
@@ -183,14 +183,14 @@ namespace DallaRa
 					days = astronomy.Days(piday, tmType);
 					this.aii = astronomy.SunRise(days);
 					sunRise = this.aii;
-					this.aij = astronomy.SunRise(aii + 1.5);
+					this.NextSunRise = astronomy.SunRise(aii + 1.5);
 					sunSet = astronomy.SunSet(this.aii);
 					astronomy.TimeNum(sunSet);
 					astronomy.TimeNum(sunRise);
 					this.SunDeg = astronomy.CalcDegreePanchang(1, this.aii);
 					this.MonDeg = astronomy.CalcDegreePanchang(2, this.aii);
 					tithiIndex = (short)System.Math.Floor(Astronomy.yw((this.MonDeg - this.SunDeg), 360.0) / 12.0);
-					this.aiq = (short)((int)tithiIndex % 15 + 1);
+					this.TithiNo = (short)((int)tithiIndex % 15 + 1);
 					angle = Astronomy.yw(this.MonDeg - this.SunDeg, 360.0);
 					if (angle > 180.0)
 					{
@@ -219,7 +219,7 @@ namespace DallaRa
 						iteration++;
 					}
 					angle = System.Math.Floor(this.SunDeg / 30.0);
-					this.ajl = 0;
+					this.AdhikFlag = 0;
 					signOffset = this.SunDeg - angle * 30.0;
 					if (signOffset > 27.0)
 					{
@@ -248,28 +248,28 @@ namespace DallaRa
 						delta = System.Math.Floor(this.SunDeg / 30.0);
 						if (angle == delta)
 						{
-							this.ajl = 1;
+							this.AdhikFlag = 1;
 						}
 					}
-					this.ajm = (short)System.Math.Floor((double)tithiIndex / 15.0);
-					this.ajn = (short)((angle + 1.0) % 12.0);
+					this.Paksha = (short)System.Math.Floor((double)tithiIndex / 15.0);
+					this.LunarMonth = (short)((angle + 1.0) % 12.0);
 					month = (short)piday.Month;
-					this.ajg = (int)piday.Year + 57;
-					if ((int)month < 6 && this.ajn > 6)
+					this.Samvat = (int)piday.Year + 57;
+					if ((int)month < 6 && this.LunarMonth > 6)
 					{
-						this.ajg--;
+						this.Samvat--;
 					}
-					if (this.ajn == 0 && this.ajm == 1)
+					if (this.LunarMonth == 0 && this.Paksha == 1)
 					{
-						this.ajg--;
+						this.Samvat--;
 					}
-					if (this.ajn == 0 && this.ajm == 1 && this.ajl == 1)
+					if (this.LunarMonth == 0 && this.Paksha == 1 && this.AdhikFlag == 1)
 					{
-						this.ajg++;
+						this.Samvat++;
 					}
-					this.ajn += 1;
-					this.ajm += 1;
-					this.ajh = this.ajg - 135;
+					this.LunarMonth += 1;
+					this.Paksha += 1;
+					this.Saka = this.Samvat - 135;
 					this.SunDeg = astronomy.CalcDegreePanchang(1, this.aii);
 					this.MonDeg = astronomy.CalcDegreePanchang(2, this.aii);
 					angle = Astronomy.yw(this.MonDeg - this.SunDeg, 360.0);
@@ -296,7 +296,7 @@ namespace DallaRa
 						iteration++;
 					}
 					angle = System.Math.Floor(this.SunDeg / 30.0);
-					this.ajl = 0;
+					this.AdhikFlag = 0;
 					signOffset = this.SunDeg - angle * 30.0;
 					if (signOffset > 27.0)
 					{
@@ -325,7 +325,7 @@ namespace DallaRa
 						delta = System.Math.Floor(this.SunDeg / 30.0);
 						if (angle == delta)
 						{
-							this.ajl = 1;
+							this.AdhikFlag = 1;
 						}
 					}
 					this.ajp = (short)System.Math.Floor((double)tithiIndex / 15.0);
@@ -339,19 +339,19 @@ namespace DallaRa
 					this.ajq += 1;
 					this.ajp += 1;
 					this.ajk = this.ajj - 135;
-					this.ajo = (short)Astronomy.yw(this.aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
-					pChSamvat.Add(rowIndex, this.ajg);
-					pChSaka.Add(rowIndex, this.ajh);
-					pChMah.Add(rowIndex, (int)this.ajn - 1);
+					this.WeekDay = (short)Astronomy.yw(this.aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
+					pChSamvat.Add(rowIndex, this.Samvat);
+					pChSaka.Add(rowIndex, this.Saka);
+					pChMah.Add(rowIndex, (int)this.LunarMonth - 1);
 					pKSamvat.Add(rowIndex, this.ajj);
 					pKSaka.Add(rowIndex, this.ajk);
 					pKMah.Add(rowIndex, (int)this.ajq - 1);
-					pTithi.Add(rowIndex, this.aiq);
+					pTithi.Add(rowIndex, this.TithiNo);
 					pDayArr.Add(rowIndex, piday.Day);
 					pSunRise.Add(rowIndex, sunRise);
 					pSunSet.Add(rowIndex, sunSet);
-					pDay.Add(rowIndex, this.ajo);
-					aja = this.aii;
+					pDay.Add(rowIndex, this.WeekDay);
+					TithiEnd = this.aii;
 					double sayanaSunDeg = Astronomy.yw(astronomy.CalcDegreePanchang(1, days) + GlobalFunction.ActiveSet.Dayan, 360.0);
 					ayan = System.Convert.ToInt32(System.Math.Floor(Astronomy.yw(sayanaSunDeg + 90.0, 360.0) / 180.0 + 1.0 - 1.0));
 					gola = System.Convert.ToInt32(System.Math.Floor(sayanaSunDeg / 180.0 + 1.0 - 1.0));
@@ -360,37 +360,37 @@ namespace DallaRa
 					pGola.Add(rowIndex, gola);
 					pSeason.Add(rowIndex, season);
 					delta = Astronomy.yw((double)((int)tithiIndex + 1), 30.0);
-					searchTime = CalculateTransit(aja, delta * 12.0, 3, 1);
-					aja = DaysToLocalHours(ref searchTime);
-					pPaksh.Add(rowIndex, (int)this.ajm - 1);
+					searchTime = CalculateTransit(TithiEnd, delta * 12.0, 3, 1);
+					TithiEnd = DaysToLocalHours(ref searchTime);
+					pPaksh.Add(rowIndex, (int)this.Paksha - 1);
 					dayStartIndex = rowIndex;
-					if (!(searchTime < this.aij))
+					if (!(searchTime < this.NextSunRise))
 					{
 						pTithiEnding.Add(rowIndex, 0);
 					}
-					while (searchTime < this.aij)
+					while (searchTime < this.NextSunRise)
 					{
-						AdjustEndHour(ref aja);
-						pTithiEnding.Add(rowIndex, aja);
+						AdjustEndHour(ref TithiEnd);
+						pTithiEnding.Add(rowIndex, TithiEnd);
 						this.aii = searchTime;
 						previousTithi = delta;
 						delta = Astronomy.yw(delta + 1.0, 30.0);
 						searchTime = CalculateTransit(this.aii, delta * 12.0, 3, 1);
-						aja = DaysToLocalHours(ref searchTime);
-						if (searchTime < this.aij)
+						TithiEnd = DaysToLocalHours(ref searchTime);
+						if (searchTime < this.NextSunRise)
 						{
 							maxRowIndex = rowIndex + 1;
 							rowIndex++;
 							if (!pDayArr.Contains(rowIndex))
 							{
 								pDayArr.Add(rowIndex, piday.Day);
-								pDay.Add(rowIndex, this.ajo);
+								pDay.Add(rowIndex, this.WeekDay);
 							}
 							tithiNumber = (double)((short)(previousTithi % 15.0 + 1.0));
-							this.ajm = (short)System.Math.Floor(previousTithi / 15.0);
-							this.ajm += 1;
+							this.Paksha = (short)System.Math.Floor(previousTithi / 15.0);
+							this.Paksha += 1;
 							pTithi.Add(rowIndex, tithiNumber);
-							pPaksh.Add(rowIndex, (int)this.ajm - 1);
+							pPaksh.Add(rowIndex, (int)this.Paksha - 1);
 						}
 					}
 					rowIndex = dayStartIndex;
@@ -476,7 +476,7 @@ namespace DallaRa
 					days = astronomy.Days(piday, tmType);
 					this.aii = astronomy.SunRise(days);
 					sunRise = this.aii;
-					this.aij = astronomy.SunRise(aii + 1.5);
+					this.NextSunRise = astronomy.SunRise(aii + 1.5);
 					sunSet = astronomy.SunSet(this.aii);
 					double dayDuration = astronomy.TimeNum(sunSet) - astronomy.TimeNum(sunRise);
 					this.SunDeg = astronomy.CalcDegreePanchang(1, this.aii);
@@ -485,14 +485,14 @@ namespace DallaRa
 					nakshatraIndex = (short)System.Math.Floor(Astronomy.yw(this.MonDeg, 360.0) * 3.0 / 40.0);
 					yogaIndex = (short)System.Math.Floor(Astronomy.yw((this.MonDeg + this.SunDeg), 360.0) * 3.0 / 40.0);
 					karanaIndex = (short)System.Math.Floor(Astronomy.yw((this.MonDeg - this.SunDeg), 360.0) / 6.0);
-					this.aiq = (short)((int)tithiIndex % 15 + 1);
-					this.air = (short)((double)Astronomy.yw((double)((int)nakshatraIndex + 1), 27.0));
-					if ((int)this.air == 0)
+					this.TithiNo = (short)((int)tithiIndex % 15 + 1);
+					this.NakshatraNo = (short)((double)Astronomy.yw((double)((int)nakshatraIndex + 1), 27.0));
+					if ((int)this.NakshatraNo == 0)
 					{
-						this.air = 27;
+						this.NakshatraNo = 27;
 					}
-					this.ais = (short)((int)yogaIndex + 1);
-					this.aji = (int)System.Math.Floor(this.MonDeg / 30.0) + 1;
+					this.YogaNo = (short)((int)yogaIndex + 1);
+					this.MoonRasi = (int)System.Math.Floor(this.MonDeg / 30.0) + 1;
 					if ((int)karanaIndex == 0)
 					{
 						karanaIndex = 10;
@@ -505,7 +505,7 @@ namespace DallaRa
 					{
 						karanaIndex = (short)((int)(karanaIndex - 1) % 7);
 					}
-					this.ait = (short)((int)karanaIndex + 1);
+					this.KaranaNo = (short)((int)karanaIndex + 1);
 					karanaIndex = (short)System.Math.Floor(Astronomy.yw((this.MonDeg - this.SunDeg), 360.0) / 6.0);
 					karanaIndex = (short)((int)(karanaIndex + 1) % 60);
 					if (karanaIndex == 0)
@@ -520,7 +520,7 @@ namespace DallaRa
 					{
 						karanaIndex = (short)((int)(karanaIndex - 1) % 7);
 					}
-					this.aiu = (short)((int)karanaIndex + 1);
+					this.NextKaranaNo = (short)((int)karanaIndex + 1);
 					karanaIndex = (short)System.Math.Floor(Astronomy.yw((this.MonDeg - this.SunDeg), 360.0) / 6.0);
 					angle = Astronomy.yw(this.MonDeg - this.SunDeg, 360.0);
 					if (angle > 180.0)
@@ -550,7 +550,7 @@ namespace DallaRa
 						iteration++;
 					}
 					angle = System.Math.Floor(this.SunDeg / 30.0);
-					this.ajl = 0;
+					this.AdhikFlag = 0;
 					double signOffset = this.SunDeg - angle * 30.0;
 					if (signOffset > 27.0)
 					{
@@ -579,28 +579,28 @@ namespace DallaRa
 						delta = System.Math.Floor(this.SunDeg / 30.0);
 						if (angle == delta)
 						{
-							this.ajl = 1;
+							this.AdhikFlag = 1;
 						}
 					}
-					this.ajm = (short)System.Math.Floor((double)tithiIndex / 15.0);
-					this.ajn = (short)((angle + 1.0) % 12.0);
+					this.Paksha = (short)System.Math.Floor((double)tithiIndex / 15.0);
+					this.LunarMonth = (short)((angle + 1.0) % 12.0);
 					month = (short)piday.Month;
-					this.ajg = (int)piday.Year + 57;
-					if ((int)month < 6 && this.ajn > 6)
+					this.Samvat = (int)piday.Year + 57;
+					if ((int)month < 6 && this.LunarMonth > 6)
 					{
-						this.ajg--;
+						this.Samvat--;
 					}
-					if (this.ajn == 0 && this.ajm == 1)
+					if (this.LunarMonth == 0 && this.Paksha == 1)
 					{
-						this.ajg--;
+						this.Samvat--;
 					}
-					if (this.ajn == 0 && this.ajm == 1 && this.ajl == 1)
+					if (this.LunarMonth == 0 && this.Paksha == 1 && this.AdhikFlag == 1)
 					{
-						this.ajg++;
+						this.Samvat++;
 					}
-					this.ajn += 1;
-					this.ajm += 1;
-					this.ajh = this.ajg - 135;
+					this.LunarMonth += 1;
+					this.Paksha += 1;
+					this.Saka = this.Samvat - 135;
 					this.SunDeg = astronomy.CalcDegreePanchang(1, this.aii);
 					this.MonDeg = astronomy.CalcDegreePanchang(2, this.aii);
 					angle = Astronomy.yw(this.MonDeg - this.SunDeg, 360.0);
@@ -627,7 +627,7 @@ namespace DallaRa
 						iteration++;
 					}
 					angle = System.Math.Floor(this.SunDeg / 30.0);
-					this.ajl = 0;
+					this.AdhikFlag = 0;
 					signOffset = this.SunDeg - angle * 30.0;
 					if (signOffset > 27.0)
 					{
@@ -656,7 +656,7 @@ namespace DallaRa
 						delta = System.Math.Floor(this.SunDeg / 30.0);
 						if (angle == delta)
 						{
-							this.ajl = 1;
+							this.AdhikFlag = 1;
 						}
 					}
 					this.ajp = (short)System.Math.Floor((double)tithiIndex / 15.0);
@@ -670,27 +670,27 @@ namespace DallaRa
 					this.ajq += 1;
 					this.ajp += 1;
 					this.ajk = this.ajj - 135;
-					this.ajo = (short)Astronomy.yw(this.aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
-					pChSamvat.Add(rowIndex, this.ajg);
-					pChSaka.Add(rowIndex, this.ajh);
-					pChMah.Add(rowIndex, (int)this.ajn - 1);
+					this.WeekDay = (short)Astronomy.yw(this.aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
+					pChSamvat.Add(rowIndex, this.Samvat);
+					pChSaka.Add(rowIndex, this.Saka);
+					pChMah.Add(rowIndex, (int)this.LunarMonth - 1);
 					pKSamvat.Add(rowIndex, this.ajj);
 					pKSaka.Add(rowIndex, this.ajk);
 					pKMah.Add(rowIndex, (int)this.ajq - 1);
-					pTithi.Add(rowIndex, this.aiq);
+					pTithi.Add(rowIndex, this.TithiNo);
 					pDayArr.Add(rowIndex, piday.Day);
 					pSunRise.Add(rowIndex, sunRise);
 					pSunSet.Add(rowIndex, sunSet);
-					pDay.Add(rowIndex, this.ajo);
+					pDay.Add(rowIndex, this.WeekDay);
 					pDayDuration.Add(rowIndex, dayDuration);
 					astronomy.MoonRiseSet(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref moonRise, ref moonSet);
 					pMoonRise.Add(rowIndex, moonRise);
 					pMoonSet.Add(rowIndex, moonSet);
-					aja = this.aii;
-					aix = this.aii;
-					aiw = this.aii;
-					aiy = this.aii;
-					aiv = this.aii - 1E-05;
+					TithiEnd = this.aii;
+					NakshatraEnd = this.aii;
+					YogaEnd = this.aii;
+					KaranaEnd = this.aii;
+					MoonRasiEnd = this.aii - 1E-05;
 					double sayanaSunDeg = Astronomy.yw(astronomy.CalcDegreePanchang(1, days) + GlobalFunction.ActiveSet.Dayan, 360.0);
 					ayan = System.Convert.ToInt32(System.Math.Floor(Astronomy.yw(sayanaSunDeg + 90.0, 360.0) / 180.0 + 1.0 - 1.0));
 					gola = System.Convert.ToInt32(System.Math.Floor(sayanaSunDeg / 180.0 + 1.0 - 1.0));
@@ -699,147 +699,147 @@ namespace DallaRa
 					pGola.Add(rowIndex, gola);
 					pSeason.Add(rowIndex, season);
 					delta = Astronomy.yw((double)((int)tithiIndex + 1), 30.0);
-					searchTime = CalculateTransit(aja, delta * 12.0, 3, 1);
-					aja = DaysToLocalHours(ref searchTime);
-					pPaksh.Add(rowIndex, (int)this.ajm - 1);
+					searchTime = CalculateTransit(TithiEnd, delta * 12.0, 3, 1);
+					TithiEnd = DaysToLocalHours(ref searchTime);
+					pPaksh.Add(rowIndex, (int)this.Paksha - 1);
 					dayStartIndex = rowIndex;
-					if (!(searchTime < this.aij))
+					if (!(searchTime < this.NextSunRise))
 					{
 						pTithiEnding.Add(rowIndex, 0);
 					}
-					while (searchTime < this.aij)
+					while (searchTime < this.NextSunRise)
 					{
-						AdjustEndHour(ref aja);
-						pTithiEnding.Add(rowIndex, aja);
+						AdjustEndHour(ref TithiEnd);
+						pTithiEnding.Add(rowIndex, TithiEnd);
 						this.aii = searchTime;
 						previousTithi = delta;
 						delta = Astronomy.yw(delta + 1.0, 30.0);
 						searchTime = CalculateTransit(this.aii, delta * 12.0, 3, 1);
-						aja = DaysToLocalHours(ref searchTime);
-						if (searchTime < this.aij)
+						TithiEnd = DaysToLocalHours(ref searchTime);
+						if (searchTime < this.NextSunRise)
 						{
 							maxRowIndex = System.Math.Max(maxRowIndex, rowIndex + 1);
 							rowIndex++;
 							if (!pDayArr.Contains(rowIndex))
 							{
 								pDayArr.Add(rowIndex, piday.Day);
-								pDay.Add(rowIndex, this.ajo);
+								pDay.Add(rowIndex, this.WeekDay);
 							}
 							tithiNumber = (double)((short)(previousTithi % 15.0 + 1.0));
-							this.ajm = (short)System.Math.Floor(previousTithi / 15.0);
-							this.ajm += 1;
+							this.Paksha = (short)System.Math.Floor(previousTithi / 15.0);
+							this.Paksha += 1;
 							pTithi.Add(rowIndex, tithiNumber);
-							pPaksh.Add(rowIndex, (int)this.ajm - 1);
+							pPaksh.Add(rowIndex, (int)this.Paksha - 1);
 						}
 					}
 					rowIndex = dayStartIndex;
-					pNakshatra.Add(rowIndex, (int)this.air - 1);
+					pNakshatra.Add(rowIndex, (int)this.NakshatraNo - 1);
 					delta = Astronomy.yw((double)((int)nakshatraIndex + 1), 27.0);
-					searchTime = CalculateTransit(aix, delta * 40.0 / 3.0, 2, 1);
-					aix = DaysToLocalHours(ref searchTime);
+					searchTime = CalculateTransit(NakshatraEnd, delta * 40.0 / 3.0, 2, 1);
+					NakshatraEnd = DaysToLocalHours(ref searchTime);
 					dayStartIndex = rowIndex;
-					if (!(searchTime < this.aij))
+					if (!(searchTime < this.NextSunRise))
 					{
 						pNEnding.Add(rowIndex, 0);
 					}
-					while (searchTime < this.aij)
+					while (searchTime < this.NextSunRise)
 					{
-						AdjustEndHour(ref aix);
-						pNEnding.Add(rowIndex, aix);
+						AdjustEndHour(ref NakshatraEnd);
+						pNEnding.Add(rowIndex, NakshatraEnd);
 						this.aii = searchTime;
 						delta = Astronomy.yw(delta + 1.0, 27.0);
-						this.air = (short)delta;
-						if ((int)this.air == 0)
+						this.NakshatraNo = (short)delta;
+						if ((int)this.NakshatraNo == 0)
 						{
-							this.air = 27;
+							this.NakshatraNo = 27;
 						}
 						searchTime = CalculateTransit(this.aii, delta * 40.0 / 3.0, 2, 1);
-						aix = DaysToLocalHours(ref searchTime);
-						if (searchTime < this.aij)
+						NakshatraEnd = DaysToLocalHours(ref searchTime);
+						if (searchTime < this.NextSunRise)
 						{
 							maxRowIndex = System.Math.Max(maxRowIndex, rowIndex + 1);
 							rowIndex++;
 							if (!pDayArr.Contains(rowIndex))
 							{
 								pDayArr.Add(rowIndex, piday.Day);
-								pDay.Add(rowIndex, this.ajo);
+								pDay.Add(rowIndex, this.WeekDay);
 							}
-							pNakshatra.Add(rowIndex, (int)this.air - 1);
+							pNakshatra.Add(rowIndex, (int)this.NakshatraNo - 1);
 						}
 					}
 					rowIndex = dayStartIndex;
 					delta = Astronomy.yw((double)((int)yogaIndex + 1), 27.0);
-					searchTime = CalculateTransit(aiw, delta * 40.0 / 3.0, 4, 1);
-					aiw = DaysToLocalHours(ref searchTime);
-					this.ais = (short)delta;
-					if ((int)this.ais == 0)
+					searchTime = CalculateTransit(YogaEnd, delta * 40.0 / 3.0, 4, 1);
+					YogaEnd = DaysToLocalHours(ref searchTime);
+					this.YogaNo = (short)delta;
+					if ((int)this.YogaNo == 0)
 					{
-						this.ais = 27;
+						this.YogaNo = 27;
 					}
-					pYoga.Add(rowIndex, (int)this.ais - 1);
+					pYoga.Add(rowIndex, (int)this.YogaNo - 1);
 					dayStartIndex = rowIndex;
-					if (!(searchTime < this.aij))
+					if (!(searchTime < this.NextSunRise))
 					{
 						pYEnding.Add(rowIndex, 0);
 					}
-					while (searchTime < this.aij)
+					while (searchTime < this.NextSunRise)
 					{
-						AdjustEndHour(ref aiw);
-						pYEnding.Add(rowIndex, aiw);
+						AdjustEndHour(ref YogaEnd);
+						pYEnding.Add(rowIndex, YogaEnd);
 						this.aii = searchTime;
 						delta = Astronomy.yw(delta + 1.0, 27.0);
 						searchTime = CalculateTransit(this.aii, delta * 40.0 / 3.0, 4, 1);
-						aiw = DaysToLocalHours(ref searchTime);
-						if (searchTime < this.aij)
+						YogaEnd = DaysToLocalHours(ref searchTime);
+						if (searchTime < this.NextSunRise)
 						{
 							maxRowIndex = System.Math.Max(maxRowIndex, rowIndex + 1);
 							rowIndex++;
 							if (!pDayArr.Contains(rowIndex))
 							{
 								pDayArr.Add(rowIndex, piday.Day);
-								pDay.Add(rowIndex, this.ajo);
+								pDay.Add(rowIndex, this.WeekDay);
 							}
-							this.ais = (short)delta;
-							if ((int)this.ais == 0)
+							this.YogaNo = (short)delta;
+							if ((int)this.YogaNo == 0)
 							{
-								this.ais = 27;
+								this.YogaNo = 27;
 							}
-							pYoga.Add(rowIndex, (int)this.ais - 1);
+							pYoga.Add(rowIndex, (int)this.YogaNo - 1);
 						}
 					}
 					rowIndex = dayStartIndex;
 					delta = Astronomy.yw((double)((int)karanaIndex + 1), 60.0);
-					searchTime = CalculateTransit(aiy, delta * 6.0, 3, 1);
-					aiy = DaysToLocalHours(ref searchTime);
-					pKaran.Add(rowIndex, (int)this.ait - 1);
-					if (!(searchTime < this.aij))
+					searchTime = CalculateTransit(KaranaEnd, delta * 6.0, 3, 1);
+					KaranaEnd = DaysToLocalHours(ref searchTime);
+					pKaran.Add(rowIndex, (int)this.KaranaNo - 1);
+					if (!(searchTime < this.NextSunRise))
 					{
 						pKEnding.Add(rowIndex, 0);
 					}
-					while (searchTime < this.aij)
+					while (searchTime < this.NextSunRise)
 					{
-						AdjustEndHour(ref aiy);
+						AdjustEndHour(ref KaranaEnd);
 						if (!pKEnding.Contains(rowIndex))
 						{
-							pKEnding.Add(rowIndex, aiy);
+							pKEnding.Add(rowIndex, KaranaEnd);
 						}
 						else
 						{
-							pKEnding[rowIndex] = aiy;
+							pKEnding[rowIndex] = KaranaEnd;
 						}
 						this.aii = searchTime;
 						karanaIndex = (short)delta;
 						delta = Astronomy.yw(delta + 1.0, 60.0);
 						searchTime = CalculateTransit(this.aii, delta * 6.0, 3, 1);
-						aiy = DaysToLocalHours(ref searchTime);
-						if (searchTime < this.aij)
+						KaranaEnd = DaysToLocalHours(ref searchTime);
+						if (searchTime < this.NextSunRise)
 						{
 							maxRowIndex = System.Math.Max(maxRowIndex, rowIndex + 1);
 							rowIndex++;
 							if (!pDayArr.Contains(rowIndex))
 							{
 								pDayArr.Add(rowIndex, piday.Day);
-								pDay.Add(rowIndex, this.ajo);
+								pDay.Add(rowIndex, this.WeekDay);
 							}
 							if (karanaIndex == 0)
 							{
@@ -857,23 +857,23 @@ namespace DallaRa
 						}
 					}
 					rowIndex = dayStartIndex;
-					delta = Astronomy.yw((double)this.aji, 12.0);
-					searchTime = CalculateTransit(aiv, delta * 30.0, 2, 1);
-					aiv = DaysToLocalHours(ref searchTime);
+					delta = Astronomy.yw((double)this.MoonRasi, 12.0);
+					searchTime = CalculateTransit(MoonRasiEnd, delta * 30.0, 2, 1);
+					MoonRasiEnd = DaysToLocalHours(ref searchTime);
 					int value = 0;
-					if (searchTime < this.aij)
+					if (searchTime < this.NextSunRise)
 					{
-						value = this.aji % 12;
+						value = this.MoonRasi % 12;
 					}
 					else
 					{
-						value = this.aji - 1;
+						value = this.MoonRasi - 1;
 					}
 					pRashi.Add(rowIndex, value);
-					if (searchTime < this.aij)
+					if (searchTime < this.NextSunRise)
 					{
-						AdjustEndHour(ref aiv);
-						pREnding.Add(rowIndex, aiv);
+						AdjustEndHour(ref MoonRasiEnd);
+						pREnding.Add(rowIndex, MoonRasiEnd);
 					}
 					else
 					{

@@ -81,7 +81,7 @@ namespace DallaRa
                 GlobalFunction.Lmt1 = 10964;
 
                 aii = Astro.Days(piday, PanchtxtTime);
-                ajo = (short)(Astronomy.modulo((aii + GlobalFunction.ActiveSet.dZone / 360) - 1, 7));
+                WeekDay = (short)(Astronomy.modulo((aii + GlobalFunction.ActiveSet.dZone / 360) - 1, 7));
 
                 aii = Astro.SunRise(aii);
                 SunDeg = Astro.CalcDegreePanchang(1, aii);
@@ -110,7 +110,7 @@ namespace DallaRa
                 }
 
                 deg2 = Math.Floor(SunDeg / 30d);
-                ajl = 0;
+                AdhikFlag = 0;
                 mDays = SunDeg - deg2 * 30d;
 
                 if (mDays > 27d)
@@ -138,26 +138,26 @@ namespace DallaRa
                     Degree = Math.Floor(SunDeg / 30d);
 
                     if (deg2 == Degree)
-                        ajl = 1;
+                        AdhikFlag = 1;
                 }
 
-                ajm = (short)Math.Floor(num / 15);
-                ajn = (short)((deg2 + 1) % 12);
+                Paksha = (short)Math.Floor(num / 15);
+                LunarMonth = (short)((deg2 + 1) % 12);
                 weekday = Convert.ToInt16(piday.Month);
-                ajg = piday.Year + 57;
-                if (weekday < 6 && ajn > 6)
-                    ajg = ajg - 1;
+                Samvat = piday.Year + 57;
+                if (weekday < 6 && LunarMonth > 6)
+                    Samvat = Samvat - 1;
 
-                if (ajn == 0 && ajm == 1)
-                    ajg = ajg - 1;
+                if (LunarMonth == 0 && Paksha == 1)
+                    Samvat = Samvat - 1;
 
-                if (ajn == 0 && ajm == 1 && ajl == 1)
-                    ajg = ajg + 1;
+                if (LunarMonth == 0 && Paksha == 1 && AdhikFlag == 1)
+                    Samvat = Samvat + 1;
 
-                ajn = (short)(ajn + 1);
+                LunarMonth = (short)(LunarMonth + 1);
 
-                ajm = (short)(ajm + 1);
-                ajh = ajg - 135;
+                Paksha = (short)(Paksha + 1);
+                Saka = Samvat - 135;
                 nakshatra = 12;
                 dev = 3;
 
@@ -170,33 +170,33 @@ namespace DallaRa
                 for (H = 0; H < 10; H++)
                 {
                     if (nTest == 0)
-                        aij = Astro.SunRise(aii + 1.5);
+                        NextSunRise = Astro.SunRise(aii + 1.5);
 
                     pDayArr[H][0] = (short)(piday.Day);
-                    pDayArr[H][1] = ajo;
+                    pDayArr[H][1] = WeekDay;
 
                     if (H > 0)
                     {
                         if (mDays == 16)
-                            ajn = (short)((ajn % 12) + 1);
+                            LunarMonth = (short)((LunarMonth % 12) + 1);
                     }
 
-                    //Converting ajn to a zero based index
-                    pDayArr[H][2] = (short)(ajn - 1);
+                    //Converting LunarMonth to a zero based index
+                    pDayArr[H][2] = (short)(LunarMonth - 1);
 
                     if (mDays > 15 || mDays == 0)
-                        ajm = 2;
+                        Paksha = 2;
                     else
-                        ajm = 1;
+                        Paksha = 1;
 
                     //paksham is converted to a zero based index
-                    pDayArr[H][3] = (short)(ajm - 1);
+                    pDayArr[H][3] = (short)(Paksha - 1);
 
                     aayanBeginDay = (short)((aayanBeginDay % 15) + 1);
 
                     pDayArr[H][4] = aayanBeginDay;
 
-                    if (deg2 < aij)
+                    if (deg2 < NextSunRise)
                     {
                         AdjustEndHour(ref nEnd);
                         pEnding[H] = nEnd;
@@ -205,7 +205,7 @@ namespace DallaRa
                         mDays = Astronomy.modulo(mDays + 1, 30);
                         deg2 = CalculateTransit(aii,mDays * nakshatra, dev, 1);
                         nEnd = DaysToLocalHours(ref deg2);
-                        if (deg2 < aij)
+                        if (deg2 < NextSunRise)
                             nTest = 1;
                         else
                             nTest = 0;
@@ -221,8 +221,8 @@ namespace DallaRa
                     {
                         piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
-                        ajo = (short)((ajo + 1) % 7);
-                        aii = aij;
+                        WeekDay = (short)((WeekDay + 1) % 7);
+                        aii = NextSunRise;
                     }
                 }
             }
@@ -233,7 +233,7 @@ namespace DallaRa
 
         private void AdjustEndHour(ref  double d)
         {
-            if ((d < (aij + GlobalFunction.ActiveSet.dZone / 360 - Math.Floor(aij + GlobalFunction.ActiveSet.dZone / 360)) * 24 && (aij + GlobalFunction.ActiveSet.dZone / 360 - Math.Floor(aij + GlobalFunction.ActiveSet.dZone / 360f) < 0.5)))
+            if ((d < (NextSunRise + GlobalFunction.ActiveSet.dZone / 360 - Math.Floor(NextSunRise + GlobalFunction.ActiveSet.dZone / 360)) * 24 && (NextSunRise + GlobalFunction.ActiveSet.dZone / 360 - Math.Floor(NextSunRise + GlobalFunction.ActiveSet.dZone / 360f) < 0.5)))
                 d = d + 24;
         }
 
@@ -278,7 +278,7 @@ namespace DallaRa
                 GlobalFunction.Lmt1 = 10964;
 
                 aii = Astro.Days(piday, tim);
-                ajo = (short)(Astronomy.modulo(aii + GlobalFunction.ActiveSet.dZone / 360 - 1, 7));
+                WeekDay = (short)(Astronomy.modulo(aii + GlobalFunction.ActiveSet.dZone / 360 - 1, 7));
                 aii = Astro.SunRise(aii);
 
                 SunDeg = Astro.CalcDegreePanchang(1, aii);
@@ -301,14 +301,14 @@ namespace DallaRa
                 for (H = 0; H < 10; H++)
                 {
                     if (Degree == 0)
-                        aij = Astro.SunRise(aii + 1.5);
+                        NextSunRise = Astro.SunRise(aii + 1.5);
 
                     pDayArr[H][0] = (short)piday.Day;
-                    pDayArr[H][1] = ajo;
+                    pDayArr[H][1] = WeekDay;
                     pDayArr[H][2] = nym;
                     pDayArr[H][3] = (short)(nym - 1);
 
-                    if (deg2 < aij)
+                    if (deg2 < NextSunRise)
                     {
                         AdjustEndHour(ref nEnd);
                         //Time End is stored in array
@@ -322,7 +322,7 @@ namespace DallaRa
 
                         deg2 = CalculateTransit(aii,mDays * deg, dev, 1);
                         nEnd = DaysToLocalHours(ref deg2);
-                        if (deg2 < aij)
+                        if (deg2 < NextSunRise)
                             Degree = 1;
                         else
                             Degree = 0;
@@ -337,8 +337,8 @@ namespace DallaRa
                     {
                         piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
-                        ajo = (short)((ajo + 1) % 7);
-                        aii = aij;
+                        WeekDay = (short)((WeekDay + 1) % 7);
+                        aii = NextSunRise;
                     }
                 }
             }
@@ -379,7 +379,7 @@ namespace DallaRa
                 GlobalFunction.Lmt1 = 10964;
 
                 aii = Astro.Days(piday, tim);
-                ajo = (short)(Astronomy.modulo(aii + GlobalFunction.ActiveSet.dZone / 360 - 1, 7));
+                WeekDay = (short)(Astronomy.modulo(aii + GlobalFunction.ActiveSet.dZone / 360 - 1, 7));
                 aii = Astro.SunRise(aii);
 
                 SunDeg = Astro.CalcDegreePanchang(1, aii);
@@ -404,14 +404,14 @@ namespace DallaRa
                 for (H = 0; H < 10; H++)
                 {
                     if (Degree == 0)
-                        aij = Astro.SunRise(aii + 1.5);
+                        NextSunRise = Astro.SunRise(aii + 1.5);
 
                     pDayArr[H][0] = (short)piday.Day;
-                    pDayArr[H][1] = ajo;
+                    pDayArr[H][1] = WeekDay;
                     pDayArr[H][2] = nym;
                     pDayArr[H][3] = (short)(nym - 1);
 
-                    if (deg2 < aij)
+                    if (deg2 < NextSunRise)
                     {
                         AdjustEndHour(ref nEnd);
                         pEnding[H] = nEnd;
@@ -425,7 +425,7 @@ namespace DallaRa
                         deg2 = CalculateTransit(aii,mDays * deg, dev, 1);
                         nEnd = DaysToLocalHours(ref deg2);
 
-                        if (deg2 < aij)
+                        if (deg2 < NextSunRise)
                             Degree = 1;
                         else
                             Degree = 0;
@@ -440,8 +440,8 @@ namespace DallaRa
                     {
                         piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
-                        ajo = (short)((ajo + 1) % 7);
-                        aii = aij;
+                        WeekDay = (short)((WeekDay + 1) % 7);
+                        aii = NextSunRise;
                     }
                 }
             }
@@ -483,7 +483,7 @@ namespace DallaRa
                 GlobalFunction.Lmt1 = 10964;
 
                 aii = Astro.Days(piday, tim);
-                ajo = (short)((Astronomy.modulo(aii + GlobalFunction.ActiveSet.dZone / 360 - 1, 7)));
+                WeekDay = (short)((Astronomy.modulo(aii + GlobalFunction.ActiveSet.dZone / 360 - 1, 7)));
                 aii = Astro.SunRise(aii);
 
                 SunDeg = Astro.CalcDegreePanchang(1, aii);
@@ -502,10 +502,10 @@ namespace DallaRa
                 for (H = 0; H < 10; H++)
                 {
                     if (I == 0)
-                        aij = Astro.SunRise(aii + 1.5);
+                        NextSunRise = Astro.SunRise(aii + 1.5);
 
                     pDayArr[H][0] = (short)(piday.Day);
-                    pDayArr[H][1] = ajo;
+                    pDayArr[H][1] = WeekDay;
 
                     if (nym == 0)
                         nym = 60;
@@ -521,7 +521,7 @@ namespace DallaRa
 
                     pDayArr[H][3] = nym;
 
-                    if (deg2 < aij)
+                    if (deg2 < NextSunRise)
                     {
                         AdjustEndHour(ref nEnd);
                         pEnding[H] = nEnd;
@@ -531,7 +531,7 @@ namespace DallaRa
                         deg2 = CalculateTransit(aii,xx * deg, dev, 1);
                         nEnd = DaysToLocalHours(ref deg2);
 
-                        if (deg2 < aij)
+                        if (deg2 < NextSunRise)
                             I = 1;
                         else
                             I = 0;
@@ -546,8 +546,8 @@ namespace DallaRa
                     {
                         piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
-                        ajo =(short) ((ajo + 1) % 7);
-                        aii = aij;
+                        WeekDay =(short) ((WeekDay + 1) % 7);
+                        aii = NextSunRise;
                     }
                 }
             }
@@ -592,14 +592,14 @@ namespace DallaRa
                 SunDeg = Astro.CalcDegreePanchang(1, aii);
                 MonDeg = Astro.CalcDegreePanchang(2, aii);
 
-                aji = (int)Math.Floor(MonDeg / 30);
-                ajo = (short)((Astronomy.modulo(aii + GlobalFunction.ActiveSet.dZone / 360 - 1, 7)));
+                MoonRasi = (int)Math.Floor(MonDeg / 30);
+                WeekDay = (short)((Astronomy.modulo(aii + GlobalFunction.ActiveSet.dZone / 360 - 1, 7)));
 
                 dev = 2;
                 nakshatra = 30;
-                yu = (short)aji;
+                yu = (short)MoonRasi;
 
-                mDays = Astronomy.modulo((aji + 1), 12);
+                mDays = Astronomy.modulo((MoonRasi + 1), 12);
                 deg2 = CalculateTransit(aii, mDays * 30, dev, 1);
                 nEnd = DaysToLocalHours(ref deg2);
 
@@ -607,17 +607,17 @@ namespace DallaRa
                 for (H = 0; H < 10; H++)
                 {
                     if (nTest == 0)
-                        aij = Astro.SunRise(aii + 1.5);
+                        NextSunRise = Astro.SunRise(aii + 1.5);
 
                     pDayArr[H][0] = (short)(piday.Day);
-                    pDayArr[H][1] = ajo;
-                    if (deg2 < aij)
+                    pDayArr[H][1] = WeekDay;
+                    if (deg2 < NextSunRise)
                         yu = (short)(((yu + 1) % 12));
 
                     pDayArr[H][2] = (short)(yu + 1);
                     pDayArr[H][3] = yu;
 
-                    if (deg2 < aij)
+                    if (deg2 < NextSunRise)
                     {
                         AdjustEndHour(ref nEnd);
                         pEnding[H] = nEnd;
@@ -626,7 +626,7 @@ namespace DallaRa
                         mDays = Astronomy.modulo(mDays + 1, 12);
                         deg2 = CalculateTransit(aii, mDays * nakshatra, dev, 1);
                         nEnd = DaysToLocalHours(ref deg2);
-                        if (deg2 < aij)
+                        if (deg2 < NextSunRise)
                             nTest = 1;
                         else
                             nTest = 0;
@@ -641,8 +641,8 @@ namespace DallaRa
                     {
                         piday = Astro.AddDays(piday, 1);
                         TrDaysToAdd++;
-                        ajo = (short)((ajo + 1) % 7);
-                        aii = aij;
+                        WeekDay = (short)((WeekDay + 1) % 7);
+                        aii = NextSunRise;
                     }
                 }
             }

@@ -7,7 +7,7 @@ namespace DallaRa
 {
     public partial class Panchang
     {
-        int aln(ref DtType d, out Hashtable oRDs, out Hashtable oMos, out Hashtable oDis, byte opt, ref DtType Md0, DateTime StartDt, DateTime EndDt, DateTime gdtFrom_New, DateTime gdtTo_New)
+        int FindEvents(ref DtType d, out Hashtable oRDs, out Hashtable oMos, out Hashtable oDis, byte opt, ref DtType Md0, DateTime StartDt, DateTime EndDt, DateTime gdtFrom_New, DateTime gdtTo_New)
         {
             int iCount = 0;
             oRDs = new Hashtable();
@@ -23,7 +23,7 @@ namespace DallaRa
             DataRow[] rows1;
             DataRow[] rowsNext;
             DataRow[] rowsDay;
-            string m_RDs = aky;
+            string m_RDs = ClusterIds;
             string[] sRDItems = m_RDs.Split(new char[] { ',' });
             int mm = 0, dd = 0;
             DateTime start1 = new DateTime();

@@ -35,7 +35,7 @@ namespace DallaRa
                 DataRow[] poDT, pd;
                 GlobalFunction.Lmt = 12964;
                 GlobalFunction.Lmt1 = GlobalFunction.Lmt - 2000;
-                aky.Split(',');
+                ClusterIds.Split(',');
                 dt.Day = 1;
                 dt.Month = piday.Month;
                 dt.Year = piday.Year;

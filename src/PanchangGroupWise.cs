@@ -77,8 +77,8 @@ namespace DallaRa
 
 
                 FillSubEvents(PanchangFestivals, langcode);
-                string clusters = aky; //FillSubEvents' cluster list, which it does not set again while its rules are cached
-                aky = groupID.ToString();
+                string clusters = ClusterIds; //FillSubEvents' cluster list, which it does not set again while its rules are cached
+                ClusterIds = groupID.ToString();
                 DtType Date1 = new DtType(), Date2 = new DtType(), Date3 = new DtType();
                 DateTime PanchangDate = new DateTime();
                 DateTime MinDate = new DateTime();
@@ -122,8 +122,8 @@ namespace DallaRa
                 Date3.Year = MaxDate.Year;
                 //Find solar and lunar phases
                 FillBinaryData(Date2, Date3);
-                iResult = aln(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref Date2, MinDate, MaxDate, StartDate, PanchangDate);
-                aky = clusters;
+                iResult = FindEvents(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref Date2, MinDate, MaxDate, StartDate, PanchangDate);
+                ClusterIds = clusters;
             }
             catch (Exception)
             {
@@ -161,7 +161,7 @@ namespace DallaRa
             Hashtable hsHashPadas = new Hashtable();
             Hashtable hsHashNak = new Hashtable();
             double dVal = 0;
-            SizEphem = aln(timeflag, RHS, LHS, out hsHashDate, out hsHashNak, out hsHashPadas, false, 0);
+            SizEphem = CalcPlanetTransits(timeflag, RHS, LHS, out hsHashDate, out hsHashNak, out hsHashPadas, false, 0);
             for (int iTemp = 0; iTemp < SizEphem; iTemp++)
             {
                 if (timeflag < 8 || timeflag > 9)

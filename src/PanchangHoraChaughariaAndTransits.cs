@@ -601,7 +601,7 @@ namespace DallaRa
 					Dayno = aaza.Days (piday, t);
 					aii = aaza.SunRise (Dayno);
 					sunRiseTime = aii;
-					aij = aaza.SunRise (aii + 1.5);
+					NextSunRise = aaza.SunRise (aii + 1.5);
 					sunSetTime = aaza.SunSet (aii);
 					dayLength = aaza.TimeNum (sunSetTime) - aaza.TimeNum (sunRiseTime);
 
@@ -612,13 +612,13 @@ namespace DallaRa
 					nakshatraIndex = (short)Math.Floor (Astronomy.yw (MonDeg, 360d) * 3 / 40);
 					yogaIndex = (short)Math.Floor (Astronomy.yw (MonDeg + SunDeg, 360d) * 3 / 40);
 					aitemp = (short)Math.Floor (Astronomy.yw (MonDeg - SunDeg, 360d) / 6);
-					aiq = (short)(tithiIndex % 15 + 1);
-					air = (short)Astronomy.yw (nakshatraIndex + 1, 27d);
-					if (air == 0) {
-						air = 27;
+					TithiNo = (short)(tithiIndex % 15 + 1);
+					NakshatraNo = (short)Astronomy.yw (nakshatraIndex + 1, 27d);
+					if (NakshatraNo == 0) {
+						NakshatraNo = 27;
 					}
-					ais = (short)(yogaIndex + 1);
-					aji = (short)Math.Floor (MonDeg / 30) + 1;
+					YogaNo = (short)(yogaIndex + 1);
+					MoonRasi = (short)Math.Floor (MonDeg / 30) + 1;
 					if (aitemp == 0) {
 						aitemp = 10;
 					} else if (aitemp > 56) {
@@ -626,7 +626,7 @@ namespace DallaRa
 					} else {
 						aitemp = (short)((aitemp - 1) % 7);
 					}
-					ait = (short)(aitemp + 1);
+					KaranaNo = (short)(aitemp + 1);
 
 					aitemp = (short)Math.Floor (Astronomy.yw (MonDeg - SunDeg, 360d) / 6);
 					aitemp = (short)((aitemp + 1) % 60);
@@ -637,7 +637,7 @@ namespace DallaRa
 					} else {
 						aitemp = (short)((aitemp - 1) % 7);
 					}
-					aiu = (short)(aitemp + 1);
+					NextKaranaNo = (short)(aitemp + 1);
 
 					aitemp = (short)Math.Floor (Astronomy.yw (MonDeg - SunDeg, 360d) / 6);
 
@@ -663,7 +663,7 @@ namespace DallaRa
 					}
 
 					k1 = Math.Floor (SunDeg / 30);
-					ajl = 0;
+					AdhikFlag = 0;
 
 					sunInSign = SunDeg - k1 * 30;
 
@@ -684,175 +684,175 @@ namespace DallaRa
 						}
 						t300 = Math.Floor (SunDeg / 30);
 						if (k1 == t300) {
-							ajl = 1;
+							AdhikFlag = 1;
 						}
 					}
 
-					ajm = (short)(Math.Floor ((double)tithiIndex / 15));
-					ajn = (short)((k1 + 1) % 12);
+					Paksha = (short)(Math.Floor ((double)tithiIndex / 15));
+					LunarMonth = (short)((k1 + 1) % 12);
 					monthNo = (short)piday.Month;
-                    ajg = piday.Year + 57;
-					if (monthNo < 6 && ajn > 6) {
-						ajg -= 1;
+                    Samvat = piday.Year + 57;
+					if (monthNo < 6 && LunarMonth > 6) {
+						Samvat -= 1;
 					}
-					if (ajn == 0 & ajm == 1) {
-						ajg -= 1;
+					if (LunarMonth == 0 & Paksha == 1) {
+						Samvat -= 1;
 					}
-					if ((ajn == 0 & ajm == 1 & ajl == 1)) {
-						ajg += 1;
+					if ((LunarMonth == 0 & Paksha == 1 & AdhikFlag == 1)) {
+						Samvat += 1;
 					}
-					ajn = (short)(ajn + 1);
-					ajm = (short)(ajm + 1);
-					ajh = ajg - 135;
+					LunarMonth = (short)(LunarMonth + 1);
+					Paksha = (short)(Paksha + 1);
+					Saka = Samvat - 135;
 
-					ajo = (short)Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone / 360d - 1, 7d);
-					pTithi.Add (i, aiq);
+					WeekDay = (short)Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone / 360d - 1, 7d);
+					pTithi.Add (i, TithiNo);
 					pDayArr.Add (i, piday.Day);
 					pSunRise.Add (i, sunRiseTime);
 					pSunSet.Add (i, sunSetTime);
-					pDay.Add (i, ajo);
+					pDay.Add (i, WeekDay);
 					pDayDuration.Add (i, dayLength);
 
-					aja = aii;
-					aix = aii;
-					aiw = aii;
-					aiy = aii;
-					aiv = aii - 0.00001;
+					TithiEnd = aii;
+					NakshatraEnd = aii;
+					YogaEnd = aii;
+					KaranaEnd = aii;
+					MoonRasiEnd = aii - 0.00001;
 					t300 = Astronomy.yw (tithiIndex + 1, 30d);
-					k1 = CalculateTransit (aja, t300 * 12, 3, 1);
-					aja = DaysToLocalHours (ref k1);
-					pPaksh.Add (i, ajm - 1);
+					k1 = CalculateTransit (TithiEnd, t300 * 12, 3, 1);
+					TithiEnd = DaysToLocalHours (ref k1);
+					pPaksh.Add (i, Paksha - 1);
 					newdate = i;
 
-					if (k1 < aij) {
+					if (k1 < NextSunRise) {
 						do {
-							AdjustEndHour (ref aja);
-							pTithiEnding.Add (i, aja);
+							AdjustEndHour (ref TithiEnd);
+							pTithiEnding.Add (i, TithiEnd);
 							aii = k1;
 							tempdays = t300;
 							t300 = Astronomy.yw (t300 + 1, 30d);
 							k1 = CalculateTransit (aii, t300 * 12, 3, 1);
-							aja = DaysToLocalHours (ref k1);
+							TithiEnd = DaysToLocalHours (ref k1);
 
-							if (k1 < aij) {
+							if (k1 < NextSunRise) {
 								storevalue = Math.Max (storevalue, i + 1);
 								i += 1;
 								if (!pDayArr.Contains (i)) {
 									pDayArr.Add (i, piday.Day);
-									pDay.Add (i, ajo);
+									pDay.Add (i, WeekDay);
 								}
 								tithiNo = (short)(tempdays % 15 + 1);
-								ajm = (short)Math.Floor (tempdays / 15);
-								ajm = (short)(ajm + 1);
+								Paksha = (short)Math.Floor (tempdays / 15);
+								Paksha = (short)(Paksha + 1);
 								pTithi.Add (i, tithiNo);
-								pPaksh.Add (i, ajm - 1);
+								pPaksh.Add (i, Paksha - 1);
 							}
-						} while (k1 < aij);
+						} while (k1 < NextSunRise);
 					} else {
 						pTithiEnding.Add (i, 0);
 					}
 
 					i = newdate;
-					pNakshatra.Add (i, air - 1);
+					pNakshatra.Add (i, NakshatraNo - 1);
 
 					t300 = Astronomy.yw (nakshatraIndex + 1, 27d);
-					k1 = CalculateTransit (aix, t300 * 40 / 3, 2, 1);
-					aix = DaysToLocalHours (ref k1);
+					k1 = CalculateTransit (NakshatraEnd, t300 * 40 / 3, 2, 1);
+					NakshatraEnd = DaysToLocalHours (ref k1);
 					newdate = i;
-					if (k1 < aij) {
+					if (k1 < NextSunRise) {
 						do {
-							AdjustEndHour (ref aix);
-							pNEnding.Add (i, aix);
+							AdjustEndHour (ref NakshatraEnd);
+							pNEnding.Add (i, NakshatraEnd);
 
 							aii = k1;
 
 							t300 = Astronomy.yw (t300 + 1, 27d);
-							air = (short)(t300);
-							if (air == 0) {
-								air = 27;
+							NakshatraNo = (short)(t300);
+							if (NakshatraNo == 0) {
+								NakshatraNo = 27;
 							}
 							k1 = CalculateTransit (aii, t300 * 40 / 3, 2, 1);
-							aix = DaysToLocalHours (ref k1);
+							NakshatraEnd = DaysToLocalHours (ref k1);
 
-							if (k1 < aij) {
+							if (k1 < NextSunRise) {
 								storevalue = Math.Max (storevalue, i + 1);
 								i += 1;
 								if (!pDayArr.Contains (i)) {
 									pDayArr.Add (i, piday.Day);
-									pDay.Add (i, ajo);
+									pDay.Add (i, WeekDay);
 								}
-								pNakshatra.Add (i, air - 1);
+								pNakshatra.Add (i, NakshatraNo - 1);
 							}
-						} while (k1 < aij);
+						} while (k1 < NextSunRise);
 					} else {
 						pNEnding.Add (i, 0);
 					}
 
 					i = newdate;
 					t300 = Astronomy.yw (yogaIndex + 1, 27d);
-					k1 = CalculateTransit (aiw, t300 * 40 / 3, 4, 1);
-					aiw = DaysToLocalHours (ref k1);
-					ais = (short)(t300);
-					if (ais == 0) {
-						ais = 27;
+					k1 = CalculateTransit (YogaEnd, t300 * 40 / 3, 4, 1);
+					YogaEnd = DaysToLocalHours (ref k1);
+					YogaNo = (short)(t300);
+					if (YogaNo == 0) {
+						YogaNo = 27;
 					}
 
-					pYoga.Add (i, ais - 1);
+					pYoga.Add (i, YogaNo - 1);
 					newdate = i;
-					if (k1 < aij) {
+					if (k1 < NextSunRise) {
 						do {
-							AdjustEndHour (ref aiw);
-							pYEnding.Add (i, aiw);
+							AdjustEndHour (ref YogaEnd);
+							pYEnding.Add (i, YogaEnd);
 							aii = k1;
 							t300 = Astronomy.yw (t300 + 1, 27d);
 							k1 = CalculateTransit (aii, t300 * 40 / 3, 4, 1);
-							aiw = DaysToLocalHours (ref k1);
+							YogaEnd = DaysToLocalHours (ref k1);
 
-							if (k1 < aij) {
+							if (k1 < NextSunRise) {
 								storevalue = Math.Max (storevalue, i + 1);
 
 								i += 1;
 								if (!pDayArr.Contains (i)) {
 									pDayArr.Add (i, piday.Day);
-									pDay.Add (i, ajo);
+									pDay.Add (i, WeekDay);
 								}
-								ais = (short)(t300);
-								if (ais == 0) {
-									ais = 27;
+								YogaNo = (short)(t300);
+								if (YogaNo == 0) {
+									YogaNo = 27;
 								}
-								pYoga.Add (i, ais - 1);
+								pYoga.Add (i, YogaNo - 1);
 							}
-						} while (k1 < aij);
+						} while (k1 < NextSunRise);
 					} else {
 						pYEnding.Add (i, 0);
 					}
 
 					i = newdate;
 					t300 = Astronomy.yw (aitemp + 1, 60d);
-					k1 = CalculateTransit (aiy, t300 * 6, 3, 1);
-					aiy = DaysToLocalHours (ref k1);
-					pKaran.Add (i, ait - 1);
+					k1 = CalculateTransit (KaranaEnd, t300 * 6, 3, 1);
+					KaranaEnd = DaysToLocalHours (ref k1);
+					pKaran.Add (i, KaranaNo - 1);
 
-					if (k1 < aij) {
+					if (k1 < NextSunRise) {
 						do {
-							AdjustEndHour (ref aiy);
+							AdjustEndHour (ref KaranaEnd);
 							if (!pKEnding.Contains (i)) {
-								pKEnding.Add (i, aiy);
+								pKEnding.Add (i, KaranaEnd);
 							} else {
-								pKEnding [i] = aiy;
+								pKEnding [i] = KaranaEnd;
 							}
 							aii = k1;
 							aitemp = (short)t300;
 							t300 = Astronomy.yw (t300 + 1, 60d);
 							k1 = CalculateTransit (aii, t300 * 6, 3, 1);
-							aiy = DaysToLocalHours (ref k1);
+							KaranaEnd = DaysToLocalHours (ref k1);
 
-							if (k1 < aij) {
+							if (k1 < NextSunRise) {
 								storevalue = Math.Max (storevalue, i + 1);
 								i += 1;
 								if (!pDayArr.Contains (i)) {
 									pDayArr.Add (i, piday.Day);
-									pDay.Add (i, ajo);
+									pDay.Add (i, WeekDay);
 								}
 								if (aitemp == 0) {
 									aitemp = 10;
@@ -861,28 +861,28 @@ namespace DallaRa
 								} else {
 									aitemp = (short)((aitemp - 1) % 7);
 								}
-								ait = (short)(aitemp + 1);
-								pKaran.Add (i, ait - 1);
+								KaranaNo = (short)(aitemp + 1);
+								pKaran.Add (i, KaranaNo - 1);
 							}
-						} while (k1 < aij);
+						} while (k1 < NextSunRise);
 					} else {
 						pKEnding.Add (i, 0);
 					}
 
 					i = newdate;
-					t300 = Astronomy.yw (aji, 12d);
-					k1 = CalculateTransit (aiv, t300 * 30, 2, 1);
-					aiv = DaysToLocalHours (ref k1);
+					t300 = Astronomy.yw (MoonRasi, 12d);
+					k1 = CalculateTransit (MoonRasiEnd, t300 * 30, 2, 1);
+					MoonRasiEnd = DaysToLocalHours (ref k1);
 					int rashiNo = 0;
-					if (k1 < aij) {
-						rashiNo = aji % 12;
+					if (k1 < NextSunRise) {
+						rashiNo = MoonRasi % 12;
 					} else {
-						rashiNo = aji - 1;
+						rashiNo = MoonRasi - 1;
 					}
 					pRashi.Add (i, rashiNo);
-					if (k1 < aij) {
-						AdjustEndHour (ref aiv);
-						pREnding.Add (i, aiv);
+					if (k1 < NextSunRise) {
+						AdjustEndHour (ref MoonRasiEnd);
+						pREnding.Add (i, MoonRasiEnd);
 					} else {
 						pREnding.Add (i, 0);
 					}

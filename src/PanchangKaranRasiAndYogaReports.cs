@@ -31,46 +31,46 @@ namespace DallaRa
 					aii = cx.SunRise (Days);
 
 					double x = aii;
-					aij = cx.SunRise (aii+1.5);
+					NextSunRise = cx.SunRise (aii+1.5);
 					double xs = cx.SunSet (aii);
 					double xst = cx.TimeNum (xs);
 					double xrt = cx.TimeNum (x);
 					SunDeg=cx.CalcDegreePanchang(1,aii);
 					MonDeg=cx.CalcDegreePanchang(2,aii);
 					int wd = (int)Math.Floor(Astronomy.yw(MonDeg+SunDeg,360)*3/40);
-					ais = ( short )( wd + 1 );
-					ajo = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
-					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+					YogaNo = ( short )( wd + 1 );
+					WeekDay = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
+					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);
 					//	Yoga
-					aiw = aii;
+					YogaEnd = aii;
 					double xN = Astronomy.yw(wd+1,27);
-					double xtn = CalculateTransit (aiw,xN*360/27,4,1);
-					aiw = DaysToLocalHours(ref xtn);
-					ais = ( short )xN;
-					if(ais == 0 ) ais = 27;
-					pYoga.Add(DayCount,ais - 1);
+					double xtn = CalculateTransit (YogaEnd,xN*360/27,4,1);
+					YogaEnd = DaysToLocalHours(ref xtn);
+					YogaNo = ( short )xN;
+					if(YogaNo == 0 ) YogaNo = 27;
+					pYoga.Add(DayCount,YogaNo - 1);
 					int NextSameDay = DayCount;
 					//	no transition before the next sunrise, so no ending
-					if(!(xtn < aij)) pYEnding.Add(DayCount,0);
-					while(xtn < aij)
+					if(!(xtn < NextSunRise)) pYEnding.Add(DayCount,0);
+					while(xtn < NextSunRise)
 					{
-						AdjustEndHour(ref aiw);
-						pYEnding.Add(DayCount,aiw);
+						AdjustEndHour(ref YogaEnd);
+						pYEnding.Add(DayCount,YogaEnd);
 						aii = xtn;
 						xN = Astronomy.yw(xN+1,27);
 						xtn = CalculateTransit (aii,xN*360/27,4,1);
-						aiw = DaysToLocalHours(ref xtn);
-						if(xtn < aij)
+						YogaEnd = DaysToLocalHours(ref xtn);
+						if(xtn < NextSunRise)
 						{
 							NextOffset = DayCount + 1;
 							++DayCount;
 							if(!pDayArr.Contains(DayCount))
 							{
-								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);
 							}
-							ais = ( short )xN;
-							if(ais == 0 ) ais = 27;
-							pYoga.Add(DayCount,ais - 1);
+							YogaNo = ( short )xN;
+							if(YogaNo == 0 ) YogaNo = 27;
+							pYoga.Add(DayCount,YogaNo - 1);
 						}
 					}
 					DayCount= NextSameDay;
@@ -113,7 +113,7 @@ namespace DallaRa
 					aii = cx.SunRise (Days);
 
 					double x = aii;
-					aij = cx.SunRise (aii+1.5);
+					NextSunRise = cx.SunRise (aii+1.5);
 					double xs = cx.SunSet (aii);
 					double xst = cx.TimeNum (xs);
 					double xrt = cx.TimeNum (x);
@@ -125,45 +125,45 @@ namespace DallaRa
 					if(wd == 60)wd = 10;
 					else if(wd > 56)wd -= 50;
 					else wd = (short)((wd - 1) % 7);
-					ait = ( short )( wd + 1 );
+					KaranaNo = ( short )( wd + 1 );
 					wd = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 6);
-					ajo = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
-					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+					WeekDay = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
+					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);
 					double xN = Astronomy.yw(wd+1,60);
 					double xtn = CalculateTransit (aii,xN*6,3,1);
-					aiy = DaysToLocalHours(ref xtn);
-					pKaran.Add(DayCount,ait - 1);
+					KaranaEnd = DaysToLocalHours(ref xtn);
+					pKaran.Add(DayCount,KaranaNo - 1);
 					int NextSameDay = DayCount;
 					//	no transition before the next sunrise, so no ending
-					if(!(xtn < aij)) pKEnding.Add(DayCount,0);
-					while(xtn < aij)
+					if(!(xtn < NextSunRise)) pKEnding.Add(DayCount,0);
+					while(xtn < NextSunRise)
 					{
-						AdjustEndHour(ref aiy);
+						AdjustEndHour(ref KaranaEnd);
 						if(!pKEnding.Contains(DayCount))
 						{
-							pKEnding.Add(DayCount,aiy);
+							pKEnding.Add(DayCount,KaranaEnd);
 						}
-						else pKEnding[DayCount] = aiy;
+						else pKEnding[DayCount] = KaranaEnd;
 						aii = xtn;
 						wd = (short)xN;
 						xN = Astronomy.yw(xN+1,60);
 						xtn = CalculateTransit (aii,xN*6,3,1);
-						aiy = DaysToLocalHours(ref xtn);
-						if(xtn < aij)
+						KaranaEnd = DaysToLocalHours(ref xtn);
+						if(xtn < NextSunRise)
 						{
 							NextOffset = DayCount + 1;
 							++DayCount;
 							if(!pDayArr.Contains(DayCount))
 							{
-								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);
 							}
 							if(wd == 0)wd = 60;
 							pKaranNo.Add(DayCount,wd);
 							if(wd == 60)wd = 10;
 							else if(wd > 56)wd -= 50;
 							else wd = (short)((wd - 1) % 7);
-							ait = ( short )( wd + 1 );
-							pKaran.Add(DayCount,ait - 1);
+							KaranaNo = ( short )( wd + 1 );
+							pKaran.Add(DayCount,KaranaNo - 1);
 						}
 					}
 					DayCount= NextSameDay;
@@ -205,44 +205,44 @@ namespace DallaRa
 					double Days = cx.Days (piday,tod);
 					aii = cx.SunRise (Days);
 					double x = aii;
-					aij = cx.SunRise (aii+1.5);
+					NextSunRise = cx.SunRise (aii+1.5);
 					double xs = cx.SunSet (aii);
 					double xst = cx.TimeNum (xs);
 					double xrt = cx.TimeNum (x);
 					SunDeg=cx.CalcDegreePanchang(1,aii);
 					MonDeg=cx.CalcDegreePanchang(2,aii);
-					aji = (int)Math.Floor(MonDeg /30)+1;
-					ajo = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
-					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+					MoonRasi = (int)Math.Floor(MonDeg /30)+1;
+					WeekDay = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
+					pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);
 					double TB = 1e-5;
-					aiv = aii-TB;
-					double N = Astronomy.yw(aji,12);
-					double xtn = CalculateTransit (aiv,N*30,2,1);
-					aiv = DaysToLocalHours(ref xtn);
+					MoonRasiEnd = aii-TB;
+					double N = Astronomy.yw(MoonRasi,12);
+					double xtn = CalculateTransit (MoonRasiEnd,N*30,2,1);
+					MoonRasiEnd = DaysToLocalHours(ref xtn);
 					int tAji;
-					if(xtn < aij) tAji = aji % 12;else tAji = aji-1;
+					if(xtn < NextSunRise) tAji = MoonRasi % 12;else tAji = MoonRasi-1;
 					pRashi.Add(DayCount,tAji);
 					int NextSameDay = DayCount;
 					//	no transition before the next sunrise, so no ending
-					if(!(xtn < aij)) pREnding.Add(DayCount,0);
-					while(xtn < aij)
+					if(!(xtn < NextSunRise)) pREnding.Add(DayCount,0);
+					while(xtn < NextSunRise)
 					{
-						AdjustEndHour(ref aiv);
-						pREnding.Add(DayCount,aiv);
+						AdjustEndHour(ref MoonRasiEnd);
+						pREnding.Add(DayCount,MoonRasiEnd);
 						aii = xtn;
-						aji = ( short )N;
+						MoonRasi = ( short )N;
 						N = Astronomy.yw(N+1,12);
 						xtn = CalculateTransit (aii,N*30,2,1);
-						aiv = DaysToLocalHours(ref xtn);
-						if(xtn < aij)
+						MoonRasiEnd = DaysToLocalHours(ref xtn);
+						if(xtn < NextSunRise)
 						{
 							NextOffset = DayCount + 1;
 							++DayCount;
 							if(!pDayArr.Contains(DayCount))
 							{
-								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);
 							}
-							if(xtn < aij)tAji = aji % 12;else tAji = aji-1;
+							if(xtn < NextSunRise)tAji = MoonRasi % 12;else tAji = MoonRasi-1;
 							pRashi.Add(DayCount,tAji);
 						}
 					}
@@ -305,7 +305,7 @@ namespace DallaRa
 					aii = cx.SunRise (Days);
 
 					double x = aii;
-					aij = cx.SunRise (aii+1.5);
+					NextSunRise = cx.SunRise (aii+1.5);
 					double xs = cx.SunSet (aii);
 					double DayDuration = cx.TimeNum(xs) - cx.TimeNum(x);
 					SunDeg=cx.CalcDegreePanchang(1,aii);
@@ -314,212 +314,212 @@ namespace DallaRa
 					int nk = (int)Math.Floor(Astronomy.yw(MonDeg,360) *3/40);
 					int wd = (int)Math.Floor(Astronomy.yw(MonDeg + SunDeg,360) *3/40);
 					int wj = (int)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 6);
-					aiq = ( short )( tt % 15 + 1 );
-					air = ( short )Astronomy.yw(( nk + 1 ),27);
-					if(air == 0 ) air = 27;
-					ais = ( short )( wd + 1 );
-					aji = ( int )Math.Floor(MonDeg/30)+1;
+					TithiNo = ( short )( tt % 15 + 1 );
+					NakshatraNo = ( short )Astronomy.yw(( nk + 1 ),27);
+					if(NakshatraNo == 0 ) NakshatraNo = 27;
+					YogaNo = ( short )( wd + 1 );
+					MoonRasi = ( int )Math.Floor(MonDeg/30)+1;
 					if(wj == 0) wj = 10;
 					else if(wj > 56) wj -= 50;
 					else wj = ( short )( (wj - 1) % 7);
-					ait = ( short )( wj + 1 );
+					KaranaNo = ( short )( wj + 1 );
 					wj = (int)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 6);
 					wj = ( short )( ( wj + 1 ) % 60);
 					if(wj == 0) wj = 10;
 					else if(wj > 56) wj -= 50;
 					else wj = ( short )( (wj - 1) % 7);
-					aiu = ( short )( wj + 1 );
+					NextKaranaNo = ( short )( wj + 1 );
 					wj = (int)Math.Floor(Astronomy.yw(MonDeg - SunDeg,360) / 6);
-					ajl = CalcAdhikMas(ref temp,MonDeg,SunDeg,aii);
-					ajm = ( short )Math.Floor(tt/15.0);
-					ajn = ( short )( (temp + 1)%12 );
+					AdhikFlag = CalcAdhikMas(ref temp,MonDeg,SunDeg,aii);
+					Paksha = ( short )Math.Floor(tt/15.0);
+					LunarMonth = ( short )( (temp + 1)%12 );
 					int chMonth = piday.Month;
-					ajg = piday.Year + 57;	// Samvat
-					if(chMonth < 6 && ajn > 6)ajg -= 1;
-					else if(ajn == 0 && ajm == 1)ajg -= 1;
-					if(ajn == 0 && ajm == 1)if(ajl >= 1)ajg+=1;
-					ajn = ( short )(ajn + 1 );ajm = ( short )(ajm + 1);
-					ajh = ajg - 135;	// Saka year
-					ajo = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
+					Samvat = piday.Year + 57;	// Samvat
+					if(chMonth < 6 && LunarMonth > 6)Samvat -= 1;
+					else if(LunarMonth == 0 && Paksha == 1)Samvat -= 1;
+					if(LunarMonth == 0 && Paksha == 1)if(AdhikFlag >= 1)Samvat+=1;
+					LunarMonth = ( short )(LunarMonth + 1 );Paksha = ( short )(Paksha + 1);
+					Saka = Samvat - 135;	// Saka year
+					WeekDay = ( short )Astronomy.yw( aii + GlobalFunction.ActiveSet.dZone/360 - 1,7 );
 					int PunjabiDate = CalcPunjabiDate(Days);
 					pPunjabiDate.Add(DayCount,PunjabiDate);
 
-					pChSamvat.Add(DayCount,ajg);pChSaka.Add(DayCount,ajh);pChMah.Add(DayCount,ajn-1);pAdhik.Add(DayCount,ajl);
-					pTithi.Add(DayCount,aiq);
-					pDayArr.Add(DayCount,piday.Day);pSunRise.Add(DayCount,aii);pSunSet.Add(DayCount,xs);pDay.Add(DayCount,ajo);
+					pChSamvat.Add(DayCount,Samvat);pChSaka.Add(DayCount,Saka);pChMah.Add(DayCount,LunarMonth-1);pAdhik.Add(DayCount,AdhikFlag);
+					pTithi.Add(DayCount,TithiNo);
+					pDayArr.Add(DayCount,piday.Day);pSunRise.Add(DayCount,aii);pSunSet.Add(DayCount,xs);pDay.Add(DayCount,WeekDay);
 					pDayDuration.Add(DayCount,DayDuration);
 					cx.MoonRiseSet(GlobalFunction.ActiveSet.Latitude,GlobalFunction.ActiveSet.Longitude,piday,ref ss,ref sp);
 					pMoonRise.Add(DayCount,ss);
 					pMoonSet.Add(DayCount,sp);
 
-					aja = aii;
-					aix = aii;
-					aiw = aii;
-					aiy = aii;
-					aiv = aii - 1e-5;
+					TithiEnd = aii;
+					NakshatraEnd = aii;
+					YogaEnd = aii;
+					KaranaEnd = aii;
+					MoonRasiEnd = aii - 1e-5;
 
 					//	Tithi
 					double N = Astronomy.yw(tt+1,30);
-					double xtn = CalculateTransit(aja,N*12,3,1);
-					aja = DaysToLocalHours(ref xtn);
-					pPaksh.Add(DayCount,ajm-1);
-					short AjmFirst = ajm;
-					short AjnFirst = (short)(ajn-1);
+					double xtn = CalculateTransit(TithiEnd,N*12,3,1);
+					TithiEnd = DaysToLocalHours(ref xtn);
+					pPaksh.Add(DayCount,Paksha-1);
+					short AjmFirst = Paksha;
+					short AjnFirst = (short)(LunarMonth-1);
 					int NextSameDay = DayCount;
 					//	no transition before the next sunrise, so no ending
-					if(!(xtn < aij)) pTithiEnding.Add(DayCount,0);
-					while(xtn < aij)
+					if(!(xtn < NextSunRise)) pTithiEnding.Add(DayCount,0);
+					while(xtn < NextSunRise)
 					{
-						AdjustEndHour(ref aja);
-						pTithiEnding.Add(DayCount,aja);
+						AdjustEndHour(ref TithiEnd);
+						pTithiEnding.Add(DayCount,TithiEnd);
 						aii = xtn;
 						double PrevN = N;
 						N = Astronomy.yw(N+1,30);
 						xtn = CalculateTransit(aii,N*12,3,1);
-						aja = DaysToLocalHours(ref xtn);
-						if(xtn < aij)
+						TithiEnd = DaysToLocalHours(ref xtn);
+						if(xtn < NextSunRise)
 						{
 							NextOffset = DayCount + 1;
 							++DayCount;
 							if(!pDayArr.Contains(DayCount))
 							{
-								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);
 							}
 							double tTithi = ( short )( PrevN % 15 + 1 );
-							ajm = ( short )Math.Floor(PrevN/15.0);
-							ajm = ( short )(ajm + 1);
+							Paksha = ( short )Math.Floor(PrevN/15.0);
+							Paksha = ( short )(Paksha + 1);
 							pTithi.Add(DayCount,tTithi);
-							pPaksh.Add(DayCount,ajm-1);
-							if(AjmFirst == ajm)AjnFirst = (short)(ajn-1);
+							pPaksh.Add(DayCount,Paksha-1);
+							if(AjmFirst == Paksha)AjnFirst = (short)(LunarMonth-1);
 							else
 							{
-								if(ajn==12)AjnFirst = 0;else AjnFirst = (short)(ajn-1);
+								if(LunarMonth==12)AjnFirst = 0;else AjnFirst = (short)(LunarMonth-1);
 								double tSunDeg = cx.CalcDegreePanchang(1,xtn);
 								double tMonDeg = cx.CalcDegreePanchang(2,xtn);
-								ajl = CalcAdhikMas(ref tTemp,tMonDeg,tSunDeg,aij);
+								AdhikFlag = CalcAdhikMas(ref tTemp,tMonDeg,tSunDeg,NextSunRise);
 							}
-							pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,ajl);
-							AjmFirst = ajm;
+							pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,AdhikFlag);
+							AjmFirst = Paksha;
 
 						}
 					}
 					DayCount= NextSameDay;
 
 					//	Nakshatra
-					pNakshatra.Add(DayCount,air-1);
+					pNakshatra.Add(DayCount,NakshatraNo-1);
 					N = Astronomy.yw(nk+1,27);
-					xtn = CalculateTransit(aix,N*360/27,2,1);
-					aix = DaysToLocalHours(ref xtn);
+					xtn = CalculateTransit(NakshatraEnd,N*360/27,2,1);
+					NakshatraEnd = DaysToLocalHours(ref xtn);
 					NextSameDay = DayCount;
 					//	no transition before the next sunrise, so no ending
-					if(!(xtn < aij)) pNEnding.Add(DayCount,0);
-					while(xtn < aij)
+					if(!(xtn < NextSunRise)) pNEnding.Add(DayCount,0);
+					while(xtn < NextSunRise)
 					{
-						AdjustEndHour(ref aix);
-						pNEnding.Add(DayCount,aix);
+						AdjustEndHour(ref NakshatraEnd);
+						pNEnding.Add(DayCount,NakshatraEnd);
 						aii = xtn;
 						N = Astronomy.yw(N+1,27);
-						air = ( short )N;
-						if(air == 0 ) air = 27;
+						NakshatraNo = ( short )N;
+						if(NakshatraNo == 0 ) NakshatraNo = 27;
 						xtn = CalculateTransit(aii,N*360/27,2,1);
-						aix = DaysToLocalHours(ref xtn);
-						if(xtn < aij)
+						NakshatraEnd = DaysToLocalHours(ref xtn);
+						if(xtn < NextSunRise)
 						{
 							NextOffset = DayCount + 1;
 							++DayCount;
 							if(!pDayArr.Contains(DayCount))
 							{
-								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);pPaksh.Add(DayCount,ajm-1);
-								pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,ajl);
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);pPaksh.Add(DayCount,Paksha-1);
+								pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,AdhikFlag);
 							}
-							pNakshatra.Add(DayCount,air-1);
+							pNakshatra.Add(DayCount,NakshatraNo-1);
 						}
 					}
 					DayCount= NextSameDay;
 
 					//	Yoga
-					N = Astronomy.yw(ais,27);
-					xtn = CalculateTransit (aiw,N*360/27,4,1);
-					aiw = DaysToLocalHours(ref xtn);
-					ais = ( short )N;
-					if(ais == 0 ) ais = 27;
-					pYoga.Add(DayCount,ais - 1);
+					N = Astronomy.yw(YogaNo,27);
+					xtn = CalculateTransit (YogaEnd,N*360/27,4,1);
+					YogaEnd = DaysToLocalHours(ref xtn);
+					YogaNo = ( short )N;
+					if(YogaNo == 0 ) YogaNo = 27;
+					pYoga.Add(DayCount,YogaNo - 1);
 					NextSameDay = DayCount;
 					//	no transition before the next sunrise, so no ending
-					if(!(xtn < aij)) pYEnding.Add(DayCount,0);
-					while(xtn < aij)
+					if(!(xtn < NextSunRise)) pYEnding.Add(DayCount,0);
+					while(xtn < NextSunRise)
 					{
-						AdjustEndHour(ref aiw);
-						pYEnding.Add(DayCount,aiw);
+						AdjustEndHour(ref YogaEnd);
+						pYEnding.Add(DayCount,YogaEnd);
 						aii = xtn;
 						N = Astronomy.yw(N+1,27);
 						xtn = CalculateTransit (aii,N*360/27,4,1);
-						aiw = DaysToLocalHours(ref xtn);
-						if(xtn < aij)
+						YogaEnd = DaysToLocalHours(ref xtn);
+						if(xtn < NextSunRise)
 						{
 							NextOffset = DayCount + 1;
 							++DayCount;
 							if(!pDayArr.Contains(DayCount))
 							{
-								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);pPaksh.Add(DayCount,ajm-1);
-								pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,ajl);
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);pPaksh.Add(DayCount,Paksha-1);
+								pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,AdhikFlag);
 							}
-							ais = ( short )N;
-							if(ais == 0 ) ais = 27;
-							pYoga.Add(DayCount,ais - 1);
+							YogaNo = ( short )N;
+							if(YogaNo == 0 ) YogaNo = 27;
+							pYoga.Add(DayCount,YogaNo - 1);
 						}
 					}
 					DayCount= NextSameDay;
 
 					//	Karan
 					N = Astronomy.yw(wj+1,60);
-					xtn = CalculateTransit (aiy,N*6,3,1);
-					aiy = DaysToLocalHours(ref xtn);
-					pKaran.Add(DayCount,ait - 1);
+					xtn = CalculateTransit (KaranaEnd,N*6,3,1);
+					KaranaEnd = DaysToLocalHours(ref xtn);
+					pKaran.Add(DayCount,KaranaNo - 1);
 					//	no transition before the next sunrise, so no ending
-					if(!(xtn < aij)) pKEnding.Add(DayCount,0);
-					while(xtn < aij)
+					if(!(xtn < NextSunRise)) pKEnding.Add(DayCount,0);
+					while(xtn < NextSunRise)
 					{
-						AdjustEndHour(ref aiy);
-						if(!pKEnding.Contains(DayCount))pKEnding.Add(DayCount,aiy);
-						else pKEnding[DayCount] = aiy;
+						AdjustEndHour(ref KaranaEnd);
+						if(!pKEnding.Contains(DayCount))pKEnding.Add(DayCount,KaranaEnd);
+						else pKEnding[DayCount] = KaranaEnd;
 						aii = xtn;
 						wj = (int)N;
 						N = Astronomy.yw(N+1,60);
 						xtn = CalculateTransit (aii,N*6,3,1);
-						aiy = DaysToLocalHours(ref xtn);
-						if(xtn < aij)
+						KaranaEnd = DaysToLocalHours(ref xtn);
+						if(xtn < NextSunRise)
 						{
 							NextOffset = DayCount + 1;
 							++DayCount;
 							if(!pDayArr.Contains(DayCount))
 							{
-								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,ajo);pPaksh.Add(DayCount,ajm-1);
-								pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,ajl);
+								pDayArr.Add(DayCount,piday.Day);pDay.Add(DayCount,WeekDay);pPaksh.Add(DayCount,Paksha-1);
+								pChMah.Add(DayCount,AjnFirst);pAdhik.Add(DayCount,AdhikFlag);
 							}
 							if(wj == 0) wj = 10;
 							else if(wj > 56) wj -= 50;
 							else wj = ( short )( (wj - 1) % 7);
-							ait = ( short )( wj + 1 );
-							pKaran.Add(DayCount,ait - 1);
+							KaranaNo = ( short )( wj + 1 );
+							pKaran.Add(DayCount,KaranaNo - 1);
 						}
 					}
 					DayCount= NextSameDay;
 
 
 					//	Rashi
-					N = Astronomy.yw(aji,12);
-					xtn = CalculateTransit(aiv,N*30,2,1);
-					aiv = DaysToLocalHours(ref xtn);
-					if(xtn < aij)
+					N = Astronomy.yw(MoonRasi,12);
+					xtn = CalculateTransit(MoonRasiEnd,N*30,2,1);
+					MoonRasiEnd = DaysToLocalHours(ref xtn);
+					if(xtn < NextSunRise)
 					{
-						pRashi.Add(DayCount,aji % 12);
-						AdjustEndHour(ref aiv);
-						pREnding.Add(DayCount,aiv);
+						pRashi.Add(DayCount,MoonRasi % 12);
+						AdjustEndHour(ref MoonRasiEnd);
+						pREnding.Add(DayCount,MoonRasiEnd);
 					}
 					else
 					{
-						pRashi.Add(DayCount,aji-1);
+						pRashi.Add(DayCount,MoonRasi-1);
 						pREnding.Add(DayCount,0);
 					}
 					DayCount= NextSameDay;
@@ -543,7 +543,7 @@ namespace DallaRa
 			FindNewMoon(ref x,ref MonthNo);
 			Frac = Astronomy.yw(MonthNo,30);
 			MonthNo = Math.Floor(MonthNo /30);
-			ajl = 0;
+			AdhikFlag = 0;
 			if(Frac < 3)
 			{
 				double xx = -360;
@@ -552,7 +552,7 @@ namespace DallaRa
 				double xxx = Astronomy.yw(xx,30);
 				if(xxx > 27)
 				{
-					ajl = 1;
+					AdhikFlag = 1;
 				}
 				x = xr;
 				xx = 360;
@@ -560,7 +560,7 @@ namespace DallaRa
 				xxx = Astronomy.yw(xx,30);
 				if(xxx > 27)
 				{
-					ajl = (short)(ajl + 3);
+					AdhikFlag = (short)(AdhikFlag + 3);
 				}
 			}
 			else if(Frac > 27)
@@ -570,10 +570,10 @@ namespace DallaRa
 				double xxx = Astronomy.yw(xx,30);
 				if(xxx < 3)
 				{
-					ajl = 2;
+					AdhikFlag = 2;
 				}
 			}
-			return(ajl);
+			return(AdhikFlag);
 		}
 		private int CalcPunjabiDate(double d)
 		{
@@ -633,7 +633,7 @@ namespace DallaRa
 			pSign = new Hashtable(1);
 			pNak = new Hashtable(1);
 			Hashtable MyTransArr = new Hashtable(1);
-			aab = aln(PlnNo,x1,x0,out MyDaysArr,out MyTransArr,out RetroArr, RetroFlag,RasiNakFlag);
+			aab = CalcPlanetTransits(PlnNo,x1,x0,out MyDaysArr,out MyTransArr,out RetroArr, RetroFlag,RasiNakFlag);
 			if(aab == 0)
 			{
 				pSign[0]= Convert.ToByte(Math.Floor(Convert.ToDouble(MyTransArr[0])/30));

@@ -58,27 +58,27 @@ namespace DallaRa
                 varTime.Second = 0;
 
                 CalcRegionalCalendar(piday, varTime);
-                if (ajs == 1 && ajy == 2 && ajx == 0 && pCalendarMah > 1)
-                   ajv++;
-                else if (pCalendarMah == 1 && ajs > 1 && pNextMonth == 0)
-                    ajv--;
+                if (CalendarMah == 1 && CalendarPaksh == 2 && CalendarAdhik == 0 && pCalendarMah > 1)
+                   CalendarSamvat++;
+                else if (pCalendarMah == 1 && CalendarMah > 1 && pNextMonth == 0)
+                    CalendarSamvat--;
 
-                if (ajs != pCalendarMah && ajx > 1)
-                    ajx = 0;
+                if (CalendarMah != pCalendarMah && CalendarAdhik > 1)
+                    CalendarAdhik = 0;
 
-                ajs = pCalendarMah;
+                CalendarMah = pCalendarMah;
 
                 if (GlobalFunction.OptCalanderMode == 6)
                 { 
-                    d = (ajv - 2057) * 365.2564 + 104.0 + 30.5 * Astronomy.yw((ajs - 2), 12);
-                    if (ajs == 1 && ajy == 1) d = d - 365.256;
+                    d = (CalendarSamvat - 2057) * 365.2564 + 104.0 + 30.5 * Astronomy.yw((CalendarMah - 2), 12);
+                    if (CalendarMah == 1 && CalendarPaksh == 1) d = d - 365.256;
                 }
                 else
                 {
-                    d = (ajv - 2057) * 365.2564 + 290.0 + 30.5 * Astronomy.yw((ajs - 8), 12);
+                    d = (CalendarSamvat - 2057) * 365.2564 + 290.0 + 30.5 * Astronomy.yw((CalendarMah - 8), 12);
                 }
 
-                ajz = Astronomy.yw((ajs - 2), 12) * 30;
+                ajz = Astronomy.yw((CalendarMah - 2), 12) * 30;
 
 
                 SunDeg = amat.CalcDegree(1, d);
@@ -99,7 +99,7 @@ namespace DallaRa
 
                 double temp = d;
 
-                if (ajx == 0 && dMoonToSunSubtractionTemp < 30)
+                if (CalendarAdhik == 0 && dMoonToSunSubtractionTemp < 30)
                 {
                     ajz = Astronomy.yw(ajz + 30, 360);
                     dMoonToSunSubtraction = -30;
@@ -114,20 +114,20 @@ namespace DallaRa
                     }
                     MonDeg =  amat.CalcDegree(2, d);
                     dMoonToSunSubtraction = Astronomy.yw(MonDeg - SunDeg, 360);
-                    if (dMoonToSunSubtraction < 60) ajx = 1;
+                    if (dMoonToSunSubtraction < 60) CalendarAdhik = 1;
 
 
                 }
                 //Main Part
                 if (GlobalFunction.OptCalanderMode == 6)
-                    ajz = ((ajt - 1) * 12) - ((ajy - 1) * 180);
+                    ajz = ((CalendarTithi - 1) * 12) - ((CalendarPaksh - 1) * 180);
                 else
-                    ajz = ((ajt - 1) * 12) + ((ajy - 1) * 180);
+                    ajz = ((CalendarTithi - 1) * 12) + ((CalendarPaksh - 1) * 180);
 
               
 
                 dMoonToSunSubtraction = dMoonToSunSubtractionTemp - ajz - 360;
-                if (ajx == 2) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
+                if (CalendarAdhik == 2) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                 d = temp;
 
                 for (i = 1; i <= 10; i++)
@@ -178,22 +178,22 @@ namespace DallaRa
             {
                 Astronomy amat = new Astronomy();
 
-                if (ajs < 1)
-                    ajs = ajs + 12;
-                else if (ajs > 12)
-                    ajs = ajs - 12;
+                if (CalendarMah < 1)
+                    CalendarMah = CalendarMah + 12;
+                else if (CalendarMah > 12)
+                    CalendarMah = CalendarMah - 12;
 
                 if (GlobalFunction.OptCalanderMode == 6)
                 {
-                    d = (ajv - 2057) * 365.2564 + 104.0 + 30.5 * Astronomy.yw((ajs - 2), 12);
-                    if (ajs == 1 && ajy == 1) d = d - 365.256;
+                    d = (CalendarSamvat - 2057) * 365.2564 + 104.0 + 30.5 * Astronomy.yw((CalendarMah - 2), 12);
+                    if (CalendarMah == 1 && CalendarPaksh == 1) d = d - 365.256;
                 }
                 else
                 {
-                    d = (ajv - 2057) * 365.2564 + 290.0 + 30.5 * Astronomy.yw((ajs - 8), 12);
+                    d = (CalendarSamvat - 2057) * 365.2564 + 290.0 + 30.5 * Astronomy.yw((CalendarMah - 8), 12);
                 }
 
-                ajz = Astronomy.yw((ajs - 2), 12) * 30;
+                ajz = Astronomy.yw((CalendarMah - 2), 12) * 30;
                 SunDeg = amat.CalcDegree(1, d);
                 dMoonToSunSubtraction = SunDeg - ajz;
                 for (i = 1; i <= 10; i++)
@@ -212,7 +212,7 @@ namespace DallaRa
 
                 double temp = d;
 
-                if (ajx == 0 && dMoonToSunSubtractionTemp < 30)
+                if (CalendarAdhik == 0 && dMoonToSunSubtractionTemp < 30)
                 {
                     ajz = Astronomy.yw(ajz + 30, 360);
                     dMoonToSunSubtraction = -30;
@@ -227,18 +227,18 @@ namespace DallaRa
                     }
                     MonDeg = amat.CalcDegree(2, d);
                     dMoonToSunSubtraction = Astronomy.yw(MonDeg - SunDeg, 360);
-                    if (dMoonToSunSubtraction < 60) ajx = 1;
+                    if (dMoonToSunSubtraction < 60) CalendarAdhik = 1;
 
 
                 }
                 //Main Part
                 if (GlobalFunction.OptCalanderMode == 6)
-                    ajz = ((ajt - 1) * 12) - ((ajy - 1) * 180);
+                    ajz = ((CalendarTithi - 1) * 12) - ((CalendarPaksh - 1) * 180);
                 else
-                    ajz = ((ajt - 1) * 12) + ((ajy - 1) * 180);
+                    ajz = ((CalendarTithi - 1) * 12) + ((CalendarPaksh - 1) * 180);
 
                 dMoonToSunSubtraction = dMoonToSunSubtractionTemp - ajz - 360;
-                if (ajx == 2) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
+                if (CalendarAdhik == 2) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                 d = temp;
 
                 for (i = 1; i <= 10; i++)
@@ -284,22 +284,22 @@ namespace DallaRa
                 Int16 i;
                 Astronomy amat = new Astronomy();
 
-                if (ajs < 1)
-                    ajs = ajs + 12;
-                else if (ajs > 12)
-                    ajs = ajs - 12;
+                if (CalendarMah < 1)
+                    CalendarMah = CalendarMah + 12;
+                else if (CalendarMah > 12)
+                    CalendarMah = CalendarMah - 12;
 
                 if (GlobalFunction.OptCalanderMode == 6)
                 {
-                    d = (ajv - 2057) * 365.2564 + 104.0 + 30.5 * Astronomy.yw((ajs - 2), 12);
-                    if (ajs == 1 && ajy == 1) d = d - 365.256;
+                    d = (CalendarSamvat - 2057) * 365.2564 + 104.0 + 30.5 * Astronomy.yw((CalendarMah - 2), 12);
+                    if (CalendarMah == 1 && CalendarPaksh == 1) d = d - 365.256;
                 }
                 else
                 {
-                    d = (ajv - 2057) * 365.2564 + 290.0 + 30.5 * Astronomy.yw((ajs - 8), 12);
+                    d = (CalendarSamvat - 2057) * 365.2564 + 290.0 + 30.5 * Astronomy.yw((CalendarMah - 8), 12);
                 }
 
-                ajz = Astronomy.yw((ajs - 2), 12) * 30;
+                ajz = Astronomy.yw((CalendarMah - 2), 12) * 30;
                 SunDeg = amat.CalcDegree(1, d);
                 dMoonToSunSubtraction = SunDeg - ajz;
                 for (i = 1; i <= 10; i++)
@@ -319,7 +319,7 @@ namespace DallaRa
                 double temp = d;
 
 
-                if (ajx == 0 && dMoonToSunSubtractionTemp < 30)
+                if (CalendarAdhik == 0 && dMoonToSunSubtractionTemp < 30)
                 {
                     ajz = Astronomy.yw(ajz + 30, 360);
                     dMoonToSunSubtraction = -30;
@@ -334,18 +334,18 @@ namespace DallaRa
                     }
                     MonDeg = amat.CalcDegree(2, d);
                     dMoonToSunSubtraction = Astronomy.yw(MonDeg - SunDeg, 360);
-                    if (dMoonToSunSubtraction < 60) ajx = 1;
+                    if (dMoonToSunSubtraction < 60) CalendarAdhik = 1;
 
 
                 }
                 //Main Part
                 if (GlobalFunction.OptCalanderMode == 6)
-                    ajz = ((ajt - 1) * 12) - ((ajy - 1) * 180);
+                    ajz = ((CalendarTithi - 1) * 12) - ((CalendarPaksh - 1) * 180);
                 else
-                    ajz = ((ajt - 1) * 12) + ((ajy - 1) * 180);
+                    ajz = ((CalendarTithi - 1) * 12) + ((CalendarPaksh - 1) * 180);
 
                 dMoonToSunSubtraction = dMoonToSunSubtractionTemp - ajz - 360;
-                if (ajx == 2) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
+                if (CalendarAdhik == 2) dMoonToSunSubtraction = dMoonToSunSubtraction - 360;
                 d = temp;
                 for (i = 1; i <= 10; i++)
                 {
@@ -453,12 +453,12 @@ namespace DallaRa
                 int j1 = 0;
                 GlobalFunction.OptCalanderMode = 6; //the Chaitradi purnimanta months the job counts, in any calendar mode
                 GetSamvat(piday, out j1, out i);
-                aju = i;
-                ajv = j1;
-                ajt = 1;
-                ajy = 2;
-                ajs = pCalendarMah;
-                dtDate = CalendarLunarToGregorian(ajs);
+                CalendarSaka = i;
+                CalendarSamvat = j1;
+                CalendarTithi = 1;
+                CalendarPaksh = 2;
+                CalendarMah = pCalendarMah;
+                dtDate = CalendarLunarToGregorian(CalendarMah);
                 dtEndDate = new DateTime(dtDate.Year, dtDate.Month, dtDate.Day);
                 dtDate.StrToDtType(dtEndDate.ToString(c.wg(1246008974)));
                 //
@@ -467,19 +467,19 @@ namespace DallaRa
                 dtDate.StrToDtType(dtEndDate1.ToString(c.wg(1246008974)));
 
                 GetSamvat(dtDate, out j1, out i);
-                aju = i;
-                ajv = j1;
-                ajt = 1;
-                ajy = 2;
-                ajs = pCalendarMah + 1;
-                dtDate = CalendarLunarToGregorian(ajs);
+                CalendarSaka = i;
+                CalendarSamvat = j1;
+                CalendarTithi = 1;
+                CalendarPaksh = 2;
+                CalendarMah = pCalendarMah + 1;
+                dtDate = CalendarLunarToGregorian(CalendarMah);
                 dtEndDate2 = new DateTime(dtDate.Year, dtDate.Month, dtDate.Day);
                 dtEndDate2 = dtEndDate2.AddDays(-1);
                 dtDate.StrToDtType(dtEndDate2.ToString(c.wg(1246008974)));
 
                 CalcRegionalCalendar(dtDate, varTime);
-                dtDate = this.CalendarLunarToGregorian(dtDate, ajs, 0);
-                var zj = ajt;
+                dtDate = this.CalendarLunarToGregorian(dtDate, CalendarMah, 0);
+                var zj = CalendarTithi;
       
                 if (zj == 15)
                     dtEndDate2 = new DateTime(dtDate.Year, dtDate.Month, dtDate.Day);
@@ -489,7 +489,7 @@ namespace DallaRa
                     d1 = amat.Days(dtDate, varTime);
                     d2 = amat.SunRise(d1 + zj);
                     ajz = (int)(Astronomy.yw(amat.moon1(d2) - amat.earth(d2), 360) / 12);
-                    ajz = Astronomy.yw(ajt - 1 + zj - ajz, 15);
+                    ajz = Astronomy.yw(CalendarTithi - 1 + zj - ajz, 15);
                     if (ajz > 7)
                         ajz = ajz - 15;
                     dtDate.Day = dtDate.Day + (zj + (int)ajz);
@@ -499,7 +499,7 @@ namespace DallaRa
                         d1 = amat.Days(dtDate, varTime);
                         d2 = amat.SunRise(d1);
                         ajz = (int)(Astronomy.yw(amat.moon1(d2) - amat.earth(d2), 360) / 12);
-                        ajz = Astronomy.yw(ajt - 1 + zj - ajz, 15);
+                        ajz = Astronomy.yw(CalendarTithi - 1 + zj - ajz, 15);
                         if (ajz > 0)
                             dtDate.Day = dtDate.Day - 1;
                     }
@@ -521,7 +521,7 @@ namespace DallaRa
                 FillBinaryData(dtDate, dtDate1);
                 pStartDate.StrToDtType(dtEndDate.ToString(c.wg(1246008974)));
                 pEndDate.StrToDtType(dtEndDate2.ToString(c.wg(1246008974)));
-                ReturnValue = aln(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref dtDate, dtStartDate, dtEndDate1, dtEndDate, dtEndDate2);
+                ReturnValue = FindEvents(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref dtDate, dtStartDate, dtEndDate1, dtEndDate, dtEndDate2);
 
             }
             catch (Exception ex)
@@ -581,13 +581,13 @@ namespace DallaRa
                 GlobalFunction.Lmt = 12964;
                 GlobalFunction.Lmt1 = GlobalFunction.Lmt - 2000;
                 
-                ajv = pSamvat;
-                ajy = 1;
-                ajs = 1;
-                ajt = 1;
+                CalendarSamvat = pSamvat;
+                CalendarPaksh = 1;
+                CalendarMah = 1;
+                CalendarTithi = 1;
                 int calmode = GlobalFunction.OptCalanderMode;
                 GlobalFunction.OptCalanderMode = 6; //the Chaitradi year the job counts, in any calendar mode
-                piday = CalendarLunarToGregorian(ajs);
+                piday = CalendarLunarToGregorian(CalendarMah);
                 GlobalFunction.OptCalanderMode = (byte)calmode;
                 GlobalFunction.NormalDate(ref piday.Day, ref piday.Month, ref piday.Year);
                 d1 = amat.SunRise(amat.Days(piday, varTime));
@@ -609,10 +609,10 @@ namespace DallaRa
                 }
 
                 dt1 = new DateTime(piday.Year, piday.Month, piday.Day);
-                ajy = 2;
-                ajt = 15;
+                CalendarPaksh = 2;
+                CalendarTithi = 15;
                 GlobalFunction.OptCalanderMode = 6;
-                piday = CalendarLunarToGregorian(ajs);
+                piday = CalendarLunarToGregorian(CalendarMah);
                 GlobalFunction.OptCalanderMode = (byte)calmode;
                 GlobalFunction.NormalDate(ref piday.Day, ref piday.Month, ref piday.Year);
                 dt2 = new DateTime(piday.Year, piday.Month, piday.Day);
@@ -631,7 +631,7 @@ namespace DallaRa
                 var dt5A = new DtType();
                 dt5A.StrToDtType(dt1.ToString(c.wg(1246008974)));
 
-                ReturnValue = aln(ref dt5A, out strFestival, out strDate,out strFestivalEventVal, langcode, ref piday, dt3, dt4, dt1, dt2);
+                ReturnValue = FindEvents(ref dt5A, out strFestival, out strDate,out strFestivalEventVal, langcode, ref piday, dt3, dt4, dt1, dt2);
 
                 
             }

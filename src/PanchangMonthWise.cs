@@ -102,7 +102,7 @@ namespace DallaRa
 			DTBinaryFile = new System.Data.DataTable(); 
 			System.Data.DataColumnCollection columns = DTBinaryFile.Columns; 
 			columns.AddRange(new System.Data.DataColumn[] {new System.Data.DataColumn("FDATE", typeof(double)), new System.Data.DataColumn("NMAS", typeof(int)), new System.Data.DataColumn("NPAKSHI", typeof(int)), new System.Data.DataColumn("NTITHI", typeof(int)), new System.Data.DataColumn("NSUNRASI", typeof(int)), new System.Data.DataColumn("NMOONRASI", typeof(int)), new System.Data.DataColumn("NYOGA", typeof(int)), new System.Data.DataColumn("NPAKSHI2", typeof(int)), new System.Data.DataColumn("NKAREN", typeof(int)), new System.Data.DataColumn("ID", typeof(long))}); 
-			//The names the festival engines read: sequence and end of a record (aln, PanchangFestivalWise), month and tithi (PanchangFestivalWise) 
+			//The names the festival engines read: sequence and end of a record (FindEvents, PanchangFestivalWise), month and tithi (PanchangFestivalWise) 
 			columns.AddRange(new System.Data.DataColumn[] {new System.Data.DataColumn("rDay", typeof(long), "ID"), new System.Data.DataColumn("rValue", typeof(double), "FDATE"), new System.Data.DataColumn("sereal", typeof(long), "ID"), new System.Data.DataColumn("solarday", typeof(double), "FDATE"), new System.Data.DataColumn("sthiti", typeof(int), "NMAS"), new System.Data.DataColumn("thithi", typeof(int), "NPAKSHI"), new System.Data.DataColumn("lunarday", typeof(int), "NPAKSHI")}); 
 			 
 			Astronomy SunRise = new Astronomy(); 
@@ -690,7 +690,7 @@ namespace DallaRa
 				 
 				FillBinaryData(day, day1); 
 				 
-				result = aln(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref day, fromdt, todt, wrkfrmdt, wrktodt); 
+				result = FindEvents(ref piday, out strFestival, out strDate, out strFestivalEventVal, langcode, ref day, fromdt, todt, wrkfrmdt, wrktodt); 
 			} 
 			catch (Exception) 
 			{ 

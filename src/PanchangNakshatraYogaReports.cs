@@ -44,9 +44,9 @@ namespace DallaRa
                             double mSunRise = aii;
 
                             // calc vara
-                            ajo = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone /360- 1, 7));
+                            WeekDay = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone /360- 1, 7));
                             // calc sunRiseNextDay
-                            aij = utilities.SunRise (aii + 1.5);
+                            NextSunRise = utilities.SunRise (aii + 1.5);
 
                             // calc nakshatra
                             MonDeg = utilities.CalcDegreePanchang (2, aii);
@@ -56,50 +56,50 @@ namespace DallaRa
                             pyYStart = 0;
                             // check for the condition
                             // 1st case
-                            if ((ajo == 0 && (mInTimeDay == 12 || mInTimeDay == 18 || mInTimeDay == 11 || mInTimeDay == 20 || mInTimeDay == 25 || mInTimeDay == 7 || mInTimeDay == 0))
-                                || (ajo == 1 && (mInTimeDay == 21 || mInTimeDay == 3 || mInTimeDay == 4 || mInTimeDay == 7 || mInTimeDay == 16))
-                                || (ajo == 2 && (mInTimeDay == 0 || mInTimeDay == 25 || mInTimeDay == 2 || mInTimeDay == 8))
-                                || (ajo == 3 && (mInTimeDay == 3 || mInTimeDay == 16 || mInTimeDay == 12 || mInTimeDay == 2 || mInTimeDay == 4))
-                                || (ajo == 4 && (mInTimeDay == 26 || mInTimeDay == 16 || mInTimeDay == 0 || mInTimeDay == 6 || mInTimeDay == 7))
-                                || (ajo == 5 && (mInTimeDay == 26 || mInTimeDay == 16 || mInTimeDay == 0 || mInTimeDay == 6 || mInTimeDay == 21))
-                                || (ajo == 6 && (mInTimeDay == 21 || mInTimeDay == 3 || mInTimeDay == 14))
+                            if ((WeekDay == 0 && (mInTimeDay == 12 || mInTimeDay == 18 || mInTimeDay == 11 || mInTimeDay == 20 || mInTimeDay == 25 || mInTimeDay == 7 || mInTimeDay == 0))
+                                || (WeekDay == 1 && (mInTimeDay == 21 || mInTimeDay == 3 || mInTimeDay == 4 || mInTimeDay == 7 || mInTimeDay == 16))
+                                || (WeekDay == 2 && (mInTimeDay == 0 || mInTimeDay == 25 || mInTimeDay == 2 || mInTimeDay == 8))
+                                || (WeekDay == 3 && (mInTimeDay == 3 || mInTimeDay == 16 || mInTimeDay == 12 || mInTimeDay == 2 || mInTimeDay == 4))
+                                || (WeekDay == 4 && (mInTimeDay == 26 || mInTimeDay == 16 || mInTimeDay == 0 || mInTimeDay == 6 || mInTimeDay == 7))
+                                || (WeekDay == 5 && (mInTimeDay == 26 || mInTimeDay == 16 || mInTimeDay == 0 || mInTimeDay == 6 || mInTimeDay == 21))
+                                || (WeekDay == 6 && (mInTimeDay == 21 || mInTimeDay == 3 || mInTimeDay == 14))
                                 )
                                 {
                                     // startYogaTime taking at start
                                     pyYStart = aii;
                                     tempmTransitTime = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
-                                    if (tempmTransitTime > aij)
-                                        pyEnding = aij;
+                                    if (tempmTransitTime > NextSunRise)
+                                        pyEnding = NextSunRise;
                                     else
                                         pyEnding = tempmTransitTime;
                                 } else
                                 {
-                                    MonDeg = utilities.CalcDegreePanchang(2, aij);
+                                    MonDeg = utilities.CalcDegreePanchang(2, NextSunRise);
                                     short mInTimeDayNextDay = ((short)(Math.Floor (Astronomy.yw (MonDeg, 360.0) * 3 / 40)));
-                                    if ((ajo == 0 && (mInTimeDayNextDay == 12 || mInTimeDayNextDay == 18 || mInTimeDayNextDay == 11 || mInTimeDayNextDay == 20 || mInTimeDayNextDay == 25 || mInTimeDayNextDay == 7 || mInTimeDayNextDay == 0))
-                                        || (ajo == 1 && (mInTimeDayNextDay == 21 || mInTimeDayNextDay == 3 || mInTimeDayNextDay == 4 || mInTimeDayNextDay == 7 || mInTimeDayNextDay == 16))
-                                        || (ajo == 2 && (mInTimeDayNextDay == 0 || mInTimeDayNextDay == 25 || mInTimeDayNextDay == 2 || mInTimeDayNextDay == 8))
-                                        || (ajo == 3 && (mInTimeDayNextDay == 3 || mInTimeDayNextDay == 16 || mInTimeDayNextDay == 12 || mInTimeDayNextDay == 2 || mInTimeDayNextDay == 4))
-                                        || (ajo == 4 && (mInTimeDayNextDay == 26 || mInTimeDayNextDay == 16 || mInTimeDayNextDay == 0 || mInTimeDayNextDay == 6 || mInTimeDayNextDay == 7))
-                                        || (ajo == 5 && (mInTimeDayNextDay == 26 || mInTimeDayNextDay == 16 || mInTimeDayNextDay == 0 || mInTimeDayNextDay == 6 || mInTimeDayNextDay == 21))
-                                        || (ajo == 6 && (mInTimeDayNextDay == 21 || mInTimeDayNextDay == 3 || mInTimeDayNextDay == 14))
+                                    if ((WeekDay == 0 && (mInTimeDayNextDay == 12 || mInTimeDayNextDay == 18 || mInTimeDayNextDay == 11 || mInTimeDayNextDay == 20 || mInTimeDayNextDay == 25 || mInTimeDayNextDay == 7 || mInTimeDayNextDay == 0))
+                                        || (WeekDay == 1 && (mInTimeDayNextDay == 21 || mInTimeDayNextDay == 3 || mInTimeDayNextDay == 4 || mInTimeDayNextDay == 7 || mInTimeDayNextDay == 16))
+                                        || (WeekDay == 2 && (mInTimeDayNextDay == 0 || mInTimeDayNextDay == 25 || mInTimeDayNextDay == 2 || mInTimeDayNextDay == 8))
+                                        || (WeekDay == 3 && (mInTimeDayNextDay == 3 || mInTimeDayNextDay == 16 || mInTimeDayNextDay == 12 || mInTimeDayNextDay == 2 || mInTimeDayNextDay == 4))
+                                        || (WeekDay == 4 && (mInTimeDayNextDay == 26 || mInTimeDayNextDay == 16 || mInTimeDayNextDay == 0 || mInTimeDayNextDay == 6 || mInTimeDayNextDay == 7))
+                                        || (WeekDay == 5 && (mInTimeDayNextDay == 26 || mInTimeDayNextDay == 16 || mInTimeDayNextDay == 0 || mInTimeDayNextDay == 6 || mInTimeDayNextDay == 21))
+                                        || (WeekDay == 6 && (mInTimeDayNextDay == 21 || mInTimeDayNextDay == 3 || mInTimeDayNextDay == 14))
                                         )
                                         {
                                             // calculate endtime
-                                            pyEnding = aij;
+                                            pyEnding = NextSunRise;
                                             tempmTransitTime = CalculateTransit(aii, ((mInTimeDayNextDay) * 40f / 3f), 2, 1);
                                             pyYStart = tempmTransitTime;
                                         } else
                                         {
                                             if (((mInTimeDayNextDay - mInTimeDay + 27) % 27) == 2)
                                                 {
-                                                    if ((ajo == 0 && (mInTimeDayNextDay == 13 || mInTimeDayNextDay == 19 || mInTimeDayNextDay == 12 || mInTimeDayNextDay == 21 || mInTimeDayNextDay == 26 || mInTimeDayNextDay == 8 || mInTimeDayNextDay == 1))
-                                                        || (ajo == 1 && (mInTimeDayNextDay == 22 || mInTimeDayNextDay == 4 || mInTimeDayNextDay == 5 || mInTimeDayNextDay == 8 || mInTimeDayNextDay == 17))
-                                                        || (ajo == 2 && (mInTimeDayNextDay == 1 || mInTimeDayNextDay == 26 || mInTimeDayNextDay == 3 || mInTimeDayNextDay == 9))
-                                                        || (ajo == 3 && (mInTimeDayNextDay == 4 || mInTimeDayNextDay == 17 || mInTimeDayNextDay == 13 || mInTimeDayNextDay == 3 || mInTimeDayNextDay == 5))
-                                                        || (ajo == 4 && (mInTimeDayNextDay == 0 || mInTimeDayNextDay == 17 || mInTimeDayNextDay == 1 || mInTimeDayNextDay == 7 || mInTimeDayNextDay == 8))
-                                                        || (ajo == 5 && (mInTimeDayNextDay == 0 || mInTimeDayNextDay == 17 || mInTimeDayNextDay == 1 || mInTimeDayNextDay == 7 || mInTimeDayNextDay == 22))
-                                                        || (ajo == 6 && (mInTimeDayNextDay == 22 || mInTimeDayNextDay == 4 || mInTimeDayNextDay == 15))
+                                                    if ((WeekDay == 0 && (mInTimeDayNextDay == 13 || mInTimeDayNextDay == 19 || mInTimeDayNextDay == 12 || mInTimeDayNextDay == 21 || mInTimeDayNextDay == 26 || mInTimeDayNextDay == 8 || mInTimeDayNextDay == 1))
+                                                        || (WeekDay == 1 && (mInTimeDayNextDay == 22 || mInTimeDayNextDay == 4 || mInTimeDayNextDay == 5 || mInTimeDayNextDay == 8 || mInTimeDayNextDay == 17))
+                                                        || (WeekDay == 2 && (mInTimeDayNextDay == 1 || mInTimeDayNextDay == 26 || mInTimeDayNextDay == 3 || mInTimeDayNextDay == 9))
+                                                        || (WeekDay == 3 && (mInTimeDayNextDay == 4 || mInTimeDayNextDay == 17 || mInTimeDayNextDay == 13 || mInTimeDayNextDay == 3 || mInTimeDayNextDay == 5))
+                                                        || (WeekDay == 4 && (mInTimeDayNextDay == 0 || mInTimeDayNextDay == 17 || mInTimeDayNextDay == 1 || mInTimeDayNextDay == 7 || mInTimeDayNextDay == 8))
+                                                        || (WeekDay == 5 && (mInTimeDayNextDay == 0 || mInTimeDayNextDay == 17 || mInTimeDayNextDay == 1 || mInTimeDayNextDay == 7 || mInTimeDayNextDay == 22))
+                                                        || (WeekDay == 6 && (mInTimeDayNextDay == 22 || mInTimeDayNextDay == 4 || mInTimeDayNextDay == 15))
                                                         )
                                                         {
                                                             pyYStart = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
@@ -137,9 +137,9 @@ namespace DallaRa
                                     mup++;
                                 }
                             piday = utilities.AddDays (piday, 1);
-                            aii = aij;
+                            aii = NextSunRise;
 
-                            ajo = ((short)((ajo + 1) % 7));
+                            WeekDay = ((short)((WeekDay + 1) % 7));
                         }
                 } catch (Exception ex)
                 {}
@@ -185,9 +185,9 @@ namespace DallaRa
                             double mSunRise = aii;
 
                             // calc vara
-                            ajo = (short)(Astronomy.yw (aii +GlobalFunction.ActiveSet.dZone /360- 1, 7));
+                            WeekDay = (short)(Astronomy.yw (aii +GlobalFunction.ActiveSet.dZone /360- 1, 7));
                             // calc sunRiseNextDay
-                            aij = utilities.SunRise (aii + 1.5);
+                            NextSunRise = utilities.SunRise (aii + 1.5);
 
                             // calc nakshatra
                             MonDeg = utilities.CalcDegreePanchang (2, aii);
@@ -197,50 +197,50 @@ namespace DallaRa
                             pyYStart = 0;
                             // check for the condition
                             // 1st case
-                            if ((ajo == 0 && mInTimeDay == 12)
-                                || (ajo == 1 && mInTimeDay == 4)
-                                || (ajo == 2 && mInTimeDay == 0)
-                                || (ajo == 3 && mInTimeDay == 16)
-                                || (ajo == 4 && mInTimeDay == 7)
-                                || (ajo == 5 && mInTimeDay == 26)
-                                || (ajo == 6 && mInTimeDay == 3)
+                            if ((WeekDay == 0 && mInTimeDay == 12)
+                                || (WeekDay == 1 && mInTimeDay == 4)
+                                || (WeekDay == 2 && mInTimeDay == 0)
+                                || (WeekDay == 3 && mInTimeDay == 16)
+                                || (WeekDay == 4 && mInTimeDay == 7)
+                                || (WeekDay == 5 && mInTimeDay == 26)
+                                || (WeekDay == 6 && mInTimeDay == 3)
                                 )
                                 {
                                     // startYogaTime taking at start
                                     pyYStart = aii;
                                     tempmTransitTime = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
-                                    if (tempmTransitTime > aij)
-                                        pyEnding = aij;
+                                    if (tempmTransitTime > NextSunRise)
+                                        pyEnding = NextSunRise;
                                     else
                                         pyEnding = tempmTransitTime;
                                 } else
                                 {
-                                    MonDeg = utilities.CalcDegreePanchang (2, aij);
+                                    MonDeg = utilities.CalcDegreePanchang (2, NextSunRise);
                                     short mInTimeDayNextDay = ((short)(Math.Floor (Astronomy.yw (MonDeg, 360.0) * 3 / 40)));
-                                    if ((ajo == 0 && mInTimeDayNextDay == 12)
-                                        || (ajo == 1 && mInTimeDayNextDay == 4)
-                                        || (ajo == 2 && mInTimeDayNextDay == 0)
-                                        || (ajo == 3 && mInTimeDayNextDay == 16)
-                                        || (ajo == 4 && mInTimeDayNextDay == 7)
-                                        || (ajo == 5 && mInTimeDayNextDay == 26)
-                                        || (ajo == 6 && mInTimeDayNextDay == 3)
+                                    if ((WeekDay == 0 && mInTimeDayNextDay == 12)
+                                        || (WeekDay == 1 && mInTimeDayNextDay == 4)
+                                        || (WeekDay == 2 && mInTimeDayNextDay == 0)
+                                        || (WeekDay == 3 && mInTimeDayNextDay == 16)
+                                        || (WeekDay == 4 && mInTimeDayNextDay == 7)
+                                        || (WeekDay == 5 && mInTimeDayNextDay == 26)
+                                        || (WeekDay == 6 && mInTimeDayNextDay == 3)
                                         )
                                         {
                                             // calculate endtime
-                                            pyEnding = aij;
+                                            pyEnding = NextSunRise;
                                             tempmTransitTime = CalculateTransit(aii, ((mInTimeDayNextDay) * 40f / 3f), 2, 1);
                                             pyYStart = tempmTransitTime;
                                         } else
                                         {
                                             if (((mInTimeDayNextDay - mInTimeDay + 27) % 27) == 2)
                                                 {
-                                                    if ((ajo == 0 && mInTimeDayNextDay == 13)
-                                                        || (ajo == 1 && mInTimeDayNextDay == 5)
-                                                        || (ajo == 2 && mInTimeDayNextDay == 1)
-                                                        || (ajo == 3 && mInTimeDayNextDay == 17)
-                                                        || (ajo == 4 && mInTimeDayNextDay == 8)
-                                                        || (ajo == 5 && mInTimeDayNextDay == 0)
-                                                        || (ajo == 6 && mInTimeDayNextDay == 4)
+                                                    if ((WeekDay == 0 && mInTimeDayNextDay == 13)
+                                                        || (WeekDay == 1 && mInTimeDayNextDay == 5)
+                                                        || (WeekDay == 2 && mInTimeDayNextDay == 1)
+                                                        || (WeekDay == 3 && mInTimeDayNextDay == 17)
+                                                        || (WeekDay == 4 && mInTimeDayNextDay == 8)
+                                                        || (WeekDay == 5 && mInTimeDayNextDay == 0)
+                                                        || (WeekDay == 6 && mInTimeDayNextDay == 4)
                                                         )
                                                         {
                                                             pyYStart = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
@@ -278,9 +278,9 @@ namespace DallaRa
                                     mup++;
                                 }
                             piday = utilities.AddDays (piday, 1);
-                            aii = aij;
+                            aii = NextSunRise;
 
-                            ajo = ((short)((ajo + 1) % 7));
+                            WeekDay = ((short)((WeekDay + 1) % 7));
                         }
                 } catch (Exception ex)
                 {}
@@ -329,9 +329,9 @@ namespace DallaRa
                             double mSunRise = aii;
 
                             // calculate the vara
-                            ajo = (short)(Astronomy.yw (aii +GlobalFunction.ActiveSet.dZone /360- 1, 7));
+                            WeekDay = (short)(Astronomy.yw (aii +GlobalFunction.ActiveSet.dZone /360- 1, 7));
                             // calculate sunRiseNextDay
-                            aij = utilities.SunRise (aii + 1.5);
+                            NextSunRise = utilities.SunRise (aii + 1.5);
 
                             // calc nakshatra
                             MonDeg = utilities.CalcDegreePanchang (2, aii);
@@ -341,50 +341,50 @@ namespace DallaRa
                             pyYStart = 0;
                             // check for the condition
                             // 1st case
-                            if ((ajo == 0 && mInTimeDay == 18)
-                                || (ajo == 1 && mInTimeDay == 21)
-                                || (ajo == 2 && mInTimeDay == 25)
-                                || (ajo == 3 && mInTimeDay == 2)
-                                || (ajo == 4 && mInTimeDay == 6)
-                                || (ajo == 5 && mInTimeDay == 10)
-                                || (ajo == 6 && mInTimeDay == 14)
+                            if ((WeekDay == 0 && mInTimeDay == 18)
+                                || (WeekDay == 1 && mInTimeDay == 21)
+                                || (WeekDay == 2 && mInTimeDay == 25)
+                                || (WeekDay == 3 && mInTimeDay == 2)
+                                || (WeekDay == 4 && mInTimeDay == 6)
+                                || (WeekDay == 5 && mInTimeDay == 10)
+                                || (WeekDay == 6 && mInTimeDay == 14)
                                 )
                                 {
                                     // startYogaTime taking at start
                                     pyYStart = aii;
                                     tempmTransitTime = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
-                                    if (tempmTransitTime > aij)
-                                        pyEnding = aij;
+                                    if (tempmTransitTime > NextSunRise)
+                                        pyEnding = NextSunRise;
                                     else
                                         pyEnding = tempmTransitTime;
                                 } else
                                 {
-                                    MonDeg = utilities.CalcDegreePanchang (2, aij);
+                                    MonDeg = utilities.CalcDegreePanchang (2, NextSunRise);
                                     short mInTimeDayNextDay = ((short)(Math.Floor (Astronomy.yw (MonDeg, 360.0) * 3 / 40)));
-                                    if ((ajo == 0 && mInTimeDayNextDay == 18)
-                                        || (ajo == 1 && mInTimeDayNextDay == 21)
-                                        || (ajo == 2 && mInTimeDayNextDay == 25)
-                                        || (ajo == 3 && mInTimeDayNextDay == 2)
-                                        || (ajo == 4 && mInTimeDayNextDay == 6)
-                                        || (ajo == 5 && mInTimeDayNextDay == 10)
-                                        || (ajo == 6 && mInTimeDayNextDay == 14)
+                                    if ((WeekDay == 0 && mInTimeDayNextDay == 18)
+                                        || (WeekDay == 1 && mInTimeDayNextDay == 21)
+                                        || (WeekDay == 2 && mInTimeDayNextDay == 25)
+                                        || (WeekDay == 3 && mInTimeDayNextDay == 2)
+                                        || (WeekDay == 4 && mInTimeDayNextDay == 6)
+                                        || (WeekDay == 5 && mInTimeDayNextDay == 10)
+                                        || (WeekDay == 6 && mInTimeDayNextDay == 14)
                                         )
                                         {
                                             // calculate endtime
-                                            pyEnding = aij;
+                                            pyEnding = NextSunRise;
                                             tempmTransitTime = CalculateTransit(aii, ((mInTimeDayNextDay) * 40f / 3f), 2, 1);
                                             pyYStart = tempmTransitTime;
                                         } else
                                         {
                                             if (((mInTimeDayNextDay - mInTimeDay + 27) % 27) == 2)
                                                 {
-                                                    if ((ajo == 0 && mInTimeDayNextDay == 19)
-                                                        || (ajo == 1 && mInTimeDayNextDay == 22)
-                                                        || (ajo == 2 && mInTimeDayNextDay == 26)
-                                                        || (ajo == 3 && mInTimeDayNextDay == 3)
-                                                        || (ajo == 4 && mInTimeDayNextDay == 7)
-                                                        || (ajo == 5 && mInTimeDayNextDay == 11)
-                                                        || (ajo == 6 && mInTimeDayNextDay == 15)
+                                                    if ((WeekDay == 0 && mInTimeDayNextDay == 19)
+                                                        || (WeekDay == 1 && mInTimeDayNextDay == 22)
+                                                        || (WeekDay == 2 && mInTimeDayNextDay == 26)
+                                                        || (WeekDay == 3 && mInTimeDayNextDay == 3)
+                                                        || (WeekDay == 4 && mInTimeDayNextDay == 7)
+                                                        || (WeekDay == 5 && mInTimeDayNextDay == 11)
+                                                        || (WeekDay == 6 && mInTimeDayNextDay == 15)
                                                         )
                                                         {
                                                             pyYStart = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
@@ -422,9 +422,9 @@ namespace DallaRa
                                     mup++;
                                 }
                             piday = utilities.AddDays (piday, 1);
-                            aii = aij;
+                            aii = NextSunRise;
 
-                            ajo = ((short)((ajo + 1) % 7));
+                            WeekDay = ((short)((WeekDay + 1) % 7));
                         }
                 } catch (Exception ex)
                 {
@@ -472,9 +472,9 @@ namespace DallaRa
                             double mSunRise = aii;
 
                             // calculate the vara
-                            ajo = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone/360 - 1, 7));
+                            WeekDay = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone/360 - 1, 7));
                             // calculate sunRiseNextDay
-                            aij = utilities.SunRise (aii + 1.5);
+                            NextSunRise = utilities.SunRise (aii + 1.5);
 
                             // calc nakshatra
                             MonDeg = utilities.CalcDegreePanchang (2, aii);
@@ -484,50 +484,50 @@ namespace DallaRa
                             pyYStart = 0;
                             // check for the condition
                             // 1st case
-                            if ((ajo == 0 && mInTimeDay == 26)
-                                || (ajo == 1 && mInTimeDay == 12)
-                                || (ajo == 2 && mInTimeDay == 7)
-                                || (ajo == 3 && mInTimeDay == 3)
-                                || (ajo == 4 && mInTimeDay == 14)
-                                || (ajo == 5 && mInTimeDay == 11)
-                                || (ajo == 6 && mInTimeDay == 18)
+                            if ((WeekDay == 0 && mInTimeDay == 26)
+                                || (WeekDay == 1 && mInTimeDay == 12)
+                                || (WeekDay == 2 && mInTimeDay == 7)
+                                || (WeekDay == 3 && mInTimeDay == 3)
+                                || (WeekDay == 4 && mInTimeDay == 14)
+                                || (WeekDay == 5 && mInTimeDay == 11)
+                                || (WeekDay == 6 && mInTimeDay == 18)
                                 )
                                 {
                                     // startYogaTime taking at start
                                     pyYStart = aii;
                                     tempmTransitTime = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
-                                    if (tempmTransitTime > aij)
-                                        pyEnding = aij;
+                                    if (tempmTransitTime > NextSunRise)
+                                        pyEnding = NextSunRise;
                                     else
                                         pyEnding = tempmTransitTime;
                                 } else
                                 {
-                                    MonDeg = utilities.CalcDegreePanchang (2, aij);
+                                    MonDeg = utilities.CalcDegreePanchang (2, NextSunRise);
                                     short mInTimeDayNextDay = ((short)(Math.Floor (Astronomy.yw (MonDeg, 360.0) * 3 / 40)));
-                                    if ((ajo == 0 && mInTimeDayNextDay == 26)
-                                        || (ajo == 1 && mInTimeDayNextDay == 12)
-                                        || (ajo == 2 && mInTimeDayNextDay == 7)
-                                        || (ajo == 3 && mInTimeDayNextDay == 3)
-                                        || (ajo == 4 && mInTimeDayNextDay == 14)
-                                        || (ajo == 5 && mInTimeDayNextDay == 11)
-                                        || (ajo == 6 && mInTimeDayNextDay == 18)
+                                    if ((WeekDay == 0 && mInTimeDayNextDay == 26)
+                                        || (WeekDay == 1 && mInTimeDayNextDay == 12)
+                                        || (WeekDay == 2 && mInTimeDayNextDay == 7)
+                                        || (WeekDay == 3 && mInTimeDayNextDay == 3)
+                                        || (WeekDay == 4 && mInTimeDayNextDay == 14)
+                                        || (WeekDay == 5 && mInTimeDayNextDay == 11)
+                                        || (WeekDay == 6 && mInTimeDayNextDay == 18)
                                         )
                                         {
                                             // calculate endtime
-                                            pyEnding = aij;
+                                            pyEnding = NextSunRise;
                                             tempmTransitTime = CalculateTransit(aii, ((mInTimeDayNextDay) * 40f / 3f), 2, 1);
                                             pyYStart = tempmTransitTime;
                                         } else
                                         {
                                             if (((mInTimeDayNextDay - mInTimeDay + 27) % 27) == 2)
                                                 {
-                                                    if ((ajo == 0 && mInTimeDayNextDay == 0)
-                                                        || (ajo == 1 && mInTimeDayNextDay == 13)
-                                                        || (ajo == 2 && mInTimeDayNextDay == 8)
-                                                        || (ajo == 3 && mInTimeDayNextDay == 4)
-                                                        || (ajo == 4 && mInTimeDayNextDay == 15)
-                                                        || (ajo == 5 && mInTimeDayNextDay == 12)
-                                                        || (ajo == 6 && mInTimeDayNextDay == 19)
+                                                    if ((WeekDay == 0 && mInTimeDayNextDay == 0)
+                                                        || (WeekDay == 1 && mInTimeDayNextDay == 13)
+                                                        || (WeekDay == 2 && mInTimeDayNextDay == 8)
+                                                        || (WeekDay == 3 && mInTimeDayNextDay == 4)
+                                                        || (WeekDay == 4 && mInTimeDayNextDay == 15)
+                                                        || (WeekDay == 5 && mInTimeDayNextDay == 12)
+                                                        || (WeekDay == 6 && mInTimeDayNextDay == 19)
                                                         )
                                                         {
                                                             pyYStart = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
@@ -565,9 +565,9 @@ namespace DallaRa
                                     mup++;
                                 }
                             piday = utilities.AddDays (piday, 1);
-                            aii = aij;
+                            aii = NextSunRise;
 
-                            ajo = ((short)((ajo + 1) % 7));
+                            WeekDay = ((short)((WeekDay + 1) % 7));
                         }
                 } catch (Exception ex)
                 {
@@ -615,12 +615,12 @@ namespace DallaRa
                             double mSunRise = aii;
 
                             // calculate the vara
-                            ajo = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone /360- 1, 7));
+                            WeekDay = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone /360- 1, 7));
 
-                            if (ajo == 0)
+                            if (WeekDay == 0)
                                 {
                                     // calculate sunRiseNextDay
-                                    aij = utilities.SunRise (aii + 1.5);
+                                    NextSunRise = utilities.SunRise (aii + 1.5);
                                     MonDeg = utilities.CalcDegreePanchang (2, aii);
                                     mInTimeDay = ((short)(Math.Floor (Astronomy.yw (MonDeg, 360.0) * 3 / 40)));
 
@@ -633,18 +633,18 @@ namespace DallaRa
                                             // startYogaTime taking at start
                                             pyYStart = aii;
                                             tempmTransitTime = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
-                                            if (tempmTransitTime > aij)
-                                                pyEnding = aij;
+                                            if (tempmTransitTime > NextSunRise)
+                                                pyEnding = NextSunRise;
                                             else
                                                 pyEnding = tempmTransitTime;
                                         } else
                                         {
-                                            MonDeg = utilities.CalcDegreePanchang (2, aij);
+                                            MonDeg = utilities.CalcDegreePanchang (2, NextSunRise);
                                             short mInTimeDayNextDay = ((short)(Math.Floor (Astronomy.yw (MonDeg, 360.0) * 3 / 40)));
                                             if (mInTimeDayNextDay == 7)
                                                 {
                                                     // calculate endtime
-                                                    pyEnding = aij;
+                                                    pyEnding = NextSunRise;
                                                     tempmTransitTime = CalculateTransit(aii, ((mInTimeDayNextDay) * 40f / 3f), 2, 1);
                                                     pyYStart = tempmTransitTime;
                                                 } else
@@ -690,8 +690,8 @@ namespace DallaRa
                                         }
                                 }
                             piday = utilities.AddDays (piday, 1);
-                            aii = aij;
-                            ajo = ((short)((ajo + 1) % 7));
+                            aii = NextSunRise;
+                            WeekDay = ((short)((WeekDay + 1) % 7));
                         }
                 } catch (Exception ex)
                 {}
@@ -738,12 +738,12 @@ namespace DallaRa
                             double mSunRise = aii;
 
                             // calculate the vara
-                            ajo = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone /360- 1, 7));
+                            WeekDay = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone /360- 1, 7));
 
-                            if (ajo == 4)
+                            if (WeekDay == 4)
                                 {
                                     // calculate sunRiseNextDay
-                                    aij = utilities.SunRise (aii + 1.5);
+                                    NextSunRise = utilities.SunRise (aii + 1.5);
                                     MonDeg = utilities.CalcDegreePanchang (2, aii);
                                     mInTimeDay = ((short)(Math.Floor (Astronomy.yw (MonDeg, 360.0) * 3 / 40)));
 
@@ -755,18 +755,18 @@ namespace DallaRa
                                             // startYogaTime taking at start
                                             pyYStart = aii;
                                             tempmTransitTime = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
-                                            if (tempmTransitTime > aij)
-                                                pyEnding = aij;
+                                            if (tempmTransitTime > NextSunRise)
+                                                pyEnding = NextSunRise;
                                             else
                                                 pyEnding = tempmTransitTime;
                                         } else
                                         {
-                                            MonDeg = utilities.CalcDegreePanchang (2, aij);
+                                            MonDeg = utilities.CalcDegreePanchang (2, NextSunRise);
                                             short mInTimeDayNextDay = ((short)(Math.Floor (Astronomy.yw (MonDeg, 360.0) * 3 / 40)));
                                             if (mInTimeDayNextDay == 7)
                                                 {
                                                     // calculate endtime
-                                                    pyEnding = aij;
+                                                    pyEnding = NextSunRise;
                                                     tempmTransitTime = CalculateTransit(aii, ((mInTimeDayNextDay) * 40f / 3f), 2, 1);
                                                     pyYStart = tempmTransitTime;
                                                 } else
@@ -812,8 +812,8 @@ namespace DallaRa
                                         }
                                 }
                             piday = utilities.AddDays (piday, 1);
-                            aii = aij;
-                            ajo = ((short)((ajo + 1) % 7));
+                            aii = NextSunRise;
+                            WeekDay = ((short)((WeekDay + 1) % 7));
                         }
                 } catch (Exception ex)
                 {}
@@ -862,10 +862,10 @@ namespace DallaRa
                             double mSunRise = aii;
 
                             // calculate the vara
-                            ajo = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone /360- 1, 7));
+                            WeekDay = (short)(Astronomy.yw (aii + GlobalFunction.ActiveSet.dZone /360- 1, 7));
 
                             // calculate sunRiseNextDay
-                            aij = utilities.SunRise (aii + 1.5);
+                            NextSunRise = utilities.SunRise (aii + 1.5);
 
                             // calc nakshatra
                             MonDeg = utilities.CalcDegreePanchang (2, aii);
@@ -875,47 +875,47 @@ namespace DallaRa
                             pyYStart = 0;
                             // check for the condition
                             // 1st case
-                            if ((ajo == 0 && mInTimeDay == 1)
-                                || (ajo == 1 && mInTimeDay == 5)
-                                || (ajo == 2 && mInTimeDay == 9)
-                                || (ajo == 3 && mInTimeDay == 13)
-                                || (ajo == 4 && mInTimeDay == 17)
-                                || (ajo == 6 && mInTimeDay == 24)
+                            if ((WeekDay == 0 && mInTimeDay == 1)
+                                || (WeekDay == 1 && mInTimeDay == 5)
+                                || (WeekDay == 2 && mInTimeDay == 9)
+                                || (WeekDay == 3 && mInTimeDay == 13)
+                                || (WeekDay == 4 && mInTimeDay == 17)
+                                || (WeekDay == 6 && mInTimeDay == 24)
                                 )
                                 {
                                     // startYogaTime taking at start
                                     pyYStart = aii;
                                     tempmTransitTime = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
-                                    if (tempmTransitTime > aij)
-                                        pyEnding = aij;
+                                    if (tempmTransitTime > NextSunRise)
+                                        pyEnding = NextSunRise;
                                     else
                                         pyEnding = tempmTransitTime;
                                 } else
                                 {
-                                    MonDeg = utilities.CalcDegreePanchang (2, aij);
+                                    MonDeg = utilities.CalcDegreePanchang (2, NextSunRise);
                                     short mInTimeDayNextDay = ((short)(Math.Floor (Astronomy.yw (MonDeg, 360.0) * 3 / 40)));
-                                    if ((ajo == 0 && mInTimeDayNextDay == 1)
-                                        || (ajo == 1 && mInTimeDayNextDay == 5)
-                                        || (ajo == 2 && mInTimeDayNextDay == 9)
-                                        || (ajo == 3 && mInTimeDayNextDay == 13)
-                                        || (ajo == 4 && mInTimeDayNextDay == 17)
-                                        || (ajo == 6 && mInTimeDayNextDay == 24)
+                                    if ((WeekDay == 0 && mInTimeDayNextDay == 1)
+                                        || (WeekDay == 1 && mInTimeDayNextDay == 5)
+                                        || (WeekDay == 2 && mInTimeDayNextDay == 9)
+                                        || (WeekDay == 3 && mInTimeDayNextDay == 13)
+                                        || (WeekDay == 4 && mInTimeDayNextDay == 17)
+                                        || (WeekDay == 6 && mInTimeDayNextDay == 24)
                                         )
                                         {
                                             // calculate endtime
-                                            pyEnding = aij;
+                                            pyEnding = NextSunRise;
                                             tempmTransitTime = CalculateTransit(aii, ((mInTimeDayNextDay) * 40f / 3f), 2, 1);
                                             pyYStart = tempmTransitTime;
                                         } else
                                         {
                                             if (((mInTimeDayNextDay - mInTimeDay + 27) % 27) == 2)
                                                 {
-                                                    if ((ajo == 0 && mInTimeDayNextDay == 2)
-                                                        || (ajo == 1 && mInTimeDayNextDay == 6)
-                                                        || (ajo == 2 && mInTimeDayNextDay == 10)
-                                                        || (ajo == 3 && mInTimeDayNextDay == 14)
-                                                        || (ajo == 4 && mInTimeDayNextDay == 18)
-                                                        || (ajo == 6 && mInTimeDayNextDay == 25)
+                                                    if ((WeekDay == 0 && mInTimeDayNextDay == 2)
+                                                        || (WeekDay == 1 && mInTimeDayNextDay == 6)
+                                                        || (WeekDay == 2 && mInTimeDayNextDay == 10)
+                                                        || (WeekDay == 3 && mInTimeDayNextDay == 14)
+                                                        || (WeekDay == 4 && mInTimeDayNextDay == 18)
+                                                        || (WeekDay == 6 && mInTimeDayNextDay == 25)
                                                         )
                                                         {
                                                             pyYStart = CalculateTransit(aii, ((mInTimeDay + 1) * 40f / 3f), 2, 1);
@@ -954,9 +954,9 @@ namespace DallaRa
                                 }
                             piday = utilities.AddDays (piday, 1);
 
-                            aii = aij;
+                            aii = NextSunRise;
 
-                            ajo = ((short)((ajo + 1) % 7));
+                            WeekDay = ((short)((WeekDay + 1) % 7));
                         }
                 } catch (Exception ex)
                 {}

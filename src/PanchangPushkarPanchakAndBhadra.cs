@@ -5,7 +5,7 @@ namespace DallaRa
 
     public partial class Panchang
     {
-        private int aln(byte planetNo, double endDay, double dayNum, out Hashtable pDayNum, out Hashtable pDegree, out Hashtable pFlag, bool includeStations, byte division)
+        private int CalcPlanetTransits(byte planetNo, double endDay, double dayNum, out Hashtable pDayNum, out Hashtable pDegree, out Hashtable pFlag, bool includeStations, byte division)
         {
             Astronomy engine = new Astronomy();
             byte planet = planetNo;
@@ -21,7 +21,7 @@ namespace DallaRa
             int count = 0;
             if (planet < 3)
             {
-                count = this.aln(planet, endDay, dayNum, ref pDayNum, ref pDegree, division);
+                count = this.CalcForwardTransits(planet, endDay, dayNum, ref pDayNum, ref pDegree, division);
                 for (int i = 0; i < count; i++)
                 {
                     pFlag.Add(i, 1);
@@ -30,7 +30,7 @@ namespace DallaRa
             }
             if (((planet == 8) || (planet == 9)) && !GlobalFunction.OptRahu)
             {
-                count = this.alo(planet, endDay, dayNum, ref pDayNum, ref pDegree, division);
+                count = this.CalcBackwardTransits(planet, endDay, dayNum, ref pDayNum, ref pDegree, division);
                 for (int j = 0; j < count; j++)
                 {
                     pFlag.Add(j, 0);
@@ -250,7 +250,7 @@ namespace DallaRa
             return count;
         }
 
-        private int aln(byte planetNo, double endDay, double dayNum, ref Hashtable pDayNum, ref Hashtable pDegree, byte division)
+        private int CalcForwardTransits(byte planetNo, double endDay, double dayNum, ref Hashtable pDayNum, ref Hashtable pDegree, byte division)
         {
             Astronomy engine = new Astronomy();
             byte planet = planetNo;
@@ -288,7 +288,7 @@ namespace DallaRa
             return count;
         }
 
-        private int alo(byte planetNo, double endDay, double dayNum, ref Hashtable pDayNum, ref Hashtable pDegree, byte division)
+        private int CalcBackwardTransits(byte planetNo, double endDay, double dayNum, ref Hashtable pDayNum, ref Hashtable pDegree, byte division)
         {
             Astronomy engine = new Astronomy();
             byte planet = planetNo;
@@ -394,10 +394,10 @@ namespace DallaRa
                     dayNum = planetEngine.Days(piday, ptime);
                     this.aii = planetEngine.SunRise(dayNum);
                     double sunRise = this.aii;
-                    this.ajo = (short)Astronomy.yw(((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0), 7.0);
-                    if (((this.ajo == 0) || (this.ajo == 2)) || (this.ajo == 6))
+                    this.WeekDay = (short)Astronomy.yw(((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0), 7.0);
+                    if (((this.WeekDay == 0) || (this.WeekDay == 2)) || (this.WeekDay == 6))
                     {
-                        this.aij = planetEngine.SunRise(this.aii + 1.5);
+                        this.NextSunRise = planetEngine.SunRise(this.aii + 1.5);
                         this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aii);
                         startNak = (short)Math.Floor((double)((Astronomy.yw(this.MonDeg, 360.0) * 3.0) / 40.0));
                         yogaEnd = 0.0;
@@ -406,9 +406,9 @@ namespace DallaRa
                         {
                             yogaStart = sunRise;
                             nakTransit = this.CalculateTransit(sunRise, (startNak + 1) * 40f / 3f, 2, 1);
-                            if (nakTransit > this.aij)
+                            if (nakTransit > this.NextSunRise)
                             {
-                                yogaEnd = this.aij;
+                                yogaEnd = this.NextSunRise;
                             }
                             else
                             {
@@ -417,11 +417,11 @@ namespace DallaRa
                         }
                         else
                         {
-                            this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aij);
+                            this.MonDeg = planetEngine.CalcDegreePanchang(2, this.NextSunRise);
                             endNak = (short)Math.Floor((double)((Astronomy.yw(this.MonDeg, 360.0) * 3.0) / 40.0));
                             if ((endNak == 4) || (endNak == 13) || (endNak == 22))
                             {
-                                yogaEnd = this.aij;
+                                yogaEnd = this.NextSunRise;
                                 nakTransit = this.CalculateTransit(sunRise, endNak * 40f / 3f, 2, 1);
                                 yogaStart = nakTransit;
                             }
@@ -505,8 +505,8 @@ namespace DallaRa
                         }
                     }
                     piday = planetEngine.AddDays(piday, 1);
-                    this.aii = this.aij;
-                    this.ajo = (short)((this.ajo + 1) % 7);
+                    this.aii = this.NextSunRise;
+                    this.WeekDay = (short)((this.WeekDay + 1) % 7);
                 }
             }
             catch (Exception)
@@ -553,10 +553,10 @@ namespace DallaRa
                     dayNum = planetEngine.Days(piday, ptime);
                     this.aii = planetEngine.SunRise(dayNum);
                     double sunRise = this.aii;
-                    this.ajo = (short)Astronomy.yw(((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0), 7.0);
-                    if (((this.ajo == 0) || (this.ajo == 2)) || (this.ajo == 6))
+                    this.WeekDay = (short)Astronomy.yw(((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0), 7.0);
+                    if (((this.WeekDay == 0) || (this.WeekDay == 2)) || (this.WeekDay == 6))
                     {
-                        this.aij = planetEngine.SunRise(this.aii + 1.5);
+                        this.NextSunRise = planetEngine.SunRise(this.aii + 1.5);
                         this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aii);
                         startNak = (short)Math.Floor((double)((Astronomy.yw(this.MonDeg, 360.0) * 3.0) / 40.0));
                         yogaEnd = 0.0;
@@ -565,9 +565,9 @@ namespace DallaRa
                         {
                             yogaStart = sunRise;
                             nakTransit = this.CalculateTransit(sunRise, (startNak + 1) * 40f / 3f, 2, 1);
-                            if (nakTransit > this.aij)
+                            if (nakTransit > this.NextSunRise)
                             {
-                                yogaEnd = this.aij;
+                                yogaEnd = this.NextSunRise;
                             }
                             else
                             {
@@ -576,11 +576,11 @@ namespace DallaRa
                         }
                         else
                         {
-                            this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aij);
+                            this.MonDeg = planetEngine.CalcDegreePanchang(2, this.NextSunRise);
                             endNak = (short)Math.Floor((double)((Astronomy.yw(this.MonDeg, 360.0) * 3.0) / 40.0));
                             if ((endNak == 2) || (endNak == 6) || (endNak == 11) || (endNak == 15) || (endNak == 20) || (endNak == 24))
                             {
-                                yogaEnd = this.aij;
+                                yogaEnd = this.NextSunRise;
                                 nakTransit = this.CalculateTransit(sunRise, endNak * 40f / 3f, 2, 1);
                                 yogaStart = nakTransit;
                             }
@@ -664,8 +664,8 @@ namespace DallaRa
                         }
                     }
                     piday = planetEngine.AddDays(piday, 1);
-                    this.aii = this.aij;
-                    this.ajo = (short)((this.ajo + 1) % 7);
+                    this.aii = this.NextSunRise;
+                    this.WeekDay = (short)((this.WeekDay + 1) % 7);
                 }
             }
             catch (Exception)
@@ -698,48 +698,48 @@ namespace DallaRa
                 {
                     dayNum = planetEngine.Days(piday, ptime);
                     this.aii = planetEngine.SunRise(dayNum);
-                    this.aij = planetEngine.SunRise(this.aii + 1.5);
+                    this.NextSunRise = planetEngine.SunRise(this.aii + 1.5);
                     this.SunDeg = planetEngine.CalcDegreePanchang(1, this.aii);
                     this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aii);
                     short nakshatra = (short)Math.Floor((double)((Astronomy.yw(this.MonDeg, 360.0) * 3.0) / 40.0));
-                    this.air = (short)Astronomy.yw((double)(nakshatra + 1), 27.0);
-                    this.ajo = (short)Astronomy.yw(((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0), 7.0);
-                    if (this.air == 0)
+                    this.NakshatraNo = (short)Astronomy.yw((double)(nakshatra + 1), 27.0);
+                    this.WeekDay = (short)Astronomy.yw(((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0), 7.0);
+                    if (this.NakshatraNo == 0)
                     {
-                        this.air = 0x1b;
+                        this.NakshatraNo = 0x1b;
                     }
-                    aix = this.aii;
+                    NakshatraEnd = this.aii;
                     double nextNak = Astronomy.yw((double)(nakshatra + 1), 27.0);
-                    double transit = this.CalculateTransit(aix, nextNak * 40.0 / 3.0, 2, 1);
-                    aix = DaysToLocalHours(ref transit);
-                    while (transit < this.aij)
+                    double transit = this.CalculateTransit(NakshatraEnd, nextNak * 40.0 / 3.0, 2, 1);
+                    NakshatraEnd = DaysToLocalHours(ref transit);
+                    while (transit < this.NextSunRise)
                     {
-                        this.AdjustEndHour(ref aix);
+                        this.AdjustEndHour(ref NakshatraEnd);
                         if (((nextNak == 26.0) || (nextNak == 8.0)) || (nextNak == 17.0))
                         {
                             pDayArr.Add(count, piday);
-                            pYStart.Add(count, aix);
+                            pYStart.Add(count, NakshatraEnd);
                             count++;
                         }
                         if (((nextNak == 1.0) || (nextNak == 10.0)) || (nextNak == 19.0))
                         {
                             pDayArr.Add(count, piday);
-                            pYEnding.Add(count, aix);
+                            pYEnding.Add(count, NakshatraEnd);
                             count++;
                         }
-                        aix = transit;
+                        NakshatraEnd = transit;
                         nextNak = Astronomy.yw(nextNak + 1.0, 27.0);
-                        this.air = (short)nextNak;
-                        if (this.air == 0)
+                        this.NakshatraNo = (short)nextNak;
+                        if (this.NakshatraNo == 0)
                         {
-                            this.air = 0x1b;
+                            this.NakshatraNo = 0x1b;
                         }
-                        transit = this.CalculateTransit(aix, nextNak * 40.0 / 3.0, 2, 1);
-                        aix = DaysToLocalHours(ref transit);
+                        transit = this.CalculateTransit(NakshatraEnd, nextNak * 40.0 / 3.0, 2, 1);
+                        NakshatraEnd = DaysToLocalHours(ref transit);
                     }
                     piday = planetEngine.AddDays(piday, 1);
-                    this.aii = this.aij;
-                    this.ajo = (short)((this.ajo + 1) % 7);
+                    this.aii = this.NextSunRise;
+                    this.WeekDay = (short)((this.WeekDay + 1) % 7);
                     count++;
                 }
             }
@@ -773,33 +773,33 @@ namespace DallaRa
                 {
                     dayNum = planetEngine.Days(piday, ptime);
                     this.aii = planetEngine.SunRise(dayNum);
-                    this.aij = planetEngine.SunRise(this.aii + 1.5);
+                    this.NextSunRise = planetEngine.SunRise(this.aii + 1.5);
                     this.SunDeg = planetEngine.CalcDegreePanchang(1, this.aii);
                     this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aii);
-                    this.aji = ((int)Math.Floor((double)(this.MonDeg / 30.0))) + 1;
-                    aiv = this.aii - 1E-05;
-                    double nextSign = Astronomy.yw((double)this.aji, 12.0);
-                    double transit = this.CalculateTransit(aiv, nextSign * 30.0, 2, 1);
-                    aiv = DaysToLocalHours(ref transit);
-                    this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aij);
+                    this.MoonRasi = ((int)Math.Floor((double)(this.MonDeg / 30.0))) + 1;
+                    MoonRasiEnd = this.aii - 1E-05;
+                    double nextSign = Astronomy.yw((double)this.MoonRasi, 12.0);
+                    double transit = this.CalculateTransit(MoonRasiEnd, nextSign * 30.0, 2, 1);
+                    MoonRasiEnd = DaysToLocalHours(ref transit);
+                    this.MonDeg = planetEngine.CalcDegreePanchang(2, this.NextSunRise);
                     double endSign = (short)(Math.Floor((double)(this.MonDeg / 30.0)) + 1.0);
-                    if ((this.aji == 10) && (endSign == 11.0))
+                    if ((this.MoonRasi == 10) && (endSign == 11.0))
                     {
-                        this.AdjustEndHour(ref aiv);
+                        this.AdjustEndHour(ref MoonRasiEnd);
                         pDayArr.Add(count, piday);
-                        pYStart.Add(count, aiv);
+                        pYStart.Add(count, MoonRasiEnd);
                         count++;
                     }
-                    if ((this.aji == 12) && (endSign == 1.0))
+                    if ((this.MoonRasi == 12) && (endSign == 1.0))
                     {
-                        this.AdjustEndHour(ref aiv);
+                        this.AdjustEndHour(ref MoonRasiEnd);
                         pDayArr.Add(count, piday);
-                        pYEnding.Add(count, aiv);
+                        pYEnding.Add(count, MoonRasiEnd);
                         count++;
                     }
                     piday = planetEngine.AddDays(piday, 1);
-                    this.aii = this.aij;
-                    this.ajo = (short)((this.ajo + 1) % 7);
+                    this.aii = this.NextSunRise;
+                    this.WeekDay = (short)((this.WeekDay + 1) % 7);
                     count++;
                 }
             }
@@ -833,7 +833,7 @@ namespace DallaRa
                 {
                     dayNum = planetEngine.Days(piday, ptime);
                     this.aii = planetEngine.SunRise(dayNum);
-                    this.aij = planetEngine.SunRise(this.aii + 1.5);
+                    this.NextSunRise = planetEngine.SunRise(this.aii + 1.5);
                     this.SunDeg = planetEngine.CalcDegreePanchang(1, this.aii);
                     this.MonDeg = planetEngine.CalcDegreePanchang(2, this.aii);
                     short karana = (short)Math.Floor((double)(Astronomy.yw((this.MonDeg - this.SunDeg), 360.0) / 6.0));
@@ -853,23 +853,23 @@ namespace DallaRa
                     {
                         karana = (short)((karana - 1) % 7);
                     }
-                    this.ait = (short)(karana + 1);
+                    this.KaranaNo = (short)(karana + 1);
                     karana = (short)Math.Floor((double)(Astronomy.yw((this.MonDeg - this.SunDeg), 360.0) / 6.0));
                     double nextKarana = Astronomy.yw((double)(karana + 1), 60.0);
                     double transit = this.CalculateTransit(this.aii, nextKarana * 6.0, 3, 1);
-                    aiy = DaysToLocalHours(ref transit);
-                    while (transit < this.aij)
+                    KaranaEnd = DaysToLocalHours(ref transit);
+                    while (transit < this.NextSunRise)
                     {
-                        this.AdjustEndHour(ref aiy);
+                        this.AdjustEndHour(ref KaranaEnd);
                         if (((nextKarana % 7.0) == 0.0) && (nextKarana > 5.0))
                         {
-                            pYStart[count] = aiy;
+                            pYStart[count] = KaranaEnd;
                             pDayArr.Add(count, piday);
                             count++;
                         }
                         else if (((nextKarana % 7.0) == 1.0) && (nextKarana > 5.0))
                         {
-                            pYEnding.Add(count, aiy);
+                            pYEnding.Add(count, KaranaEnd);
                             pDayArr.Add(count, piday);
                             count++;
                         }
@@ -877,8 +877,8 @@ namespace DallaRa
                         karana = (short)nextKarana;
                         nextKarana = Astronomy.yw(nextKarana + 1.0, 60.0);
                         transit = this.CalculateTransit(this.aii, nextKarana * 6.0, 3, 1);
-                        aiy = DaysToLocalHours(ref transit);
-                        if (transit >= this.aij)
+                        KaranaEnd = DaysToLocalHours(ref transit);
+                        if (transit >= this.NextSunRise)
                         {
                             break;
                         }
@@ -898,7 +898,7 @@ namespace DallaRa
                         {
                             karana = (short)((karana - 1) % 7);
                         }
-                        this.ait = (short)(karana + 1);
+                        this.KaranaNo = (short)(karana + 1);
                     }
                     piday = planetEngine.AddDays(piday, 1);
                     count++;

@@ -82,9 +82,9 @@ namespace DallaRa
 
                 piday1 = astro.Days(piday, GlobalFunction.ActiveSet.TOB);
 
-                this.ajo = (short)(Astronomy.nMod((piday1 + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
+                this.WeekDay = (short)(Astronomy.nMod((piday1 + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
                 pDayArr.Add(I, piday.Day); 
-                pDay.Add(I, this.ajo); 
+                pDay.Add(I, this.WeekDay); 
 
                 NewLongD = null;
                 NewLongD = new double[13];
@@ -248,10 +248,10 @@ namespace DallaRa
                 pAyanDeg.Add(I, piday2);
 
 
-                this.ajo = (short)(Astronomy.nMod((piday1 + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
+                this.WeekDay = (short)(Astronomy.nMod((piday1 + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
 
                 pDayArr.Add(I, piday.Day);
-                pDay.Add(I, this.ajo);
+                pDay.Add(I, this.WeekDay);
 
                 NewLongD = null;
                 NewLongD = new double[13];
@@ -387,47 +387,47 @@ namespace DallaRa
             
             for (I = 0; I < n_old; I++)
             {
-                if (piday.Year > _year && this.ajo == 6)
+                if (piday.Year > _year && this.WeekDay == 6)
                     break;
 
                 piday1 = astro.Days(piday, tim);
                 this.aii = astro.SunRise(piday1);
                 x = this.aii;
-                this.aij = astro.SunRise(this.aii + 1.5);
+                this.NextSunRise = astro.SunRise(this.aii + 1.5);
                 y = astro.SunSet(this.aii);
                 astro.TimeNum(y);
                 astro.TimeNum(x);
                 this.SunDeg = astro.CalcDegreePanchang(1, this.aii);
                 this.MonDeg = astro.CalcDegreePanchang(2, this.aii);
                 d3 = (int)Math.Floor((Astronomy.nMod(this.MonDeg - this.SunDeg, 360.0) / 12.0));
-                this.aiq = (short)((d3 % 15) + 1);
+                this.TithiNo = (short)((d3 % 15) + 1);
 
-                this.ajl = this.CalcAdhikMas(ref mon1, this.MonDeg, this.SunDeg, this.aii);
-                this.ajm = (short)Math.Floor((float)(d3 / 15.0));
-                this.ajn = (short)((mon1 + 1.0) % 12.0);
-                this.ajn++;
-                this.ajm++;
-                this.ajh = this.ajg - 0x87;
-                this.ajo = (short)(Astronomy.nMod((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
-                this.ajt = this.CalcPunjabiDate(piday1);
+                this.AdhikFlag = this.CalcAdhikMas(ref mon1, this.MonDeg, this.SunDeg, this.aii);
+                this.Paksha = (short)Math.Floor((float)(d3 / 15.0));
+                this.LunarMonth = (short)((mon1 + 1.0) % 12.0);
+                this.LunarMonth++;
+                this.Paksha++;
+                this.Saka = this.Samvat - 0x87;
+                this.WeekDay = (short)(Astronomy.nMod((this.aii + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
+                this.CalendarTithi = this.CalcPunjabiDate(piday1);
 
-                Maharr.Add(ilk1, this.ajn - 1);
-                pAdhik.Add(ilk1, this.ajl);
-                tithiarr.Add(ilk1, this.aiq);
+                Maharr.Add(ilk1, this.LunarMonth - 1);
+                pAdhik.Add(ilk1, this.AdhikFlag);
+                tithiarr.Add(ilk1, this.TithiNo);
                 pDayArr.Add(ilk1, piday);
 
-                aja = this.aii;
+                TithiEnd = this.aii;
                 d2 = (int)Astronomy.nMod((int)(d3 + 1), 30.0);
-                mon1 = this.CalculateTransit(aja, d2 * 12, 3, 1);
+                mon1 = this.CalculateTransit(TithiEnd, d2 * 12, 3, 1);
 
-                aja = DaysToLocalHours(ref mon1);
+                TithiEnd = DaysToLocalHours(ref mon1);
 
-                Paksharr.Add(ilk1, this.ajm - 1);
-                PlRetroTemp = this.ajm;
-                while (mon1 < this.aij)
+                Paksharr.Add(ilk1, this.Paksha - 1);
+                PlRetroTemp = this.Paksha;
+                while (mon1 < this.NextSunRise)
                 {
 
-                    this.AdjustEndHour(ref aja);
+                    this.AdjustEndHour(ref TithiEnd);
                     this.aii = mon1;
                     mon2 = d2;
 
@@ -435,32 +435,32 @@ namespace DallaRa
 
                     mon1 = this.CalculateTransit(this.aii, d2 * 12, 3, 1);
 
-                    aja = DaysToLocalHours(ref mon1);
+                    TithiEnd = DaysToLocalHours(ref mon1);
 
 
-                    if (mon1 >= this.aij)
+                    if (mon1 >= this.NextSunRise)
                         break;
 
 
-                    this.aiq = (short)((((int)mon2 % 15) + 1));
-                    this.ajm = (short)Math.Floor((float)(mon2 / 15.0));
+                    this.TithiNo = (short)((((int)mon2 % 15) + 1));
+                    this.Paksha = (short)Math.Floor((float)(mon2 / 15.0));
 
-                    this.ajm++;
+                    this.Paksha++;
 
-                    if (PlRetroTemp != ajm)
+                    if (PlRetroTemp != Paksha)
                     {
                         hh1 = astro.CalcDegreePanchang(1, mon1);
                         hh2 = astro.CalcDegreePanchang(2, mon1);
-                        this.ajl = this.CalcAdhikMas(ref darg, hh2, hh1, this.aij);
+                        this.AdhikFlag = this.CalcAdhikMas(ref darg, hh2, hh1, this.NextSunRise);
                     }
-                    PlRetroTemp = ajm;
+                    PlRetroTemp = Paksha;
 
 
                 }
 
 
                 piday1 = astro.Days(piday, GlobalFunction.ActiveSet.TOB);
-                this.ajo = (short)(Astronomy.nMod((piday1 + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
+                this.WeekDay = (short)(Astronomy.nMod((piday1 + (GlobalFunction.ActiveSet.dZone / 360.0)) - 1.0, 7.0));
                 NewLongD = astro.Planet((byte)2, piday1, ref darr);
 
                 if (GlobalFunction.OptAyanamsaIndex > 0)
@@ -509,16 +509,16 @@ namespace DallaRa
 
             this.CalcRegionalCalendar(piday, tim);
 
-            pCalendarPaksh = this.ajy;
-            pCalendarTithi = this.ajt;
-            pCalendarSamvat = this.ajv;
-            pCalendarSaka = this.aju;
-            pCalendarMah = this.ajs;
-            pCalendarAdhik = this.ajx;
+            pCalendarPaksh = this.CalendarPaksh;
+            pCalendarTithi = this.CalendarTithi;
+            pCalendarSamvat = this.CalendarSamvat;
+            pCalendarSaka = this.CalendarSaka;
+            pCalendarMah = this.CalendarMah;
+            pCalendarAdhik = this.CalendarAdhik;
         }
 
         /// <summary>
-        /// Fills the calendar state (ajs..ajy) of the date in the regional calendar of OptCalanderMode
+        /// Fills the calendar state (the Calendar* fields) of the date in the regional calendar of OptCalanderMode
         /// </summary>
         private void CalcRegionalCalendar(DtType piday, TmType tim)
         {
@@ -561,39 +561,39 @@ namespace DallaRa
                     kk[0]--;
                 }
 
-                this.ajs = (Idt1.Month + 9) % 12;
+                this.CalendarMah = (Idt1.Month + 9) % 12;
                 i = (int)Idt1.Day;
 
-                if (i >= kk[this.ajs])
+                if (i >= kk[this.CalendarMah])
                 {
-                    this.ajt = (i - kk[this.ajs]) + 1;
-                    this.ajs++;
+                    this.CalendarTithi = (i - kk[this.CalendarMah]) + 1;
+                    this.CalendarMah++;
                 }
                 else
                 {
                     GlobalFunction.CalcMonthDays(Math.Abs(Idt1.Year));
-                    this.ajt = (int)Idt1.Day + GlobalFunction.MonthDays[((Idt1.Month + 10) % 12) + 1] - kk[(Idt1.Month + 8) % 12] + 1;
-                    this.ajs = (this.ajs + 11) % 12 + 1;
+                    this.CalendarTithi = (int)Idt1.Day + GlobalFunction.MonthDays[((Idt1.Month + 10) % 12) + 1] - kk[(Idt1.Month + 8) % 12] + 1;
+                    this.CalendarMah = (this.CalendarMah + 11) % 12 + 1;
                 }
 
-                this.ajv = Idt1.Year + 0x39;
+                this.CalendarSamvat = Idt1.Year + 0x39;
 
-                if ((this.ajs > 6) && (Idt1.Month < 6))
+                if ((this.CalendarMah > 6) && (Idt1.Month < 6))
                 {
-                    this.ajv--;
+                    this.CalendarSamvat--;
                 }
 
-                this.aju = this.ajv - 135;
-                this.ajw = 30;
+                this.CalendarSaka = this.CalendarSamvat - 135;
+                this.CalendarMonthDays = 30;
 
-                if (this.ajs < 7)
+                if (this.CalendarMah < 7)
                 {
-                    this.ajw = 0x1f;
+                    this.CalendarMonthDays = 0x1f;
                 }
                 
-                if (!GlobalFunction.LeapYear(Math.Abs(Idt1.Year)) && (this.ajs == 1))
+                if (!GlobalFunction.LeapYear(Math.Abs(Idt1.Year)) && (this.CalendarMah == 1))
                 {
-                    this.ajw = 30;
+                    this.CalendarMonthDays = 30;
                 }
             }
             catch (Exception ex)
@@ -728,49 +728,49 @@ namespace DallaRa
                 mon1 = dt1 - sp1;
 
                 mon1 = mon1 + 0.5 + j;
-                this.ajt = Convert.ToInt32(Math.Floor(mon1));
+                this.CalendarTithi = Convert.ToInt32(Math.Floor(mon1));
 
-                if (this.ajt == 0)
+                if (this.CalendarTithi == 0)
                 {
-                    this.ajt = 1;
+                    this.CalendarTithi = 1;
                 }
 
-                this.ajv = Idt.Year + 0x39;
+                this.CalendarSamvat = Idt.Year + 0x39;
 
                 if ((GlobalFunction.OptCalanderMode == 3) || (GlobalFunction.OptCalanderMode == 4))
                 {
-                    this.ajs = Convert.ToInt32(Astronomy.nMod(this.ajz, 12.0) + 1.0);
+                    this.CalendarMah = Convert.ToInt32(Astronomy.nMod(this.ajz, 12.0) + 1.0);
                 }
                 else
                 {
-                    this.ajs = Convert.ToInt32(Astronomy.nMod(this.ajz + 1.0, 12.0) + 1.0);
+                    this.CalendarMah = Convert.ToInt32(Astronomy.nMod(this.ajz + 1.0, 12.0) + 1.0);
 
-                    if (this.ajs == 1)
+                    if (this.CalendarMah == 1)
                     {
-                        this.ajv = this.ajv - 1;
+                        this.CalendarSamvat = this.CalendarSamvat - 1;
                     }
                 }
 
-                if ((Idt.Month < 6) && (this.ajs > 6))
+                if ((Idt.Month < 6) && (this.CalendarMah > 6))
                 {
-                    this.ajv--;
+                    this.CalendarSamvat--;
                 }
 
                 if (GlobalFunction.OptCalanderMode == 4)
                 {
-                    this.aju = this.ajv - 881;
-                    if (this.ajs < 5)
+                    this.CalendarSaka = this.CalendarSamvat - 881;
+                    if (this.CalendarMah < 5)
                     {
-                        this.aju--;
+                        this.CalendarSaka--;
                     }
                 }
                 else if (GlobalFunction.OptCalanderMode == 2)
                 {
-                    this.aju = this.ajv - 650;
+                    this.CalendarSaka = this.CalendarSamvat - 650;
                 }
                 else
                 {
-                    this.aju = this.ajv - 135;
+                    this.CalendarSaka = this.CalendarSamvat - 135;
                 }
 
                 dt1 = sp1;
@@ -837,7 +837,7 @@ namespace DallaRa
                     }
                 }
 
-                this.ajw = (int)(sp1 - dt1 + 0.5);
+                this.CalendarMonthDays = (int)(sp1 - dt1 + 0.5);
             }
             catch (Exception ex)
             {
@@ -860,14 +860,14 @@ namespace DallaRa
 
                 this.CalcPaunjabiNew(Idt, Itim);
 
-                if (this.ajs < 8)
+                if (this.CalendarMah < 8)
                 {
-                    this.ajv++;
-                    this.aju++;
+                    this.CalendarSamvat++;
+                    this.CalendarSaka++;
                 }
-                if (this.ajy == 2)
+                if (this.CalendarPaksh == 2)
                 {
-                    this.ajs = (this.ajs % 12) + 1;
+                    this.CalendarMah = (this.CalendarMah % 12) + 1;
                 }
 
 
@@ -910,25 +910,25 @@ namespace DallaRa
 
                 ajz = ajz / 12.0;
 
-                ajt = Convert.ToInt32(Math.Floor(ajz));
+                CalendarTithi = Convert.ToInt32(Math.Floor(ajz));
 
-                if (ajz - ajt < 0.2)
+                if (ajz - CalendarTithi < 0.2)
                 {
                     sp2 = astro.SunRise(dt1 + 1);
                     m2 = Astronomy.nMod(astro.CalcDegree(2, sp2) - astro.CalcDegree(1, sp2), 360.0) / 12.0;
                     k = Convert.ToInt32(Math.Floor(m2));
 
-                    if (ajt == k)
+                    if (CalendarTithi == k)
                     {
                         aka = 1;
                     }
                 }
-                else if (ajz - ajt > 0.8)
+                else if (ajz - CalendarTithi > 0.8)
                 {
                     sp2 = astro.SunRise(dt1 - 1);
                     m2 = Astronomy.nMod(astro.CalcDegree(2, sp2) - astro.CalcDegree(1, sp2), 360.0) / 12.0;
                     k = Convert.ToInt32(Math.Floor(m2));
-                    if (ajt == k)
+                    if (CalendarTithi == k)
                     {
                         aka = 2;
                     }
@@ -937,7 +937,7 @@ namespace DallaRa
                         sp2 = astro.SunRise(dt1 + 1);
                         m2 = Astronomy.nMod(astro.CalcDegree(2, sp2) - astro.CalcDegree(1, sp2), 360.0) / 12.0;
                         k = Convert.ToInt32(Math.Floor(m2));
-                        if (ajt == Astronomy.nMod(k - 2, 30.0))
+                        if (CalendarTithi == Astronomy.nMod(k - 2, 30.0))
                         {
                             aka = 3;
                             sp1 = sp1 + .5;
@@ -963,7 +963,7 @@ namespace DallaRa
 
                 ajz = Math.Floor(ajz / 30.0);
 
-                this.ajx = 0;
+                this.CalendarAdhik = 0;
 
                 if (mon1 < 3)
                 {
@@ -973,7 +973,7 @@ namespace DallaRa
 
                     if (Astronomy.nMod(sp2, 30.0) > 27.0)
                     {
-                        this.ajx = 1;
+                        this.CalendarAdhik = 1;
                     }
                     if (GlobalFunction.OptCalanderMode == 6)
                     {
@@ -982,7 +982,7 @@ namespace DallaRa
                         this.FindNewMoon(ref sunrise, ref sp2);
                         if (Astronomy.nMod(sp2, 30.0) > 27.0)
                         {
-                            this.ajx = this.ajx + 3;
+                            this.CalendarAdhik = this.CalendarAdhik + 3;
                         }
                     }
                 }
@@ -993,7 +993,7 @@ namespace DallaRa
                     this.FindNewMoon(ref sunrise, ref sp2);
                     if (Astronomy.nMod(sp2, 30.0) < 3)
                     {
-                        this.ajx = 2;
+                        this.CalendarAdhik = 2;
                     }
                     if (GlobalFunction.OptCalanderMode == 7)
                     {
@@ -1002,7 +1002,7 @@ namespace DallaRa
                         this.FindNewMoon(ref sunrise, ref sp2);
                         if (Astronomy.nMod(sp2, 30.0) < 3)
                         {
-                            this.ajx = this.ajx + 3;
+                            this.CalendarAdhik = this.CalendarAdhik + 3;
                         }
 
                     }
@@ -1011,26 +1011,26 @@ namespace DallaRa
 
                 
 
-                this.ajy = Convert.ToInt32(Math.Floor(ajt / 15.0));
-                this.ajt = (this.ajt - this.ajy * 15) + 1;
-                if ((GlobalFunction.OptCalanderMode == 6) && (this.ajy == 1))
+                this.CalendarPaksh = Convert.ToInt32(Math.Floor(CalendarTithi / 15.0));
+                this.CalendarTithi = (this.CalendarTithi - this.CalendarPaksh * 15) + 1;
+                if ((GlobalFunction.OptCalanderMode == 6) && (this.CalendarPaksh == 1))
                 {
-                    this.ajs = (int)Astronomy.nMod(this.ajz, 12.0);
+                    this.CalendarMah = (int)Astronomy.nMod(this.ajz, 12.0);
                 }
                 else
                 {
-                    this.ajs = ((int)Astronomy.nMod(this.ajz + 1.0, 12.0));
+                    this.CalendarMah = ((int)Astronomy.nMod(this.ajz + 1.0, 12.0));
                 }
 
-                this.ajv = Idt.Year + 0x38;
+                this.CalendarSamvat = Idt.Year + 0x38;
 
-                if (((this.ajs > 6) && (Idt.Month > 6)))
+                if (((this.CalendarMah > 6) && (Idt.Month > 6)))
                 {
-                    this.ajv = this.ajv + 1;
+                    this.CalendarSamvat = this.CalendarSamvat + 1;
                 }
-                this.ajs++;
-                this.ajy++;
-                this.aju = this.ajv - 0x87;
+                this.CalendarMah++;
+                this.CalendarPaksh++;
+                this.CalendarSaka = this.CalendarSamvat - 0x87;
             }
             catch (Exception ex)
             {
@@ -1118,7 +1118,7 @@ namespace DallaRa
                 dtColCollection.Add(new DataColumn("YOGA_COLOR", typeof(string)));
                 dtColCollection.Add(new DataColumn("KARANA_ID", typeof(int)));
                 dtColCollection.Add(new DataColumn("KARANA_NAME", typeof(string)));
-                //The names the festival engine (aln) reads
+                //The names the festival engine (FindEvents) reads
                 dtColCollection.Add(new DataColumn("r_id", typeof(int), "CL_DAY_ID"));
                 dtColCollection.Add(new DataColumn("rvalue_e", typeof(string), "TITHI_NAME"));
                 dtColCollection.Add(new DataColumn("rvalue_p", typeof(string), "NAKSHATRA_NAME"));
@@ -1158,7 +1158,7 @@ namespace DallaRa
 
                     aid = cids.Split(chars);
 
-                    aky = dt.Rows[i]["CLUSTER_ID"].ToString();
+                    ClusterIds = dt.Rows[i]["CLUSTER_ID"].ToString();
 
                     for (int j = 0; j < aClusters.Length; j++)
                     {

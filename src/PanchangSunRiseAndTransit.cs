@@ -13,7 +13,7 @@ namespace DallaRa
 
         internal double aii;
 
-        internal double aij;
+        internal double NextSunRise;
 
         internal double aik;
 
@@ -29,57 +29,57 @@ namespace DallaRa
 
         internal short aip;
 
-        internal short aiq;
+        internal short TithiNo;
 
-        internal short air;
+        internal short NakshatraNo;
 
-        internal short ais;
+        internal short YogaNo;
 
-        internal short ait;
+        internal short KaranaNo;
 
-        internal short aiu;
+        internal short NextKaranaNo;
 
-        internal static double aiv;
+        internal static double MoonRasiEnd;
 
-        internal static double aiw;
+        internal static double YogaEnd;
 
-        internal static double aix;
+        internal static double NakshatraEnd;
 
-        internal static double aiy;
+        internal static double KaranaEnd;
 
         internal static double aiz;
 
-        internal static double aja;
+        internal static double TithiEnd;
 
-        internal static double ajb;
+        internal static double TithiEndGhati;
 
-        internal static double ajc;
+        internal static double NakshatraEndGhati;
 
-        internal static double ajd;
+        internal static double YogaEndGhati;
 
-        internal static double aje;
+        internal static double KaranaEndGhati;
 
         public ushort TrDaysToAdd;
 
         internal ushort ajf;
 
-        internal int ajg;
+        internal int Samvat;
 
-        internal int ajh;
+        internal int Saka;
 
-        internal int aji;
+        internal int MoonRasi;
 
         internal int ajj;
 
         internal int ajk;
 
-        internal short ajl;
+        internal short AdhikFlag;
 
-        internal short ajm;
+        internal short Paksha;
 
-        internal short ajn;
+        internal short LunarMonth;
 
-        internal short ajo;
+        internal short WeekDay;
 
         internal short ajp;
 
@@ -101,19 +101,19 @@ namespace DallaRa
 
         public TmType TOBForRetro;
 
-        private int ajs;
+        private int CalendarMah;
 
-        private int ajt;
+        private int CalendarTithi;
 
-        private int aju;
+        private int CalendarSaka;
 
-        private int ajv;
+        private int CalendarSamvat;
 
-        private int ajw;
+        private int CalendarMonthDays;
 
-        private int ajx;
+        private int CalendarAdhik;
 
-        private int ajy;
+        private int CalendarPaksh;
 
         private double ajz;
 
@@ -189,7 +189,7 @@ namespace DallaRa
 
         private double[] aku = new double[2];
 
-        private string aky = string.Empty;
+        private string ClusterIds = string.Empty;
 
         private string alk = string.Empty;
 
@@ -232,7 +232,7 @@ namespace DallaRa
                 short nakshatra = (short)Math.Floor(Astronomy.yw(this.MonDeg, 360.0) * 3.0 / 40.0);
                 short yoga = (short)Math.Floor(Astronomy.yw(this.MonDeg + this.SunDeg, 360.0) * 3.0 / 40.0);
                 short karana = (short)Math.Floor(Astronomy.yw(this.MonDeg - this.SunDeg, 360.0) / 6.0);
-                this.aji = (short)Math.Floor(this.MonDeg / 30.0) + 1;
+                this.MoonRasi = (short)Math.Floor(this.MonDeg / 30.0) + 1;
                 this.aim = (short)(tithi % 15 + 1);
                 this.ain = (short)(nakshatra + 1);
                 this.aio = (short)(yoga + 1);
@@ -259,9 +259,9 @@ namespace DallaRa
                 nakshatra = (short)Math.Floor(Astronomy.yw(this.MonDeg, 360.0) * 3.0 / 40.0);
                 yoga = (short)Math.Floor(Astronomy.yw(this.MonDeg + this.SunDeg, 360.0) * 3.0 / 40.0);
                 karana = (short)Math.Floor(Astronomy.yw(this.MonDeg - this.SunDeg, 360.0) / 6.0);
-                this.aiq = (short)(tithi % 15 + 1);
-                this.air = (short)(nakshatra + 1);
-                this.ais = (short)(yoga + 1);
+                this.TithiNo = (short)(tithi % 15 + 1);
+                this.NakshatraNo = (short)(nakshatra + 1);
+                this.YogaNo = (short)(yoga + 1);
                 if (karana == 0)
                 {
                     karana = 10;
@@ -274,7 +274,7 @@ namespace DallaRa
                 {
                     karana = (short)((karana - 1) % 7);
                 }
-                this.ait = (short)(karana + 1);
+                this.KaranaNo = (short)(karana + 1);
                 karana = (short)Math.Floor(Astronomy.yw(this.MonDeg - this.SunDeg, 360.0) / 6.0);
                 double elongation = Astronomy.yw(this.MonDeg - this.SunDeg, 360.0);
                 if (elongation > 180.0)
@@ -303,7 +303,7 @@ namespace DallaRa
                     }
                 }
                 elongation = Math.Floor(this.SunDeg / 30.0);
-                this.ajl = 0;
+                this.AdhikFlag = 0;
                 double sunInSign = this.SunDeg - elongation * 30.0;
                 if (sunInSign > 27.0)
                 {
@@ -332,53 +332,53 @@ namespace DallaRa
                     nextElongation = Math.Floor(this.SunDeg / 30.0);
                     if (elongation == nextElongation)
                     {
-                        this.ajl = 1;
+                        this.AdhikFlag = 1;
                     }
                 }
-                this.ajm = (short)Math.Floor(tithi / 15.0);
-                this.ajn = (short)((elongation + 1.0) % 12.0);
+                this.Paksha = (short)Math.Floor(tithi / 15.0);
+                this.LunarMonth = (short)((elongation + 1.0) % 12.0);
                 short month = (short)piday.Month;
-                this.ajg = (int)piday.Year + 57;
-                if (month < 6 && this.ajn > 6)
+                this.Samvat = (int)piday.Year + 57;
+                if (month < 6 && this.LunarMonth > 6)
                 {
-                    this.ajg--;
+                    this.Samvat--;
                 }
-                if (this.ajn == 0 && this.ajm == 1)
+                if (this.LunarMonth == 0 && this.Paksha == 1)
                 {
-                    this.ajg--;
+                    this.Samvat--;
                 }
-                if (this.ajn == 0 && this.ajm == 1 && this.ajl == 1)
+                if (this.LunarMonth == 0 && this.Paksha == 1 && this.AdhikFlag == 1)
                 {
-                    this.ajg++;
+                    this.Samvat++;
                 }
-                this.ajn++;
-                this.ajm++;
-                this.ajh = this.ajg - 135;
-                this.ajo = (short)Astronomy.yw((this.aii + GlobalFunction.ActiveSet.dZone / 360.0) - 1.0, 7.0);
-                Panchang.aja = this.aii;
-                Panchang.aix = this.aii;
-                Panchang.aiw = this.aii;
-                Panchang.aiy = this.aii;
-                Panchang.aiv = this.aii - 1E-05;
+                this.LunarMonth++;
+                this.Paksha++;
+                this.Saka = this.Samvat - 135;
+                this.WeekDay = (short)Astronomy.yw((this.aii + GlobalFunction.ActiveSet.dZone / 360.0) - 1.0, 7.0);
+                Panchang.TithiEnd = this.aii;
+                Panchang.NakshatraEnd = this.aii;
+                Panchang.YogaEnd = this.aii;
+                Panchang.KaranaEnd = this.aii;
+                Panchang.MoonRasiEnd = this.aii - 1E-05;
                 double target = Astronomy.yw(tithi + 1, 30.0);
-                double transit = this.CalculateTransit(Panchang.aja, target * 12.0, 3, 1);
-                Panchang.aja = Panchang.DaysToLocalHours(ref transit);
-                Panchang.ajb = (transit - this.aii) * 60.0;
+                double transit = this.CalculateTransit(Panchang.TithiEnd, target * 12.0, 3, 1);
+                Panchang.TithiEnd = Panchang.DaysToLocalHours(ref transit);
+                Panchang.TithiEndGhati = (transit - this.aii) * 60.0;
                 target = Astronomy.yw(nakshatra + 1, 27.0);
-                transit = this.CalculateTransit(Panchang.aix, target * 40.0 / 3.0, 2, 1);
-                Panchang.aix = Panchang.DaysToLocalHours(ref transit);
-                Panchang.ajc = (transit - this.aii) * 60.0;
+                transit = this.CalculateTransit(Panchang.NakshatraEnd, target * 40.0 / 3.0, 2, 1);
+                Panchang.NakshatraEnd = Panchang.DaysToLocalHours(ref transit);
+                Panchang.NakshatraEndGhati = (transit - this.aii) * 60.0;
                 target = Astronomy.yw(yoga + 1, 27.0);
-                transit = this.CalculateTransit(Panchang.aiw, target * 40.0 / 3.0, 4, 1);
-                Panchang.aiw = Panchang.DaysToLocalHours(ref transit);
-                Panchang.ajd = (transit - this.aii) * 60.0;
+                transit = this.CalculateTransit(Panchang.YogaEnd, target * 40.0 / 3.0, 4, 1);
+                Panchang.YogaEnd = Panchang.DaysToLocalHours(ref transit);
+                Panchang.YogaEndGhati = (transit - this.aii) * 60.0;
                 target = Astronomy.yw(karana + 1, 60.0);
-                transit = this.CalculateTransit(Panchang.aiy, target * 6.0, 3, 1);
-                Panchang.aiy = Panchang.DaysToLocalHours(ref transit);
-                Panchang.aje = (transit - this.aii) * 60.0;
-                target = Astronomy.yw(this.aji, 12.0);
-                transit = this.CalculateTransit(Panchang.aiv, target * 30.0, 2, 1);
-                Panchang.aiv = Panchang.DaysToLocalHours(ref transit);
+                transit = this.CalculateTransit(Panchang.KaranaEnd, target * 6.0, 3, 1);
+                Panchang.KaranaEnd = Panchang.DaysToLocalHours(ref transit);
+                Panchang.KaranaEndGhati = (transit - this.aii) * 60.0;
+                target = Astronomy.yw(this.MoonRasi, 12.0);
+                transit = this.CalculateTransit(Panchang.MoonRasiEnd, target * 30.0, 2, 1);
+                Panchang.MoonRasiEnd = Panchang.DaysToLocalHours(ref transit);
             }
             catch (Exception)
             {
@@ -550,23 +550,23 @@ namespace DallaRa
                 {
                     this.aln(piday);
                 }
-                pPanchangArray[0] = (double)Math.Abs((decimal)this.ajg);
-                pPanchangArray[1] = (double)Math.Abs((decimal)this.ajh);
-                pPanchangArray[2] = (double)(this.ajn - 1);
-                pPanchangArray[3] = (double)(this.ajm - 1);
-                pPanchangArray[4] = (double)this.aiq;
-                pPanchangArray[5] = Panchang.aja;
+                pPanchangArray[0] = (double)Math.Abs((decimal)this.Samvat);
+                pPanchangArray[1] = (double)Math.Abs((decimal)this.Saka);
+                pPanchangArray[2] = (double)(this.LunarMonth - 1);
+                pPanchangArray[3] = (double)(this.Paksha - 1);
+                pPanchangArray[4] = (double)this.TithiNo;
+                pPanchangArray[5] = Panchang.TithiEnd;
                 pPanchangArray[6] = (double)this.aim;
-                pPanchangArray[7] = (double)this.ajo;
+                pPanchangArray[7] = (double)this.WeekDay;
                 pPanchangArray[8] = (short)Astronomy.yw(GlobalFunction.ActiveSet.DayNum + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
-                pPanchangArray[9] = (double)(this.air - 1);
-                pPanchangArray[10] = Panchang.aix;
+                pPanchangArray[9] = (double)(this.NakshatraNo - 1);
+                pPanchangArray[10] = Panchang.NakshatraEnd;
                 pPanchangArray[11] = (double)(this.ain - 1);
-                pPanchangArray[12] = (double)(this.ais - 1);
-                pPanchangArray[13] = Panchang.aiw;
+                pPanchangArray[12] = (double)(this.YogaNo - 1);
+                pPanchangArray[13] = Panchang.YogaEnd;
                 pPanchangArray[14] = (double)(this.aio - 1);
-                pPanchangArray[15] = (double)(this.ait - 1);
-                pPanchangArray[16] = Panchang.aiy;
+                pPanchangArray[15] = (double)(this.KaranaNo - 1);
+                pPanchangArray[16] = Panchang.KaranaEnd;
                 pPanchangArray[17] = (double)(this.aip - 1);
             }
             catch (Exception)
@@ -585,28 +585,28 @@ namespace DallaRa
                 {
                     this.aln(piday);
                 }
-                pPanchangArray[0] = (double)Math.Abs((decimal)this.ajg);
-                pPanchangArray[1] = (double)Math.Abs((decimal)this.ajh);
-                pPanchangArray[2] = (double)(this.ajn - 1);
-                pPanchangArray[3] = (double)(this.ajm - 1);
-                pPanchangArray[4] = (double)this.aiq;
-                pPanchangArray[5] = Panchang.aja;
+                pPanchangArray[0] = (double)Math.Abs((decimal)this.Samvat);
+                pPanchangArray[1] = (double)Math.Abs((decimal)this.Saka);
+                pPanchangArray[2] = (double)(this.LunarMonth - 1);
+                pPanchangArray[3] = (double)(this.Paksha - 1);
+                pPanchangArray[4] = (double)this.TithiNo;
+                pPanchangArray[5] = Panchang.TithiEnd;
                 pPanchangArray[6] = (double)this.aim;
-                pPanchangArray[7] = (double)this.ajo;
+                pPanchangArray[7] = (double)this.WeekDay;
                 pPanchangArray[8] = (short)Astronomy.yw(GlobalFunction.ActiveSet.DayNum + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
-                pPanchangArray[9] = (double)(this.air - 1);
-                pPanchangArray[10] = Panchang.aix;
+                pPanchangArray[9] = (double)(this.NakshatraNo - 1);
+                pPanchangArray[10] = Panchang.NakshatraEnd;
                 pPanchangArray[11] = (double)(this.ain - 1);
-                pPanchangArray[12] = (double)(this.ais - 1);
-                pPanchangArray[13] = Panchang.aiw;
+                pPanchangArray[12] = (double)(this.YogaNo - 1);
+                pPanchangArray[13] = Panchang.YogaEnd;
                 pPanchangArray[14] = (double)(this.aio - 1);
-                pPanchangArray[15] = (double)(this.ait - 1);
-                pPanchangArray[16] = Panchang.aiy;
+                pPanchangArray[15] = (double)(this.KaranaNo - 1);
+                pPanchangArray[16] = Panchang.KaranaEnd;
                 pPanchangArray[17] = (double)(this.aip - 1);
-                pEndingGhati[0] = Panchang.ajb;
-                pEndingGhati[1] = Panchang.ajc;
-                pEndingGhati[2] = Panchang.ajd;
-                pEndingGhati[3] = Panchang.aje;
+                pEndingGhati[0] = Panchang.TithiEndGhati;
+                pEndingGhati[1] = Panchang.NakshatraEndGhati;
+                pEndingGhati[2] = Panchang.YogaEndGhati;
+                pEndingGhati[3] = Panchang.KaranaEndGhati;
             }
             catch (Exception)
             {
@@ -769,7 +769,7 @@ namespace DallaRa
                 double dayTime = astronomy.Days(piday, noon);
                 this.aii = astronomy.SunRise(dayTime);
                 sunRise = astronomy.SunRise(this.aii);
-                this.aij = astronomy.SunRise(this.aii + 1.5);
+                this.NextSunRise = astronomy.SunRise(this.aii + 1.5);
                 sunSet = astronomy.SunSet(this.aii);
                 this.SunDeg = astronomy.CalcDegreePanchang(1, this.aii);
                 this.MonDeg = astronomy.CalcDegreePanchang(2, this.aii);
@@ -777,10 +777,10 @@ namespace DallaRa
                 short nakshatra = (short)Math.Floor(Astronomy.yw(this.MonDeg, 360.0) * 3.0 / 40.0);
                 short yoga = (short)Math.Floor(Astronomy.yw(this.MonDeg + this.SunDeg, 360.0) * 3.0 / 40.0);
                 karana = (short)Math.Floor(Astronomy.yw(this.MonDeg - this.SunDeg, 360.0) / 6.0);
-                this.aiq = (short)(tithi % 15 + 1);
-                this.air = (short)(nakshatra + 1);
-                this.ais = (short)(yoga + 1);
-                this.aji = (short)Math.Floor(this.MonDeg / 30.0) + 1;
+                this.TithiNo = (short)(tithi % 15 + 1);
+                this.NakshatraNo = (short)(nakshatra + 1);
+                this.YogaNo = (short)(yoga + 1);
+                this.MoonRasi = (short)Math.Floor(this.MonDeg / 30.0) + 1;
                 if (karana == 0)
                 {
                     karana = 10;
@@ -793,7 +793,7 @@ namespace DallaRa
                 {
                     karana = (short)((karana - 1) % 7);
                 }
-                this.ait = (short)(karana + 1);
+                this.KaranaNo = (short)(karana + 1);
                 karana = (short)Math.Floor(Astronomy.yw(this.MonDeg - this.SunDeg, 360.0) / 6.0);
                 karana = (short)((karana + 1) % 60);
                 if (karana == 0)
@@ -808,7 +808,7 @@ namespace DallaRa
                 {
                     karana = (short)((karana - 1) % 7);
                 }
-                this.aiu = (short)(karana + 1);
+                this.NextKaranaNo = (short)(karana + 1);
                 karana = (short)Math.Floor(Astronomy.yw(this.MonDeg - this.SunDeg, 360.0) / 6.0);
                 work = Astronomy.yw(this.MonDeg - this.SunDeg, 360.0);
                 if (work > 180.0)
@@ -836,7 +836,7 @@ namespace DallaRa
                     }
                 }
                 work = Math.Floor(this.SunDeg / 30.0);
-                this.ajl = 0;
+                this.AdhikFlag = 0;
                 double sunInSign = this.SunDeg - work * 30.0;
                 if (sunInSign > 27.0)
                 {
@@ -863,53 +863,53 @@ namespace DallaRa
                     nextElongation = Math.Floor(this.SunDeg / 30.0);
                     if (work == nextElongation)
                     {
-                        this.ajl = 1;
+                        this.AdhikFlag = 1;
                     }
                 }
-                this.ajm = (short)Math.Floor(tithi / 15.0);
-                this.ajn = (short)((work + 1.0) % 12.0);
+                this.Paksha = (short)Math.Floor(tithi / 15.0);
+                this.LunarMonth = (short)((work + 1.0) % 12.0);
                 short month = (short)piday.Month;
-                this.ajg = (int)piday.Year + 57;
-                if (month < 6 && this.ajn > 6)
+                this.Samvat = (int)piday.Year + 57;
+                if (month < 6 && this.LunarMonth > 6)
                 {
-                    this.ajg--;
+                    this.Samvat--;
                 }
-                if (this.ajn == 0 && this.ajm == 1)
+                if (this.LunarMonth == 0 && this.Paksha == 1)
                 {
-                    this.ajg--;
+                    this.Samvat--;
                 }
-                if (this.ajn == 0 && this.ajm == 1 && this.ajl == 1)
+                if (this.LunarMonth == 0 && this.Paksha == 1 && this.AdhikFlag == 1)
                 {
-                    this.ajg++;
+                    this.Samvat++;
                 }
-                this.ajn++;
-                this.ajm++;
-                this.ajh = this.ajg - 135;
+                this.LunarMonth++;
+                this.Paksha++;
+                this.Saka = this.Samvat - 135;
                 GlobalFunction.ActiveSet.OptSunRise = false;
                 double dayLength = astronomy.TimeNum(sunSet) - astronomy.TimeNum(sunRise);
                 pVal1 = new short[11];
                 pTithi = new double[12];
                 pMoonRise = string.Empty;
                 pMoonSet = string.Empty;
-                pVal1[0] = (short)Math.Abs(this.ajg);
-                pVal1[1] = (short)Math.Abs(this.ajh);
-                pVal1[2] = (short)(this.ajn - 1);
-                pVal1[3] = (short)(this.ajm - 1);
-                pVal1[4] = this.aiq;
+                pVal1[0] = (short)Math.Abs(this.Samvat);
+                pVal1[1] = (short)Math.Abs(this.Saka);
+                pVal1[2] = (short)(this.LunarMonth - 1);
+                pVal1[3] = (short)(this.Paksha - 1);
+                pVal1[4] = this.TithiNo;
                 astronomy.Days(piday, noon);
-                this.ajo = (short)Astronomy.yw((this.aii + GlobalFunction.ActiveSet.dZone / 360.0) - 1.0, 7.0);
-                Panchang.aja = this.aii;
-                Panchang.aix = this.aii;
-                Panchang.aiw = this.aii;
-                Panchang.aiy = this.aii;
-                Panchang.aiv = this.aii - 1E-05;
+                this.WeekDay = (short)Astronomy.yw((this.aii + GlobalFunction.ActiveSet.dZone / 360.0) - 1.0, 7.0);
+                Panchang.TithiEnd = this.aii;
+                Panchang.NakshatraEnd = this.aii;
+                Panchang.YogaEnd = this.aii;
+                Panchang.KaranaEnd = this.aii;
+                Panchang.MoonRasiEnd = this.aii - 1E-05;
                 double target = Astronomy.yw(tithi + 1, 30.0);
-                work = this.CalculateTransit(Panchang.aja, target * 12.0, 3, 1);
-                Panchang.aja = Panchang.DaysToLocalHours(ref work);
-                if (work < this.aij)
+                work = this.CalculateTransit(Panchang.TithiEnd, target * 12.0, 3, 1);
+                Panchang.TithiEnd = Panchang.DaysToLocalHours(ref work);
+                if (work < this.NextSunRise)
                 {
-                    this.AdjustEndHour(ref Panchang.aja);
-                    pTithi[0] = Panchang.aja;
+                    this.AdjustEndHour(ref Panchang.TithiEnd);
+                    pTithi[0] = Panchang.TithiEnd;
                 }
                 else
                 {
@@ -917,43 +917,43 @@ namespace DallaRa
                 }
                 pTithi[1] = sunRise;
                 pTithi[2] = sunSet;
-                pVal1[5] = this.ajo;
+                pVal1[5] = this.WeekDay;
                 pTithi[3] = dayLength;
                 target = Astronomy.yw(nakshatra + 1, 27.0);
-                work = this.CalculateTransit(Panchang.aix, target * 40.0 / 3.0, 2, 1);
-                Panchang.aix = Panchang.DaysToLocalHours(ref work);
+                work = this.CalculateTransit(Panchang.NakshatraEnd, target * 40.0 / 3.0, 2, 1);
+                Panchang.NakshatraEnd = Panchang.DaysToLocalHours(ref work);
                 astronomy.MoonRiseSet(GlobalFunction.ActiveSet.Latitude, GlobalFunction.ActiveSet.Longitude, piday, ref pMoonRise, ref pMoonSet);
-                pVal1[6] = (short)(this.air - 1);
-                if (work < this.aij)
+                pVal1[6] = (short)(this.NakshatraNo - 1);
+                if (work < this.NextSunRise)
                 {
-                    this.AdjustEndHour(ref Panchang.aix);
-                    pTithi[4] = Panchang.aix;
+                    this.AdjustEndHour(ref Panchang.NakshatraEnd);
+                    pTithi[4] = Panchang.NakshatraEnd;
                 }
                 else
                 {
                     pTithi[4] = 0.0;
                 }
                 target = Astronomy.yw(yoga + 1, 27.0);
-                work = this.CalculateTransit(Panchang.aiw, target * 40.0 / 3.0, 4, 1);
-                Panchang.aiw = Panchang.DaysToLocalHours(ref work);
-                pVal1[7] = (short)(this.ais - 1);
-                if (work < this.aij)
+                work = this.CalculateTransit(Panchang.YogaEnd, target * 40.0 / 3.0, 4, 1);
+                Panchang.YogaEnd = Panchang.DaysToLocalHours(ref work);
+                pVal1[7] = (short)(this.YogaNo - 1);
+                if (work < this.NextSunRise)
                 {
-                    this.AdjustEndHour(ref Panchang.aiw);
-                    pTithi[5] = Panchang.aiw;
+                    this.AdjustEndHour(ref Panchang.YogaEnd);
+                    pTithi[5] = Panchang.YogaEnd;
                 }
                 else
                 {
                     pTithi[5] = 0.0;
                 }
                 target = Astronomy.yw(karana + 1, 60.0);
-                work = this.CalculateTransit(Panchang.aiy, target * 6.0, 3, 1);
-                Panchang.aiy = Panchang.DaysToLocalHours(ref work);
-                pVal1[8] = (short)(this.ait - 1);
-                if (work < this.aij)
+                work = this.CalculateTransit(Panchang.KaranaEnd, target * 6.0, 3, 1);
+                Panchang.KaranaEnd = Panchang.DaysToLocalHours(ref work);
+                pVal1[8] = (short)(this.KaranaNo - 1);
+                if (work < this.NextSunRise)
                 {
-                    this.AdjustEndHour(ref Panchang.aiy);
-                    pTithi[6] = Panchang.aiy;
+                    this.AdjustEndHour(ref Panchang.KaranaEnd);
+                    pTithi[6] = Panchang.KaranaEnd;
                 }
                 else
                 {
@@ -962,8 +962,8 @@ namespace DallaRa
                 target = Astronomy.yw(karana + 2, 60.0);
                 work = this.CalculateTransit(work, target * 6.0, 3, 1);
                 Panchang.aiz = Panchang.DaysToLocalHours(ref work);
-                pVal1[9] = (short)(this.aiu - 1);
-                if (work < this.aij)
+                pVal1[9] = (short)(this.NextKaranaNo - 1);
+                if (work < this.NextSunRise)
                 {
                     this.AdjustEndHour(ref Panchang.aiz);
                     pTithi[7] = Panchang.aiz;
@@ -972,28 +972,28 @@ namespace DallaRa
                 {
                     pTithi[7] = 0.0;
                 }
-                target = Astronomy.yw(this.aji, 12.0);
-                work = this.CalculateTransit(Panchang.aiv, target * 30.0, 2, 1);
-                Panchang.aiv = Panchang.DaysToLocalHours(ref work);
-                if (work < this.aij)
+                target = Astronomy.yw(this.MoonRasi, 12.0);
+                work = this.CalculateTransit(Panchang.MoonRasiEnd, target * 30.0, 2, 1);
+                Panchang.MoonRasiEnd = Panchang.DaysToLocalHours(ref work);
+                if (work < this.NextSunRise)
                 {
-                    pVal1[10] = (short)((int)this.aji % 12);
+                    pVal1[10] = (short)((int)this.MoonRasi % 12);
                 }
                 else
                 {
-                    pVal1[10] = (short)((int)this.aji - 1);
+                    pVal1[10] = (short)((int)this.MoonRasi - 1);
                 }
-                if (work < this.aij)
+                if (work < this.NextSunRise)
                 {
-                    this.AdjustEndHour(ref Panchang.aiv);
-                    pTithi[8] = Panchang.aiv;
+                    this.AdjustEndHour(ref Panchang.MoonRasiEnd);
+                    pTithi[8] = Panchang.MoonRasiEnd;
                 }
                 else
                 {
                     pTithi[8] = 0.0;
                 }
-                this.SunDeg = astronomy.CalcDegreePanchang(1, this.aij);
-                this.MonDeg = astronomy.CalcDegreePanchang(2, this.aij);
+                this.SunDeg = astronomy.CalcDegreePanchang(1, this.NextSunRise);
+                this.MonDeg = astronomy.CalcDegreePanchang(2, this.NextSunRise);
                 karana = (short)Math.Floor(Astronomy.yw(this.MonDeg - this.SunDeg, 360.0) / 6.0);
                 if (karana == 0)
                 {
@@ -1007,22 +1007,22 @@ namespace DallaRa
                 {
                     karana = (short)((karana - 1) % 7);
                 }
-                this.aiu = (short)(karana + 1);
-                if (this.ait == 7)
+                this.NextKaranaNo = (short)(karana + 1);
+                if (this.KaranaNo == 7)
                 {
-                    pTithi[9] = Panchang.aiy;
+                    pTithi[9] = Panchang.KaranaEnd;
                     pTithi[10] = 0.0;
                 }
-                else if (this.aiu == 7)
+                else if (this.NextKaranaNo == 7)
                 {
                     pTithi[9] = 0.0;
                     pTithi[10] = Panchang.aiz;
                 }
                 else
                 {
-                    if ((int)this.ait < 7 && ((int)this.aiu > 7 || this.aiu < this.ait))
+                    if ((int)this.KaranaNo < 7 && ((int)this.NextKaranaNo > 7 || this.NextKaranaNo < this.KaranaNo))
                     {
-                        pTithi[9] = Panchang.aiy;
+                        pTithi[9] = Panchang.KaranaEnd;
                         pTithi[10] = Panchang.aiz;
                     }
                     else
@@ -1032,9 +1032,9 @@ namespace DallaRa
                     }
                 }
                 iteration = (short)(Math.Floor(this.MonDeg / 30.0) + 1.0);
-                if ((this.aji == 10 && iteration == 11) || (this.aji == 12 && iteration == 1))
+                if ((this.MoonRasi == 10 && iteration == 11) || (this.MoonRasi == 12 && iteration == 1))
                 {
-                    pTithi[11] = Panchang.aiv;
+                    pTithi[11] = Panchang.MoonRasiEnd;
                 }
                 else
                 {

@@ -36,30 +36,30 @@ namespace DallaRa
                     yyear = astro.Days(piday, tt);
                     aii = astro.SunRise(yyear);
                     tsrise = aii;
-                    ajo = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
-                    aij = astro.SunRise(aii + 1.5);
+                    WeekDay = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
+                    NextSunRise = astro.SunRise(aii + 1.5);
                     MonDeg = astro.CalcDegreePanchang(2, aii);
 
                     k = (short)Math.Floor(Astronomy.yw(MonDeg, 360) * 3.0 / 40.0);
                     yendT = 0;
                     yyear = 0;
 
-                    if ((ajo == 0 && k == 9) || (ajo == 1 && k == 15) || (ajo == 2 && k == 5) || (ajo == 3 && k == 18) || (ajo == 4 && k == 2) || (ajo == 5 && k == 3) || (ajo == 6 && k == 12))
+                    if ((WeekDay == 0 && k == 9) || (WeekDay == 1 && k == 15) || (WeekDay == 2 && k == 5) || (WeekDay == 3 && k == 18) || (WeekDay == 4 && k == 2) || (WeekDay == 5 && k == 3) || (WeekDay == 6 && k == 12))
                     {
                         yyear = tsrise;
                         x = CalculateTransit(tsrise, (k + 1) * 40.0f / 3.0f, 2, 1);
-                        if (x > aij)
-                            yendT = aij;
+                        if (x > NextSunRise)
+                            yendT = NextSunRise;
                         else
                             yendT = x;
                     }
                     else
                     {
-                        MonDeg = astro.CalcDegreePanchang(2, aij);
+                        MonDeg = astro.CalcDegreePanchang(2, NextSunRise);
                         m = (short)Math.Floor(Astronomy.yw(MonDeg, 360) * 3.0 / 40.0);
-                        if ((ajo == 0 && m == 9) || (ajo == 1 && m == 15) || (ajo == 2 && m == 5) || (ajo == 3 && m == 18) || (ajo == 4 && m == 2) || (ajo == 5 && m == 3) || (ajo == 6 && m == 12))
+                        if ((WeekDay == 0 && m == 9) || (WeekDay == 1 && m == 15) || (WeekDay == 2 && m == 5) || (WeekDay == 3 && m == 18) || (WeekDay == 4 && m == 2) || (WeekDay == 5 && m == 3) || (WeekDay == 6 && m == 12))
                         {
-                            yendT = aij;
+                            yendT = NextSunRise;
                             x = CalculateTransit(tsrise, m * 40.0f / 3.0f, 2, 1);
                             yyear = x;
                         }
@@ -67,7 +67,7 @@ namespace DallaRa
                         {
                             if (((m - k + 27) % 27) == 2)
                             {
-                                if ((ajo == 0 && m == 10) || (ajo == 1 && m == 16) || (ajo == 2 && m == 6) || (ajo == 3 && m == 19) || (ajo == 4 && m == 3) || (ajo == 5 && m == 4) || (ajo == 6 && m == 13))
+                                if ((WeekDay == 0 && m == 10) || (WeekDay == 1 && m == 16) || (WeekDay == 2 && m == 6) || (WeekDay == 3 && m == 19) || (WeekDay == 4 && m == 3) || (WeekDay == 5 && m == 4) || (WeekDay == 6 && m == 13))
                                 {
                                     x = CalculateTransit(tsrise, (k + 1) * 40.0f / 3.0f, 2, 1);
                                     yyear = x;
@@ -103,8 +103,8 @@ namespace DallaRa
                         yc++;
                     }
                     piday = astro.AddDays(piday, 1);
-                    aii = aij;
-                    ajo = (short)((ajo + 1) % 7);
+                    aii = NextSunRise;
+                    WeekDay = (short)((WeekDay + 1) % 7);
                 }
             }
             catch (Exception)
@@ -143,8 +143,8 @@ namespace DallaRa
                     yyear = astro.Days(piday, tt);
                     aii = astro.SunRise(yyear);
                     tsrise = aii;
-                    ajo = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
-                    aij = astro.SunRise(aii + 1.5);
+                    WeekDay = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
+                    NextSunRise = astro.SunRise(aii + 1.5);
                     SunDeg = astro.CalcDegreePanchang(1, aii);
                     MonDeg = astro.CalcDegreePanchang(2, aii);
                     yyear = 0;
@@ -152,32 +152,32 @@ namespace DallaRa
                     k = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360) / 12.0);
                     mgd1 = (short)(k / 15);
                     k = (short)(k % 15);
-                    if ((ajo == 0 && (k == 4 || k == 9 || k == 14)) || (ajo == 1 && (k == 4 || k == 9 || k == 14)) || (ajo == 2 && (k == 1 || k == 6 || k == 11)) || (ajo == 3 && (k == 0 || k == 5 || k == 10)) || (ajo == 4 && (k == 2 || k == 7 || k == 12)) || (ajo == 5 && (k == 3 || k == 8 || k == 13)) || (ajo == 6 && (k == 0 || k == 5 || k == 10)))
+                    if ((WeekDay == 0 && (k == 4 || k == 9 || k == 14)) || (WeekDay == 1 && (k == 4 || k == 9 || k == 14)) || (WeekDay == 2 && (k == 1 || k == 6 || k == 11)) || (WeekDay == 3 && (k == 0 || k == 5 || k == 10)) || (WeekDay == 4 && (k == 2 || k == 7 || k == 12)) || (WeekDay == 5 && (k == 3 || k == 8 || k == 13)) || (WeekDay == 6 && (k == 0 || k == 5 || k == 10)))
                     {
                         yyear = tsrise;
                         x = CalculateTransit(tsrise, (k + 1 + mgd1 * 15) * 12, 3, 1);
-                        if (x > aij)
-                            yendT = aij;
+                        if (x > NextSunRise)
+                            yendT = NextSunRise;
                         else
                             yendT = x;
                     }
                     else
                     {
-                        SunDeg = astro.CalcDegreePanchang(1, aij);
-                        MonDeg = astro.CalcDegreePanchang(2, aij);
+                        SunDeg = astro.CalcDegreePanchang(1, NextSunRise);
+                        MonDeg = astro.CalcDegreePanchang(2, NextSunRise);
                         n = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360) / 12.0);
                         mgd2 = (short)(n / 15);
                         n = (short)(n % 15);
-                        if ((ajo == 0 && (n == 4 || n == 9 || n == 14)) || (ajo == 1 && (n == 4 || n == 9 || n == 14)) || (ajo == 2 && (n == 1 || n == 6 || n == 11)) || (ajo == 3 && (n == 0 || n == 5 || n == 10)) || (ajo == 4 && (n == 2 || n == 7 || n == 12)) || (ajo == 5 && (n == 3 || n == 8 || n == 13)) || (ajo == 6 && (n == 0 || n == 5 || n == 10)))
+                        if ((WeekDay == 0 && (n == 4 || n == 9 || n == 14)) || (WeekDay == 1 && (n == 4 || n == 9 || n == 14)) || (WeekDay == 2 && (n == 1 || n == 6 || n == 11)) || (WeekDay == 3 && (n == 0 || n == 5 || n == 10)) || (WeekDay == 4 && (n == 2 || n == 7 || n == 12)) || (WeekDay == 5 && (n == 3 || n == 8 || n == 13)) || (WeekDay == 6 && (n == 0 || n == 5 || n == 10)))
                         {
 
                             x = CalculateTransit(tsrise, (n + mgd2 * 15) * 12, 3, 1);
                             if (yyear < x) yyear = x;
-                            yendT = aij;
+                            yendT = NextSunRise;
                         }
                         else if (((n - k + 15) % 15) == 2)
                         {
-                            if ((ajo == 0 && (k == 3 || k == 8 || k == 13)) || (ajo == 1 && (k == 3 || k == 8 || k == 13)) || (ajo == 2 && (k == 0 || k == 5 || k == 10)) || (ajo == 3 && (k == 14 || k == 4 || k == 9)) || (ajo == 4 && (k == 1 || k == 6 || k == 11)) || (ajo == 5 && (k == 2 || k == 7 || k == 12)) || (ajo == 6 && (k == 14 || k == 4 || k == 9)))
+                            if ((WeekDay == 0 && (k == 3 || k == 8 || k == 13)) || (WeekDay == 1 && (k == 3 || k == 8 || k == 13)) || (WeekDay == 2 && (k == 0 || k == 5 || k == 10)) || (WeekDay == 3 && (k == 14 || k == 4 || k == 9)) || (WeekDay == 4 && (k == 1 || k == 6 || k == 11)) || (WeekDay == 5 && (k == 2 || k == 7 || k == 12)) || (WeekDay == 6 && (k == 14 || k == 4 || k == 9)))
                             {
                                 yyear = CalculateTransit(tsrise, (k + 1 + mgd1 * 15) * 12, 3, 1);
                                 yendT = CalculateTransit(yyear, (n + mgd2 * 15) * 12, 3, 1);
@@ -211,8 +211,8 @@ namespace DallaRa
                         yc++;
                     }
                     piday = astro.AddDays(piday, 1);
-                    aii = aij;
-                    ajo = (short)((ajo + 1) % 7);
+                    aii = NextSunRise;
+                    WeekDay = (short)((WeekDay + 1) % 7);
                 }
             }
             catch (Exception)
@@ -251,8 +251,8 @@ namespace DallaRa
                     yyear = astro.Days(piday, tt);
                     aii = astro.SunRise(yyear);
                     tsrise = aii;
-                    ajo = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
-                    aij = astro.SunRise(aii + 1.5);
+                    WeekDay = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
+                    NextSunRise = astro.SunRise(aii + 1.5);
                     SunDeg = astro.CalcDegreePanchang(1, aii);
                     MonDeg = astro.CalcDegreePanchang(2, aii);
                     yyear = 0;
@@ -260,32 +260,32 @@ namespace DallaRa
                     k = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360.0) / 12.0);
                     mgd1 = (short)(k / 15);
                     k = (short)(k % 15);
-                    if ((ajo == 0 && (k == 2 || k == 7 || k == 12)) || (ajo == 1 && (k == 0 || k == 5 || k == 10)) || (ajo == 2 && (k == 2 || k == 7 || k == 12)) || (ajo == 3 && (k == 1 || k == 6 || k == 11)) || (ajo == 4 && (k == 4 || k == 9 || k == 14)) || (ajo == 5 && (k == 0 || k == 5 || k == 10)) || (ajo == 6 && (k == 3 || k == 8 || k == 13)))
+                    if ((WeekDay == 0 && (k == 2 || k == 7 || k == 12)) || (WeekDay == 1 && (k == 0 || k == 5 || k == 10)) || (WeekDay == 2 && (k == 2 || k == 7 || k == 12)) || (WeekDay == 3 && (k == 1 || k == 6 || k == 11)) || (WeekDay == 4 && (k == 4 || k == 9 || k == 14)) || (WeekDay == 5 && (k == 0 || k == 5 || k == 10)) || (WeekDay == 6 && (k == 3 || k == 8 || k == 13)))
                     {
                         yyear = tsrise;
                         x = CalculateTransit(tsrise, (k + 1 + mgd1 * 15) * 12, 3, 1);
-                        if (x > aij)
-                            yendT = aij;
+                        if (x > NextSunRise)
+                            yendT = NextSunRise;
                         else
                             yendT = x;
                     }
                     else
                     {
-                        SunDeg = astro.CalcDegreePanchang(1, aij);
-                        MonDeg = astro.CalcDegreePanchang(2, aij);
+                        SunDeg = astro.CalcDegreePanchang(1, NextSunRise);
+                        MonDeg = astro.CalcDegreePanchang(2, NextSunRise);
                         n = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360.0) / 12.0);
                         mgd2 = (short)(n / 15);
                         n = (short)(n % 15);
-                        if ((ajo == 0 && (n == 2 || n == 7 || n == 12)) || (ajo == 1 && (n == 0 || n == 5 || n == 10)) || (ajo == 2 && (n == 2 || n == 7 || n == 12)) || (ajo == 3 && (n == 1 || n == 6 || n == 11)) || (ajo == 4 && (n == 4 || n == 9 || n == 14)) || (ajo == 5 && (n == 0 || n == 5 || n == 10)) || (ajo == 6 && (n == 3 || n == 8 || n == 13)))
+                        if ((WeekDay == 0 && (n == 2 || n == 7 || n == 12)) || (WeekDay == 1 && (n == 0 || n == 5 || n == 10)) || (WeekDay == 2 && (n == 2 || n == 7 || n == 12)) || (WeekDay == 3 && (n == 1 || n == 6 || n == 11)) || (WeekDay == 4 && (n == 4 || n == 9 || n == 14)) || (WeekDay == 5 && (n == 0 || n == 5 || n == 10)) || (WeekDay == 6 && (n == 3 || n == 8 || n == 13)))
                         {
 
                             x = CalculateTransit(tsrise, (n + mgd2 * 15) * 12, 3, 1);
                             if (yyear < x) yyear = x;
-                            yendT = aij;
+                            yendT = NextSunRise;
                         }
                         else if (((n - k + 15) % 15) == 2)
                         {
-                            if ((ajo == 0 && (k == 1 || k == 6 || k == 11)) || (ajo == 1 && (k == 14 || k == 4 || k == 9)) || (ajo == 2 && (k == 1 || k == 6 || k == 11)) || (ajo == 3 && (k == 0 || k == 5 || k == 10)) || (ajo == 4 && (k == 3 || k == 8 || k == 13)) || (ajo == 5 && (k == 14 || k == 4 || k == 9)) || (ajo == 6 && (k == 2 || k == 7 || k == 12)))
+                            if ((WeekDay == 0 && (k == 1 || k == 6 || k == 11)) || (WeekDay == 1 && (k == 14 || k == 4 || k == 9)) || (WeekDay == 2 && (k == 1 || k == 6 || k == 11)) || (WeekDay == 3 && (k == 0 || k == 5 || k == 10)) || (WeekDay == 4 && (k == 3 || k == 8 || k == 13)) || (WeekDay == 5 && (k == 14 || k == 4 || k == 9)) || (WeekDay == 6 && (k == 2 || k == 7 || k == 12)))
                             {
                                 yyear = CalculateTransit(tsrise, (k + 1 + mgd1 * 15) * 12, 3, 1);
                                 yendT = CalculateTransit(yyear, (n + mgd2 * 15) * 12, 3, 1);
@@ -318,8 +318,8 @@ namespace DallaRa
                         yc++;
                     }
                     piday = astro.AddDays(piday, 1);
-                    aii = aij;
-                    ajo = (short)((ajo + 1) % 7);
+                    aii = NextSunRise;
+                    WeekDay = (short)((WeekDay + 1) % 7);
                 }
             }
             catch (Exception)
@@ -358,11 +358,11 @@ namespace DallaRa
                     yyear = astro.Days(piday, tt);
                     aii = astro.SunRise(yyear);
                     tsrise = aii;
-                    ajo = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
+                    WeekDay = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
 
-                    if (ajo == 6 || ajo == 2)
+                    if (WeekDay == 6 || WeekDay == 2)
                     {
-                        aij = astro.SunRise(aii + 1.5);
+                        NextSunRise = astro.SunRise(aii + 1.5);
                         SunDeg = astro.CalcDegreePanchang(1, aii);
                         MonDeg = astro.CalcDegreePanchang(2, aii);
                         yyear = 0;
@@ -370,32 +370,32 @@ namespace DallaRa
                         k = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360) / 12.0);
                         mgd1 = (short)(k / 15);
                         k = (short)(k % 15);
-                        if ((ajo == 6 && (k == 3 || k == 8 || k == 13)) || (ajo == 2 && (k == 3 || k == 8 || k == 13)))
+                        if ((WeekDay == 6 && (k == 3 || k == 8 || k == 13)) || (WeekDay == 2 && (k == 3 || k == 8 || k == 13)))
                         {
                             yyear = tsrise;
                             x = CalculateTransit(tsrise, (k + 1 + mgd1 * 15) * 12, 3, 1);
-                            if (x > aij)
-                                yendT = aij;
+                            if (x > NextSunRise)
+                                yendT = NextSunRise;
                             else
                                 yendT = x;
                         }
                         else
                         {
-                            SunDeg = astro.CalcDegreePanchang(1, aij);
-                            MonDeg = astro.CalcDegreePanchang(2, aij);
+                            SunDeg = astro.CalcDegreePanchang(1, NextSunRise);
+                            MonDeg = astro.CalcDegreePanchang(2, NextSunRise);
                             n = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360) / 12.0);
                             mgd2 = (short)(n / 15);
                             n = (short)(n % 15);
-                            if ((ajo == 6 && (n == 3 || n == 8 || n == 13)) || (ajo == 2 && (n == 3 || n == 8 || n == 13)))
+                            if ((WeekDay == 6 && (n == 3 || n == 8 || n == 13)) || (WeekDay == 2 && (n == 3 || n == 8 || n == 13)))
                             {
 
                                 x = CalculateTransit(tsrise, (n + mgd2 * 15) * 12, 3, 1);
                                 if (yyear < x) yyear = x;
-                                yendT = aij;
+                                yendT = NextSunRise;
                             }
                             else if ((n - k) == 2)
                             {
-                                if ((ajo == 6 && (k == 2 || k == 7 || k == 12)) || (ajo == 2 && (k == 2 || k == 7 || k == 12)))
+                                if ((WeekDay == 6 && (k == 2 || k == 7 || k == 12)) || (WeekDay == 2 && (k == 2 || k == 7 || k == 12)))
                                 {
                                     yyear = CalculateTransit(tsrise, (k + 1 + mgd1 * 15) * 12, 3, 1);
                                     yendT = CalculateTransit(yyear, (n + mgd2 * 15) * 12, 3, 1);
@@ -429,8 +429,8 @@ namespace DallaRa
                         }
                     }
                     piday = astro.AddDays(piday, 1);
-                    aii = aij;
-                    ajo = (short)((ajo + 1) % 7);
+                    aii = NextSunRise;
+                    WeekDay = (short)((WeekDay + 1) % 7);
                 }
             }
             catch (Exception)
@@ -469,8 +469,8 @@ namespace DallaRa
                     yyear = astro.Days(piday, tt);
                     aii = astro.SunRise(yyear);
                     tsrise = aii;
-                    ajo = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
-                    aij = astro.SunRise(aii + 1.5);
+                    WeekDay = (short)Astronomy.yw(aii + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
+                    NextSunRise = astro.SunRise(aii + 1.5);
                     SunDeg = astro.CalcDegreePanchang(1, aii);
                     MonDeg = astro.CalcDegreePanchang(2, aii);
                     yyear = 0;
@@ -478,32 +478,32 @@ namespace DallaRa
                     k = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360) / 12.0);
                     mgd1 = (short)(k / 15);
                     k = (short)(k % 15);
-                    if ((ajo == 0 && (k == 0 || k == 5 || k == 10)) || (ajo == 1 && (k == 1 || k == 6 || k == 11)) || (ajo == 2 && (k == 0 || k == 5 || k == 10)) || (ajo == 3 && (k == 2 || k == 7 || k == 12)) || (ajo == 4 && (k == 3 || k == 8 || k == 13)) || (ajo == 5 && (k == 1 || k == 6 || k == 11)) || (ajo == 6 && (k == 4 || k == 9 || k == 14)))
+                    if ((WeekDay == 0 && (k == 0 || k == 5 || k == 10)) || (WeekDay == 1 && (k == 1 || k == 6 || k == 11)) || (WeekDay == 2 && (k == 0 || k == 5 || k == 10)) || (WeekDay == 3 && (k == 2 || k == 7 || k == 12)) || (WeekDay == 4 && (k == 3 || k == 8 || k == 13)) || (WeekDay == 5 && (k == 1 || k == 6 || k == 11)) || (WeekDay == 6 && (k == 4 || k == 9 || k == 14)))
                     {
                         yyear = tsrise;
                         x = CalculateTransit(tsrise, (k + 1 + mgd1 * 15) * 12, 3, 1);
-                        if (x > aij)
-                            yendT = aij;
+                        if (x > NextSunRise)
+                            yendT = NextSunRise;
                         else
                             yendT = x;
                     }
                     else
                     {
-                        SunDeg = astro.CalcDegreePanchang(1, aij);
-                        MonDeg = astro.CalcDegreePanchang(2, aij);
+                        SunDeg = astro.CalcDegreePanchang(1, NextSunRise);
+                        MonDeg = astro.CalcDegreePanchang(2, NextSunRise);
                         n = (short)Math.Floor(Astronomy.yw(MonDeg - SunDeg, 360) / 12.0);
                         mgd2 = (short)(n / 15);
                         n = (short)(n % 15);
-                        if ((ajo == 0 && (n == 0 || n == 5 || n == 10)) || (ajo == 1 && (n == 1 || n == 6 || n == 11)) || (ajo == 2 && (n == 0 || n == 5 || n == 10)) || (ajo == 3 && (n == 2 || n == 7 || n == 12)) || (ajo == 4 && (n == 3 || n == 8 || n == 13)) || (ajo == 5 && (n == 1 || n == 6 || n == 11)) || (ajo == 6 && (n == 4 || n == 9 || n == 14)))
+                        if ((WeekDay == 0 && (n == 0 || n == 5 || n == 10)) || (WeekDay == 1 && (n == 1 || n == 6 || n == 11)) || (WeekDay == 2 && (n == 0 || n == 5 || n == 10)) || (WeekDay == 3 && (n == 2 || n == 7 || n == 12)) || (WeekDay == 4 && (n == 3 || n == 8 || n == 13)) || (WeekDay == 5 && (n == 1 || n == 6 || n == 11)) || (WeekDay == 6 && (n == 4 || n == 9 || n == 14)))
                         {
 
                             x = CalculateTransit(tsrise, (n + mgd2 * 15) * 12, 3, 1);
                             if (yyear < x) yyear = x;
-                            yendT = aij;
+                            yendT = NextSunRise;
                         }
                         else if (((n - k + 15) % 15) == 2)
                         {
-                            if ((ajo == 0 && (k == 14 || k == 4 || k == 9)) || (ajo == 1 && (k == 0 || k == 5 || k == 10)) || (ajo == 2 && (k == 14 || k == 4 || k == 9)) || (ajo == 3 && (k == 1 || k == 6 || k == 11)) || (ajo == 4 && (k == 2 || k == 7 || k == 12)) || (ajo == 5 && (k == 0 || k == 5 || k == 10)) || (ajo == 6 && (k == 3 || k == 8 || k == 13)))
+                            if ((WeekDay == 0 && (k == 14 || k == 4 || k == 9)) || (WeekDay == 1 && (k == 0 || k == 5 || k == 10)) || (WeekDay == 2 && (k == 14 || k == 4 || k == 9)) || (WeekDay == 3 && (k == 1 || k == 6 || k == 11)) || (WeekDay == 4 && (k == 2 || k == 7 || k == 12)) || (WeekDay == 5 && (k == 0 || k == 5 || k == 10)) || (WeekDay == 6 && (k == 3 || k == 8 || k == 13)))
                             {
                                 yyear = CalculateTransit(tsrise, (k + 1 + mgd1 * 15) * 12, 3, 1);
                                 yendT = CalculateTransit(yyear, (n + mgd2 * 15) * 12, 3, 1);
@@ -536,8 +536,8 @@ namespace DallaRa
                         yc++;
                     }
                     piday = astro.AddDays(piday, 1);
-                    aii = aij;
-                    ajo = (short)((ajo + 1) % 7);
+                    aii = NextSunRise;
+                    WeekDay = (short)((WeekDay + 1) % 7);
                 }
             }
             catch (Exception)

@@ -624,7 +624,7 @@ CREATE TABLE mapi_panchang_clusters (CLASS_ID INTEGER, CLUSTER_ID TEXT, SUB_NODE
   SUB_NODE_COLORS TEXT, STATUS INTEGER, CLUSTER_NAME TEXT);
 INSERT INTO mapi_panchang_clusters VALUES (1, '1,2', '1,2,3,4,5#6', '', 1, 'Festivals'),
  (0, '1', '', '', 0, 'Lunar festivals'), (0, '2', '', '', 0, 'Sankranti');
--- A festival's rule, as FillSubEvents hands it to the engine (Panchang.aln) under the names in brackets:
+-- A festival's rule, as FillSubEvents hands it to the engine (Panchang.FindEvents) under the names in brackets:
 -- CL_DAY_ID (r_id) its id; TITHI_NAME (rvalue_e) and NAKSHATRA_NAME (rvalue_p) its text for langcode 1 and others;
 -- TITHI_COLOR_ID the month and day MMDD: lunar month (1 = Chaitra; purnimanta, as Panchang names months: a dark half
 -- belongs to the month that follows it) and tithi (1-30) for type 2;
