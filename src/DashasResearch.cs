@@ -2,7 +2,7 @@ namespace DallaRa
 {
     public class DashasResearch
     {
-        internal byte[] aan = new byte[5];
+        internal byte[] dashaLords = new byte[5];
         /// <summary>
         /// Dasa Search Procedures
         /// </summary>
@@ -28,7 +28,7 @@ namespace DallaRa
             double Multi = 1;
             double SearchDays = 0;
 
-            DashaPlnName = aan;
+            DashaPlnName = dashaLords;
             try
             {
                 t = 365.25d;
@@ -40,7 +40,7 @@ namespace DallaRa
                 // find the remainder
                 double eTime = StartPoint * 40d / 3d - rem;
                 StartTime = eTime * 3 / 40 * DaysInPln[StartPoint] * t;
-                aan[0] = (byte) DaysInPln2[StartPoint];
+                dashaLords[0] = (byte) DaysInPln2[StartPoint];
 
                 if (SearchDays < DobDays)
                     SearchDays = DobDays;
@@ -80,7 +80,7 @@ namespace DallaRa
                     {
                     }
                     StartPoint = (StartPoint + i - 1)%p1;
-                    aan[l] = (byte) DaysInPln2[StartPoint];
+                    dashaLords[l] = (byte) DaysInPln2[StartPoint];
                     Multi = (DaysInPln[StartPoint]/DasaYrs)*Multi;
                     DasaPeriod[0] = DasaPeriod[i - 1];
                     DashaPlnName2[0] = DashaPlnName2[i - 1];
@@ -92,7 +92,7 @@ namespace DallaRa
                     }
                     l++;
                 }
-                DashaPlnName = aan;
+                DashaPlnName = dashaLords;
             }
             catch
             {

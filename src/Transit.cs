@@ -9,30 +9,30 @@ namespace DallaRa
 
 		public TmType cTOB;
 
-		private Astronomy amt = new Astronomy();
+		private Astronomy astronomy = new Astronomy();
 
 		public void TransitGetBirthDegree(out double[] pPlnDeg)
 		{
 			try
 			{
-				double cJD = this.amt.Days(GlobalFunction.ActiveSet.DOB, GlobalFunction.ActiveSet.TOB);
+				double cJD = this.astronomy.Days(GlobalFunction.ActiveSet.DOB, GlobalFunction.ActiveSet.TOB);
 				double pYana;
 				if (GlobalFunction.OptAyanamsaIndex > 0)
 				{
-					pYana = this.amt.Ayanamsa(cJD, GlobalFunction.OptAyanamsaName);
+					pYana = this.astronomy.Ayanamsa(cJD, GlobalFunction.OptAyanamsaName);
 				}
 				else
 				{
-					pYana = this.amt.MeanAyanamsa(cJD) + this.amt.AyanamsaNutation(cJD);
+					pYana = this.astronomy.MeanAyanamsa(cJD) + this.astronomy.AyanamsaNutation(cJD);
 				}
-				this.amt.GetPlanetDegrees(GlobalFunction.ActiveSet.TOB, cJD, pYana);
+				this.astronomy.GetPlanetDegrees(GlobalFunction.ActiveSet.TOB, cJD, pYana);
 			}
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
 				ProjectData.ClearProjectError();
 			}
-			pPlnDeg = this.amt.PlanetDegrees;
+			pPlnDeg = this.astronomy.PlanetDegrees;
 		}
 
 		public void TransitGetCurrentDegree(out double[] pPlnDeg, out short pDayOfWeek)
@@ -40,9 +40,9 @@ namespace DallaRa
 			pDayOfWeek = 0;
 			try
 			{
-				double cJD = this.amt.Days(this.cDOB, this.cTOB);
-				double pYana = this.amt.Ayanamsa(cJD, GlobalFunction.OptAyanamsaName);
-				this.amt.GetPlanetDegrees(this.cTOB, cJD, pYana);
+				double cJD = this.astronomy.Days(this.cDOB, this.cTOB);
+				double pYana = this.astronomy.Ayanamsa(cJD, GlobalFunction.OptAyanamsaName);
+				this.astronomy.GetPlanetDegrees(this.cTOB, cJD, pYana);
 				pDayOfWeek = (short)Astronomy.Modulo(cJD + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7.0);
 			}
 			catch (Exception ex)
@@ -50,7 +50,7 @@ namespace DallaRa
 				ProjectData.SetProjectError(ex);
 				ProjectData.ClearProjectError();
 			}
-			pPlnDeg = this.amt.PlanetDegrees;
+			pPlnDeg = this.astronomy.PlanetDegrees;
 		}
 
 		public void SetCurrentDateTime()

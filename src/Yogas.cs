@@ -5,7 +5,7 @@ namespace DallaRa
 {
 	public class Yogas
 	{
-		internal sbyte[] apd;
+		internal sbyte[] planetHouses;
 		private sbyte[] navamsaDignity;
 		private sbyte yogaGroup;
 		private sbyte[] listA;
@@ -43,19 +43,19 @@ namespace DallaRa
 		private readonly sbyte aquarius;
 		private readonly sbyte pisces;
 		private House_KP kpHouse;
-		internal static short aqv;
+		internal static short predictionYogaNo;
 		private byte[] dignity = new byte[] { 0, 4, 5, 4, 5, 6, 3, 6, 6, 5 };
 		private sbyte[] navamsa = new sbyte[10];
 		private sbyte[] varga = new sbyte[10];
-		internal List<ushort> aqs = new List<ushort>();
+		internal List<ushort> yogaNumbers = new List<ushort>();
 		public List<string> YogaPlanetArr = new List<string>();
-		internal List<string> aqt = new List<string>();
-		internal string aqu = string.Empty;
+		internal List<string> yogaNames = new List<string>();
+		internal string yogaNumberList = string.Empty;
 
 		public Yogas()
 		{
 			this.kpHouse = new House_KP();
-			this.apd = new sbyte[13];
+			this.planetHouses = new sbyte[13];
 			this.navamsaDignity = new sbyte[10];
 			this.listA = new sbyte[12];
 			this.listB = new sbyte[12];
@@ -193,7 +193,7 @@ namespace DallaRa
 				{
 					for (byte j = 0; j < targetCount; j += 1)
 					{
-						if (this.apd[(int)planets[(int)i]] == targetHouses[(int)j])
+						if (this.planetHouses[(int)planets[(int)i]] == targetHouses[(int)j])
 						{
 							result = true;
 							break;
@@ -214,7 +214,7 @@ namespace DallaRa
 
 		private void ShiftHouses(sbyte planet, ref sbyte[] targetHouses, sbyte count)
 		{
-			short baseHouse = this.apd[(int)planet];
+			short baseHouse = this.planetHouses[(int)planet];
 			for (short i = 0; i < count; i += 1)
 			{
 				short house = targetHouses[(int)i];
@@ -235,7 +235,7 @@ namespace DallaRa
 					sbyte planet = planets[(int)i];
 					for (sbyte j = 0; j < targetCount; j += 1)
 					{
-						if (this.apd[(int)planet] == targetHouses[(int)j])
+						if (this.planetHouses[(int)planet] == targetHouses[(int)j])
 						{
 							last += 1;
 							planets[(int)last] = planet;
@@ -373,7 +373,7 @@ namespace DallaRa
 				}
 				if (planet > 7)
 				{
-					sbyte house = this.apd[(int)planet];
+					sbyte house = this.planetHouses[(int)planet];
 					if (house == 8 || house == 9 || house == 12)
 					{
 						result = 0;
@@ -442,7 +442,7 @@ namespace DallaRa
 
 		private bool IsInHouse(sbyte planet, sbyte house)
 		{
-			return this.apd[(int)planet] == house;
+			return this.planetHouses[(int)planet] == house;
 		}
 
 		private bool IsFullMoon()
@@ -524,7 +524,7 @@ namespace DallaRa
 						{
 							continue;
 						}
-						sbyte distance = Convert.ToSByte(Astronomy.yw((double)(this.apd[(int)planet] - this.apd[(int)other]), 12.0) + 1.0);
+						sbyte distance = Convert.ToSByte(Astronomy.yw((double)(this.planetHouses[(int)planet] - this.planetHouses[(int)other]), 12.0) + 1.0);
 						if (distance == 7 || distance == 1 || (other == 3 && (distance == 4 || distance == 8)) || ((other == 5 || other == 8 || other == 9) && (distance == 5 || distance == 9)) || (other == 7 && (distance == 3 || distance == 10)))
 						{
 							last += 1;
@@ -590,7 +590,7 @@ namespace DallaRa
 				for (sbyte i = 0; i < count; i += 1)
 				{
 					sbyte planet = planets[(int)i];
-					sbyte distance = Convert.ToSByte(Astronomy.yw((double)(house - this.apd[(int)planet]), 12.0) + 1.0);
+					sbyte distance = Convert.ToSByte(Astronomy.yw((double)(house - this.planetHouses[(int)planet]), 12.0) + 1.0);
 					if (distance == 7 || distance == 1 || (planet == 3 && (distance == 4 || distance == 8)) || ((planet == 5 || planet == 8 || planet == 9) && (distance == 5 || distance == 9)) || (planet == 7 && (distance == 3 || distance == 10)))
 					{
 						last += 1;
@@ -795,7 +795,7 @@ namespace DallaRa
 						{
 							continue;
 						}
-						sbyte distance = Convert.ToSByte(Astronomy.yw((double)(this.apd[(int)planet] - this.apd[(int)other]), 12.0) + 1.0);
+						sbyte distance = Convert.ToSByte(Astronomy.yw((double)(this.planetHouses[(int)planet] - this.planetHouses[(int)other]), 12.0) + 1.0);
 						if (distance == 7 || distance == 1 || (other == 3 && (distance == 4 || distance == 8)) || ((other == 5 || other == 8 || other == 9) && (distance == 5 || distance == 9)) || (other == 7 && (distance == 3 || distance == 10)))
 						{
 							result = true;
@@ -816,7 +816,7 @@ namespace DallaRa
 				for (sbyte i = 0; i < count; i += 1)
 				{
 					sbyte planet = planets[(int)i];
-					sbyte distance = Convert.ToSByte(Astronomy.yw((double)(house - this.apd[(int)planet]), 12.0) + 1.0);
+					sbyte distance = Convert.ToSByte(Astronomy.yw((double)(house - this.planetHouses[(int)planet]), 12.0) + 1.0);
 					if (distance == 7 || distance == 1 || (planet == 3 && (distance == 4 || distance == 8)) || ((planet == 5 || planet == 8 || planet == 9) && (distance == 5 || distance == 9)) || (planet == 7 && (distance == 3 || distance == 10)))
 					{
 						return false;
@@ -836,7 +836,7 @@ namespace DallaRa
 			{
 				for (sbyte i = 0; i < count; i += 1)
 				{
-					if (this.apd[(int)planets[(int)i]] == house)
+					if (this.planetHouses[(int)planets[(int)i]] == house)
 					{
 						result = true;
 					}
@@ -910,7 +910,7 @@ namespace DallaRa
 					sbyte planet = planets[(int)i];
 					if (planet == 8 || planet == 9)
 					{
-						sbyte house = this.apd[(int)planet];
+						sbyte house = this.planetHouses[(int)planet];
 						if (house == 10 || house == 11 || house == 2 || house == 3 || house == 6)
 						{
 							last += 1;
@@ -963,7 +963,7 @@ namespace DallaRa
 			sbyte result = 0;
 			try
 			{
-				double cusp = this.kpHouse.bhavaMiddle[(int)this.apd[(int)planets[0]]];
+				double cusp = this.kpHouse.bhavaMiddle[(int)this.planetHouses[(int)planets[0]]];
 				double nearest = 360.0;
 				for (sbyte i = 0; i < count; i += 1)
 				{
@@ -1078,7 +1078,7 @@ namespace DallaRa
 				for (sbyte i = 0; i < count; i += 1)
 				{
 					sbyte planet = planets[(int)i];
-					sbyte distance = Convert.ToSByte(Astronomy.yw((double)(house - this.apd[(int)planet]), 12.0) + 1.0);
+					sbyte distance = Convert.ToSByte(Astronomy.yw((double)(house - this.planetHouses[(int)planet]), 12.0) + 1.0);
 					if (distance == 7 || distance == 1 || (planet == 3 && (distance == 4 || distance == 8)) || ((planet == 5 || planet == 8 || planet == 9) && (distance == 5 || distance == 9)) || (planet == 7 && (distance == 3 || distance == 10)))
 					{
 						return true;
@@ -1335,7 +1335,7 @@ namespace DallaRa
 				}
 				this.YogaPlanetArr.Add(text);
 				text = string.Empty;
-				this.aqs.Add(yogaNo);
+				this.yogaNumbers.Add(yogaNo);
 			}
 			catch (Exception)
 			{
@@ -1359,7 +1359,7 @@ namespace DallaRa
 				this.kpHouse.CalcBhavaDegrees(GlobalFunction.ActiveSet.Cusp[1], GlobalFunction.ActiveSet.Cusp[10]);
 				for (sbyte i = 0; i <= 12; i += 1)
 				{
-					this.apd[(int)i] = Convert.ToSByte(Astronomy.yw((double)(GlobalFunction.ActiveSet.Rasi[(int)i] - GlobalFunction.ActiveSet.Rasi[0]), 12.0) + 1.0);
+					this.planetHouses[(int)i] = Convert.ToSByte(Astronomy.yw((double)(GlobalFunction.ActiveSet.Rasi[(int)i] - GlobalFunction.ActiveSet.Rasi[0]), 12.0) + 1.0);
 				}
 				Teva teva = new Teva();
 				teva.CalcPlacement(ref this.dignity, GlobalFunction.ActiveSet.Rasi);
@@ -1377,8 +1377,8 @@ namespace DallaRa
 					this.varga[(int)i] = Convert.ToSByte(Astronomy.yw((double)((sbyte)(Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[(int)i], 30.0) * 5.0 / 30.0) + ((GlobalFunction.ActiveSet.Rasi[(int)i] - 1) % 2 == 0 ? 6 : 1)), 12.0) + 1.0);
 				}
 				this.FillNavamsaDignity(ref this.navamsaDignity);
-				this.aqt.Clear();
-				this.aqs.Clear();
+				this.yogaNames.Clear();
+				this.yogaNumbers.Clear();
 				this.YogaPlanetArr.Clear();
 				this.yogaGroup = 1;
 				for (sbyte planet = this.mars; planet <= this.saturn; planet += 1)
@@ -1674,7 +1674,7 @@ namespace DallaRa
 				this.listB[0] = this.HouseLord(12);
 				this.patterns[30].CopyTo(this.listA, 0);
 				this.patterns[31].CopyTo(this.houses, 0);
-				found = this.KeepAspectingHouse(this.apd[(int)this.listB[0]], ref this.listA, 5);
+				found = this.KeepAspectingHouse(this.planetHouses[(int)this.listB[0]], ref this.listA, 5);
 				if (this.AllInHouses(this.listB, 1, this.houses, 3) && found >= 0)
 				{
 					this.Merge(ref this.listA, (short)(found + 1), this.listB, 1, ref value);
@@ -1692,11 +1692,11 @@ namespace DallaRa
 				}
 				value = this.HouseLord(5);
 				this.listA[0] = value;
-				value = this.apd[(int)value];
+				value = this.planetHouses[(int)value];
 				this.houses[0] = value;
 				value = this.HouseLord(9);
 				this.listB[0] = value;
-				value = this.apd[(int)value];
+				value = this.planetHouses[(int)value];
 				this.houses2[0] = value;
 				other = 1;
 				if (this.AllInHouses(this.houses, 1, this.dusthanas, 3))
@@ -1994,7 +1994,7 @@ namespace DallaRa
 				this.listB[0] = this.HouseLord(9);
 				if (this.IsAscendantSign(this.aries) && this.IsInHouse(this.jupiter, 9))
 				{
-					if (this.IsAspectedBy(this.listA, 1, this.listB, 1) || this.IsAspectedBy(this.listB, 1, this.listA, 1) || this.IsInHouse(this.listA[0], this.apd[(int)this.listB[0]]) || this.IsInHouse(this.listB[0], this.apd[(int)this.listA[0]]))
+					if (this.IsAspectedBy(this.listA, 1, this.listB, 1) || this.IsAspectedBy(this.listB, 1, this.listA, 1) || this.IsInHouse(this.listA[0], this.planetHouses[(int)this.listB[0]]) || this.IsInHouse(this.listB[0], this.planetHouses[(int)this.listA[0]]))
 					{
 						this.Merge(ref this.listB, 1, this.listA, 1, ref value);
 						this.AddYoga(0, 631, this.listB, value);
@@ -2008,7 +2008,7 @@ namespace DallaRa
 				}
 				this.listA[0] = this.moon;
 				this.listA[1] = this.mars;
-				if (this.IsInHouse(this.moon, this.apd[(int)this.mars]))
+				if (this.IsInHouse(this.moon, this.planetHouses[(int)this.mars]))
 				{
 					this.AddYoga(1, 679, this.listA, 2);
 				}
@@ -2079,7 +2079,7 @@ namespace DallaRa
 				{
 					this.listA.CopyTo(this.listB, 0);
 					this.benefics.CopyTo(this.listA, 0);
-					found2 = this.KeepAspectingHouse(this.apd[(int)this.mars], ref this.listA, 4);
+					found2 = this.KeepAspectingHouse(this.planetHouses[(int)this.mars], ref this.listA, 4);
 					if (found2 >= 0)
 					{
 						this.Merge(ref this.listA, (short)(found2 + 1), this.listB, (short)(found + 1), ref count);
@@ -2098,14 +2098,14 @@ namespace DallaRa
 					this.AddYoga(100, 29, this.listB, count);
 				}
 				this.listB[0] = this.HouseLord(3);
-				if (this.IsInHouse(this.listB[0], this.apd[(int)this.mercury]))
+				if (this.IsInHouse(this.listB[0], this.planetHouses[(int)this.mercury]))
 				{
 					this.listA[0] = this.mercury;
 					this.Merge(ref this.listA, 1, this.listB, 1, ref count);
 					this.AddYoga(19, 39, this.listA, count);
 				}
 				this.listB[0] = this.HouseLord(3);
-				if (this.IsInHouse(this.listB[0], this.apd[(int)this.jupiter]))
+				if (this.IsInHouse(this.listB[0], this.planetHouses[(int)this.jupiter]))
 				{
 					this.listA[0] = this.jupiter;
 					this.Merge(ref this.listA, 1, this.listB, 1, ref count);
@@ -2127,7 +2127,7 @@ namespace DallaRa
 				}
 				this.malefics.CopyTo(this.listA, 0);
 				this.listB[0] = this.HouseLord(3);
-				found = this.KeepAspectingHouse(this.apd[(int)this.listB[0]], ref this.listA, 5);
+				found = this.KeepAspectingHouse(this.planetHouses[(int)this.listB[0]], ref this.listA, 5);
 				if (found >= 0)
 				{
 					this.Merge(ref this.listA, found, this.listB, 1, ref count);
@@ -2142,14 +2142,14 @@ namespace DallaRa
 				}
 				this.listB[0] = this.HouseLord(3);
 				this.listA[0] = this.ketu;
-				if (this.IsInHouse(this.listB[0], this.apd[(int)this.ketu]))
+				if (this.IsInHouse(this.listB[0], this.planetHouses[(int)this.ketu]))
 				{
 					this.Merge(ref this.listA, 1, this.listB, 1, ref count);
 					this.AddYoga(21, 106, this.listA, count);
 				}
 				this.listB[0] = this.HouseLord(3);
 				this.listA[0] = this.rahu;
-				if (this.IsInHouse(this.listB[0], this.apd[(int)this.rahu]))
+				if (this.IsInHouse(this.listB[0], this.planetHouses[(int)this.rahu]))
 				{
 					this.Merge(ref this.listA, 1, this.listB, 1, ref count);
 					this.AddYoga(20, 107, this.listA, count);
@@ -2158,7 +2158,7 @@ namespace DallaRa
 				{
 					this.listB[0] = this.HouseLord(1);
 					this.listA[0] = this.rahu;
-					if (this.IsInHouse(this.listB[0], this.apd[(int)this.rahu]))
+					if (this.IsInHouse(this.listB[0], this.planetHouses[(int)this.rahu]))
 					{
 						this.Merge(ref this.listA, 1, this.listB, 1, ref count);
 						this.AddYoga(0, 107, this.listA, count);
@@ -2236,7 +2236,7 @@ namespace DallaRa
 				this.listA[0] = this.sun;
 				this.listA[1] = this.moon;
 				this.Merge(ref this.listA, 1, this.listB, 1, ref count);
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				found = this.KeepInHouses(ref this.listA, count, this.houses, 1);
 				if (found >= 0 && this.StrengthGrade(this.moon) < 3)
 				{
@@ -2279,7 +2279,7 @@ namespace DallaRa
 				this.benefics.CopyTo(this.listA, 0);
 				if (this.AllInHouses(this.listB, 1, this.kendras, 4) && this.IsAspectedBy(this.listB, 1, this.listC, 1))
 				{
-					found = this.KeepAspectingHouse(this.apd[(int)this.listB[0]], ref this.listA, 4);
+					found = this.KeepAspectingHouse(this.planetHouses[(int)this.listB[0]], ref this.listA, 4);
 					if (found >= 0)
 					{
 						this.listB[1] = this.listC[0];
@@ -2310,9 +2310,9 @@ namespace DallaRa
 				this.listC[0] = this.HouseLord(9);
 				this.benefics.CopyTo(this.listA, 0);
 				found = this.RemovePlanets(ref this.listA, 4, this.listB, 1);
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				found = this.KeepInHouses(ref this.listA, found, this.houses, 1);
-				if (this.IsInHouse(this.listB[0], this.apd[(int)this.listC[0]]) && found >= 0)
+				if (this.IsInHouse(this.listB[0], this.planetHouses[(int)this.listC[0]]) && found >= 0)
 				{
 					this.listB[1] = this.listC[0];
 					this.Merge(ref this.listA, found, this.listB, 2, ref count);
@@ -2347,7 +2347,7 @@ namespace DallaRa
 				this.listB[0] = this.HouseLord(12);
 				this.listC[0] = this.HouseLord(2);
 				this.listA[0] = this.HouseLord(9);
-				if (this.IsExalted(this.listB[0]) && this.IsInHouse(this.listB[0], this.apd[(int)this.listC[0]]) && this.IsAspectedBy(this.listB, 1, this.listA, 1))
+				if (this.IsExalted(this.listB[0]) && this.IsInHouse(this.listB[0], this.planetHouses[(int)this.listC[0]]) && this.IsAspectedBy(this.listB, 1, this.listA, 1))
 				{
 					this.listB[1] = this.listC[0];
 					this.Merge(ref this.listA, 1, this.listB, 2, ref count);
@@ -2440,7 +2440,7 @@ namespace DallaRa
 				this.listA[0] = this.HouseLord(2);
 				this.listA[1] = this.HouseLord(11);
 				this.listB[0] = this.HouseLord(4);
-				this.listC[0] = this.HouseLord(this.apd[(int)this.HouseLord(4)]);
+				this.listC[0] = this.HouseLord(this.planetHouses[(int)this.HouseLord(4)]);
 				this.houses[0] = 6;
 				this.houses[1] = 8;
 				this.houses[2] = 12;
@@ -2492,7 +2492,7 @@ namespace DallaRa
 				{
 					this.listA.CopyTo(this.listC, 0);
 					this.malefics.CopyTo(this.listA, 0);
-					this.houses[0] = this.apd[(int)this.listB[0]];
+					this.houses[0] = this.planetHouses[(int)this.listB[0]];
 					found2 = this.KeepInHouses(ref this.listA, 5, this.houses, 1);
 					if (found2 >= 0)
 					{
@@ -2505,13 +2505,13 @@ namespace DallaRa
 				{
 					this.malefics.CopyTo(this.listA, 0);
 					this.listB[0] = this.jupiter;
-					this.houses[0] = this.apd[(int)this.HouseLord(5)];
+					this.houses[0] = this.planetHouses[(int)this.HouseLord(5)];
 					found = this.KeepInHouses(ref this.listA, 5, this.houses, 1);
 					if (found >= 0)
 					{
 						this.listA.CopyTo(this.listC, 0);
 						this.malefics.CopyTo(this.listA, 0);
-						this.houses[0] = this.apd[(int)this.listB[0]];
+						this.houses[0] = this.planetHouses[(int)this.listB[0]];
 						found2 = this.KeepInHouses(ref this.listA, 5, this.houses, 1);
 						if (found2 >= 0)
 						{
@@ -2521,11 +2521,11 @@ namespace DallaRa
 						}
 					}
 				}
-				this.houses[0] = this.apd[(int)this.HouseLord(1)];
-				this.houses[1] = this.apd[(int)this.HouseLord(5)];
+				this.houses[0] = this.planetHouses[(int)this.HouseLord(1)];
+				this.houses[1] = this.planetHouses[(int)this.HouseLord(5)];
 				this.malefics.CopyTo(this.listA, 0);
 				this.listB[0] = this.HouseLord(5);
-				found = this.KeepAspectingHouse(this.apd[(int)this.listB[0]], ref this.listA, 5);
+				found = this.KeepAspectingHouse(this.planetHouses[(int)this.listB[0]], ref this.listA, 5);
 				if (this.navamsaDignity[(int)this.listB[0]] > 5 && (this.IsDebilitated(this.listB[0]) || GlobalFunction.ActiveSet.Combust[(int)this.listB[0]] > 0) && (this.AllInHouses(this.listB, 1, this.houses, 2) || found >= 0))
 				{
 					if (found >= 0)
@@ -2543,7 +2543,7 @@ namespace DallaRa
 				this.listB[0] = this.HouseLord(5);
 				if (this.AllBenefics(this.listB, 1))
 				{
-					found = this.KeepAspectingHouse(this.apd[(int)this.listB[0]], ref this.listA, 4);
+					found = this.KeepAspectingHouse(this.planetHouses[(int)this.listB[0]], ref this.listA, 4);
 					found2 = this.KeepWeak(ref this.listA, Convert.ToSByte(found + 1));
 					if (found >= 0 && found2 < 0)
 					{
@@ -2556,7 +2556,7 @@ namespace DallaRa
 				this.listA[2] = 5;
 				this.listA[3] = 6;
 				this.listB[0] = this.NavamsaLord(this.HouseLord(5));
-				found = this.KeepAspectingHouse(this.apd[(int)this.listB[0]], ref this.listA, 4);
+				found = this.KeepAspectingHouse(this.planetHouses[(int)this.listB[0]], ref this.listA, 4);
 				if (found >= 0)
 				{
 					this.Merge(ref this.listA, (short)(found + 1), this.listB, 1, ref count);
@@ -2573,7 +2573,7 @@ namespace DallaRa
 				this.listA[0] = this.mercury;
 				this.listA[1] = this.jupiter;
 				this.listA[2] = this.venus;
-				if (this.IsInHouse(this.venus, this.apd[(int)this.mercury]) && this.navamsaDignity[(int)this.jupiter] == 3)
+				if (this.IsInHouse(this.venus, this.planetHouses[(int)this.mercury]) && this.navamsaDignity[(int)this.jupiter] == 3)
 				{
 					this.AddYoga(0, 59, this.listA, 3);
 				}
@@ -2581,7 +2581,7 @@ namespace DallaRa
 				this.listA[0] = this.moon;
 				this.listA[1] = this.venus;
 				this.listC[0] = this.NavamsaLord(this.listB[0]);
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				found = this.KeepInHouses(ref this.listA, 2, this.houses, 1);
 				if (this.IsInEvenSign(this.listB[0]) && found >= 0 && (this.listC[0] == this.moon || this.listC[0] == this.venus))
 				{
@@ -2634,7 +2634,7 @@ namespace DallaRa
 				this.listA[0] = this.sun;
 				this.listA[1] = this.mars;
 				this.listA[2] = this.jupiter;
-				found = this.KeepAspectingHouse(this.apd[(int)this.listB[0]], ref this.listA, 3);
+				found = this.KeepAspectingHouse(this.planetHouses[(int)this.listB[0]], ref this.listA, 3);
 				if ((count == this.sun || count == this.mars || count == this.jupiter) && found >= 0)
 				{
 					this.Merge(ref this.listA, (short)(found + 1), this.listB, 1, ref count);
@@ -2647,7 +2647,7 @@ namespace DallaRa
 					this.listA[0] = this.sun;
 					this.listA[1] = this.mars;
 					this.listA[2] = this.jupiter;
-					found = this.KeepAspectingHouse(this.apd[(int)this.listB[0]], ref this.listA, 3);
+					found = this.KeepAspectingHouse(this.planetHouses[(int)this.listB[0]], ref this.listA, 3);
 					if ((count == this.sun || count == this.mars || count == this.jupiter) && found >= 0)
 					{
 						this.Merge(ref this.listA, (short)(found + 1), this.listB, 1, ref count);
@@ -2711,7 +2711,7 @@ namespace DallaRa
 					this.AddYoga(24, 285, this.listA, 2);
 				}
 				this.listA[0] = this.saturn;
-				count = this.SignOfHouse(this.apd[(int)this.saturn]);
+				count = this.SignOfHouse(this.planetHouses[(int)this.saturn]);
 				if (count == this.capricorn && Astronomy.yw(GlobalFunction.ActiveSet.PlanetDegree[(int)this.saturn], 30.0) < 6.67)
 				{
 					this.AddYoga(24, 292, this.listA, 1);
@@ -2727,7 +2727,7 @@ namespace DallaRa
 				{
 					this.listA[0] = this.Dispositor(this.rahu);
 					this.listB[0] = this.HouseLord(2);
-					if (this.IsInHouse(this.listB[0], this.apd[(int)this.listA[0]]))
+					if (this.IsInHouse(this.listB[0], this.planetHouses[(int)this.listA[0]]))
 					{
 						this.Merge(ref this.listA, 1, this.listB, 1, ref count);
 						this.AddYoga(100, 1, this.listA, count);
@@ -2748,7 +2748,7 @@ namespace DallaRa
 				{
 					this.listA[0] = this.Dispositor(this.rahu);
 					this.listB[0] = this.HouseLord(2);
-					if (this.IsInHouse(this.listB[0], this.apd[(int)this.listA[0]]))
+					if (this.IsInHouse(this.listB[0], this.planetHouses[(int)this.listA[0]]))
 					{
 						this.listA[1] = this.listB[0];
 						this.AddYoga(100, 3, this.listA, 2);
@@ -2794,7 +2794,7 @@ namespace DallaRa
 				this.listA[0] = this.HouseLord(1);
 				this.listA[1] = this.HouseLord(6);
 				this.listB[0] = this.jupiter;
-				if (this.AllInHouse(this.listA, 2, this.apd[(int)this.listB[0]]))
+				if (this.AllInHouse(this.listA, 2, this.planetHouses[(int)this.listB[0]]))
 				{
 					this.Merge(ref this.listA, 2, this.listB, 1, ref count);
 					this.AddYoga(0, 20, this.listA, count);
@@ -2807,7 +2807,7 @@ namespace DallaRa
 				}
 				count = this.HouseLord(6);
 				this.malefics.CopyTo(this.listA, 0);
-				found = this.KeepAspectingHouse(this.apd[(int)count], ref this.listA, 5);
+				found = this.KeepAspectingHouse(this.planetHouses[(int)count], ref this.listA, 5);
 				if (this.IsInHouse(this.saturn, 6) && found >= 0)
 				{
 					this.listB[0] = this.saturn;
@@ -2848,7 +2848,7 @@ namespace DallaRa
 				this.listA[0] = this.saturn;
 				this.houses[0] = 6;
 				this.houses[1] = 8;
-				if (this.AllInHouses(this.listA, 1, this.houses, 2) && this.IsInHouse(this.listA[0], this.apd[(int)this.moon]))
+				if (this.AllInHouses(this.listA, 1, this.houses, 2) && this.IsInHouse(this.listA[0], this.planetHouses[(int)this.moon]))
 				{
 					this.listA[0] = this.moon;
 					this.listA[1] = this.saturn;
@@ -2858,7 +2858,7 @@ namespace DallaRa
 				this.houses[0] = 6;
 				this.houses[1] = 8;
 				this.malefics.CopyTo(this.listA, 0);
-				this.houses2[0] = this.apd[(int)this.moon];
+				this.houses2[0] = this.planetHouses[(int)this.moon];
 				found = this.KeepInHouses(ref this.listA, 5, this.houses2, 1);
 				if (this.ElementOf(this.listB[0]) == 3 && this.StrengthGrade(this.listB[0]) < 3 && this.AllInHouses(this.listB, 1, this.houses, 2) && found >= 0)
 				{
@@ -2878,7 +2878,7 @@ namespace DallaRa
 				this.listC[0] = this.Dispositor(this.listB[0]);
 				this.benefics.CopyTo(this.listA, 0);
 				found = this.RemovePlanets(ref this.listA, 4, this.listB, 1);
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				found2 = this.KeepInHouses(ref this.listA, Convert.ToSByte(found + 1), this.houses, 1);
 				this.listA[0] = this.NavamsaLord(this.listB[0]);
 				if (this.AllBenefics(this.listC, 1) || this.AllBenefics(this.listA, 1) || found2 >= 0)
@@ -2897,7 +2897,7 @@ namespace DallaRa
 				this.listA[0] = this.HouseLord(12);
 				this.listB[0] = this.NavamsaSignAt(12);
 				this.listC[0] = this.mars;
-				if (this.IsInHouse(this.mars, 12) || this.IsInNavamsaHouse(this.mars, this.apd[(int)this.listA[0]]) || this.AnyAspectsHouse(12, this.listC, 1) || this.IsAspectedBy(this.listB, 1, this.listC, 1))
+				if (this.IsInHouse(this.mars, 12) || this.IsInNavamsaHouse(this.mars, this.planetHouses[(int)this.listA[0]]) || this.AnyAspectsHouse(12, this.listC, 1) || this.IsAspectedBy(this.listB, 1, this.listC, 1))
 				{
 					this.listA[0] = this.mars;
 					this.AddYoga(0, 115, this.listA, 1);
@@ -2972,7 +2972,7 @@ namespace DallaRa
 					this.AddYoga(0, 24, this.listA, count);
 				}
 				this.listB[0] = this.HouseLord(2);
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				this.patterns[11].CopyTo(this.listA, 0);
 				this.RemovePlanets(ref this.listA, 9, this.listB, 1);
 				found = this.KeepInHouses(ref this.listA, 9, this.houses, 1);
@@ -2984,7 +2984,7 @@ namespace DallaRa
 				else
 				{
 					this.listB[0] = this.HouseLord(7);
-					this.houses[0] = this.apd[(int)this.listB[0]];
+					this.houses[0] = this.planetHouses[(int)this.listB[0]];
 					this.patterns[11].CopyTo(this.listA, 0);
 					found = this.RemovePlanets(ref this.listA, 9, this.listB, 1);
 					found = this.KeepInHouses(ref this.listA, Convert.ToSByte(found + 1), this.houses, 1);
@@ -3001,7 +3001,7 @@ namespace DallaRa
 				}
 				this.malefics.CopyTo(this.listA, 0);
 				this.listB[0] = this.HouseLord(7);
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				this.houses2[0] = 7;
 				found = this.KeepInHouses(ref this.listA, 5, this.houses2, 1);
 				if ((this.AllInEnemySign(this.listB, 1) || this.IsDebilitated(this.listB[0])) && found >= 0)
@@ -3017,7 +3017,7 @@ namespace DallaRa
 					}
 				}
 				this.listB[0] = this.venus;
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				this.malefics.CopyTo(this.listA, 0);
 				this.listD = (sbyte[])this.malefics.Clone();
 				found = this.KeepInHouses(ref this.listA, 1, this.houses, 1);
@@ -3145,7 +3145,7 @@ namespace DallaRa
 				{
 					if (GlobalFunction.ActiveSet.Rasi[(int)this.listB[0]] == 1 || GlobalFunction.ActiveSet.Rasi[(int)this.listB[0]] == 8)
 					{
-						if (this.IsInHouse(this.venus, this.apd[(int)this.listB[0]]))
+						if (this.IsInHouse(this.venus, this.planetHouses[(int)this.listB[0]]))
 						{
 							this.listA[0] = this.venus;
 							this.listA[1] = this.saturn;
@@ -3196,7 +3196,7 @@ namespace DallaRa
 				this.listB[0] = this.HouseLord(6);
 				this.malefics.CopyTo(this.listA, 0);
 				found = this.RemovePlanets(ref this.listA, 5, this.listB, 1);
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				found2 = this.KeepInHouses(ref this.listA, Convert.ToSByte(found + 1), this.houses, 1);
 				if (found2 >= 0)
 				{
@@ -3205,7 +3205,7 @@ namespace DallaRa
 					this.listB[0] = this.HouseLord(1);
 					this.malefics.CopyTo(this.listA, 0);
 					found = this.RemovePlanets(ref this.listA, count, this.listB, 1);
-					this.houses[0] = this.apd[(int)this.listB[0]];
+					this.houses[0] = this.planetHouses[(int)this.listB[0]];
 					found2 = this.KeepInHouses(ref this.listA, Convert.ToSByte(found + 1), this.houses, 1);
 					if (found2 >= 0)
 					{
@@ -3235,7 +3235,7 @@ namespace DallaRa
 				}
 				this.listB[0] = this.HouseLord(7);
 				this.listA[0] = this.HouseLord(1);
-				this.listA[1] = this.HouseLord(this.apd[(int)this.moon]);
+				this.listA[1] = this.HouseLord(this.planetHouses[(int)this.moon]);
 				if (this.IsInHouse(this.listB[0], 12) && this.AllInHouse(this.listA, 2, 7))
 				{
 					this.Merge(ref this.listA, 2, this.listB, 1, ref count);
@@ -3267,7 +3267,7 @@ namespace DallaRa
 					this.malefics.CopyTo(this.listA, 0);
 					this.listB[0] = this.venus;
 					this.Merge(ref this.listA, 4, this.listB, 1, ref count);
-					this.houses[0] = this.apd[(int)this.HouseLord(2)];
+					this.houses[0] = this.planetHouses[(int)this.HouseLord(2)];
 					found = this.KeepInHouses(ref this.listA, count, this.houses, 1);
 					if (found >= 0)
 					{
@@ -3289,7 +3289,7 @@ namespace DallaRa
 				this.listB[0] = this.HouseLord(1);
 				this.listC[0] = this.HouseLord(2);
 				found = this.RemovePlanets(ref this.listA, 5, this.listC, 1);
-				this.houses[0] = this.apd[(int)this.listC[0]];
+				this.houses[0] = this.planetHouses[(int)this.listC[0]];
 				found2 = this.KeepInHouses(ref this.listA, Convert.ToSByte(found + 1), this.houses, 1);
 				if (this.IsInHouse(this.listB[0], 12) && found2 >= 0)
 				{
@@ -3313,7 +3313,7 @@ namespace DallaRa
 				}
 				else
 				{
-					this.houses[0] = this.apd[(int)this.venus];
+					this.houses[0] = this.planetHouses[(int)this.venus];
 					found = this.KeepInHouses(ref this.listA, 5, this.houses, 1);
 					if (found >= 0)
 					{
@@ -3329,7 +3329,7 @@ namespace DallaRa
 				this.listB[0] = this.HouseLord(7);
 				this.benefics.CopyTo(this.listA, 0);
 				found = this.RemovePlanets(ref this.listA, 4, this.listB, 1);
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				found2 = this.KeepInHouses(ref this.listA, Convert.ToSByte(found + 1), this.houses, 1);
 				if (found2 >= 0 && (this.AllInEnemySign(this.listB, 1) || this.IsDebilitated(this.listB[0])))
 				{
@@ -3467,7 +3467,7 @@ namespace DallaRa
 				this.listB[0] = this.moon;
 				this.houses[0] = 6;
 				this.houses[1] = 12;
-				this.houses2[0] = this.apd[(int)this.listB[0]];
+				this.houses2[0] = this.planetHouses[(int)this.listB[0]];
 				found = this.KeepInHouses(ref this.listA, 3, this.houses2, 1);
 				if (this.StrengthGrade(this.listB[0]) < 3 && this.AllInHouses(this.listB, 1, this.houses, 2) && found >= 0)
 				{
@@ -3478,9 +3478,9 @@ namespace DallaRa
 				this.patterns[53].CopyTo(this.listA, 0);
 				this.listB[0] = this.HouseLord(12);
 				this.listC[0] = this.NavamsaLord(this.listB[0]);
-				this.listD[0] = this.HouseLord(this.apd[(int)this.listB[0]]);
+				this.listD[0] = this.HouseLord(this.planetHouses[(int)this.listB[0]]);
 				found = this.RemovePlanets(ref this.listA, 4, this.listB, 1);
-				this.houses[0] = this.apd[(int)this.listB[0]];
+				this.houses[0] = this.planetHouses[(int)this.listB[0]];
 				found2 = this.KeepInHouses(ref this.listA, Convert.ToSByte(found + 1), this.houses, 1);
 				if (found2 >= 0 && this.AllBenefics(this.listD, 1) && this.AllBenefics(this.listC, 1))
 				{
@@ -3507,7 +3507,7 @@ namespace DallaRa
 				this.listB[0] = this.mercury;
 				this.benefics.CopyTo(this.listA, 0);
 				this.listC[0] = this.HouseLord(12);
-				found = this.KeepAspectingHouse(this.apd[(int)this.listC[0]], ref this.listA, 4);
+				found = this.KeepAspectingHouse(this.planetHouses[(int)this.listC[0]], ref this.listA, 4);
 				if (this.IsInHouse(this.listB[0], 12) && this.IsExalted(this.listC[0]) && found >= 0)
 				{
 					this.listB[1] = this.listC[0];
@@ -3523,7 +3523,7 @@ namespace DallaRa
 					this.listA.CopyTo(this.listC, 0);
 					this.malefics.CopyTo(this.listA, 0);
 					found = this.RemovePlanets(ref this.listA, 4, this.listB, 1);
-					this.houses[0] = this.apd[(int)this.listB[0]];
+					this.houses[0] = this.planetHouses[(int)this.listB[0]];
 					found2 = this.KeepInHouses(ref this.listA, Convert.ToSByte(found + 1), this.houses, 1);
 					if (found2 >= 0)
 					{
@@ -3565,7 +3565,7 @@ namespace DallaRa
 				}
 				else
 				{
-					found = this.KeepAspectingHouse(this.apd[(int)this.moon], ref this.listA, 3);
+					found = this.KeepAspectingHouse(this.planetHouses[(int)this.moon], ref this.listA, 3);
 					if ((!this.IsDebilitated(this.moon) || GlobalFunction.ActiveSet.Combust[(int)this.moon] == 0) && found >= 0)
 					{
 						this.listB[0] = this.moon;
@@ -3600,7 +3600,7 @@ namespace DallaRa
 				}
 				this.listB[0] = this.HouseLord(10);
 				this.listA[0] = this.HouseLord(4);
-				if (this.IsExaltedOrOwn(this.listA[0]) && this.IsInHouse(this.listB[0], this.apd[(int)this.listA[0]]))
+				if (this.IsExaltedOrOwn(this.listA[0]) && this.IsInHouse(this.listB[0], this.planetHouses[(int)this.listA[0]]))
 				{
 					this.Merge(ref this.listA, 1, this.listB, 1, ref count);
 					this.AddYoga(0, 3003, this.listA, count);
@@ -3608,7 +3608,7 @@ namespace DallaRa
 				this.listB[0] = this.HouseLord(10);
 				this.listC[0] = this.HouseLord(9);
 				this.listA[0] = this.HouseLord(7);
-				if (this.IsInHouse(this.listA[0], 10) && this.IsExalted(this.listB[0]) && this.IsInHouse(this.listB[0], this.apd[(int)this.listC[0]]))
+				if (this.IsInHouse(this.listA[0], 10) && this.IsExalted(this.listB[0]) && this.IsInHouse(this.listB[0], this.planetHouses[(int)this.listC[0]]))
 				{
 					this.listA[1] = this.listC[0];
 					this.Merge(ref this.listA, 2, this.listB, 1, ref count);
@@ -3789,21 +3789,21 @@ namespace DallaRa
 			this.bcj();
 			this.aqx();
 			this.aqy();
-			this.aqu = this.aqs[(int)YogaSerialNo].ToString();
-			for (int i = 1; i < this.aqs.Count; i++)
+			this.yogaNumberList = this.yogaNumbers[(int)YogaSerialNo].ToString();
+			for (int i = 1; i < this.yogaNumbers.Count; i++)
 			{
-				this.aqu = this.aqu + c.wg(1246008177) + this.aqs[i].ToString();
+				this.yogaNumberList = this.yogaNumberList + c.wg(1246008177) + this.yogaNumbers[i].ToString();
 			}
-			GlobalFunction.DBObj.GetYogaNames(this.aqu, ref this.aqt);
-			pYogaNameStr = new string[this.aqt.Count];
-			this.aqt.CopyTo(pYogaNameStr);
+			GlobalFunction.DBObj.GetYogaNames(this.yogaNumberList, ref this.yogaNames);
+			pYogaNameStr = new string[this.yogaNames.Count];
+			this.yogaNames.CopyTo(pYogaNameStr);
 		}
 
 		public void CallYogaPrediction(short YogaSerialNo, byte ScrNo, out string tProbability)
 		{
 			string text = string.Empty;
-			Yogas.aqv = (short)this.aqs[(int)YogaSerialNo];
-			GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetYogaDetails(ScrNo, (ushort)Yogas.aqv, YogaSerialNo, out text);
+			Yogas.predictionYogaNo = (short)this.yogaNumbers[(int)YogaSerialNo];
+			GlobalFunction.gPredictionText = GlobalFunction.DBObj.GetYogaDetails(ScrNo, (ushort)Yogas.predictionYogaNo, YogaSerialNo, out text);
 			tProbability = text;
 		}
 	}

@@ -42,11 +42,11 @@ namespace DallaRa.Tests
         {
             string[] names;
             Yogas yogas = YogasWithJupiterIn(jupiterSign, out names);
-            Assert.Equal(formed, yogas.aqs.Contains(3000));
+            Assert.Equal(formed, yogas.yogaNumbers.Contains(3000));
             Assert.Equal(formed, names.Contains("Gaja Kesari Yoga"));
-            if (formed) Assert.Equal("2,5", yogas.YogaPlanetArr[yogas.aqs.IndexOf(3000)]);
+            if (formed) Assert.Equal("2,5", yogas.YogaPlanetArr[yogas.yogaNumbers.IndexOf(3000)]);
             //its name at its place in the list, after yogas the table has no name for
-            if (formed) Assert.Equal("Gaja Kesari Yoga", names[yogas.aqs.IndexOf(3000)]);
+            if (formed) Assert.Equal("Gaja Kesari Yoga", names[yogas.yogaNumbers.IndexOf(3000)]);
         }
 
         [Theory]
@@ -62,7 +62,7 @@ namespace DallaRa.Tests
             string[] names;
             Yogas yogas = new Yogas();
             yogas.CallYogaCalc(out names, 1, 0);
-            Assert.Equal(formed, yogas.aqs.Contains(151));
+            Assert.Equal(formed, yogas.yogaNumbers.Contains(151));
         }
 
         [Fact]
@@ -71,7 +71,7 @@ namespace DallaRa.Tests
             string[] names;
             Yogas yogas = YogasWithJupiterIn(1, out names);
             string probability;
-            yogas.CallYogaPrediction((short)yogas.aqs.IndexOf(3000), 1, out probability);
+            yogas.CallYogaPrediction((short)yogas.yogaNumbers.IndexOf(3000), 1, out probability);
             Assert.Equal("Jupiter in a kendra from the Moon.", GlobalFunction.gPredictionText);
             Assert.Equal("A good name, wealth and the favour of the learned.", probability);
         }
@@ -85,7 +85,7 @@ namespace DallaRa.Tests
             string[] names;
             Yogas yogas = new Yogas();
             yogas.CallYogaCalc(out names, 1, 0);
-            Assert.DoesNotContain((ushort)3014, yogas.aqs);
+            Assert.DoesNotContain((ushort)3014, yogas.yogaNumbers);
             Assert.Contains("Sasa Yoga", names);
         }
 
@@ -97,8 +97,8 @@ namespace DallaRa.Tests
             Yogas yogas = new Yogas();
             string[] names;
             yogas.CallYogaCalc(out names, 1, 0);
-            Assert.Equal(yogas.aqs.Count, names.Length); //a number with no name would shift the names after it
-            int at = yogas.aqs.IndexOf(679); //the Moon in the house of Mars
+            Assert.Equal(yogas.yogaNumbers.Count, names.Length); //a number with no name would shift the names after it
+            int at = yogas.yogaNumbers.IndexOf(679); //the Moon in the house of Mars
             Assert.Equal("Chandra Mangala Yoga", names[at]);
             string result;
             yogas.CallYogaPrediction((short)at, 1, out result);
@@ -116,8 +116,8 @@ namespace DallaRa.Tests
             string[] names;
             yogas.CallYogaCalc(out names, 1, 0);
             //Dama (243): the seven planets in six signs; Pasha (244): in five
-            Assert.Equal(signs == 6 ? 1 : 0, yogas.aqs.Count(y => y == 243));
-            Assert.Equal(signs == 5 ? 1 : 0, yogas.aqs.Count(y => y == 244));
+            Assert.Equal(signs == 6 ? 1 : 0, yogas.yogaNumbers.Count(y => y == 243));
+            Assert.Equal(signs == 5 ? 1 : 0, yogas.yogaNumbers.Count(y => y == 244));
             Assert.Contains(signs == 6 ? "Dama Yoga" : "Pasha Yoga", names);
         }
 
