@@ -197,8 +197,7 @@ namespace DallaRa
 
         internal void GetKPLords(double degree, out byte rasiLord, out byte nakshatraLord, out byte subLord)
         {
-            byte subSubLord;
-            GetKPLords(degree, out rasiLord, out nakshatraLord, out subLord, out subSubLord);
+            GetKPLords(degree, out rasiLord, out nakshatraLord, out subLord, out _);
         }
 
         //Splits span in the Vimshottari proportions from the lord at index start, returns the index of the part holding offset

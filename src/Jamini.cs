@@ -440,7 +440,7 @@ namespace DallaRa
 				ownSign[9] = 3;
 				ownSign[10] = 3;
 				GlobalFunction.Lmt = (double) GlobalFunction.ActiveSet.TOB.Hour + (double) GlobalFunction.ActiveSet.TOB.Minute / 60.0 + (double) GlobalFunction.ActiveSet.TOB.Second / 3600.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + (double) GlobalFunction.ActiveSet.TCor;
-				time = (double) astronomy.TimeNum(GlobalFunction.ActiveSet.DayNum);
+				time = astronomy.TimeNum(GlobalFunction.ActiveSet.DayNum);
 				if (time >= sunrise && time < sunset)
 				{
 					isNight = (short) 0;
@@ -458,7 +458,7 @@ namespace DallaRa
 				weekday = (short) Astronomy.yw((double) GlobalFunction.ActiveSet.DayNum + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7d);
 				if (time < sunrise)
 				{
-					weekday = (short) Astronomy.yw((double) ((int) weekday - 1), 7d);
+					weekday = (short) Astronomy.yw(weekday - 1, 7d);
 					sunset -= 24.0;
 				}
 				startDay = weekday;
@@ -640,7 +640,7 @@ namespace DallaRa
 				ownSign[9] = 3;
 				ownSign[10] = 3;
 				GlobalFunction.Lmt = (double) GlobalFunction.ActiveSet.TOB.Hour + (double) GlobalFunction.ActiveSet.TOB.Minute / 60.0 + (double) GlobalFunction.ActiveSet.TOB.Second / 3600.0 + (GlobalFunction.ActiveSet.dLongitude - GlobalFunction.ActiveSet.dZone) / 15.0 + (double) GlobalFunction.ActiveSet.TCor;
-				time = (double) astronomy.TimeNum(GlobalFunction.ActiveSet.DayNum);
+				time = astronomy.TimeNum(GlobalFunction.ActiveSet.DayNum);
 				if (time >= sunrise && time < sunset)
 				{
 					isNight = (short) 0;
@@ -658,7 +658,7 @@ namespace DallaRa
 				weekday = (short) Astronomy.yw((double) GlobalFunction.ActiveSet.DayNum + GlobalFunction.ActiveSet.dZone / 360.0 - 1.0, 7d);
 				if (time < sunrise)
 				{
-					weekday = (short) Astronomy.yw((double) ((int) weekday - 1), 7d);
+					weekday = (short) Astronomy.yw(weekday - 1, 7d);
 					sunset -= 24.0;
 				}
 				startDay = weekday;

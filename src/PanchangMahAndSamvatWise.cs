@@ -393,7 +393,7 @@ namespace DallaRa
             var alx = alj.Columns;
             int ReturnValue = 0;
             int i;
-            int calmode = GlobalFunction.OptCalanderMode;
+            byte calmode = GlobalFunction.OptCalanderMode;
             DataColumn[] dtCol;
             dtCol = new DataColumn[7];
             dtCol[0] = new DataColumn(c.wg(1246007443), typeof(int));
@@ -506,7 +506,7 @@ namespace DallaRa
                     GlobalFunction.NormalDate(ref dtDate.Day, ref dtDate.Month, ref dtDate.Year);
                     dtEndDate2 = new DateTime(dtDate.Year, dtDate.Month, dtDate.Day);
                 }
-                GlobalFunction.OptCalanderMode = (byte)calmode;
+                GlobalFunction.OptCalanderMode = calmode;
                 dtStartDate = dtEndDate.AddDays(-2);
                 dtEndDate1 = dtEndDate2.AddDays(2);
                 dtDate.Day =dtStartDate.Day;
@@ -526,7 +526,7 @@ namespace DallaRa
             }
             catch (Exception ex)
             {
-                GlobalFunction.OptCalanderMode = (byte)calmode;
+                GlobalFunction.OptCalanderMode = calmode;
             }
             return ReturnValue;
         }
@@ -585,10 +585,10 @@ namespace DallaRa
                 CalendarPaksh = 1;
                 CalendarMah = 1;
                 CalendarTithi = 1;
-                int calmode = GlobalFunction.OptCalanderMode;
+                byte calmode = GlobalFunction.OptCalanderMode;
                 GlobalFunction.OptCalanderMode = 6; //the Chaitradi year the job counts, in any calendar mode
                 piday = CalendarLunarToGregorian(CalendarMah);
-                GlobalFunction.OptCalanderMode = (byte)calmode;
+                GlobalFunction.OptCalanderMode = calmode;
                 GlobalFunction.NormalDate(ref piday.Day, ref piday.Month, ref piday.Year);
                 d1 = amat.SunRise(amat.Days(piday, varTime));
                 string strSql = c.wg(1246010182);
@@ -613,7 +613,7 @@ namespace DallaRa
                 CalendarTithi = 15;
                 GlobalFunction.OptCalanderMode = 6;
                 piday = CalendarLunarToGregorian(CalendarMah);
-                GlobalFunction.OptCalanderMode = (byte)calmode;
+                GlobalFunction.OptCalanderMode = calmode;
                 GlobalFunction.NormalDate(ref piday.Day, ref piday.Month, ref piday.Year);
                 dt2 = new DateTime(piday.Year, piday.Month, piday.Day);
                 dt3 = dt1.AddDays(-2);
