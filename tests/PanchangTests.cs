@@ -70,11 +70,11 @@ namespace DallaRa.Tests
             Assert.Equal(31, Convert.ToInt32(day[rows - 1]));
             //The other monthly tables give the same first row
             Panchang panchang = new Panchang();
-            Hashtable tithi1, end1, tithi2, end2, tithi3, end3, yoga4, end4, karana5, end5, rasi6, end6;
+            Hashtable tithi1, end1, day2, tithi2, end2, karana2, karanaEnd2, day3, tithi3, end3, karana3, karanaEnd3, yoga4, end4, karana5, end5, rasi6, end6;
             panchang.CallPanchang1Report(Date("21/07/2024"), out _, out _, out _, out _, out _, out tithi1, out end1, out _, out _, out _, out _, out _, out _, out _, out _, out _);
-            panchang.CallPanchang2Report(Date("21/07/2024"), out _, out _, out _, out _, out _, out _, out tithi2, out end2, out _, out _, out _, out _, out _, out _,
+            panchang.CallPanchang2Report(Date("21/07/2024"), out day2, out _, out _, out _, out _, out _, out tithi2, out end2, out _, out _, out _, out _, out karana2, out karanaEnd2,
                 out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _);
-            panchang.CallPanchang3Report(Date("21/07/2024"), out _, out _, out _, out _, out _, out _, out tithi3, out end3, out _, out _, out _, out _, out _, out _,
+            panchang.CallPanchang3Report(Date("21/07/2024"), out day3, out _, out _, out _, out _, out _, out tithi3, out end3, out _, out _, out _, out _, out karana3, out karanaEnd3,
                 out _, out _, out _, out _, out _, out _, out _, out _, out _);
             panchang.CallYogaReport(Date("21/07/2024"), out _, out _, out yoga4, out end4);
             panchang.CallKaranReport(Date("21/07/2024"), out _, out _, out karana5, out end5, out _);
@@ -84,26 +84,13 @@ namespace DallaRa.Tests
             foreach (Hashtable ends in new[] { end1, end2, end3 })
                 Assert.Equal(Convert.ToDouble(tithiEnd[0]), Convert.ToDouble(ends[0]), 9);
             Assert.Equal(new[] { Convert.ToDouble(yogaEnd[0]), Convert.ToDouble(karanaEnd[0]), Convert.ToDouble(rasiEnd[0]) }, new[] { Convert.ToDouble(end4[0]), Convert.ToDouble(end5[0]), Convert.ToDouble(end6[0]) });
-        }
-
-        [Fact]
-        public void MonthlyTablesGiveBothKaranasEndingOnGuruPurnima2024()
-        {
             //Bava, the second half of Purnima, ends at the full moon; Balava (1), the first half of Krishna Pratipada, ends when the Moon
-            //is 186 degrees ahead of the Sun, 02:32 on 22 July, before that day's sunrise: a second row of 21 July
-            Host.Birth("21/07/2024", "12:00:00");
-            Panchang panchang = new Panchang();
-            Hashtable[] days = new Hashtable[3], karanas = new Hashtable[3], ends = new Hashtable[3];
-            panchang.CallPanchangReport(Date("21/07/2024"), out days[0], out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out karanas[0], out ends[0], out _, out _);
-            panchang.CallPanchang2Report(Date("21/07/2024"), out days[1], out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out karanas[1], out ends[1],
-                out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _);
-            panchang.CallPanchang3Report(Date("21/07/2024"), out days[2], out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _, out karanas[2], out ends[2],
-                out _, out _, out _, out _, out _, out _, out _, out _, out _);
+            //is 186 degrees ahead of the Sun, 02:32 on 22 July, before that day's sunrise: a second row of 21 July in the three tables
             Astronomy astronomy = new Astronomy();
-            for (int table = 0; table < 3; table++)
+            foreach (Hashtable[] table in new[] { new[] { day, karana, karanaEnd }, new[] { day2, karana2, karanaEnd2 }, new[] { day3, karana3, karanaEnd3 } })
             {
-                Assert.Equal(new[] { 21, 1 }, new[] { Convert.ToInt32(days[table][1]), Convert.ToInt32(karanas[table][1]) });
-                double end = DayNumber(Date("21/07/2024"), Convert.ToDouble(ends[table][1]));
+                Assert.Equal(new[] { 21, 1 }, new[] { Convert.ToInt32(table[0][1]), Convert.ToInt32(table[1][1]) });
+                double end = DayNumber(Date("21/07/2024"), Convert.ToDouble(table[2][1]));
                 Assert.InRange(Host.Distance(astronomy.CalcDegreePanchang(2, end) - astronomy.CalcDegreePanchang(1, end), 186.0), 0.0, 0.01);
             }
         }
