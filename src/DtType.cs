@@ -76,6 +76,7 @@ namespace DallaRa
              }
              catch (Exception ex)
              {
+                 throw;
              }
 
          }

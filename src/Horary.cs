@@ -571,7 +571,10 @@ namespace DallaRa
                 {
                     this.weight = this.partWeight;
                 }
-                this.WeighAspects();
+                if (this.weight != this.partWeight)
+                {
+                    this.WeighAspects();
+                }
                 this.probHappen += this.weight;
             }
             catch (Exception)

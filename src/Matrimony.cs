@@ -1757,16 +1757,16 @@ namespace DallaRa
                             else
                             {
                                 MHOUSEH = 1;
-                            }
-                            MRahPosition = 0;
-                            if (MRahHouse == 12 || MRahHouse == 1 || MRahHouse == 4 || MRahHouse == 7 || MRahHouse == 8)
-                            {
-                                MHOUSEH = 0;
-                                MRahPosition = MRahHouse;
-                            }
-                            else
-                            {
-                                MHOUSEH = 1;
+                                MRahPosition = 0;
+                                if (MRahHouse == 12 || MRahHouse == 1 || MRahHouse == 4 || MRahHouse == 7 || MRahHouse == 8)
+                                {
+                                    MHOUSEH = 0;
+                                    MRahPosition = MRahHouse;
+                                }
+                                else
+                                {
+                                    MHOUSEH = 1;
+                                }
                             }
                             if (MHOUSEH == 1)
                             {

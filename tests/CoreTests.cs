@@ -68,6 +68,7 @@ namespace DallaRa.Tests
             DtType date = new DtType();
             date.StrToDtType("05/03/2024");
             Assert.Equal("05/03/2024", date.DateToStr());
+            Assert.Throws<FormatException>(() => date.StrToDtType("5 March 2024")); //not a date: the caller is told, not left the last one
             TmType time = new TmType();
             time.StrToTmType("18:45:30");
             Assert.Equal(18.758333, time.StrToDec(), 5);

@@ -391,6 +391,21 @@ namespace DallaRa.Tests
             new Matrimony().CallMatchingConclusionCalc(out flag, out value, out marks);
             Assert.Equal(1, flag);
         }
+
+        [Fact]
+        public void SaturnInTheGroomsSeventhCancelsTheBridesMangal()
+        {
+            //the Mumbai bride above, Manglik; the groom Mumbai 15/05/1988 09:00: Gemini rising, Saturn in Sagittarius, the 7th;
+            //Rahu in the 9th, Mars in the 9th, the Sun in the 12th, Ketu in the 3rd: Saturn alone cancels the dosha (0, they match)
+            SetClass female = Host.Birth("10/02/1993", "15:30:00", "19:04:00N", "72:53:00E", "82:30:00E");
+            Host.Birth("15/05/1988", "09:00:00", "19:04:00N", "72:53:00E", "82:30:00E").OptMatchingStyle = 1;
+            GlobalFunction.FemaleSet = female;
+            short flag;
+            short[] value;
+            float marks;
+            new Matrimony().CallMatchingConclusionCalc(out flag, out value, out marks);
+            Assert.Equal(0, flag);
+        }
         #endregion
     }
 }
