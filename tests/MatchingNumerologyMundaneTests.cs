@@ -371,17 +371,12 @@ namespace DallaRa.Tests
             Assert.Equal(0, result); //a dosha on both sides matches
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)] //the bride the Manglik one
-        public void AMangalOnOneSideOnlyIsADoshaWhicheverSide(bool swapped)
+        //Mumbai 10/02/1993 15:30: Gemini rising with Mars in it, Manglik, no parihar
+        private static readonly string[] Mumbai = { "10/02/1993", "15:30:00", "19:04:00N", "72:53:00E", "82:30:00E" };
+
+        //CallMatchingConclusionCalc's flag, in matching style 1, for the bride and groom born at date, time, latitude, longitude, zone
+        private static short MatchingFlag(string[] bride, string[] groom)
         {
-            //Mumbai 10/02/1993 15:30: Gemini rising with Mars in it, Manglik, no parihar; Buenos Aires 28/02/1990 23:00:
-            //Scorpio rising, Mars in the 2nd, Saturn in the 2nd, Rahu in the 3rd, the Sun in the 4th, Ketu in the 9th:
-            //nothing in the other chart cancels the dosha (style 1: 1, the dosha stands)
-            string[] mumbai = { "10/02/1993", "15:30:00", "19:04:00N", "72:53:00E", "82:30:00E" };
-            string[] buenosAires = { "28/02/1990", "23:00:00", "34:36:00S", "58:24:00W", "45:00:00W" };
-            string[] bride = swapped ? mumbai : buenosAires, groom = swapped ? buenosAires : mumbai;
             SetClass female = Host.Birth(bride[0], bride[1], bride[2], bride[3], bride[4]);
             Host.Birth(groom[0], groom[1], groom[2], groom[3], groom[4]).OptMatchingStyle = 1;
             GlobalFunction.FemaleSet = female;
@@ -389,22 +384,27 @@ namespace DallaRa.Tests
             short[] value;
             float marks;
             new Matrimony().CallMatchingConclusionCalc(out flag, out value, out marks);
-            Assert.Equal(1, flag);
+            return flag;
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)] //the bride the Manglik one
+        public void AMangalOnOneSideOnlyIsADoshaWhicheverSide(bool swapped)
+        {
+            //Mumbai, Manglik; Buenos Aires 28/02/1990 23:00:
+            //Scorpio rising, Mars in the 2nd, Saturn in the 2nd, Rahu in the 3rd, the Sun in the 4th, Ketu in the 9th:
+            //nothing in the other chart cancels the dosha (style 1: 1, the dosha stands)
+            string[] buenosAires = { "28/02/1990", "23:00:00", "34:36:00S", "58:24:00W", "45:00:00W" };
+            Assert.Equal(1, swapped ? MatchingFlag(Mumbai, buenosAires) : MatchingFlag(buenosAires, Mumbai));
         }
 
         [Fact]
         public void SaturnInTheGroomsSeventhCancelsTheBridesMangal()
         {
-            //the Mumbai bride above, Manglik; the groom Mumbai 15/05/1988 09:00: Gemini rising, Saturn in Sagittarius, the 7th;
+            //the Mumbai bride, Manglik; the groom Mumbai 15/05/1988 09:00: Gemini rising, Saturn in Sagittarius, the 7th;
             //Rahu in the 9th, Mars in the 9th, the Sun in the 12th, Ketu in the 3rd: Saturn alone cancels the dosha (0, they match)
-            SetClass female = Host.Birth("10/02/1993", "15:30:00", "19:04:00N", "72:53:00E", "82:30:00E");
-            Host.Birth("15/05/1988", "09:00:00", "19:04:00N", "72:53:00E", "82:30:00E").OptMatchingStyle = 1;
-            GlobalFunction.FemaleSet = female;
-            short flag;
-            short[] value;
-            float marks;
-            new Matrimony().CallMatchingConclusionCalc(out flag, out value, out marks);
-            Assert.Equal(0, flag);
+            Assert.Equal(0, MatchingFlag(Mumbai, new[] { "15/05/1988", "09:00:00", "19:04:00N", "72:53:00E", "82:30:00E" }));
         }
         #endregion
     }
